@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Shared registry limiting how many hit sounds count as playing. Callers check IsMax before
+/// starting another sound.
+/// </summary>
+public class BeHurtSoundCheck : MonoBehaviour
+{
+    private static int MAX_SOUND_CHECK = 3;
+    private static List<BeHurtSoundCheck> mSoundList = new List<BeHurtSoundCheck>();
+
+    public AudioSource AudioSource { get; set; }
+
+    public static bool IsMax()
+    {
+        return mSoundList.Count >= MAX_SOUND_CHECK;
+    }
+
+    public static void Add(BeHurtSoundCheck sound)
+    {
+        if (!mSoundList.Contains(sound))
+        {
+            mSoundList.Add(sound);
+        }
+    }
+
+    private static void Remove(BeHurtSoundCheck sound)
+    {
+        if (mSoundList.Contains(sound))
+        {
+            mSoundList.Remove(sound);
+        }
+    }
+
+    private void Update()
+    {
+        // An entry leaves the registry only after its AudioSource is set and has stopped. With a
+        // null AudioSource, the entry stays counted.
+        if (AudioSource != null && !AudioSource.isPlaying)
+        {
+            Remove(this);
+        }
+    }
+}

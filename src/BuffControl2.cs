@@ -1,0 +1,27 @@
+/// <summary>
+/// Adds no behaviour of its own; every lifecycle step only defers to IBuff.
+/// </summary>
+[XLua.LuaCallCSharp(XLua.GenFlag.No)]
+[XLua.Hotfix(XLua.HotfixFlag.Stateless)]
+public class BuffControl2 : IBuff
+{
+    public override void OnInit(long unitId, long buffId, IUnitObject owner)
+    {
+        base.OnInit(unitId, buffId, owner);
+    }
+
+    public override void OnUpdate()
+    {
+        base.OnUpdate();
+    }
+
+    public override void Excute()
+    {
+        base.Excute();
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Reflection;
+
+namespace LitJson
+{
+	/// <summary>
+	/// IsField tells whether Info refers to a field or a property, and Type is the member's type.
+	/// </summary>
+	internal struct PropertyMetadata {
+		public MemberInfo Info;
+		public bool       IsField;
+		public Type       Type;
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class NcVisible : MonoBehaviour 
+{
+    public float mDelayTime;
+    public bool mPoolShow = true;
+
+    void OnEnable()
+    {
+        // Scheduled again on every enable, so a reused object hides itself mDelayTime seconds
+        // after each activation.
+        Invoke("DelayFunc", mDelayTime);
+    }
+
+    void DelayFunc()
+    {
+        gameObject.SetActive(false);
+    }
+}

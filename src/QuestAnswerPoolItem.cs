@@ -1,0 +1,10 @@
+using XLua;
+
+[Hotfix]
+[LuaCallCSharp]
+public class QuestAnswerPoolItem
+    {
+        public long AnswerPoolID;
+        public int AnswerTime;
+        public int ResultTime;
+    }

@@ -1,0 +1,14 @@
+using UnityEngine;
+using XLua;
+
+[LuaCallCSharp]
+[Hotfix]
+public class UGUIAysnSprite : MonoBehaviour
+{
+    public Sprite[] mSprite;
+
+    public UGUIAysnSprite()
+    {
+
+    }
+}
