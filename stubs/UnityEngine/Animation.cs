@@ -1,0 +1,418 @@
+// Stands in for the Unity engine's animation module: Animator and its state info, controllers,
+// StateMachineBehaviour, AnimationCurve, Keyframe and Gradient. Nothing is posed or blended; the
+// Animator keeps its parameters and the state last played on each layer, whose normalized time
+// runs with the clock over a plain length of one second. Curves and gradients evaluate for real.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Animations;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips = new AnimationClip[0];
+    }
+
+    public class AnimatorOverrideController : RuntimeAnimatorController
+    {
+        public RuntimeAnimatorController runtimeAnimatorController;
+    }
+
+    public class AnimationClip : Object
+    {
+        public float length = 1f;
+        public float frameRate = 30f;
+        public WrapMode wrapMode;
+    }
+
+    public class AnimatorControllerParameter
+    {
+        public string name;
+        public AnimatorControllerParameterType type;
+        public int nameHash { get { return Animator.StringToHash(name); } }
+        public float defaultFloat;
+        public int defaultInt;
+        public bool defaultBool;
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string stateName;
+        internal float length;
+        internal float normalized;
+        internal float stateSpeed;
+        internal int hash;
+        internal int layerIndex;
+
+        public int shortNameHash { get { return hash; } }
+        public int nameHash { get { return hash; } }
+        public int fullPathHash { get { return Animator.StringToHash(LayerName() + "." + stateName); } }
+        public float normalizedTime { get { return normalized; } }
+        public float speed { get { return stateSpeed; } }
+        public float speedMultiplier { get { return 1f; } }
+        public bool loop { get { return false; } }
+        public int tagHash { get { return 0; } }
+
+        string LayerName() { return layerIndex == 0 ? "Base Layer" : "Layer" + layerIndex; }
+
+        /// <summary>True for the state's short name or its "Layer.State" path.</summary>
+        public bool IsName(string name)
+        {
+            int h = Animator.StringToHash(name);
+            return h == hash || h == fullPathHash;
+        }
+
+        public bool IsTag(string tag) { return false; }
+    }
+
+    public struct AnimatorClipInfo
+    {
+        public AnimationClip clip { get; internal set; }
+        public float weight { get; internal set; }
+    }
+
+    public class Animator : Behaviour
+    {
+        class LayerState
+        {
+            public string name = "";
+            public int hash;
+            public float time; // seconds played, scaled by speed
+            public float lastClock;
+        }
+
+        readonly Dictionary<int, AnimatorControllerParameter> parameters = new Dictionary<int, AnimatorControllerParameter>();
+        readonly Dictionary<int, object> values = new Dictionary<int, object>();
+        readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
+        readonly Dictionary<int, string> names = new Dictionary<int, string>();
+
+        /// <summary>The plain length every state is taken to last.</summary>
+        const float StateLength = 1f;
+
+        public float speed = 1f;
+        public bool applyRootMotion;
+        public bool logWarnings = true;
+        public RuntimeAnimatorController runtimeAnimatorController;
+
+        public bool isInitialized { get { return runtimeAnimatorController != null; } }
+        public int layerCount { get { return runtimeAnimatorController != null ? Math.Max(1, layers.Count) : 0; } }
+
+        static readonly uint[] crcTable = MakeTable();
+
+        static uint[] MakeTable()
+        {
+            uint[] t = new uint[256];
+            for (uint i = 0; i < 256; i++)
+            {
+                uint c = i;
+                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                t[i] = c;
+            }
+            return t;
+        }
+
+        /// <summary>CRC-32 of the name's UTF-8 bytes.</summary>
+        public static int StringToHash(string name)
+        {
+            uint crc = 0xFFFFFFFFu;
+            foreach (byte b in System.Text.Encoding.UTF8.GetBytes(name ?? ""))
+                crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
+            return (int)(crc ^ 0xFFFFFFFFu);
+        }
+
+        int Hash(string name)
+        {
+            int h = StringToHash(name);
+            names[h] = name;
+            return h;
+        }
+
+        LayerState Layer(int layer)
+        {
+            if (layer < 0) layer = 0;
+            LayerState s;
+            if (!layers.TryGetValue(layer, out s)) { s = new LayerState(); s.lastClock = Time.time; layers[layer] = s; }
+            return s;
+        }
+
+        // The clock moves each layer's state on by the time passed since it was last looked at.
+        void Advance(LayerState s)
+        {
+            float now = Time.time;
+            if (isActiveAndEnabled) s.time += (now - s.lastClock) * speed;
+            s.lastClock = now;
+        }
+
+        // ---- states ----
+
+        public bool HasState(int layerIndex, int stateID) { return runtimeAnimatorController != null; }
+
+        public void Play(string stateName) { Play(Hash(stateName), -1, float.NegativeInfinity); }
+        public void Play(string stateName, int layer) { Play(Hash(stateName), layer, float.NegativeInfinity); }
+        public void Play(string stateName, int layer, float normalizedTime) { Play(Hash(stateName), layer, normalizedTime); }
+        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
+        public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
+
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            LayerState s = Layer(layer);
+            Advance(s);
+            bool same = s.hash == stateNameHash;
+            string n;
+            s.hash = stateNameHash;
+            s.name = names.TryGetValue(stateNameHash, out n) ? n : "";
+            if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
+            else if (!same) s.time = 0f;
+        }
+
+        public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
+        public void CrossFade(int stateHashName, float transitionDuration, int layer, float normalizedTime) { Play(stateHashName, layer, normalizedTime); }
+        public void CrossFadeInFixedTime(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            LayerState s = Layer(layerIndex);
+            Advance(s);
+            AnimatorStateInfo info = new AnimatorStateInfo();
+            info.stateName = s.name;
+            info.hash = s.hash;
+            info.length = StateLength;
+            info.normalized = s.time / StateLength;
+            info.stateSpeed = 1f;
+            info.layerIndex = layerIndex < 0 ? 0 : layerIndex;
+            return info;
+        }
+
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+        public bool IsInTransition(int layerIndex) { return false; }
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }
+
+        /// <summary>Moves every layer's state on by deltaTime (scaled by speed).</summary>
+        public void Update(float deltaTime)
+        {
+            foreach (LayerState s in layers.Values)
+            {
+                Advance(s);
+                s.time += deltaTime * speed;
+            }
+        }
+
+        public void Rebind() { layers.Clear(); }
+
+        // ---- parameters ----
+
+        void Set(int id, AnimatorControllerParameterType type, object value)
+        {
+            if (!parameters.ContainsKey(id))
+            {
+                string n;
+                parameters[id] = new AnimatorControllerParameter { name = names.TryGetValue(id, out n) ? n : id.ToString(), type = type };
+            }
+            values[id] = value;
+        }
+
+        T Get<T>(int id)
+        {
+            object v;
+            return values.TryGetValue(id, out v) && v is T ? (T)v : default(T);
+        }
+
+        public void SetBool(string name, bool value) { Set(Hash(name), AnimatorControllerParameterType.Bool, value); }
+        public void SetBool(int id, bool value) { Set(id, AnimatorControllerParameterType.Bool, value); }
+        public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
+        public bool GetBool(int id) { return Get<bool>(id); }
+        public void SetFloat(string name, float value) { Set(Hash(name), AnimatorControllerParameterType.Float, value); }
+        public void SetFloat(int id, float value) { Set(id, AnimatorControllerParameterType.Float, value); }
+        public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
+        public void SetFloat(int id, float value, float dampTime, float deltaTime) { SetFloat(id, value); }
+        public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
+        public float GetFloat(int id) { return Get<float>(id); }
+        public void SetInteger(string name, int value) { Set(Hash(name), AnimatorControllerParameterType.Int, value); }
+        public void SetInteger(int id, int value) { Set(id, AnimatorControllerParameterType.Int, value); }
+        public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
+        public int GetInteger(int id) { return Get<int>(id); }
+        public void SetTrigger(string name) { Set(Hash(name), AnimatorControllerParameterType.Trigger, true); }
+        public void SetTrigger(int id) { Set(id, AnimatorControllerParameterType.Trigger, true); }
+        public void ResetTrigger(string name) { Set(Hash(name), AnimatorControllerParameterType.Trigger, false); }
+        public void ResetTrigger(int id) { Set(id, AnimatorControllerParameterType.Trigger, false); }
+
+        /// <summary>The parameters that have been set, in the order they were first set.</summary>
+        public int parameterCount { get { return parameters.Count; } }
+        public AnimatorControllerParameter GetParameter(int index) { return new List<AnimatorControllerParameter>(parameters.Values)[index]; }
+    }
+
+    public abstract class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, AnimatorControllerPlayable controller) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, AnimatorControllerPlayable controller) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, AnimatorControllerPlayable controller) { }
+    }
+
+    public struct Keyframe
+    {
+        public float time;
+        public float value;
+        public float inTangent;
+        public float outTangent;
+
+        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0f; }
+
+        public Keyframe(float time, float value, float inTangent, float outTangent)
+        {
+            this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
+        }
+    }
+
+    /// <summary>Keys sorted by time; Evaluate interpolates as a cubic Hermite spline by the tangents.</summary>
+    [Serializable]
+    public class AnimationCurve
+    {
+        Keyframe[] k;
+
+        public WrapMode preWrapMode = WrapMode.ClampForever;
+        public WrapMode postWrapMode = WrapMode.ClampForever;
+
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+        public AnimationCurve() : this(new Keyframe[0]) { }
+
+        public Keyframe[] keys
+        {
+            get { return (Keyframe[])k.Clone(); }
+            set
+            {
+                k = value != null ? (Keyframe[])value.Clone() : new Keyframe[0];
+                Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
+            }
+        }
+
+        public int length { get { return k.Length; } }
+        public Keyframe this[int index] { get { return k[index]; } }
+
+        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
+
+        public int AddKey(Keyframe key)
+        {
+            List<Keyframe> list = new List<Keyframe>(k);
+            if (list.Exists(x => x.time == key.time)) return -1;
+            list.Add(key);
+            keys = list.ToArray();
+            return Array.FindIndex(k, x => x.time == key.time);
+        }
+
+        public float Evaluate(float time)
+        {
+            if (k.Length == 0) return 0f;
+            if (k.Length == 1 || time <= k[0].time) return k[0].value;
+            Keyframe last = k[k.Length - 1];
+            if (time >= last.time) return last.value;
+            int i = 1;
+            while (k[i].time < time) i++;
+            Keyframe a = k[i - 1], b = k[i];
+            float dt = b.time - a.time;
+            if (dt <= 0f) return b.value;
+            if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return a.value; // stepped key
+            float t = (time - a.time) / dt;
+            float t2 = t * t, t3 = t2 * t;
+            float h00 = 2f * t3 - 3f * t2 + 1f;
+            float h10 = t3 - 2f * t2 + t;
+            float h01 = -2f * t3 + 3f * t2;
+            float h11 = t3 - t2;
+            return h00 * a.value + h10 * dt * a.outTangent + h01 * b.value + h11 * dt * b.inTangent;
+        }
+
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            float s = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
+            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, s), new Keyframe(timeEnd, valueEnd, s, 0f));
+        }
+
+        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+        }
+    }
+
+    public struct GradientColorKey
+    {
+        public Color color;
+        public float time;
+        public GradientColorKey(Color col, float time) { color = col; this.time = time; }
+    }
+
+    public struct GradientAlphaKey
+    {
+        public float alpha;
+        public float time;
+        public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
+    }
+
+    public enum GradientMode { Blend, Fixed }
+
+    /// <summary>Colour and alpha keys; Evaluate blends between the keys around the time (or steps in Fixed mode).</summary>
+    [Serializable]
+    public class Gradient
+    {
+        GradientColorKey[] ck = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
+        GradientAlphaKey[] ak = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
+
+        public GradientMode mode;
+
+        public GradientColorKey[] colorKeys
+        {
+            get { return (GradientColorKey[])ck.Clone(); }
+            set { ck = (GradientColorKey[])value.Clone(); Array.Sort(ck, (a, b) => a.time.CompareTo(b.time)); }
+        }
+
+        public GradientAlphaKey[] alphaKeys
+        {
+            get { return (GradientAlphaKey[])ak.Clone(); }
+            set { ak = (GradientAlphaKey[])value.Clone(); Array.Sort(ak, (a, b) => a.time.CompareTo(b.time)); }
+        }
+
+        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
+        {
+            this.colorKeys = colorKeys;
+            this.alphaKeys = alphaKeys;
+        }
+
+        float Blend(int count, Func<int, float> timeOf, Func<int, float> valueOf, float time)
+        {
+            if (count == 0) return 1f;
+            if (time <= timeOf(0)) return valueOf(0);
+            for (int i = 1; i < count; i++)
+            {
+                if (time <= timeOf(i))
+                {
+                    if (mode == GradientMode.Fixed) return valueOf(i);
+                    float span = timeOf(i) - timeOf(i - 1);
+                    float t = span > 0f ? (time - timeOf(i - 1)) / span : 1f;
+                    return valueOf(i - 1) + (valueOf(i) - valueOf(i - 1)) * t;
+                }
+            }
+            return valueOf(count - 1);
+        }
+
+        public Color Evaluate(float time)
+        {
+            float r = Blend(ck.Length, i => ck[i].time, i => ck[i].color.r, time);
+            float g = Blend(ck.Length, i => ck[i].time, i => ck[i].color.g, time);
+            float b = Blend(ck.Length, i => ck[i].time, i => ck[i].color.b, time);
+            float a = Blend(ak.Length, i => ak[i].time, i => ak[i].alpha, time);
+            return new Color(r, g, b, a);
+        }
+    }
+}
+
+namespace UnityEngine.Animations
+{
+    /// <summary>The playable handed to the 4-argument StateMachineBehaviour callbacks; it holds nothing.</summary>
+    public struct AnimatorControllerPlayable { }
+}
