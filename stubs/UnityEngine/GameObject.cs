@@ -15,6 +15,8 @@ namespace UnityEngine
         internal bool m_Active = true;
         internal string m_Tag = "Untagged";
         internal bool m_DontDestroyOnLoad;
+        // A loaded prefab (Resources, AssetBundle): outside every scene, never active, only copied.
+        internal bool m_IsAsset;
         internal SceneManagement.Scene m_Scene;
 
         public GameObject() : this("New Game Object") { }
@@ -33,6 +35,13 @@ namespace UnityEngine
             m_Scene = SceneManagement.SceneManager.GetActiveScene();
             EngineLoop.Register(this);
         }
+        internal static GameObject NewAsset(string name)
+        {
+            GameObject go = new GameObject(name, false, true);
+            go.m_IsAsset = true;
+            EngineLoop.Unregister(go);
+            return go;
+        }
 
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }
@@ -50,7 +59,7 @@ namespace UnityEngine
             {
                 if (m_Destroyed) return false;
                 for (Transform t = m_Transform; t != null; t = t.m_Parent)
-                    if (!t.m_GameObject.m_Active) return false;
+                    if (!t.m_GameObject.m_Active || t.m_GameObject.m_IsAsset) return false;
                 return true;
             }
         }

@@ -161,6 +161,10 @@ namespace UnityEngine
             int prev = next >> 1;
             return (value - prev < next - value && prev > 0) ? prev : next;
         }
+        // The 16-bit half-precision encoding of a float, and back.
+        public static ushort FloatToHalf(float val) { return BitConverter.HalfToUInt16Bits((Half)val); }
+        public static float HalfToFloat(ushort val) { return (float)BitConverter.UInt16BitsToHalf(val); }
+
         // Smooth value noise in [0,1]; deterministic for the same input.
         public static float PerlinNoise(float x, float y)
         {

@@ -1,0 +1,339 @@
+// Stands in for the Unity engine (UnityEngine): Resources, TextAsset, AssetBundle and their requests, read
+// from the repository's assets/ folder.
+// Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
+// .prefab, then the name with no extension (names match exactly, else ignoring case). A data file loads as a
+// TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as an empty
+// GameObject of that name, outside the scene, for Instantiate to copy. Other asset types (textures, sounds)
+// are not stored: they load as null.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public partial class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+        string m_Text;
+
+        public TextAsset() : this(new byte[0]) { }
+        public TextAsset(string text)
+        {
+            m_Text = text ?? "";
+            m_Bytes = new UTF8Encoding(false).GetBytes(m_Text);
+        }
+        internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+
+        public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
+        public string text
+        {
+            get
+            {
+                if (m_Text == null)
+                {
+                    int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+                    m_Text = Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+                }
+                return m_Text;
+            }
+        }
+        public long dataSize { get { return m_Bytes.Length; } }
+        public override string ToString() { return text; }
+    }
+
+    static class AssetFiles
+    {
+        internal static readonly string[] DataExtensions = { ".txt", ".xml", ".json", ".bytes", ".lua.txt" };
+
+        // The path with each part matched exactly, else ignoring case; null when nothing matches.
+        internal static string Resolve(string baseDir, string relative, bool wantDir)
+        {
+            string cur = baseDir;
+            string[] parts = relative.Replace('\\', '/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < parts.Length; i++)
+            {
+                bool last = i == parts.Length - 1;
+                string exact = Path.Combine(cur, parts[i]);
+                if (last ? (wantDir ? Directory.Exists(exact) : File.Exists(exact)) : Directory.Exists(exact)) { cur = exact; continue; }
+                if (!Directory.Exists(cur)) return null;
+                string found = null;
+                IEnumerable<string> entries = (last && !wantDir) ? Directory.EnumerateFiles(cur) : Directory.EnumerateDirectories(cur);
+                foreach (string e in entries)
+                    if (string.Equals(Path.GetFileName(e), parts[i], StringComparison.OrdinalIgnoreCase)) { found = e; break; }
+                if (found == null) return null;
+                cur = found;
+            }
+            return cur;
+        }
+
+        static bool Wants(Type type, Type asset) { return type == null || type.IsAssignableFrom(asset); }
+
+        // Loads the asset at baseDir/name as the type asks (null type: any).
+        internal static Object Load(string baseDir, string name, Type type)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            if (Wants(type, typeof(TextAsset)))
+            {
+                foreach (string ext in DataExtensions)
+                {
+                    string f = Resolve(baseDir, name + ext, false);
+                    if (f != null) return ReadText(f, name);
+                }
+            }
+            if (Wants(type, typeof(GameObject)))
+            {
+                if (Resolve(baseDir, name + ".prefab", false) != null || Resolve(baseDir, name, true) != null)
+                    return GameObject.NewAsset(Path.GetFileName(name.TrimEnd('/')));
+            }
+            if (Wants(type, typeof(TextAsset)))
+            {
+                string f = Resolve(baseDir, name, false);
+                if (f != null) return ReadText(f, name);
+            }
+            return null;
+        }
+
+        internal static TextAsset ReadText(string file, string name)
+        {
+            TextAsset t = new TextAsset(File.ReadAllBytes(file));
+            string n = Path.GetFileName(name);
+            if (n.EndsWith(".lua.txt", StringComparison.OrdinalIgnoreCase)) n = n.Substring(0, n.Length - 8);
+            else if (Path.HasExtension(n)) n = Path.GetFileNameWithoutExtension(n);
+            t.name = n;
+            return t;
+        }
+
+        internal static Object LoadFile(string file, Type type)
+        {
+            if (file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(GameObject)) ? GameObject.NewAsset(Path.GetFileNameWithoutExtension(file)) : null;
+            return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
+        }
+    }
+
+    public static partial class Resources
+    {
+        static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        internal static string RootDir { get { return Path.Combine(Application.AssetsPath, "Resources"); } }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) return null;
+            string key = systemTypeInstance.FullName + "|" + path;
+            Object o;
+            if (s_Cache.TryGetValue(key, out o) && !IsNullObj(o)) return o;
+            o = AssetFiles.Load(RootDir, path, systemTypeInstance == typeof(Object) ? null : systemTypeInstance);
+            if (o != null) s_Cache[key] = o;
+            return o;
+        }
+        static bool IsNullObj(Object o) { return Object.IsNull(o); }
+
+        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+        public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest(Load(path, type)); }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var l = new List<T>();
+            foreach (Object o in LoadAll(path, typeof(T))) l.Add((T)o);
+            return l.ToArray();
+        }
+        // Every asset in the folder and below (or the one file of that name).
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            Type want = systemTypeInstance == typeof(Object) ? null : systemTypeInstance;
+            var result = new List<Object>();
+            string dir = AssetFiles.Resolve(RootDir, path ?? "", true) ?? (string.IsNullOrEmpty(path) ? RootDir : null);
+            if (dir != null && Directory.Exists(dir))
+            {
+                var files = new List<string>(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+                files.Sort(StringComparer.Ordinal);
+                foreach (string f in files)
+                {
+                    Object o = AssetFiles.LoadFile(f, want);
+                    if (o != null) result.Add(o);
+                }
+            }
+            else
+            {
+                Object o = Load(path, systemTypeInstance);
+                if (o != null) result.Add(o);
+            }
+            return result.ToArray();
+        }
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            if (ReferenceEquals(assetToUnload, null)) return;
+            foreach (var kv in new List<KeyValuePair<string, Object>>(s_Cache))
+                if (ReferenceEquals(kv.Value, assetToUnload)) s_Cache.Remove(kv.Key);
+        }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+    }
+
+    public partial class ResourceRequest : AsyncOperation
+    {
+        readonly Object m_Asset;
+        internal ResourceRequest(Object asset) { m_Asset = asset; }
+        public Object asset { get { return m_Asset; } }
+    }
+
+    // A bundle is a folder under the assets folder (its files are its assets), or one file (its only asset),
+    // or bytes in memory (one TextAsset).
+    public partial class AssetBundle : Object
+    {
+        string m_Dir;
+        string m_File;
+        byte[] m_Bytes;
+        static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
+
+        static string Locate(string path)
+        {
+            if (string.IsNullOrEmpty(path)) return null;
+            if (path.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) path = path.Substring(7);
+            if (Directory.Exists(path) || File.Exists(path)) return path;
+            string rel = Path.Combine(Application.AssetsPath, path);
+            if (Directory.Exists(rel) || File.Exists(rel)) return rel;
+            return null;
+        }
+
+        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0u, 0ul); }
+        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0ul); }
+        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        {
+            string found = Locate(path);
+            if (found == null)
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            AssetBundle b = new AssetBundle();
+            if (Directory.Exists(found)) b.m_Dir = found; else b.m_File = found;
+            b.name = Path.GetFileName(found.TrimEnd('/', '\\'));
+            s_Loaded.Add(b);
+            return b;
+        }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest(LoadFromFile(path)); }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) { return new AssetBundleCreateRequest(LoadFromFile(path)); }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc, ulong offset) { return new AssetBundleCreateRequest(LoadFromFile(path)); }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromMemory(binary, 0u); }
+        public static AssetBundle LoadFromMemory(byte[] binary, uint crc)
+        {
+            if (binary == null) return null;
+            AssetBundle b = new AssetBundle();
+            b.m_Bytes = (byte[])binary.Clone();
+            b.name = "memory";
+            s_Loaded.Add(b);
+            return b;
+        }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest(LoadFromMemory(binary)); }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary, uint crc) { return new AssetBundleCreateRequest(LoadFromMemory(binary)); }
+        public static AssetBundle[] GetAllLoadedAssetBundles() { s_Loaded.RemoveAll(IsNull); return s_Loaded.ToArray(); }
+        public static void UnloadAllAssetBundles(bool unloadAllObjects)
+        {
+            foreach (AssetBundle b in s_Loaded.ToArray()) b.Unload(unloadAllObjects);
+        }
+
+        public bool isStreamedSceneAssetBundle { get { return false; } }
+
+        public string[] GetAllAssetNames()
+        {
+            var names = new List<string>();
+            if (m_Dir != null)
+            {
+                foreach (string f in Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories))
+                    names.Add(Path.GetRelativePath(m_Dir, f).Replace('\\', '/').ToLowerInvariant());
+                names.Sort(StringComparer.Ordinal);
+            }
+            else if (m_File != null) names.Add(Path.GetFileName(m_File).ToLowerInvariant());
+            else if (m_Bytes != null) names.Add(name);
+            return names.ToArray();
+        }
+        public string[] GetAllScenePaths() { return new string[0]; }
+        public bool Contains(string assetName) { return LoadAsset(assetName, typeof(Object)) != null; }
+
+        public Object LoadAsset(string assetName) { return LoadAsset(assetName, typeof(Object)); }
+        public T LoadAsset<T>(string assetName) where T : Object { return LoadAsset(assetName, typeof(T)) as T; }
+        // A name matches a file by its path in the bundle or its file name, with or without extension, ignoring case.
+        public Object LoadAsset(string assetName, Type type)
+        {
+            if (m_Destroyed || string.IsNullOrEmpty(assetName)) return null;
+            Type want = type == typeof(Object) ? null : type;
+            if (m_Bytes != null)
+                return (want == null || want.IsAssignableFrom(typeof(TextAsset))) ? new TextAsset(m_Bytes) { name = name } : null;
+            if (m_File != null)
+                return Matches(m_File, Path.GetDirectoryName(m_File), assetName) ? AssetFiles.LoadFile(m_File, want) : null;
+            Object direct = AssetFiles.Load(m_Dir, assetName, want);
+            if (direct != null) return direct;
+            foreach (string f in Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories))
+                if (Matches(f, m_Dir, assetName))
+                {
+                    Object o = AssetFiles.LoadFile(f, want);
+                    if (o != null) return o;
+                }
+            return null;
+        }
+        static bool Matches(string file, string dir, string assetName)
+        {
+            string n = assetName.Replace('\\', '/');
+            string rel = Path.GetRelativePath(dir, file).Replace('\\', '/');
+            string fileName = Path.GetFileName(file);
+            return string.Equals(rel, n, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(fileName, n, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Path.GetFileNameWithoutExtension(fileName), Path.GetFileName(n), StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Path.ChangeExtension(rel, null), n, StringComparison.OrdinalIgnoreCase);
+        }
+        public AssetBundleRequest LoadAssetAsync(string name) { return new AssetBundleRequest(new[] { LoadAsset(name) }); }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return new AssetBundleRequest(new Object[] { LoadAsset<T>(name) }); }
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest(new[] { LoadAsset(name, type) }); }
+
+        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            var l = new List<T>();
+            foreach (Object o in LoadAllAssets(typeof(T))) l.Add((T)o);
+            return l.ToArray();
+        }
+        public Object[] LoadAllAssets(Type type)
+        {
+            Type want = type == typeof(Object) ? null : type;
+            var l = new List<Object>();
+            if (m_Destroyed) return l.ToArray();
+            if (m_Bytes != null || m_File != null) { Object o = LoadAsset(name, type); if (o != null) l.Add(o); return l.ToArray(); }
+            var files = new List<string>(Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories));
+            files.Sort(StringComparer.Ordinal);
+            foreach (string f in files)
+            {
+                Object o = AssetFiles.LoadFile(f, want);
+                if (o != null) l.Add(o);
+            }
+            return l.ToArray();
+        }
+        public AssetBundleRequest LoadAllAssetsAsync() { return new AssetBundleRequest(LoadAllAssets()); }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            s_Loaded.Remove(this);
+            m_Destroyed = true;
+        }
+    }
+
+    public partial class AssetBundleRequest : AsyncOperation
+    {
+        readonly Object[] m_Assets;
+        internal AssetBundleRequest(Object[] assets) { m_Assets = assets; }
+        public Object asset { get { return m_Assets.Length > 0 ? m_Assets[0] : null; } }
+        public Object[] allAssets { get { return m_Assets; } }
+    }
+
+    public partial class AssetBundleCreateRequest : AsyncOperation
+    {
+        readonly AssetBundle m_Bundle;
+        internal AssetBundleCreateRequest(AssetBundle bundle) { m_Bundle = bundle; }
+        public AssetBundle assetBundle { get { return m_Bundle; } }
+    }
+}
