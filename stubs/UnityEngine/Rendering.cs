@@ -403,6 +403,8 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) { props[Shader.PropertyToID(name)] = value; }
         public void SetTexture(int nameID, Texture value) { props[nameID] = value; }
         public Texture GetTexture(string name) { return Get<Texture>(Shader.PropertyToID(name), null); }
+        public void SetTextureOffset(string name, Vector2 value) { props[Shader.PropertyToID(name + "_ST.offset")] = value; }
+        public void SetTextureScale(string name, Vector2 value) { props[Shader.PropertyToID(name + "_ST.scale")] = value; }
 
         public void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
@@ -727,18 +729,17 @@ namespace UnityEngine
             subMeshes[submesh] = (int[])triangles.Clone();
         }
 
-        public Bounds bounds
+        Bounds m_Bounds;
+        public Bounds bounds { get { return m_Bounds; } set { m_Bounds = value; } }
+
+        public void RecalculateBounds()
         {
-            get
-            {
-                if (vertices.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
-                Bounds b = new Bounds(vertices[0], Vector3.zero);
-                foreach (Vector3 v in vertices) b.Encapsulate(v);
-                return b;
-            }
+            if (vertices.Length == 0) { m_Bounds = new Bounds(Vector3.zero, Vector3.zero); return; }
+            Bounds b = new Bounds(vertices[0], Vector3.zero);
+            foreach (Vector3 v in vertices) b.Encapsulate(v);
+            m_Bounds = b;
         }
 
-        public void RecalculateBounds() { }
         public void RecalculateNormals() { }
         public void UploadMeshData(bool markNoLongerReadable) { if (markNoLongerReadable) isReadable = false; }
 
