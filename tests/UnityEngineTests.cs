@@ -1,0 +1,211 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.Networking;
+using Xunit;
+
+// The engine stand-in's frame loop is one static world: tests that drive it share this collection.
+[Collection("EngineLoop")]
+public class UnityEngineTests
+{
+    static readonly List<string> log = new List<string>();
+
+    class Recorder : MonoBehaviour
+    {
+        void Awake() { log.Add("Awake"); }
+        void OnEnable() { log.Add("OnEnable"); }
+        void Start() { log.Add("Start"); StartCoroutine(Wait()); }
+        void Update() { log.Add("Update"); }
+        void LateUpdate() { log.Add("LateUpdate"); }
+        void OnDisable() { log.Add("OnDisable"); }
+        void OnDestroy() { log.Add("OnDestroy"); }
+        IEnumerator Wait()
+        {
+            log.Add("co-begin");
+            yield return Nested();
+            yield return new WaitForSeconds(0.09f);
+            log.Add("co-end@" + Time.frameCount);
+        }
+        IEnumerator Nested() { log.Add("nested"); yield return null; }
+    }
+
+    class Holder : MonoBehaviour
+    {
+        public int count;
+        [SerializeField] string label;
+        public Transform target;
+        public List<int> values = new List<int>();
+        int hidden;
+        bool awoke;
+        void Awake() { awoke = true; }
+        public void Set(string l, int h) { label = l; hidden = h; }
+        public string Label { get { return label; } }
+        public int Hidden { get { return hidden; } }
+        public bool Awoke { get { return awoke; } }
+    }
+
+    class Fetcher : MonoBehaviour
+    {
+        public string url;
+        public UnityWebRequest request;
+        public int doneFrame = -1;
+        IEnumerator Start()
+        {
+            request = UnityWebRequest.Get(url);
+            yield return request.SendWebRequest();
+            doneFrame = Time.frameCount;
+        }
+    }
+
+    static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True((expected - actual).magnitude < 1e-4f, "expected " + expected.ToString("F4") + " got " + actual.ToString("F4"));
+    }
+
+    [Fact]
+    public void MessagesCoroutinesAndDestroyFollowTheFrameOrder()
+    {
+        EngineLoop.Reset();
+        log.Clear();
+        var go = new GameObject("recorder");
+        go.AddComponent<Recorder>();
+        for (int i = 0; i < 5; i++) EngineLoop.Tick();
+        UnityEngine.Object.Destroy(go);
+        Assert.False(go == null);
+        EngineLoop.Tick();
+        Assert.True(go == null);
+        Assert.Equal(new[] {
+            "Awake", "OnEnable", "Start", "co-begin", "nested", "Update", "LateUpdate",
+            "Update", "LateUpdate",                      // frame 2: the nested enumerator resumes and yields the wait
+            "Update", "LateUpdate",                      // frame 3: t = 0.1 < 0.0333 + 0.09
+            "Update", "co-end@4", "LateUpdate",
+            "Update", "LateUpdate",
+            "Update", "LateUpdate", "OnDisable", "OnDestroy" }, log);
+    }
+
+    [Fact]
+    public void InstantiateCopiesTheHierarchyAndRepointsReferences()
+    {
+        EngineLoop.Reset();
+        var root = new GameObject("root");
+        var child = new GameObject("child");
+        child.transform.SetParent(root.transform, false);
+        child.transform.localPosition = new Vector3(1, 2, 3);
+        var h = root.AddComponent<Holder>();
+        h.count = 5; h.target = child.transform; h.values.Add(7); h.Set("x", 9);
+
+        GameObject copy = UnityEngine.Object.Instantiate(root, new Vector3(0, 10, 0), Quaternion.identity);
+        Assert.Equal("root(Clone)", copy.name);
+        Transform copyChild = copy.transform.Find("child");
+        Assert.NotNull(copyChild);
+        Assert.NotSame(child.transform, copyChild);
+        Near(new Vector3(1, 12, 3), copyChild.position);
+        var h2 = copy.GetComponent<Holder>();
+        Assert.Equal(5, h2.count);
+        Assert.Equal("x", h2.Label);
+        Assert.Equal(0, h2.Hidden);                // not serialized: not copied
+        Assert.Same(copyChild, h2.target);         // a reference into the hierarchy points at the copy
+        Assert.NotSame(h.values, h2.values);
+        Assert.Equal(new[] { 7 }, h2.values);
+        Assert.True(h2.Awoke);
+        Assert.Same(copy, GameObject.Find("root(Clone)"));
+    }
+
+    [Fact]
+    public void WorldAndLocalTransformsAgree()
+    {
+        EngineLoop.Reset();
+        var parent = new GameObject("p").transform;
+        parent.position = new Vector3(10, 0, 0);
+        parent.rotation = Quaternion.Euler(0, 90, 0);
+        parent.localScale = new Vector3(2, 2, 2);
+        var child = new GameObject("c").transform;
+        child.SetParent(parent, false);
+        child.localPosition = new Vector3(1, 0, 0);
+
+        Near(new Vector3(10, 0, -2), child.position);
+        Near(new Vector3(1, 0, 0), child.forward);
+        Near(new Vector3(1, 0, 0), parent.InverseTransformPoint(child.position));
+
+        child.position = new Vector3(10, 4, 0);
+        Near(new Vector3(0, 2, 0), child.localPosition);
+
+        child.SetParent(null, true);
+        Near(new Vector3(10, 4, 0), child.position);
+        Near(new Vector3(2, 2, 2), child.localScale);
+        Assert.Equal(90f, child.eulerAngles.y, 3);
+    }
+
+    [Fact]
+    public void PlayerPrefsSurviveARestartOnlyWhenSaved()
+    {
+        string key = "UnityEngineTests." + Guid.NewGuid().ToString("N");
+        PlayerPrefs.SetInt(key, 42);
+        PlayerPrefs.SetString(key + ".s", "a\tb\nc");
+        PlayerPrefs.Save();
+        PlayerPrefs.SetInt(key, 7);
+        EngineLoop.Reset();
+        try
+        {
+            Assert.Equal(42, PlayerPrefs.GetInt(key));
+            Assert.Equal("a\tb\nc", PlayerPrefs.GetString(key + ".s"));
+            Assert.Equal(3f, PlayerPrefs.GetFloat(key, 3f));   // an int key read as a float gives the default
+        }
+        finally
+        {
+            PlayerPrefs.DeleteKey(key);
+            PlayerPrefs.DeleteKey(key + ".s");
+            PlayerPrefs.Save();
+        }
+    }
+
+    [Fact]
+    public void ResourcesLoadReadsTextFilesInExtensionOrder()
+    {
+        string folder = "UnityEngineTests-" + Guid.NewGuid().ToString("N");
+        string dir = Path.Combine(Application.dataPath, "Resources", folder);
+        Directory.CreateDirectory(dir);
+        try
+        {
+            File.WriteAllText(Path.Combine(dir, "note.json"), "{}");
+            File.WriteAllBytes(Path.Combine(dir, "note.txt"), new byte[] { 0xEF, 0xBB, 0xBF, (byte)'h', (byte)'i' });
+            var t = Resources.Load(folder + "/note") as TextAsset;
+            Assert.NotNull(t);
+            Assert.Equal("note", t.name);
+            Assert.Equal("hi", t.text);
+            Assert.Equal(5, t.bytes.Length);
+            Assert.Null(Resources.Load<TextAsset>(folder + "/missing"));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
+    public void WebRequestOverFileCompletesOnALaterFrame()
+    {
+        EngineLoop.Reset();
+        string path = Path.Combine(Path.GetTempPath(), "uwr-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllText(path, "payload");
+        try
+        {
+            var go = new GameObject("fetch");
+            go.SetActive(false);
+            var ok = go.AddComponent<Fetcher>();
+            ok.url = "file://" + path;
+            var missing = go.AddComponent<Fetcher>();
+            missing.url = "file://" + path + ".none";
+            go.SetActive(true);
+            for (int i = 0; i < 500 && (ok.doneFrame < 0 || missing.doneFrame < 0); i++) { EngineLoop.Tick(); Thread.Sleep(1); }
+            Assert.True(ok.doneFrame > 1);
+            Assert.Equal("payload", ok.request.downloadHandler.text);
+            Assert.Equal(200, ok.request.responseCode);
+            Assert.False(ok.request.isNetworkError);
+            Assert.True(missing.request.isNetworkError);
+            Assert.NotNull(missing.request.error);
+        }
+        finally { File.Delete(path); }
+    }
+}
