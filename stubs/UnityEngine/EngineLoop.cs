@@ -164,8 +164,6 @@ namespace UnityEngine
                 foreach (Component c in go.m_Components.ToArray())
                 {
                     if (Object.IsNull(c) || !type.IsInstanceOfType(c)) continue;
-                    Behaviour b = c as Behaviour;
-                    if (!includeInactive && b != null && !b.enabled && !(c is MonoBehaviour)) continue;
                     yield return c;
                 }
             }

@@ -558,10 +558,12 @@ namespace UnityEngine
             }
         }
 
-        // Calls methodName on every enabled-or-not script of the object (as the engine does). True when one took it.
+        // Calls methodName on every script of the object, enabled or not. True when one took it.
+        // Inactive objects get no messages.
         internal static bool SendTo(GameObject go, string methodName, object value, bool allowOneArg)
         {
             bool any = false;
+            if (!go.activeInHierarchy) return false;
             foreach (Component c in go.m_Components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
