@@ -67,10 +67,11 @@ namespace UnityEngine
             if (AfterLateUpdate != null) AfterLateUpdate();
             RunCoroutines(true);
             RunDestroys();
+            behaviours.RemoveAll(b => b.m_Destroyed);
         }
 
-        // Runs frames until Application.Quit or maxFrames frames (maxFrames <= 0: no bound). Returns the
-        // number of frames run.
+        // Runs frames until Application.Quit or maxFrames frames (maxFrames <= 0: no bound), then ends the
+        // application: OnApplicationQuit to every script, PlayerPrefs saved. Returns the number of frames run.
         public static int Run(int maxFrames)
         {
             quitRequested = false;
@@ -86,7 +87,7 @@ namespace UnityEngine
                     if (ahead > 0) System.Threading.Thread.Sleep((int)(ahead * 1000));
                 }
             }
-            if (quitRequested) DeliverQuit();
+            DeliverQuit();
             return frames;
         }
 
@@ -189,7 +190,6 @@ namespace UnityEngine
                 }
             }
             foreach (Object o in due) if (!o.m_Destroyed) o.DestroyNow();
-            behaviours.RemoveAll(b => b.m_Destroyed);
         }
 
         // ---- coroutines ----

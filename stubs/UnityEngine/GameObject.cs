@@ -461,7 +461,7 @@ namespace UnityEngine
             {
                 if (m_Enabled == value) return;
                 m_Enabled = value;
-                if (m_Destroyed || m_GameObject == null || !m_GameObject.activeInHierarchy) return;
+                if (m_Destroyed || !m_Awoken || m_GameObject == null || !m_GameObject.activeInHierarchy) return;
                 if (value) DeliverEnable(); else DeliverDisable();
             }
         }

@@ -56,7 +56,7 @@ namespace UnityEngine
                 float m20 = 2f * (q.x * q.z - q.w * q.y);
                 float ax = Mathf.Asin(Mathf.Clamp(-m12, -1f, 1f));
                 float ay, az;
-                if (Mathf.Abs(m12) < 0.9999f)
+                if (Mathf.Abs(m12) < 0.999999f)
                 {
                     ay = Mathf.Atan2(m02, m22);
                     az = Mathf.Atan2(m10, m11);
