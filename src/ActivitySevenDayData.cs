@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Config;
 using TinyBinaryXml;
 using System.Text;
 using XLua;

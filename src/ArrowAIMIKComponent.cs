@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using SysUtils;
 using Vectrosity;
-using LuaInterface;
 
 public class ArrowAIMIKComponent : MonoBehaviour
 {

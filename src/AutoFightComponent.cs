@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding;
 using SysUtils;
 using System;
 using System.Collections.Generic;

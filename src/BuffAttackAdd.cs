@@ -1,8 +1,6 @@
 using UnityEngine;
 using XLua;
 using UnityEngine.AI;
-using CFSM;
-using CFEngine;
 
 /// <summary>
 /// Attack buff that only calls the base behaviour. The Hotfix attribute lets Lua patches replace

@@ -1,7 +1,4 @@
 using XLua;
-using Common.Utils;
-using Common.Log;
-using DataTable;
 
 /// <summary>
 /// The overrides only delegate to the base, so xLua Hotfix has a method on this class to patch.

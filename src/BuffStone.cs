@@ -1,8 +1,4 @@
 using XLua;
-using Common.Utils;
-using Common.Log;
-using DataTable;
-using DG.Tweening.Core.Easing;
 
 [LuaCallCSharp]
 [Hotfix]

@@ -1,7 +1,4 @@
 using XLua;
-using Common.Utils;
-using Common.Log;
-using DataTable;
 using UnityEngine;
 
 [LuaCallCSharp]

@@ -1,8 +1,5 @@
 using System;
 using DG.Tweening;
-using Package;
-using GameCmd;
-using ResData;
 using UnityEngine;
 
 /// <summary>

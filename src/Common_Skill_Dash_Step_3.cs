@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lite.Table;
 using SysUtils;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using SysUtils;
 using UnityEngine;
-using Lite.Table;
 using System.Collections.Generic;
 
 /// <summary>

@@ -3,8 +3,6 @@ using UnityEngine;
 using System.Text;
 using System;
 using XLua;
-using DataModel;
-using ErlangProtocol;
 using TinyBinaryXml;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Client;
 using System.Collections;
 using UnityEngine;
 using XLua;

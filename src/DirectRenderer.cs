@@ -1,4 +1,3 @@
-using Reign;
 using UnityEngine;
 using UnityEngine.UI;
 using XLua;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using HighLevelMath;
 using BrilaNo;
-using ResData;
-using ProtoOfT;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using BrilaNo.Interface;

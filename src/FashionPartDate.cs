@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TinyBinaryXml;
 using UnityEngine;
 using XLua;
-using zFrame.IO;
 
 [Hotfix]
 [LuaCallCSharp]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using TinyBinaryXml;
 using XLua;
-using zFrame.IO;
 
 [Hotfix]
 [LuaCallCSharp]

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Config;
 using XLua;
 using UnityEngine.SceneManagement;
 using UnityEngine.Audio;

@@ -1,4 +1,3 @@
-using SGame;
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;

@@ -1,13 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Framework.Base;
-using Framework.Data;
-using LuaInterface;
-using MapSceneManager;
-using Framework.Common.Debug;
 using UnityEngine;
-using Net;
-using Module.Log;
 using BrilaNo;
 using BrilaNo.Interface;
 using XLua;
@@ -132,9 +125,6 @@ public partial class IUnitObject : MonoBehaviour
         get { return mMiniPositionZ; }
     }
 
-    //---------------------------------为排布mini怪物位置赋值
-    protected string mMiniPositionX = string.Empty;
-    protected string mMiniPositionZ = string.Empty;
     //IGameSceneObj
     public IGameSceneObj DataObject
     {
@@ -180,10 +170,6 @@ public partial class IUnitObject : MonoBehaviour
         set { mIsDestroyed = value; }
     }
 
-    //附加Link
-    protected List<LinkNpcManager> bLinkNpcList = new List<LinkNpcManager>();
-    //预存的附加Link
-    protected List<LinkNpcManager> cacheLinkNpcList = new List<LinkNpcManager>();
 
     public UnityEngine.Shader shader
     {
@@ -202,10 +188,6 @@ public partial class IUnitObject : MonoBehaviour
         get { return mArrow; }
         set { mArrow = value; }
     }
-    /// <summary>
-    /// Defaults to one so that an unset change-resource scale leaves the model at its normal size.
-    /// </summary>
-    public Vector3 mChangeResourceScale = Vector3.one;
     public Vector3 ChangeResourceScale
     {
         get

@@ -3,13 +3,8 @@ using System;
 using System.Linq;
 using SysUtils;
 using BrilaNo.Interface;
-using BrilaNo.PropStruct.Role;
-using BrilaNo.Proxys;
-using BrilaNo.PropStruct.Item;
 using XLua;
 
-	[Hotfix]
-	[LuaCallCSharp]
 	public partial class IUnitObject : MonoBehaviour
 	{
 		/// <summary>
@@ -17,9 +12,6 @@ using XLua;
 		/// </summary>
 		private bool mIsDead;
 
-		private bool mShowSpeakUI;
-		private bool mStartCloseSpeakUI;
-		private float mShowSpeakLeftTime;
 
 		int pkModel ;
 		public int PKModel
@@ -113,42 +105,24 @@ using XLua;
 			get { return worldPkFlag; }
 			set { worldPkFlag = value; }
 		}
-        public int mSFCamp;
 
         public UnityEngine.Transform LookAtPoint 
 		{
 			set { mLookAtTransform = value; }
 			get { return mLookAtTransform; }
 		}
-		public long mRGuid;
 
-		public UnityEngine.Transform Transform { get; set; }
 		
-		public IGameSceneObj DataObject { get; set; }
 
-		public ObjID Ident { get; set;}
 
-		public string ModelId { get; set;}
 
-		public string ObjectID;
-		public bool IsDestroyed { get; set; }
 
-		public bool mIsArrow { get; set; }
 
-		public UnityEngine.Transform  mLookAtTransform;
 
-		public HUD HudComponent { get; set; }
 		
-		public bool IsPlayer { get; set;}
 		
-		public bool SelfVisible { get; set; }
 
-		public int NpcType { get; set;}
 
-		public int Job { get; set;}
-		public int Sex { get; set;}
-		public int mFashionID = 0;
-		public string Script { get; set;}
 		/// <summary>
 		/// Reads the unit's properties from DataObject, picks the model path by unit kind, costume
 		/// and transformation, then takes the model from the pool or loads it. Nothing happens
@@ -425,7 +399,6 @@ using XLua;
 
 		public float JumpSpeed { get;set;}
 		public float JumpSpeedAdd { get;set;}
-		public float CanMoveHeight = 0.0f;
 
 		/// <summary>
 		/// Speech text and display time come from the talk table; an unknown id shows nothing.

@@ -1,7 +1,3 @@
-using GameDefine;
-using GameDefine.GameExpression;
-using GameLogic;
-using BrilaNo.Process.Packets.Server;
 using SysUtils;
 using System;
 using System.Collections;
@@ -10,10 +6,8 @@ using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
 using XLua;
-using DOTweenProNew;
 using Vectrosity;
 using DG.Tweening;
-using GameLogic.GameScene.SceneController;
 
 /// <summary>游戏基础单位对象类</summary>
 public partial class IUnitObject : MonoBehaviour

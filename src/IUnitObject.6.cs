@@ -1,6 +1,4 @@
 using System.Collections;
-using Client;
-using Mobile.Util;
 using BrilaNo.Interface;
 using UnityEngine;
 

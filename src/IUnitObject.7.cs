@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using DataTable;
 using DG.Tweening;
 using BrilaNo.Interface;
-using BrilaNo.Plugin;
-using BrilaNo.Proto;
 using SysUtils;
 using UnityEngine;
 using Debug = UnityEngine.Debug;

@@ -1,12 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDefine;
-using GameData;
-using ClientDataModel;
-using Data;
+using static GameDefine;
 using XLua;
 using System;
-using WeldaNix.GD;
 
 public partial class IUnitObject : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using GameDefine;
 using BrilaNo.Interface;
 using SysUtils;
 using System.Collections.Generic;
@@ -25,23 +24,24 @@ public partial class IUnitObject : MonoBehaviour
 	/// The mini-map coordinates are kept as strings. Matching properties are exposed through the
 	/// MiniPositionX and MiniPositionZ bridges, which have getters only.
 	/// </summary>
-	protected string mMiniPositionX;
-	protected string mMiniPositionZ;
+	protected string mMiniPositionX = string.Empty;
+	protected string mMiniPositionZ = string.Empty;
 	public LinkNpcManager linkObj;
-	public CharacterControllData characterContrlData;
 	/// <summary>
 	/// This list is public, so other classes can change its contents directly, without going
 	/// through any patchable method.
 	/// </summary>
-	public List<LinkNpcManager> bLinkNpcList;
+	public List<LinkNpcManager> bLinkNpcList = new List<LinkNpcManager>();
 	/// <summary>
 	/// This private counterpart to bLinkNpcList is only reachable through this class's own members.
 	/// </summary>
-	private List<LinkNpcManager> cacheLinkNpcList;
-	private Vector3 mChangeResourceScale;
+	private List<LinkNpcManager> cacheLinkNpcList = new List<LinkNpcManager>();
+	/// <summary>
+	/// Defaults to one so that an unset change-resource scale leaves the model at its normal size.
+	/// </summary>
+	private Vector3 mChangeResourceScale = Vector3.one;
 	private QualityCulling.UnitObject qualityCulling;
 	private DropJumpOut dropJumpOutCom;
-	private bool mIsDead;
 	private bool mIsMoving;
 	public string MoveAni;
 	private NpcItem mNpcConfigData;

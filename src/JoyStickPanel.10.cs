@@ -265,15 +265,9 @@ public partial class JoyStickPanel : IView
 
     IEnumerator OnShowEnemySmallSkill()
     {
-        // The small-skill icon stays 5 seconds, then hides 0.5 seconds later, 5.5 seconds in all.
+        // The small-skill icon stays 5 seconds, then OnHideEnemySmallSkill fades it and hides it 4 seconds later, 9 seconds in all.
         yield return new WaitForSeconds(5);
         StartCoroutine(OnHideEnemySmallSkill());
-    }
-
-    IEnumerator OnHideEnemySmallSkill()
-    {
-        yield return new WaitForSeconds(0.5f);
-        mSmallSkill.gameObject.SetActive(false);
     }
 
     private void OnEnemyBigSkill(object arg)

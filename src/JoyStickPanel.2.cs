@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using ClientDataModel;
-using CSProtocol;
-using DataContract;
 using DG.Tweening;
 using BrilaNo.Interface;
 using UnityEngine;

@@ -8,8 +8,6 @@ using UnityEngine.Events;
 using BrilaNo.Interface;
 using Vectrosity;
 using BrilaNo;
-using BrilaNo.Const;
-using BrilaNo.Define;
 
 public partial class JoyStickPanel : IView
 {

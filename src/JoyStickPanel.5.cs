@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ClientService;
 using DG.Tweening;
-using GAME;
 using BrilaNo.Interface;
 using SysUtils;
 using UnityEngine;

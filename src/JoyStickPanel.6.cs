@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ArkCrossEngine;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using SlateEditor;
 using XLua;
 
 //pad类

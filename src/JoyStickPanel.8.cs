@@ -1,10 +1,4 @@
-using GF_ORM_SML;
-using GF_Unity_ORMComponent_CodeGenerate;
-using ManagerScripts;
-using ORM_SMLScriptAutoGenerator;
-using BrilaNo.Defines;
 using BrilaNo.Interface;
-using BrilaNo.NetCommunication;
 using System;
 using System.Collections.Generic;
 using System.Linq;

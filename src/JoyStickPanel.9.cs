@@ -4,7 +4,6 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using XLua;
-using Heaven;
 #if UNITY_ANDROID
 using UnityEngine.UI;
 #endif

@@ -1,6 +1,4 @@
-using ClientConstDefine;
-using Hotfix;
-using Net;
+using static ClientConstDefine;
 using SysUtils;
 using System.Collections.Generic;
 using UnityEngine;

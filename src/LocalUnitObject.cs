@@ -5,7 +5,6 @@ using UnityEngine;
 
 using BrilaNo;
 using SysUtils;
-using Scorpion;
 using BrilaNo.Interface;
 
 [XLua.Hotfix]

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
 using XLua;
 
 /// <summary>

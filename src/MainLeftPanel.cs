@@ -3,15 +3,9 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using DevelopCommon;
 using XLua;
 using DG.Tweening;
-using SubTeamStruct = TeamDataProvider.SubTeamStruct;
-using DevelopCommon.LitJson;
-using zxing.qrcode.decoder;
-using zxing.common;
 using System.Text;
-using Debugger;
 using BrilaNo.Interface;
 
 [Hotfix]

@@ -1,5 +1,4 @@
 using System.Collections;
-using SG;
 using UnityEngine;
 using XLua;
 

@@ -5,21 +5,8 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.Networking;
 
-public delegate void ThreadProgressDelegate(int p);
 public delegate void ThreadProgressDelegate2(int p1, int p2);
-public delegate void ThreadCompleteDelegate();
 public delegate void ThreadStartDelegate();
-
-public enum TreadStatus
-{
-	NONE,
-	START,
-	EXCUTE,
-	DONE,
-    RETRY,
-    RETRY_DONE,
-    RETRY_FAIL
-}
 
 public class ThreadDownload
 {

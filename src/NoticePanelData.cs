@@ -28,9 +28,3 @@ public class NoticePanelData
     }
 
 }
-
-public class NoticePanelItem
-{
-    public string title;
-    public string content;
-}

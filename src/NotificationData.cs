@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ByteBuffer = ProtoBuf.MyByteBuffer;
 using XLua;
 using TinyBinaryXml;
 

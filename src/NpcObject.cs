@@ -2,11 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using BrilaNo.Interface;
-using Cybeza.ResourceCenter;
 using UnityEngine;
-using USpeedUI;
-using UIManager;
-using USpeedUI.UWEffect;
 using XLua;
 
 /// <summary>

@@ -8,8 +8,6 @@ using System.Text;
 using UnityEngine.Networking;
 
 
-public delegate void VoidDelegate();
-
 public class OnlineAssetData
 {
     public string name;

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using ObviLia;
-using ObviLia.Asset;
-using ObviLia.Network.API;
 using UnityEngine;
 using XLua;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using XLua;
 using BrilaNo.Interface;
-using StoryScriptData;
 
 public class QuestFlowCachePos
 {

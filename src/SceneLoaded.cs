@@ -1,5 +1,3 @@
-using Client;
-using FacebookModule;
 using BrilaNo.Interface;
 using System.Collections;
 using UnityEngine;

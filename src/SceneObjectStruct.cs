@@ -1,6 +1,3 @@
-using DeferredLighting;
-using FoW;
-using QtAlgorithms.SpacePartitioning;
 using UnityEngine;
 using XLua;
 

@@ -1,8 +1,4 @@
-using ClientService;
-using ConfigData;
-using EventSystemNs;
-using GameDefine;
-using Obj;
+using static GameDefine;
 using BrilaNo;
 using BrilaNo.Interface;
 using SysUtils;

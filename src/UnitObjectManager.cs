@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using UnityEngine;
-using ProtoBuf;
-using Config;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using BrilaNo.Interface;
 using UnityEngine;
 using System.Collections.Generic;
-using BrilaNo.Utility;
 using XLua;
 
 [Hotfix]

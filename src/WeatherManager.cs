@@ -1,15 +1,10 @@
-using GameDefine;
 using SysUtils;
 using UnityEngine;
 using System.Collections.Generic;
-using ClientServiceManager;
 using System;
 using System.Text;
 using System.Diagnostics;
-using FlatBuffers;
 using XLua;
-using BuildSystem;
-using GmCommand;
 using BrilaNo.Interface;
 
 [Hotfix]
