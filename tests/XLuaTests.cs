@@ -1,5 +1,6 @@
 using System;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
 using XLua.CSObjectWrap;
 using Xunit;
 
@@ -14,6 +15,53 @@ public class XLuaProbe
     public void Fail() { throw new InvalidOperationException("probe failed"); }
 }
 
+public class XLuaHotfixProbe
+{
+    static DelegateBridge __Hotfix0_Value;
+    public int Value()
+    {
+        DelegateBridge bridge = __Hotfix0_Value;
+        if (bridge != null) return bridge.__Gen_Delegate_Imp56(this);
+        return 1;
+    }
+}
+
+public interface IXLuaProbeView
+{
+    string Describe(string id, int count);
+}
+
+// A bridge in the generated bridges' stack protocol (see IDataViewBridge), for an interface of the test.
+public class XLuaProbeViewBridge : LuaBase, IXLuaProbeView
+{
+    public XLuaProbeViewBridge(int reference, LuaEnv luaenv) : base(reference, luaenv) { }
+    public static LuaBase __Create(int reference, LuaEnv luaenv) { return new XLuaProbeViewBridge(reference, luaenv); }
+    public string Describe(string id, int count)
+    {
+        lock (luaEnv.luaEnvLock)
+        {
+            IntPtr L = luaEnv.L;
+            int oldTop = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
+            LuaAPI.lua_getref(L, luaReference);
+            LuaAPI.xlua_pushasciistring(L, "Describe");
+            if (0 != LuaAPI.xlua_pgettable(L, -2)) luaEnv.ThrowExceptionFromError(oldTop - 1);
+            if (!LuaAPI.lua_isfunction(L, -1))
+            {
+                LuaAPI.xlua_pushasciistring(L, "no such function Describe");
+                luaEnv.ThrowExceptionFromError(oldTop - 1);
+            }
+            LuaAPI.lua_pushvalue(L, -2);
+            LuaAPI.lua_remove(L, -3);
+            LuaAPI.lua_pushstring(L, id);
+            LuaAPI.xlua_pushinteger(L, count);
+            if (LuaAPI.lua_pcall(L, 3, 1, oldTop) != 0) luaEnv.ThrowExceptionFromError(oldTop - 1);
+            string result = LuaAPI.lua_tostring(L, oldTop + 1);
+            LuaAPI.lua_settop(L, oldTop - 1);
+            return result;
+        }
+    }
+}
+
 public class XLuaTests
 {
     static XLuaTests()
@@ -22,6 +70,7 @@ public class XLuaTests
         {
             translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
             translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
+            translator.AddInterfaceBridgeCreator(typeof(IXLuaProbeView), XLuaProbeViewBridge.__Create);
         });
     }
 
@@ -88,6 +137,33 @@ public class XLuaTests
             Assert.Equal("x:7", join(7, "x"));
             Action fail = env.Global.Get<Action>("error");
             Assert.Throws<LuaException>(() => fail());
+        }
+    }
+
+    [Fact]
+    public void LuaTableAsBridgedInterface()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            env.DoString("view = { prefix = 'v:' } function view:Describe(id, n) return self.prefix .. id .. n end");
+            IXLuaProbeView view = env.Global.Get<IXLuaProbeView>("view");
+            Assert.Equal("v:a3", view.Describe("a", 3));
+            env.DoString("view.Describe = nil");
+            Assert.Throws<LuaException>(() => view.Describe("a", 3));
+        }
+    }
+
+    [Fact]
+    public void HotfixReplacesMethodUntilRemoved()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            XLuaHotfixProbe probe = new XLuaHotfixProbe();
+            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', function(self) return 40 + 2 end)");
+            Assert.Equal(42, probe.Value());
+            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', nil)");
+            Assert.Equal(1, probe.Value());
+            Assert.Throws<LuaException>(() => env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Missing', print)"));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using XLua;
+using RealStatePtr = System.IntPtr;
 
 
 namespace XLua.CSObjectWrap

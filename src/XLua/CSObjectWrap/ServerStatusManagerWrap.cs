@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using XLua;
+using RealStatePtr = System.IntPtr;
 namespace XLua.CSObjectWrap
 {
     using Utils = XLua.Utils;

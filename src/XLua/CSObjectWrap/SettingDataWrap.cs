@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;
+using RealStatePtr = System.IntPtr;
 namespace XLua.CSObjectWrap
 {
     using Utils = XLua.Utils;
