@@ -101,11 +101,14 @@ public class XLuaTests
                 local p = CS.XLuaProbe(5)
                 p.Value = p.Value + 1
                 CS.XLuaProbe.Counter = 42
-                return p:Add(4), p:Add('x'), CS.XLuaProbe.Counter, CS.System.Math.Max(3, 7)");
+                local v = CS.UnityEngine.Vector3(1, 2, 3) + CS.UnityEngine.Vector3.up
+                v.x = 5
+                return p:Add(4), p:Add('x'), CS.XLuaProbe.Counter, CS.System.Math.Max(3, 7), v");
             Assert.Equal(10L, r[0]);
             Assert.Equal("6x", r[1]);
             Assert.Equal(42, XLuaProbe.Counter);
             Assert.Equal(7L, r[3]);
+            Assert.Equal(new UnityEngine.Vector3(5, 3, 3), r[4]);
         }
     }
 

@@ -37,6 +37,14 @@ namespace XLua
             }
         }
 
+        // C# operators as the metamethods Lua calls with both operands, e.g. Vector3 + Vector3.
+        static readonly Dictionary<string, string> operators = new Dictionary<string, string>
+        {
+            { "op_Addition", "__add" }, { "op_Subtraction", "__sub" }, { "op_Multiply", "__mul" },
+            { "op_Division", "__div" }, { "op_Equality", "__eq" },
+            { "op_LessThan", "__lt" }, { "op_LessThanOrEqual", "__le" }
+        };
+
         static bool Callable(MethodInfo m)
         {
             return !m.IsGenericMethodDefinition && (!m.IsSpecialName || m.Name == "get_Item" || m.Name == "set_Item");
@@ -73,6 +81,9 @@ namespace XLua
                 if (p.GetGetMethod() != null) r.cls.Add(new Reg { idx = Utils.CLS_GETTER_IDX, name = p.Name, fn = MethodCallback(new MethodBase[] { p.GetGetMethod() }, 1, false) });
                 if (p.GetSetMethod() != null) r.cls.Add(new Reg { idx = Utils.CLS_SETTER_IDX, name = p.Name, fn = MethodCallback(new MethodBase[] { p.GetSetMethod() }, 1, false) });
             }
+            foreach (var g in type.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly)
+                .Where(m => m.IsSpecialName && operators.ContainsKey(m.Name)).GroupBy(m => m.Name))
+                r.obj.Add(new Reg { idx = Utils.OBJ_META_IDX, name = operators[g.Key], fn = MethodCallback(g.ToArray(), 1, false) });
             if (type.IsEnum) r.cls.Add(new Reg { idx = Utils.CLS_IDX, name = "__CastFrom", fn = CastFrom(type) });
             if (!type.IsAbstract && !type.IsInterface && !type.ContainsGenericParameters)
             {
