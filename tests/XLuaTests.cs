@@ -70,6 +70,8 @@ public class XLuaTests
         {
             translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
             translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ItemCost), ItemCostWrap.__Register);
+            translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IXLuaProbeView), XLuaProbeViewBridge.__Create);
         });
     }
@@ -140,6 +142,14 @@ public class XLuaTests
             Assert.Equal("x:7", join(7, "x"));
             Action fail = env.Global.Get<Action>("error");
             Assert.Throws<LuaException>(() => fail());
+
+            var costs = new System.Collections.Generic.List<ItemCost> { new ItemCost { ID = 1, Count = 2 }, new ItemCost { ID = 2, Count = 9 } };
+            env.Global.Set("costs", costs);
+            object[] r = env.DoString(@"
+                costs:Sort(function(a, b) return b.Count - a.Count end)
+                local big = costs:Find(function(c) return c.Count > 5 end)
+                return costs[0].ID, big.ID, coroutine.wrap(function() return costs.Count end)()");
+            Assert.Equal(new object[] { 2L, 2L, 2L }, r);
         }
     }
 
