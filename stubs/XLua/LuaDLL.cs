@@ -181,6 +181,7 @@ namespace XLua.LuaDLL
 
         public static void lua_pushstdcallcfunction(IntPtr L, lua_CSFunction function)
         {
+            if (function == null) { lua_pushnil(L); return; }
             IntPtr fn;
             lock (pinned)
             {
