@@ -1,0 +1,182 @@
+using System;
+using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using XLua.CSObjectWrap;
+using Xunit;
+
+public class XLuaProbe
+{
+    public static int Counter;
+    public int Value;
+    public XLuaProbe() { }
+    public XLuaProbe(int value) { Value = value; }
+    public int Add(int a) { return Value + a; }
+    public string Add(string a) { return Value + a; }
+    public void Fail() { throw new InvalidOperationException("probe failed"); }
+}
+
+public class XLuaHotfixProbe
+{
+    static DelegateBridge __Hotfix0_Value;
+    public int Value()
+    {
+        DelegateBridge bridge = __Hotfix0_Value;
+        if (bridge != null) return bridge.__Gen_Delegate_Imp56(this);
+        return 1;
+    }
+}
+
+public interface IXLuaProbeView
+{
+    string Describe(string id, int count);
+}
+
+// A bridge in the generated bridges' stack protocol (see IDataViewBridge), for an interface of the test.
+public class XLuaProbeViewBridge : LuaBase, IXLuaProbeView
+{
+    public XLuaProbeViewBridge(int reference, LuaEnv luaenv) : base(reference, luaenv) { }
+    public static LuaBase __Create(int reference, LuaEnv luaenv) { return new XLuaProbeViewBridge(reference, luaenv); }
+    public string Describe(string id, int count)
+    {
+        lock (luaEnv.luaEnvLock)
+        {
+            IntPtr L = luaEnv.L;
+            int oldTop = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
+            LuaAPI.lua_getref(L, luaReference);
+            LuaAPI.xlua_pushasciistring(L, "Describe");
+            if (0 != LuaAPI.xlua_pgettable(L, -2)) luaEnv.ThrowExceptionFromError(oldTop - 1);
+            if (!LuaAPI.lua_isfunction(L, -1))
+            {
+                LuaAPI.xlua_pushasciistring(L, "no such function Describe");
+                luaEnv.ThrowExceptionFromError(oldTop - 1);
+            }
+            LuaAPI.lua_pushvalue(L, -2);
+            LuaAPI.lua_remove(L, -3);
+            LuaAPI.lua_pushstring(L, id);
+            LuaAPI.xlua_pushinteger(L, count);
+            if (LuaAPI.lua_pcall(L, 3, 1, oldTop) != 0) luaEnv.ThrowExceptionFromError(oldTop - 1);
+            string result = LuaAPI.lua_tostring(L, oldTop + 1);
+            LuaAPI.lua_settop(L, oldTop - 1);
+            return result;
+        }
+    }
+}
+
+public class XLuaTests
+{
+    static XLuaTests()
+    {
+        LuaEnv.AddIniter((env, translator) =>
+        {
+            translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
+            translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ItemCost), ItemCostWrap.__Register);
+            translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
+            translator.AddInterfaceBridgeCreator(typeof(IXLuaProbeView), XLuaProbeViewBridge.__Create);
+        });
+    }
+
+    [Fact]
+    public void WrappedObjectFieldsAndStaticGetter()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            object[] r = env.DoString(@"
+                local q = CS.QuestItemCount()
+                q.ID = 9007199254740993; q.Count = 3
+                local log = CS.LogManager.Instance
+                log:Log('a', 1, nil)
+                return q.ID, q.Count, log == CS.LogManager.Instance, q.Missing");
+            Assert.Equal(9007199254740993L, r[0]);
+            Assert.Equal(3L, r[1]);
+            Assert.Equal(true, r[2]);
+            Assert.Null(r[3]);
+        }
+    }
+
+    [Fact]
+    public void ReflectedObjectMethodsFieldsStatics()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            object[] r = env.DoString(@"
+                local p = CS.XLuaProbe(5)
+                p.Value = p.Value + 1
+                CS.XLuaProbe.Counter = 42
+                local v = CS.UnityEngine.Vector3(1, 2, 3) + CS.UnityEngine.Vector3.up
+                v.x = 5
+                return p:Add(4), p:Add('x'), CS.XLuaProbe.Counter, CS.System.Math.Max(3, 7), v");
+            Assert.Equal(10L, r[0]);
+            Assert.Equal("6x", r[1]);
+            Assert.Equal(42, XLuaProbe.Counter);
+            Assert.Equal(7L, r[3]);
+            Assert.Equal(new UnityEngine.Vector3(5, 3, 3), r[4]);
+        }
+    }
+
+    [Fact]
+    public void CSharpExceptionsBecomeLuaErrors()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            object[] r = env.DoString(@"
+                local ok1, e1 = pcall(function() CS.XLuaProbe():Fail() end)
+                local ok2, e2 = pcall(CS.QuestItemCount, 1)
+                return ok1, e1, ok2, e2");
+            Assert.Equal(false, r[0]);
+            Assert.Contains("probe failed", (string)r[1]);
+            Assert.Equal(false, r[2]);
+            Assert.Contains("invalid arguments to QuestItemCount constructor", (string)r[3]);
+            LuaException ex = Assert.Throws<LuaException>(() => env.DoString("CS.XLuaProbe():Fail()"));
+            Assert.Contains("probe failed", ex.Message);
+        }
+    }
+
+    [Fact]
+    public void LuaFunctionAsDelegate()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            env.DoString("function join(a, b) return b .. ':' .. a end");
+            Func<int, string, string> join = env.Global.Get<Func<int, string, string>>("join");
+            Assert.Equal("x:7", join(7, "x"));
+            Action fail = env.Global.Get<Action>("error");
+            Assert.Throws<LuaException>(() => fail());
+
+            var costs = new System.Collections.Generic.List<ItemCost> { new ItemCost { ID = 1, Count = 2 }, new ItemCost { ID = 2, Count = 9 } };
+            env.Global.Set("costs", costs);
+            object[] r = env.DoString(@"
+                costs:Sort(function(a, b) return b.Count - a.Count end)
+                local big = costs:Find(function(c) return c.Count > 5 end)
+                return costs[0].ID, big.ID, coroutine.wrap(function() return costs.Count end)()");
+            Assert.Equal(new object[] { 2L, 2L, 2L }, r);
+        }
+    }
+
+    [Fact]
+    public void LuaTableAsBridgedInterface()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            env.DoString("view = { prefix = 'v:' } function view:Describe(id, n) return self.prefix .. id .. n end");
+            IXLuaProbeView view = env.Global.Get<IXLuaProbeView>("view");
+            Assert.Equal("v:a3", view.Describe("a", 3));
+            env.DoString("view.Describe = nil");
+            Assert.Throws<LuaException>(() => view.Describe("a", 3));
+        }
+    }
+
+    [Fact]
+    public void HotfixReplacesMethodUntilRemoved()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            XLuaHotfixProbe probe = new XLuaHotfixProbe();
+            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', function(self) return 40 + 2 end)");
+            Assert.Equal(42, probe.Value());
+            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', nil)");
+            Assert.Equal(1, probe.Value());
+            Assert.Throws<LuaException>(() => env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Missing', print)"));
+        }
+    }
+}
