@@ -1,0 +1,394 @@
+// Stands in for the game server and its gateway, which can't be had: a TcpListener on 127.0.0.1
+// speaking the client's wire format (BrilaNo.UserSock frames, bodies as GameReceiver's comment
+// lists, written and read with SysUtils.StreamByteWriter/Reader), and a text gateway that answers
+// "svrlist" with the game server's address (what TextSock asks for). It answers enough for
+// NetManager's connect, login, role choice and enter-scene paths: one role, one scene, three
+// objects with properties and records, custom message 212 (server ready) and 11 (heartbeat reply).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using BrilaNo;
+using SysUtils;
+
+namespace GameServerStandIns
+{
+    public class GameServerStandIn
+    {
+        private static readonly object[][] PropTable =
+        {
+            new object[] { "ID", VarType.Int }, new object[] { "SceneType", VarType.Int },
+            new object[] { "Resource", VarType.String }, new object[] { "Type", VarType.Int },
+            new object[] { "ConfigID", VarType.Int64 }, new object[] { "Name", VarType.String },
+            new object[] { "Level", VarType.Int }, new object[] { "Sex", VarType.Int },
+            new object[] { "Job", VarType.Int }, new object[] { "MoveSpeed", VarType.Float },
+            new object[] { "HpRatio", VarType.Float }, new object[] { "Dead", VarType.Int },
+            new object[] { "RGuid", VarType.Int64 }, new object[] { "Account", VarType.String },
+        };
+        private static readonly object[][] RecTable =
+        {
+            new object[] { "buff_rec", new[] { VarType.Int64, VarType.Int64, VarType.Int } },
+            new object[] { "QuestRecord", new[] { VarType.Int, VarType.Int } },
+        };
+
+        public static readonly ObjID PlayerId = new ObjID(1, 1);
+
+        public int SceneId = 1001;
+        public string SceneResource = "1001";
+        public string PlayerResource = "10010001";
+        public readonly List<string> Roles = new List<string> { "StandInRole" };
+        /// <summary>Ids of the client messages received, in order.</summary>
+        public readonly List<int> Received = new List<int>();
+
+        private TcpListener m_listener;
+        private TcpListener m_gateway;
+        private readonly List<NetworkStream> m_clients = new List<NetworkStream>();
+
+        public int Port { get; private set; }
+        public int GatewayPort { get; private set; }
+
+        /// <summary>
+        /// Listens on 127.0.0.1 (port 0: any free port; see Port and GatewayPort).
+        /// </summary>
+        public static GameServerStandIn Start(int port = 0, int gatewayPort = 0)
+        {
+            GameServerStandIn server = new GameServerStandIn();
+            server.m_listener = new TcpListener(IPAddress.Loopback, port);
+            server.m_listener.Start();
+            server.Port = ((IPEndPoint)server.m_listener.LocalEndpoint).Port;
+            server.m_gateway = new TcpListener(IPAddress.Loopback, gatewayPort);
+            server.m_gateway.Start();
+            server.GatewayPort = ((IPEndPoint)server.m_gateway.LocalEndpoint).Port;
+            Background(server.AcceptGame);
+            Background(server.AcceptGateway);
+            return server;
+        }
+
+        public void Stop()
+        {
+            m_listener.Stop();
+            m_gateway.Stop();
+            DropClients();
+        }
+
+        /// <summary>
+        /// Closes every client connection (the client sees the connection drop).
+        /// </summary>
+        public void DropClients()
+        {
+            lock (m_clients)
+            {
+                foreach (NetworkStream s in m_clients) s.Close();
+                m_clients.Clear();
+            }
+        }
+
+        private static void Background(ThreadStart run)
+        {
+            Thread t = new Thread(run);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        private void AcceptGateway()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = m_gateway.AcceptTcpClient();
+                    Background(() =>
+                    {
+                        try
+                        {
+                            using (client)
+                            {
+                                StreamReader reader = new StreamReader(client.GetStream(), Encoding.UTF8);
+                                string line = reader.ReadLine();
+                                string answer = line != null && line.Trim() == "svrlist" ? "svrlist 127.0.0.1 " + Port : "version_error";
+                                byte[] bytes = Encoding.UTF8.GetBytes(answer + "\r\n");
+                                client.GetStream().Write(bytes, 0, bytes.Length);
+                                reader.ReadLine();
+                            }
+                        }
+                        catch (Exception) { }
+                    });
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void AcceptGame()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = m_listener.AcceptTcpClient();
+                    NetworkStream stream = client.GetStream();
+                    lock (m_clients) m_clients.Add(stream);
+                    Background(() => Serve(stream));
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private void Serve(NetworkStream stream)
+        {
+            string account = string.Empty;
+            try
+            {
+                Send(stream, Body(GlobalServerMsg.SERVER_SET_ENCODE));
+                while (true)
+                {
+                    byte[] body = ReadFrame(stream);
+                    if (body == null || body.Length == 0) break;
+                    StreamByteReader r = new StreamByteReader(body, 0, body.Length);
+                    int id = (int)r.ReadUInt8();
+                    lock (Received) Received.Add(id);
+                    switch (id)
+                    {
+                        case GlobalClineMsgId.CLIENT_LOGIN: account = Login(stream, r); break;
+                        case GlobalClineMsgId.CLIENT_CHOOSE_ROLE: EnterScene(stream, r.ReadString(), account); break;
+                        case GlobalClineMsgId.CLIENT_CREATE_ROLE:
+                            r.ReadInt32(); r.ReadInt8();
+                            string name = r.ReadString();
+                            lock (Roles) Roles.Add(name.Length > 0 ? name : "Guide" + Roles.Count);
+                            SendRoles(stream);
+                            break;
+                        case GlobalClineMsgId.CLIENT_DELETE_ROLE:
+                            lock (Roles) Roles.Remove(r.ReadString());
+                            SendRoles(stream);
+                            break;
+                        case GlobalClineMsgId.CLIENT_CUSTOM:
+                            r.ReadInt16();
+                            if (r.GetRemain() > 0 && r.ReadVar().GetInt() == 4) Send(stream, Custom(11));
+                            break;
+                        case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
+                    }
+                }
+            }
+            catch (Exception) { }
+            lock (m_clients) m_clients.Remove(stream);
+            stream.Close();
+        }
+
+        /// <summary>
+        /// Accepts a login whose token is the login string the account stand-in issued; otherwise
+        /// answers MGS_ERR_LOGIN_STRING_INVALID.
+        /// </summary>
+        private string Login(NetworkStream stream, StreamByteReader r)
+        {
+            r.ReadInt32();
+            string account = r.ReadString();
+            string password = r.ReadString();
+            string token = r.ReadString();
+            if (!AccountServiceStandIn.CheckLoginString(account, token))
+            {
+                Send(stream, Body(GlobalServerMsg.SERVER_ERROR_CODE, w => w.WriteInt32((int)ErrCode.MGS_ERR_LOGIN_STRING_INVALID)));
+                return string.Empty;
+            }
+            Send(stream, Body(GlobalServerMsg.SERVER_PROPERTY_TABLE, w =>
+            {
+                w.WriteString("standin-props");
+                w.WriteUInt16((uint)PropTable.Length);
+                foreach (object[] p in PropTable) { w.WriteString((string)p[0]); w.WriteInt8((int)p[1]); }
+            }));
+            Send(stream, Body(GlobalServerMsg.SERVER_RECORD_TABLE, w =>
+            {
+                w.WriteString("standin-records");
+                w.WriteUInt16((uint)RecTable.Length);
+                foreach (object[] rec in RecTable)
+                {
+                    w.WriteString((string)rec[0]);
+                    int[] cols = (int[])rec[1];
+                    w.WriteUInt16((uint)cols.Length);
+                    foreach (int c in cols) w.WriteInt8(c);
+                }
+            }));
+            Send(stream, Body(GlobalServerMsg.SERVER_LOGIN_STRING, w => { w.WriteString(token); w.WriteString(account); }));
+            SendRoles(stream);
+            return account;
+        }
+
+        private void SendRoles(NetworkStream stream)
+        {
+            string[] roles;
+            lock (Roles) roles = Roles.ToArray();
+            Send(stream, Body(GlobalServerMsg.SERVER_LOGIN_SUCCEED, w =>
+            {
+                w.WriteUInt16((uint)roles.Length);
+                for (int i = 0; i < roles.Length; ++i)
+                {
+                    w.WriteInt32(i); w.WriteInt32(0); w.WriteString(roles[i]); w.WriteString("PlayerTemp,0;Level,10");
+                    w.WriteInt32(0); w.WriteDouble(0); w.WriteString(string.Empty);
+                }
+            }));
+        }
+
+        private void EnterScene(NetworkStream stream, string role, string account)
+        {
+            Send(stream, Body(GlobalServerMsg.SERVER_ENTRY_SCENE, w =>
+            {
+                w.WriteObject(PlayerId);
+                Props(w, "ID", SceneId, "SceneType", 1, "Resource", SceneResource);
+            }));
+            AddObject(stream, PlayerId, 2, 10001L, PlayerResource, role, account);
+            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty);
+            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty);
+            VarList buff = new VarList();
+            buff.AddInt64(1001); buff.AddInt64(1); buff.AddInt(30);
+            Send(stream, RecordAddRow(PlayerId, "buff_rec", buff));
+            VarList quest = new VarList();
+            quest.AddInt(100); quest.AddInt(1);
+            Send(stream, RecordAddRow(PlayerId, "QuestRecord", quest));
+            Send(stream, Custom(212));
+        }
+
+        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account)
+        {
+            Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
+            {
+                w.WriteObject(ident);
+                w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f); w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f);
+                Props(w, "Type", type, "ConfigID", config, "Resource", resource, "Name", name, "Level", 10,
+                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account);
+            }));
+        }
+
+        #region messages (public for tests)
+
+        /// <summary>Sends a body to every connected client.</summary>
+        public void Push(byte[] body)
+        {
+            NetworkStream[] clients;
+            lock (m_clients) clients = m_clients.ToArray();
+            foreach (NetworkStream s in clients)
+            {
+                try { Send(s, body); } catch (Exception) { }
+            }
+        }
+
+        public static byte[] ObjectProperty(ObjID ident, params object[] nameValues)
+        {
+            return Body(GlobalServerMsg.SERVER_OBJECT_PROPERTY, w => { w.WriteObject(ident); Props(w, nameValues); });
+        }
+
+        public static byte[] RecordAddRow(ObjID owner, string rec, VarList row)
+        {
+            return Body(GlobalServerMsg.SERVER_RECORD_ADDROW, w =>
+            {
+                w.WriteObject(owner);
+                w.WriteUInt16((uint)RecIndex(rec));
+                w.WriteInt32(-1);
+                w.WriteUInt16(1);
+                for (int i = 0; i < row.GetCount(); ++i) w.WriteValue(row.GetVar(i));
+            });
+        }
+
+        public static byte[] RecordGrid(ObjID owner, string rec, int row, int col, Var value)
+        {
+            return Body(GlobalServerMsg.SERVER_RECORD_GRID, w =>
+            {
+                w.WriteObject(owner);
+                w.WriteUInt16((uint)RecIndex(rec));
+                w.WriteUInt16(1);
+                w.WriteInt32(row);
+                w.WriteUInt8((uint)col);
+                w.WriteValue(value);
+            });
+        }
+
+        /// <summary>A custom message: [id, ObjID.zero, payload...].</summary>
+        public static byte[] Custom(int id, params object[] payload)
+        {
+            VarList args = new VarList();
+            args.AddInt(id);
+            args.AddObject(ObjID.zero);
+            foreach (object o in payload)
+            {
+                if (o is int) args.AddInt((int)o);
+                else if (o is long) args.AddInt64((long)o);
+                else if (o is ObjID) args.AddObject((ObjID)o);
+                else args.AddString(o.ToString());
+            }
+            return Body(GlobalServerMsg.SERVER_CUSTOM, w =>
+            {
+                w.WriteUInt16((uint)args.GetCount());
+                for (int i = 0; i < args.GetCount(); ++i) w.WriteVar(args.GetVar(i));
+            });
+        }
+
+        private static int RecIndex(string rec)
+        {
+            for (int i = 0; i < RecTable.Length; ++i) if ((string)RecTable[i][0] == rec) return i;
+            throw new ArgumentException("no record " + rec);
+        }
+
+        /// <summary>Writes props from (name, value) pairs, typed by the property table.</summary>
+        private static void Props(StreamByteWriter w, params object[] nameValues)
+        {
+            w.WriteUInt16((uint)(nameValues.Length / 2));
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                int index = Array.FindIndex(PropTable, p => (string)p[0] == (string)nameValues[i]);
+                if (index < 0) throw new ArgumentException("no property " + nameValues[i]);
+                w.WriteUInt16((uint)index);
+                w.WriteValue(TypedVar((int)PropTable[index][1], nameValues[i + 1]));
+            }
+        }
+
+        private static Var TypedVar(int type, object value)
+        {
+            if (type == VarType.Int64) return new Var(type, Convert.ToInt64(value));
+            if (type == VarType.Int) return new Var(type, Convert.ToInt32(value));
+            if (type == VarType.Float) return new Var(type, Convert.ToSingle(value));
+            return new Var(type, value.ToString());
+        }
+
+        private static byte[] Body(GlobalServerMsg id, Action<StreamByteWriter> fill = null)
+        {
+            StreamByteWriter w = StreamByteWriter.Load(new byte[256], 256);
+            w.WriteUInt8((uint)id);
+            if (fill != null) fill(w);
+            byte[] body = new byte[w.GetLength()];
+            Array.Copy(w.GetData(), body, body.Length);
+            return body;
+        }
+
+        #endregion
+
+        private static void Send(NetworkStream stream, byte[] body)
+        {
+            byte[] frame = new byte[body.Length + 4];
+            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
+            body.CopyTo(frame, 4);
+            lock (stream) stream.Write(frame, 0, frame.Length);
+        }
+
+        private static byte[] ReadFrame(NetworkStream stream)
+        {
+            byte[] header = ReadFull(stream, 4);
+            if (header == null) return null;
+            int length = BitConverter.ToInt32(header, 0);
+            if (length < 0 || length > UserSock.MAX_FRAME) return null;
+            return ReadFull(stream, length);
+        }
+
+        private static byte[] ReadFull(NetworkStream stream, int count)
+        {
+            byte[] buffer = new byte[count];
+            int got = 0;
+            while (got < count)
+            {
+                int n = stream.Read(buffer, got, count - got);
+                if (n <= 0) return null;
+                got += n;
+            }
+            return buffer;
+        }
+    }
+}
