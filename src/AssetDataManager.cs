@@ -428,8 +428,18 @@ public class AssetDataManager
             {
                 LoadRequest request = mAnswering[i];
                 UnityEngine.Object asset = Load(request.path, request.extension, request.is_meta);
-                if (request.onComplete != null)
+                if (request.onComplete == null)
+                    continue;
+                // As with the engine's own callbacks, a failing receiver is logged and the other
+                // requests of the frame are still answered.
+                try
+                {
                     request.onComplete(asset, request.obj);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
             mAnswering.Clear();
         }
