@@ -1,10 +1,8 @@
 using UnityEngine;
-using XLua;
 
 /// <summary>
 /// Plays a UI sound when its listener is clicked, pressed or dragged out.
 /// </summary>
-[LuaCallCSharp]
 public class UGUIPlaySound : MonoBehaviour
 {
     public AudioClip clickClip;

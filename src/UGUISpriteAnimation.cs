@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using XLua;
 
 /// <summary>
 /// Plays its frames once on its Image at FPS frames a second, then calls VoidOverDelegate.
 /// </summary>
-[LuaCallCSharp]
 [RequireComponent(typeof(Image))]
 public class UGUISpriteAnimation : MonoBehaviour
 {

@@ -1,10 +1,8 @@
 using UnityEngine;
-using XLua;
 
 /// <summary>
 /// UI helpers. PlaySound plays a UI clip once on one shared audio source.
 /// </summary>
-[LuaCallCSharp]
 public static class UGUITool
 {
     private static AudioSource mSource;

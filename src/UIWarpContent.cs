@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using XLua;
 
 /// <summary>
 /// An endless scrolled list (this object is a ScrollRect's content): Init(count) makes enough
@@ -8,7 +7,6 @@ using XLua;
 /// that leave the view are moved to the entries coming into it. Each item is a UIWarpContentItem,
 /// which places itself with getLocalPositionByIndex and hands its entry to mOnInitializeItem.
 /// </summary>
-[LuaCallCSharp]
 public class UIWarpContent : MonoBehaviour
 {
     public enum Arrangement
@@ -17,7 +15,6 @@ public class UIWarpContent : MonoBehaviour
         Vertical,
     }
 
-    [CSharpCallLua]
     public delegate void OnInitializeItem(GameObject go, int dataIndex);
 
     public Arrangement arrangement = Arrangement.Vertical;
