@@ -8,8 +8,11 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
 
-// The engine stand-in's frame loop is one static world: tests that drive it share this collection.
-[Collection("EngineLoop")]
+// The engine stand-in is one static world (objects, frame loop, time): EngineLoop.Reset in one test would
+// destroy another's objects, so the test assembly runs its tests one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+[Collection("Engine")]
 public class UnityEngineTests
 {
     static readonly List<string> log = new List<string>();
