@@ -1,0 +1,105 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's root. Updater adds it once resources are prepared; it creates the managers that nothing
+/// else creates, in the order their Awake methods depend on, starts Lua, initialises the network, loads
+/// the login scene, and drives the managers' per-frame updates.
+/// </summary>
+public class Main : MonoBehaviour
+{
+    static Main _Instance = null;
+    public static Main Instance
+    {
+        get { return _Instance; }
+    }
+
+    void Awake()
+    {
+        _Instance = this;
+
+        gameObject.AddComponent<TimerManager>();
+        //Lua要在网络和界面之前启动
+        gameObject.AddComponent<LuaManager>();
+        LuaManager.Instance.LuaStart();
+        gameObject.AddComponent<ConfigManager>();
+        gameObject.AddComponent<DataManager>();
+        gameObject.AddComponent<RoleSafeCallbackManager>();
+
+        //对象池
+        gameObject.AddComponent<PoolManager>();
+        gameObject.AddComponent<VisualObjectManager>();
+        gameObject.AddComponent<CacheManager>();
+
+        //界面
+        gameObject.AddComponent<GUIManager>();
+        gameObject.AddComponent<HUDManager>();
+        gameObject.AddComponent<UIEffectPlayManager>();
+        gameObject.AddComponent<TweenManager>();
+
+        //网络
+        gameObject.AddComponent<TimeSyncManager>();
+        gameObject.AddComponent<NetManager>();
+        gameObject.AddComponent<ServerCustomMsgManager>();
+        gameObject.AddComponent<WeatherManager>();
+        gameObject.AddComponent<ViewPortManager>();
+
+        //场景
+        gameObject.AddComponent<UnitObjectManager>();
+        gameObject.AddComponent<EffectManager>();
+        gameObject.AddComponent<CameraManager>();
+        gameObject.AddComponent<GameSoundManager>();
+        gameObject.AddComponent<GameSceneManager>();
+        gameObject.AddComponent<LoginSceneManager>();
+        gameObject.AddComponent<LoadingManager>();
+        gameObject.AddComponent<SceneFuncChecker>();
+        gameObject.AddComponent<QuestManager>();
+        gameObject.AddComponent<QuestFlowNpcManager>();
+        gameObject.AddComponent<TaskNpcManager>();
+        gameObject.AddComponent<ItemPickUpManager>();
+        gameObject.AddComponent<ClientCreateNpcManager>();
+        gameObject.AddComponent<RoleControlManager>();
+        gameObject.AddComponent<InputManager>();
+        gameObject.AddComponent<NavMeshDataManager>();
+        gameObject.AddComponent<StoryPlayManager>();
+        gameObject.AddComponent<CutsceneManager>();
+        gameObject.AddComponent<NoneDisplayUpdaterManager>();
+
+        //SDK
+        gameObject.AddComponent<VoiceManager>();
+        gameObject.AddComponent<FacebookManager>();
+        gameObject.AddComponent<BuglyManager>();
+        BuglyManager.Instance.Init();
+        gameObject.AddComponent<NotificationManager>();
+        gameObject.AddComponent<OnlineUpdaterManager>();
+    }
+
+    void Start()
+    {
+        NetManager.Instance.InitNetWork();
+        LoadingManager.Instance.LoadLevel(SceneDefine.Scene_Login);
+    }
+
+    void Update()
+    {
+        TimerManager.Instance.OnUpdate();
+        NetManager.Instance.OnUpdate();
+        LuaManager.Instance.OnUpdate();
+        LoadingManager.Instance.OnUpdate();
+        UnitObjectManager.Instance.OnUpdate();
+        EffectManager.Instance.OnUpdate();
+        QuestManager.Instance.OnUpdate();
+        QuestFlowNpcManager.Instance.OnUpdate();
+        TaskNpcManager.Instance.OnUpdate();
+        GameSoundManager.Instance.OnUpdate();
+        VoiceManager.Instance.OnUpdate();
+        WeatherManager.Instance.OnUpdate();
+        RoleControlManager.Instance.OnUpdate();
+        SceneFuncChecker.Instance.OnUpdate();
+        NoneDisplayUpdaterManager.Instance.OnUpdate();
+    }
+
+    void LateUpdate()
+    {
+        CameraManager.Instance.OnLateUpdate();
+    }
+}
