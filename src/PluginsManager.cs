@@ -369,11 +369,22 @@ public class PluginsManager : MonoBehaviour
     }
 
     /// <summary>
+    /// The resource server this machine uses, from the setting GAME_RES_SERVER (e.g.
+    /// http://127.0.0.1:8780/); where it is set, it stands before the addresses below.
+    /// </summary>
+    static string ResourceServerSetting
+    {
+        get { return System.Environment.GetEnvironmentVariable("GAME_RES_SERVER"); }
+    }
+
+    /// <summary>
     /// 获取资源主服务器ip
     /// </summary>
     /// <returns></returns>
     public string GetResourceServerMain()
     {
+        if (!string.IsNullOrEmpty(ResourceServerSetting))
+            return ResourceServerSetting;
         // Only Android asks the native side. Every other platform gets the same fixed address.
         if (GlobalData.isAndroid)
         {
@@ -393,6 +404,8 @@ public class PluginsManager : MonoBehaviour
     /// <returns></returns>
     public string GetResourceServerBackUp()
     {
+        if (!string.IsNullOrEmpty(ResourceServerSetting))
+            return ResourceServerSetting;
         if (GlobalData.isAndroid)
         {
             return AndroidInterface.GetResourceBakServerIp();
