@@ -26,13 +26,6 @@ namespace UnityEngine.AI
 
         internal void Set(Vector3[] c, NavMeshPathStatus s) { points = c; status = s; }
 
-        public int GetCornersNonAlloc(Vector3[] results)
-        {
-            int n = System.Math.Min(results.Length, points.Length);
-            System.Array.Copy(points, results, n);
-            return n;
-        }
-
         public void ClearCorners() { points = new Vector3[0]; status = NavMeshPathStatus.PathInvalid; }
     }
 
@@ -76,14 +69,7 @@ namespace UnityEngine.AI
         NavMeshPath current = new NavMeshPath();
 
         public float speed = 3.5f;
-        public float angularSpeed = 120f;
-        public float acceleration = 8f;
-        public float stoppingDistance;
-        public float radius = 0.5f;
-        public float height = 2f;
         public bool isStopped;
-        public bool updatePosition = true;
-        public bool updateRotation = true;
         public int areaMask = NavMesh.AllAreas;
 
         public Vector3 destination
@@ -99,11 +85,5 @@ namespace UnityEngine.AI
         }
 
         public NavMeshPath path { get { return current; } set { current = value; } }
-        public bool hasPath { get { return current.corners.Length > 0; } }
-        public float remainingDistance { get { return Vector3.Distance(transform.position, dest); } }
-        public bool isOnNavMesh { get { return true; } }
-
-        public void ResetPath() { current.ClearCorners(); }
-        public bool Warp(Vector3 newPosition) { transform.position = newPosition; return true; }
     }
 }

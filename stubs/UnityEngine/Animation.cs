@@ -8,34 +8,21 @@ using UnityEngine.Animations;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
 
     public class RuntimeAnimatorController : Object
     {
-        public AnimationClip[] animationClips = new AnimationClip[0];
-    }
-
-    public class AnimatorOverrideController : RuntimeAnimatorController
-    {
-        public RuntimeAnimatorController runtimeAnimatorController;
     }
 
     public class AnimationClip : Object
     {
         public float length = 1f;
-        public float frameRate = 30f;
-        public WrapMode wrapMode;
     }
 
     public class AnimatorControllerParameter
     {
         public string name;
         public AnimatorControllerParameterType type;
-        public int nameHash { get { return Animator.StringToHash(name); } }
-        public float defaultFloat;
-        public int defaultInt;
-        public bool defaultBool;
     }
 
     public struct AnimatorStateInfo
@@ -52,9 +39,6 @@ namespace UnityEngine
         public int fullPathHash { get { return Animator.StringToHash(LayerName() + "." + stateName); } }
         public float normalizedTime { get { return normalized; } }
         public float speed { get { return stateSpeed; } }
-        public float speedMultiplier { get { return 1f; } }
-        public bool loop { get { return false; } }
-        public int tagHash { get { return 0; } }
 
         string LayerName() { return layerIndex == 0 ? "Base Layer" : "Layer" + layerIndex; }
 
@@ -64,14 +48,6 @@ namespace UnityEngine
             int h = Animator.StringToHash(name);
             return h == hash || h == fullPathHash;
         }
-
-        public bool IsTag(string tag) { return false; }
-    }
-
-    public struct AnimatorClipInfo
-    {
-        public AnimationClip clip { get; internal set; }
-        public float weight { get; internal set; }
     }
 
     public class Animator : Behaviour
@@ -97,8 +73,6 @@ namespace UnityEngine
         public bool logWarnings = true;
         public RuntimeAnimatorController runtimeAnimatorController;
 
-        public bool isInitialized { get { return runtimeAnimatorController != null; } }
-        public int layerCount { get { return runtimeAnimatorController != null ? Math.Max(1, layers.Count) : 0; } }
 
         static readonly uint[] crcTable = MakeTable();
 
@@ -172,7 +146,6 @@ namespace UnityEngine
         public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
         public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
         public void CrossFade(int stateHashName, float transitionDuration, int layer, float normalizedTime) { Play(stateHashName, layer, normalizedTime); }
-        public void CrossFadeInFixedTime(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -188,9 +161,7 @@ namespace UnityEngine
             return info;
         }
 
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
         public bool IsInTransition(int layerIndex) { return false; }
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }
 
         /// <summary>Moves every layer's state on by deltaTime (scaled by speed).</summary>
         public void Update(float deltaTime)
@@ -201,8 +172,6 @@ namespace UnityEngine
                 s.time += deltaTime * speed;
             }
         }
-
-        public void Rebind() { layers.Clear(); }
 
         // ---- parameters ----
 
@@ -277,9 +246,6 @@ namespace UnityEngine
     {
         Keyframe[] k;
 
-        public WrapMode preWrapMode = WrapMode.ClampForever;
-        public WrapMode postWrapMode = WrapMode.ClampForever;
-
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
         public AnimationCurve() : this(new Keyframe[0]) { }
 
@@ -333,11 +299,6 @@ namespace UnityEngine
             float s = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, s), new Keyframe(timeEnd, valueEnd, s, 0f));
         }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-        }
     }
 
     public struct GradientColorKey
@@ -354,16 +315,12 @@ namespace UnityEngine
         public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
     }
 
-    public enum GradientMode { Blend, Fixed }
-
-    /// <summary>Colour and alpha keys; Evaluate blends between the keys around the time (or steps in Fixed mode).</summary>
+    /// <summary>Colour and alpha keys; Evaluate blends linearly between the keys around the time.</summary>
     [Serializable]
     public class Gradient
     {
         GradientColorKey[] ck = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         GradientAlphaKey[] ak = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
-
-        public GradientMode mode;
 
         public GradientColorKey[] colorKeys
         {
@@ -377,12 +334,6 @@ namespace UnityEngine
             set { ak = (GradientAlphaKey[])value.Clone(); Array.Sort(ak, (a, b) => a.time.CompareTo(b.time)); }
         }
 
-        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
-        {
-            this.colorKeys = colorKeys;
-            this.alphaKeys = alphaKeys;
-        }
-
         float Blend(int count, Func<int, float> timeOf, Func<int, float> valueOf, float time)
         {
             if (count == 0) return 1f;
@@ -391,7 +342,6 @@ namespace UnityEngine
             {
                 if (time <= timeOf(i))
                 {
-                    if (mode == GradientMode.Fixed) return valueOf(i);
                     float span = timeOf(i) - timeOf(i - 1);
                     float t = span > 0f ? (time - timeOf(i - 1)) / span : 1f;
                     return valueOf(i - 1) + (valueOf(i) - valueOf(i - 1)) * t;

@@ -6,9 +6,6 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; internal set; }
-        public int samples { get; internal set; }
-        public int channels { get; internal set; }
-        public int frequency { get; internal set; }
     }
 
     public class AudioSource : Behaviour
@@ -22,11 +19,6 @@ namespace UnityEngine
         public bool loop;
         public bool mute;
         public bool playOnAwake = true;
-        public float spatialBlend;
-        public float minDistance = 1f;
-        public float maxDistance = 500f;
-        public int priority = 128;
-        public Audio.AudioMixerGroup outputAudioMixerGroup;
 
         public float time
         {
@@ -45,11 +37,8 @@ namespace UnityEngine
         }
 
         public void Play() { playing = true; paused = false; startedAt = Time.time; }
-        public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { Play(); startedAt = Time.time + delay; }
         public void Stop() { playing = false; paused = false; }
         public void Pause() { if (playing) paused = true; }
-        public void UnPause() { paused = false; }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
@@ -63,18 +52,5 @@ namespace UnityEngine
 
 namespace UnityEngine.Audio
 {
-    public class AudioMixer : Object
-    {
-        readonly System.Collections.Generic.Dictionary<string, float> values = new System.Collections.Generic.Dictionary<string, float>();
-        public AudioMixerGroup outputAudioMixerGroup;
-
-        public bool SetFloat(string name, float value) { values[name] = value; return true; }
-        public bool GetFloat(string name, out float value) { return values.TryGetValue(name, out value); }
-        public AudioMixerGroup[] FindMatchingGroups(string subPath) { return new AudioMixerGroup[0]; }
-    }
-
-    public class AudioMixerGroup : Object
-    {
-        public AudioMixer audioMixer { get; internal set; }
-    }
+    public class AudioMixer : Object { }
 }

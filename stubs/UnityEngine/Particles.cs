@@ -111,7 +111,6 @@ namespace UnityEngine
         public bool isPaused { get { return paused; } }
         public bool isStopped { get { return !playing; } }
         public float time { get { return elapsed; } set { elapsed = value; } }
-        public int particleCount { get { return 0; } }
 
         ParticleSystem[] Targets(bool withChildren)
         {
@@ -143,6 +142,5 @@ namespace UnityEngine
     public class ParticleSystemRenderer : Renderer
     {
         public float lengthScale = 2f;
-        public float velocityScale;
     }
 }

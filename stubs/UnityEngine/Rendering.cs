@@ -8,7 +8,6 @@ using UnityEngine.Rendering;
 namespace UnityEngine
 {
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
     public enum LightType { Spot, Directional, Point, Area }
     public enum LightShadows { None, Hard, Soft }
     public enum ShadowQuality { Disable, HardOnly, All }
@@ -39,11 +38,7 @@ namespace UnityEngine
         public bool allowHDR;
         public bool allowMSAA = true;
         public bool useOcclusionCulling = true;
-        public DepthTextureMode depthTextureMode;
         public float[] layerCullDistances = new float[32];
-        public bool layerCullSpherical;
-
-        Matrix4x4? customProjection;
 
         static IEnumerable<Camera> Live()
         {
@@ -72,8 +67,6 @@ namespace UnityEngine
             }
         }
 
-        public static int allCamerasCount { get { return allCameras.Length; } }
-
         public Rect pixelRect
         {
             get
@@ -83,9 +76,6 @@ namespace UnityEngine
                 return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
             }
         }
-
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
 
         public float aspect
         {
@@ -165,16 +155,12 @@ namespace UnityEngine
         {
             get
             {
-                if (customProjection.HasValue) return customProjection.Value;
                 if (orthographic)
                     return Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize * aspect,
                                            -orthographicSize, orthographicSize, nearClipPlane, farClipPlane);
                 return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
             }
-            set { customProjection = value; }
         }
-
-        public void ResetProjectionMatrix() { customProjection = null; }
 
         public void CopyFrom(Camera other)
         {
@@ -184,17 +170,13 @@ namespace UnityEngine
             cullingMask = other.cullingMask; clearFlags = other.clearFlags; backgroundColor = other.backgroundColor;
             targetTexture = other.targetTexture; rect = other.rect; allowHDR = other.allowHDR;
             allowMSAA = other.allowMSAA; useOcclusionCulling = other.useOcclusionCulling;
-            depthTextureMode = other.depthTextureMode; customProjection = other.customProjection;
+            layerCullDistances = (float[])other.layerCullDistances.Clone();
             transform.position = other.transform.position; transform.rotation = other.transform.rotation;
         }
 
         // Drawing is inert.
         public void Render() { }
         public void RenderWithShader(Shader shader, string replacementTag) { }
-        public void SetReplacementShader(Shader shader, string replacementTag) { }
-        public void ResetReplacementShader() { }
-        public void AddCommandBuffer(CameraEvent evt, CommandBuffer buffer) { }
-        public void RemoveCommandBuffer(CameraEvent evt, CommandBuffer buffer) { }
     }
 
     public class Light : Behaviour
@@ -205,10 +187,7 @@ namespace UnityEngine
         public LightType type = LightType.Point;
         public Color color = Color.white;
         public float intensity = 1f;
-        public float range = 10f;
-        public float spotAngle = 30f;
         public LightShadows shadows;
-        public float shadowStrength = 1f;
         public int cullingMask = -1;
 
         public static Light[] GetLights(LightType type, int layer)
@@ -228,13 +207,10 @@ namespace UnityEngine
         public int sortingLayerID;
         public string sortingLayerName = "Default";
         public ShadowCastingMode shadowCastingMode = ShadowCastingMode.On;
-        public bool receiveShadows = true;
         public int lightmapIndex = -1;
         public Vector4 lightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
         public Bounds bounds;
         MaterialPropertyBlock block;
-
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
         public Material sharedMaterial
         {
@@ -270,7 +246,6 @@ namespace UnityEngine
         }
 
         public void SetPropertyBlock(MaterialPropertyBlock properties) { block = properties; }
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { if (dest != null && block != null) dest.CopyFrom(block); }
     }
 
     public class MeshRenderer : Renderer { }
@@ -279,16 +254,13 @@ namespace UnityEngine
     {
         public Mesh sharedMesh;
         public Transform[] bones = new Transform[0];
-        public Transform rootBone;
         public SkinQuality quality;
-        public bool updateWhenOffscreen;
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public class LineRenderer : Renderer
@@ -296,7 +268,6 @@ namespace UnityEngine
         Vector3[] points = new Vector3[0];
         public float startWidth = 1f, endWidth = 1f;
         public Color startColor = Color.white, endColor = Color.white;
-        public bool useWorldSpace = true;
 
         public int positionCount
         {
@@ -305,15 +276,12 @@ namespace UnityEngine
         }
 
         public void SetPosition(int index, Vector3 position) { points[index] = position; }
-        public Vector3 GetPosition(int index) { return points[index]; }
-        public void SetPositions(Vector3[] positions) { points = (Vector3[])positions.Clone(); }
     }
 
     public class TrailRenderer : Renderer
     {
         public float time = 5f;
         public float startWidth = 1f, endWidth = 1f;
-        public bool emitting = true;
         public void Clear() { }
     }
 
@@ -325,12 +293,6 @@ namespace UnityEngine
         public void SetColor(int nameID, Color value) { values[nameID] = value; }
         public void SetFloat(string name, float value) { values[Shader.PropertyToID(name)] = value; }
         public void SetFloat(int nameID, float value) { values[nameID] = value; }
-        public void Clear() { values.Clear(); }
-        internal void CopyFrom(MaterialPropertyBlock other)
-        {
-            values.Clear();
-            foreach (KeyValuePair<int, object> kv in other.values) values[kv.Key] = kv.Value;
-        }
     }
 
     public class Material : Object
@@ -397,7 +359,6 @@ namespace UnityEngine
         public Color GetColor(int nameID) { return Get(nameID, Color.white); }
         public void SetVector(string name, Vector4 value) { props[Shader.PropertyToID(name)] = value; }
         public void SetVector(int nameID, Vector4 value) { props[nameID] = value; }
-        public Vector4 GetVector(string name) { return Get(Shader.PropertyToID(name), Vector4.zero); }
         public void SetMatrix(string name, Matrix4x4 value) { props[Shader.PropertyToID(name)] = value; }
         public void SetMatrix(int nameID, Matrix4x4 value) { props[nameID] = value; }
         public void SetTexture(string name, Texture value) { props[Shader.PropertyToID(name)] = value; }
@@ -416,8 +377,6 @@ namespace UnityEngine
             bool on;
             return !passes.TryGetValue(passName, out on) || on;
         }
-
-        public bool SetPass(int pass) { return true; }
     }
 
     public class Shader : Object
@@ -428,7 +387,6 @@ namespace UnityEngine
         static readonly Dictionary<int, object> globals = new Dictionary<int, object>();
 
         public int maximumLOD = -1;
-        public static int globalMaximumLOD = int.MaxValue;
         public int renderQueue = 2000;
 
         /// <summary>Nothing is rendered, so every shader counts as supported.</summary>
@@ -474,12 +432,6 @@ namespace UnityEngine
         public static void SetGlobalMatrix(int nameID, Matrix4x4 value) { globals[nameID] = value; }
         public static void SetGlobalBuffer(string name, ComputeBuffer value) { globals[PropertyToID(name)] = value; }
         public static void SetGlobalBuffer(int nameID, ComputeBuffer value) { globals[nameID] = value; }
-
-        public static float GetGlobalFloat(string name)
-        {
-            object v;
-            return globals.TryGetValue(PropertyToID(name), out v) && v is float ? (float)v : 0f;
-        }
     }
 
     public class Texture : Object
@@ -488,14 +440,11 @@ namespace UnityEngine
         public virtual int height { get; set; }
         public FilterMode filterMode = FilterMode.Bilinear;
         public TextureWrapMode wrapMode;
-        public int anisoLevel = 1;
-        public float mipMapBias;
     }
 
     public class Texture2D : Texture
     {
         Color[] pixels;
-        byte[] encoded;
         public TextureFormat format;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
@@ -520,13 +469,6 @@ namespace UnityEngine
                 }
                 return white;
             }
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            if (width == 0 || height == 0) return Color.clear;
-            x = Mathf.Clamp(x, 0, width - 1); y = Mathf.Clamp(y, 0, height - 1);
-            return pixels[y * width + x];
         }
 
         public void SetPixel(int x, int y, Color color)
@@ -560,16 +502,6 @@ namespace UnityEngine
             pixels = new Color[Math.Max(0, width * height)];
             return true;
         }
-
-        /// <summary>Keeps the bytes as they are; the pixels are not decoded.</summary>
-        public bool LoadImage(byte[] data)
-        {
-            if (data == null || data.Length == 0) return false;
-            encoded = (byte[])data.Clone();
-            return true;
-        }
-
-        public byte[] EncodeToPNG() { return encoded != null ? (byte[])encoded.Clone() : new byte[0]; }
     }
 
     public class Cubemap : Texture { }
@@ -636,17 +568,6 @@ namespace UnityEngine
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; }
-        public Rect textureRect { get { return rect; } }
-        public Bounds bounds
-        {
-            get
-            {
-                float ppu = pixelsPerUnit > 0f ? pixelsPerUnit : 100f;
-                Vector3 size = new Vector3(rect.width / ppu, rect.height / ppu, 0f);
-                Vector3 centre = new Vector3((rect.width * 0.5f - pivot.x) / ppu, (rect.height * 0.5f - pivot.y) / ppu, 0f);
-                return new Bounds(centre, size);
-            }
-        }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
@@ -819,24 +740,15 @@ namespace UnityEngine
         public static ShadowQuality shadows = ShadowQuality.All;
         public static ShadowResolution shadowResolution = ShadowResolution.Medium;
         public static int antiAliasing;
-        public static float shadowDistance = 40f;
-        public static int pixelLightCount = 4;
-        public static int vSyncCount = 1;
-        public static float lodBias = 1f;
-        public static int GetQualityLevel() { return level; }
         public static void SetQualityLevel(int index) { level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
     }
 
     public static class RenderSettings
     {
-        public static bool fog;
         public static Color fogColor = Color.gray;
         public static float fogStartDistance;
         public static float fogEndDistance = 300f;
-        public static float fogDensity = 0.01f;
-        public static Color ambientLight = Color.gray;
-        public static Material skybox;
     }
 
     public static class StaticBatchingUtility
@@ -848,26 +760,12 @@ namespace UnityEngine
     {
         public static Color color = Color.white;
         public static void DrawLine(Vector3 from, Vector3 to) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
-    }
-
-    public class Projector : Behaviour
-    {
-        public Material material;
-        public float fieldOfView = 60f;
-        public float orthographicSize = 10f;
-        public bool orthographic;
-        public float nearClipPlane = 0.1f, farClipPlane = 100f;
-        public int ignoreLayers;
     }
 }
 
 namespace UnityEngine.Rendering
 {
     public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
-    public enum CameraEvent { BeforeDepthTexture, AfterDepthTexture, BeforeForwardOpaque, AfterForwardOpaque, BeforeImageEffects, AfterImageEffects, AfterEverything }
-    public enum BuiltinRenderTextureType { None = 0, CameraTarget = -1, CurrentActive = -2 }
 
     /// <summary>Commands are recorded nowhere; nothing is drawn.</summary>
     public class CommandBuffer : System.IDisposable
@@ -877,7 +775,6 @@ namespace UnityEngine.Rendering
         public void Release() { }
         public void Dispose() { }
         public void SetRenderTarget(RenderTexture rt) { }
-        public void SetRenderTarget(RenderTargetIdentifier rt) { }
         public void ClearRenderTarget(bool clearDepth, bool clearColor, Color backgroundColor) { }
         public void SetViewport(Rect pixelRect) { }
         public void SetViewProjectionMatrices(Matrix4x4 view, Matrix4x4 proj) { }
@@ -888,14 +785,5 @@ namespace UnityEngine.Rendering
         public void DrawRenderer(Renderer renderer, Material material) { }
         public void DrawRenderer(Renderer renderer, Material material, int submeshIndex) { }
         public void DrawRenderer(Renderer renderer, Material material, int submeshIndex, int shaderPass) { }
-    }
-
-    public struct RenderTargetIdentifier
-    {
-        readonly object target;
-        public RenderTargetIdentifier(Texture tex) { target = tex; }
-        public RenderTargetIdentifier(BuiltinRenderTextureType type) { target = type; }
-        public static implicit operator RenderTargetIdentifier(Texture tex) { return new RenderTargetIdentifier(tex); }
-        public static implicit operator RenderTargetIdentifier(BuiltinRenderTextureType type) { return new RenderTargetIdentifier(type); }
     }
 }

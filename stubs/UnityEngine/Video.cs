@@ -5,9 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Video
 {
-    public enum VideoSource { VideoClip, Url }
-    public enum VideoRenderMode { CameraFarPlane, CameraNearPlane, RenderTexture, MaterialOverride, APIOnly }
-
     public class VideoClip : Object
     {
         public double length { get; internal set; }
@@ -30,18 +27,13 @@ namespace UnityEngine.Video
 
         public string url;
         public VideoClip clip;
-        public VideoSource source;
-        public VideoRenderMode renderMode;
         public RenderTexture targetTexture;
         public bool isLooping;
         public bool playOnAwake = true;
-        public bool waitForFirstFrame = true;
-        public float playbackSpeed = 1f;
 
         bool prepared, paused;
         int framesLeft;
 
-        public bool isPrepared { get { return prepared; } }
         public bool isPlaying { get { return playing.Contains(this) && !paused; } }
         public bool isPaused { get { return paused; } }
         public long frame { get { return isPlaying || paused ? PlainLengthInFrames - framesLeft : -1; } }

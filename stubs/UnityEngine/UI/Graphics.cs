@@ -8,52 +8,26 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-    public enum HorizontalWrapMode { Wrap, Overflow }
-    public enum VerticalWrapMode { Truncate, Overflow }
-
-    public class Font : Object
-    {
-        public int fontSize;
-        public Material material;
-    }
+    public class Font : Object { }
 
     public struct UIVertex
     {
         public Vector3 position;
         public Vector3 normal;
-        public Vector4 tangent;
         public Color32 color;
         public Vector2 uv0;
-        public Vector2 uv1;
-
-        public static UIVertex simpleVert = new UIVertex
-        {
-            position = Vector3.zero, normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f),
-            color = new Color32(255, 255, 255, 255), uv0 = Vector2.zero, uv1 = Vector2.zero
-        };
     }
 }
 
 namespace UnityEngine.UI
 {
-    public interface IMeshModifier { void ModifyMesh(VertexHelper verts); }
-
     /// <summary>Vertices and triangle indices, as the mesh effects edit them.</summary>
     public class VertexHelper : IDisposable
     {
         readonly List<UIVertex> verts = new List<UIVertex>();
         readonly List<int> indices = new List<int>();
 
-        public int currentVertCount { get { return verts.Count; } }
-        public int currentIndexCount { get { return indices.Count; } }
-
         public void Clear() { verts.Clear(); indices.Clear(); }
-        public void AddVert(UIVertex v) { verts.Add(v); }
-        public void AddTriangle(int idx0, int idx1, int idx2) { indices.Add(idx0); indices.Add(idx1); indices.Add(idx2); }
-        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = verts[i]; }
-        public void SetUIVertex(UIVertex vertex, int i) { verts[i] = vertex; }
 
         /// <summary>One vertex per triangle corner, in index order.</summary>
         public void GetUIVertexStream(List<UIVertex> stream)
@@ -82,7 +56,6 @@ namespace UnityEngine.UI
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
-        public int depth { get { return -1; } }
 
         static Material s_Default;
         public static Material defaultGraphicMaterial
@@ -91,7 +64,6 @@ namespace UnityEngine.UI
         }
         public virtual Material defaultMaterial { get { return defaultGraphicMaterial; } }
         public virtual Material material { get { return m_Material != null ? m_Material : defaultMaterial; } set { m_Material = value; SetMaterialDirty(); } }
-        public virtual Material materialForRendering { get { return material; } }
         public virtual Texture mainTexture { get { return null; } }
 
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
@@ -105,10 +77,6 @@ namespace UnityEngine.UI
         public virtual void SetNativeSize() { }
 
         public void RegisterDirtyVerticesCallback(UnityAction action) { if (action != null) dirtyVertices.Add(action); }
-        public void UnregisterDirtyVerticesCallback(UnityAction action) { dirtyVertices.Remove(action); }
-
-        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = useAlpha ? targetColor : new Color(targetColor.r, targetColor.g, targetColor.b, color.a); }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color = new Color(color.r, color.g, color.b, alpha); }
 
         /// <summary>The vertices this graphic would draw, after its mesh effects.</summary>
         protected virtual void OnPopulateMesh(VertexHelper vh) { vh.Clear(); }
@@ -119,26 +87,17 @@ namespace UnityEngine.UI
         protected override void OnEnable() { SetAllDirty(); }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-        public bool maskable = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
         Sprite m_Sprite;
         float m_FillAmount = 1f;
 
         public Sprite overrideSprite;
         public Type type;
-        public FillMethod fillMethod = FillMethod.Radial360;
-        public int fillOrigin;
-        public bool fillClockwise = true;
-        public bool fillCenter = true;
-        public bool preserveAspect;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
@@ -178,13 +137,8 @@ namespace UnityEngine.UI
 
         public Font font;
         public int fontSize = 14;
-        public FontStyle fontStyle;
-        public TextAnchor alignment;
         public float lineSpacing = 1f;
         public bool supportRichText = true;
-        public bool resizeTextForBestFit;
-        public HorizontalWrapMode horizontalOverflow;
-        public VerticalWrapMode verticalOverflow;
 
         public virtual string text
         {
@@ -226,7 +180,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier
+    public abstract class BaseMeshEffect : UIBehaviour
     {
         public Graphic graphic { get { return GetComponent<Graphic>(); } }
         public abstract void ModifyMesh(VertexHelper vh);
@@ -235,9 +189,6 @@ namespace UnityEngine.UI
 
     public class Shadow : BaseMeshEffect
     {
-        public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
-        public Vector2 effectDistance = new Vector2(1f, -1f);
-        public bool useGraphicAlpha = true;
         public override void ModifyMesh(VertexHelper vh) { }
     }
 
