@@ -15,6 +15,7 @@ namespace UnityEngine
         public int sortingOrder;
         public int sortingLayerID;
         public string sortingLayerName = "Default";
+        public bool overrideSorting;
         public float scaleFactor = 1f;
     }
 
