@@ -313,6 +313,9 @@ namespace UnityEngine
             CopyPropertiesFromMaterial(source);
         }
 
+        // Instantiate gives the copy its own property store.
+        internal override Object CloneObject() { return new Material(this); }
+
         public void CopyPropertiesFromMaterial(Material source)
         {
             foreach (KeyValuePair<int, object> kv in source.props) props[kv.Key] = kv.Value;
@@ -475,6 +478,13 @@ namespace UnityEngine
         {
             if (x < 0 || y < 0 || x >= width || y >= height) return;
             pixels[y * width + x] = color;
+        }
+
+        internal override Object CloneObject()
+        {
+            Texture2D t = (Texture2D)base.CloneObject();
+            t.pixels = (Color[])pixels.Clone();
+            return t;
         }
 
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }

@@ -46,8 +46,9 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
 
-        ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        // Readonly: a copied button gets its own event, with no listeners (as in the engine).
+        readonly ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get { return m_OnClick; } }
 
         void Press()
         {
@@ -70,7 +71,7 @@ namespace UnityEngine.UI
         ToggleGroup m_Group;
 
         public Graphic graphic;
-        public ToggleEvent onValueChanged = new ToggleEvent();
+        public readonly ToggleEvent onValueChanged = new ToggleEvent();
 
         public ToggleGroup group
         {
@@ -148,7 +149,7 @@ namespace UnityEngine.UI
         float m_Max = 1f;
 
         public Direction direction;
-        public SliderEvent onValueChanged = new SliderEvent();
+        public readonly SliderEvent onValueChanged = new SliderEvent();
 
         public float minValue { get { return m_Min; } set { m_Min = value; Set(m_Value, true); } }
         public float maxValue { get { return m_Max; } set { m_Max = value; Set(m_Value, true); } }
@@ -179,7 +180,7 @@ namespace UnityEngine.UI
 
         public Direction direction;
         public int numberOfSteps;
-        public ScrollEvent onValueChanged = new ScrollEvent();
+        public readonly ScrollEvent onValueChanged = new ScrollEvent();
 
         public float size { get { return m_Size; } set { m_Size = Mathf.Clamp01(value); } }
 
@@ -210,7 +211,7 @@ namespace UnityEngine.UI
         public bool vertical = true;
         public Scrollbar verticalScrollbar;
         public Vector2 velocity;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
+        public readonly ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
         RectTransform viewRect { get { return viewport != null ? viewport : transform as RectTransform; } }
 
@@ -274,8 +275,8 @@ namespace UnityEngine.UI
         public Text textComponent;
         public Graphic placeholder;
         public int characterLimit;
-        public SubmitEvent onEndEdit = new SubmitEvent();
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
+        public readonly SubmitEvent onEndEdit = new SubmitEvent();
+        public readonly OnChangeEvent onValueChanged = new OnChangeEvent();
 
         /// <summary>Cut to characterLimit; a change shows in the text component and invokes onValueChanged.</summary>
         public string text
