@@ -36,6 +36,10 @@ namespace UnityEngine
             }
         }
 
+        // As in the engine: a source starts its clip when enabled if playOnAwake, and stops when disabled.
+        internal override void OnEnabled() { if (playOnAwake && clip != null) Play(); }
+        internal override void OnDisabled() { Stop(); }
+
         public void Play() { playing = true; paused = false; startedAt = Time.time; }
         public void Stop() { playing = false; paused = false; }
         public void Pause() { if (playing) paused = true; }

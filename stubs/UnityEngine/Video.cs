@@ -40,6 +40,11 @@ namespace UnityEngine.Video
         public ulong frameCount { get { return PlainLengthInFrames; } }
         public Texture texture { get { return targetTexture; } }
 
+        // As in the engine: a player with something to play starts when enabled if playOnAwake, and
+        // stops when disabled.
+        internal override void OnEnabled() { if (playOnAwake && (clip != null || !string.IsNullOrEmpty(url))) Play(); }
+        internal override void OnDisabled() { Stop(); }
+
         public void Prepare()
         {
             prepared = true;
