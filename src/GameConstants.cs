@@ -98,7 +98,7 @@ public static class TEAM_SYNC_TYPE
 /// </summary>
 public static class BattleType
 {
-    public const int ServerBattle = BattleTypeEnum.PVP;
+    public const int ServerBattle = 2; // BattleTypeEnum.PVP
 }
 
 /// <summary>
