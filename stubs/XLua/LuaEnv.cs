@@ -47,6 +47,14 @@ function H.lazy(load, id, which)
     if f then return f(...) end
   end
 end
+function H.chain(...)
+  local fs = table.pack(...)
+  return function(o, k)
+    for i = 1, fs.n do
+      if fs[i] then local v = fs[i](o, k); if v ~= nil then return v end end
+    end
+  end
+end
 function H.cls_index(getters, nested, id)
   return function(t, k)
     local g = getters[k]; if g ~= nil then return g() end

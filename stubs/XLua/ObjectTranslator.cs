@@ -166,7 +166,7 @@ namespace XLua
             LuaAPI.lua_pushvalue(L, getters);
             PushFunction(L, csIndexer);
             LuaAPI.lua_pushvalue(L, meta);
-            PushBaseLoader(L, baseId, 1);
+            PushIndexFallback(L, type, baseId);
             CallHelper(L, 5);
             SetField(L, meta, "__index");
 
@@ -222,6 +222,19 @@ namespace XLua
         static void PushFunction(IntPtr L, lua_CSFunction f)
         {
             if (f == null) LuaAPI.lua_pushnil(L); else LuaAPI.lua_pushstdcallcfunction(L, f);
+        }
+
+        // Members the type's own tables lack come from the base type, then from the interfaces that have
+        // wrappers of their own ("Interface types get loaders of their own", in the generated initer).
+        void PushIndexFallback(IntPtr L, Type type, int baseId)
+        {
+            List<Type> ifaces = new List<Type>();
+            foreach (Type i in type.GetInterfaces()) if (loaders.ContainsKey(i)) ifaces.Add(i);
+            if (ifaces.Count == 0) { PushBaseLoader(L, baseId, 1); return; }
+            PushHelper(L, "chain");
+            PushBaseLoader(L, baseId, 1);
+            foreach (Type i in ifaces) PushBaseLoader(L, Entry(i).id, 1);
+            CallHelper(L, 1 + ifaces.Count);
         }
 
         void PushBaseLoader(IntPtr L, int baseId, int which)
