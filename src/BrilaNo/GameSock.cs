@@ -81,9 +81,10 @@ namespace BrilaNo
             m_addr = addr ?? string.Empty;
             m_port = port;
             m_state = SockState.Connecting;
-            int generation = m_userSock.Connect(m_addr, port);
+            // Holding the queue keeps the first received message behind E_ON_CONNECTED.
             lock (m_queue)
             {
+                int generation = m_userSock.Connect(m_addr, port);
                 if (generation < 0)
                 {
                     m_state = SockState.Failed;

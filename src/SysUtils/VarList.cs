@@ -91,7 +91,7 @@ namespace SysUtils
             return m_items.Count;
         }
 
-        public new int GetType(int index)
+        public int GetType(int index)
         {
             if (index < 0 || index >= m_items.Count)
             {
