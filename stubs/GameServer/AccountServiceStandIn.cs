@@ -41,13 +41,14 @@ namespace GameServerStandIns
         public static string LoginString(string account) { return "LS-" + account; }
 
         /// <summary>
-        /// Whether token is the login string issued to account (the game server's login check).
+        /// Whether token is a login string issued to an account it holds (the game server's login
+        /// check; the account name the client sends with it may carry a prefix, so it is not compared).
         /// </summary>
-        public static bool CheckLoginString(string account, string token)
+        public static bool CheckLoginString(string token)
         {
             lock (s_accounts)
             {
-                return account != null && s_accounts.ContainsKey(account) && token == LoginString(account);
+                return token != null && token.StartsWith("LS-") && s_accounts.ContainsKey(token.Substring(3));
             }
         }
 

@@ -177,7 +177,7 @@ namespace GameServerStandIns
         }
 
         /// <summary>
-        /// Accepts a login whose token is the login string the account stand-in issued; otherwise
+        /// Accepts a login whose token is a login string the account stand-in issued; otherwise
         /// answers MGS_ERR_LOGIN_STRING_INVALID.
         /// </summary>
         private string Login(NetworkStream stream, StreamByteReader r)
@@ -186,7 +186,7 @@ namespace GameServerStandIns
             string account = r.ReadString();
             string password = r.ReadString();
             string token = r.ReadString();
-            if (!AccountServiceStandIn.CheckLoginString(account, token))
+            if (!AccountServiceStandIn.CheckLoginString(token))
             {
                 Send(stream, Body(GlobalServerMsg.SERVER_ERROR_CODE, w => w.WriteInt32((int)ErrCode.MGS_ERR_LOGIN_STRING_INVALID)));
                 return string.Empty;
