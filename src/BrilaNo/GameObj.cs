@@ -245,20 +245,15 @@ namespace BrilaNo
         public int GetViewObjCount() { return m_objs.Count; }
 
         /// <summary>
-        /// keys gets the slot names, values the slot ObjIDs.
+        /// objList gets the slots as ObjIDs (see GetViewObj), nameList their names.
         /// </summary>
-        public void GetViewObjList(VarList keys, VarList values)
+        public void GetViewObjList(ref VarList objList, ref VarList nameList)
         {
             foreach (string name in m_objs.Keys)
             {
-                if (keys != null) keys.AddString(name);
-                if (values != null) values.AddObject(GetViewObj(name));
+                if (objList != null) objList.AddObject(GetViewObj(name));
+                if (nameList != null) nameList.AddString(name);
             }
-        }
-
-        public void GetViewObjList(ref VarList objList, ref VarList nameList)
-        {
-            GetViewObjList(nameList, objList);
         }
     }
 

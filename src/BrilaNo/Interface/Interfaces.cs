@@ -64,7 +64,7 @@ namespace BrilaNo.Interface
         int GetCapacity();
         IGameViewObj GetViewObjByIdent(string strIdent);
         int GetViewObjCount();
-        void GetViewObjList(VarList keys, VarList values);
+        void GetViewObjList(ref VarList keys, ref VarList values);
     }
 
     public interface IGameClient
