@@ -14,7 +14,6 @@ public delegate void LoadTaskProgress(float progress);
 /// "path.ab", and last in Resources. Asynchronous requests are answered by OnUpdate, one frame
 /// after they are made.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class AssetDataManager
 {
     /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 /// <summary>
 /// One loaded asset bundle: its file, its place in the load order and the bundle itself.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class AssetsBundleData
 {
     public string name;

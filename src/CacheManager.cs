@@ -6,7 +6,6 @@ using UnityEngine;
 /// destroyed, unless it was added as a UI object (kept until Clear); asking for it again
 /// (ChangeCacheTime) restarts its time. Clear on a level change destroys everything.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class CacheManager : MonoBehaviour
 {
     private static CacheManager _Instance;

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// The parsers are also extension methods on string, so "12".IntParse() and
 /// GameTools.IntParse("12") are the same call.
 /// </summary>
-public static class GameTools
+public static partial class GameTools
 {
     [ThreadStatic]
     static StringBuilder sBuilder;
@@ -300,11 +300,6 @@ public static class GameTools
         image.color = gray ? new Color(0.5f, 0.5f, 0.5f, image.color.a) : new Color(1f, 1f, 1f, image.color.a);
     }
 
-    public static void OpenView(string viewName, bool show)
-    {
-        GUIManager.Instance.CreateView(viewName, show);
-    }
-
     /// <summary>
     /// Turns the scene's rain effect on or off.
     /// </summary>
@@ -313,39 +308,6 @@ public static class GameTools
         GameObject rain = GameObject.Find("Rain_weather");
         if (rain != null)
             rain.SetActive(open);
-    }
-    #endregion
-
-    #region scene
-
-    public static bool IsSameScene(int sceneId, int otherSceneId)
-    {
-        return sceneId == otherSceneId;
-    }
-
-    /// <summary>
-    /// The open world is the normal scene type; copies, arenas and the rest are not.
-    /// </summary>
-    public static bool IsBigWorldScene()
-    {
-        GameDefine.SceneInfo info = GameData.GetSceneInfo(GameSceneManager.Instance.SceneId);
-        return info != null && info.SceneType == (int)SceneMode.NormalScene;
-    }
-
-    /// <summary>
-    /// The role level at which the difficult copies open, from the global table.
-    /// </summary>
-    public static int DiffCopyOpenLevel()
-    {
-        return IntParse(GameData.GetGameData("DiffCopyOpenLevel"));
-    }
-
-    /// <summary>
-    /// The ground height under the point.
-    /// </summary>
-    public static float GetHeight(Vector3 pos)
-    {
-        return NavMeshDataManager.Instance.GetGroundHeight(pos, 0.5f);
     }
     #endregion
 

@@ -7,7 +7,6 @@ using UnityEngine;
 /// the work is done by an AssetDataManager, which this component ticks every frame so that
 /// asynchronous loads answer on a later frame.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class IResManager : MonoBehaviour
 {
     private static IResManager _Instance;

@@ -6,7 +6,6 @@ using UnityEngine;
 /// File and folder helpers for Lua. Each answers false (or null) instead of throwing, and logs
 /// the failure.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class QFileUtils
 {
     public static bool Exists(string filePath)

@@ -6,7 +6,6 @@ using UnityEngine;
 /// with SetServerTime when a message carries it; the server time at any later moment is that
 /// value plus the real time elapsed since. Until the first sync the local UTC clock stands in.
 /// </summary>
-[XLua.LuaCallCSharp]
 public class TimeSyncManager : MonoBehaviour
 {
     private static TimeSyncManager _Instance;
