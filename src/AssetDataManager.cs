@@ -3,10 +3,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public delegate void LoadSceneComplete(AsyncOperation asyncOp);
-public delegate void LoadTaskComplete();
-public delegate void LoadTaskProgress(float progress);
-
 /// <summary>
 /// Finds and loads the game's assets. A path such as "Config/level" is looked for, in order, in
 /// the persistent folder (resources downloaded by the updaters), in StreamingAssets (resources
@@ -45,6 +41,7 @@ public class AssetDataManager
     private List<LoadRequest> mRequests = new List<LoadRequest>();
     private List<LoadRequest> mAnswering = new List<LoadRequest>();
     private List<TaskRequest> mTasks = new List<TaskRequest>();
+    private List<KeyValuePair<AsyncOperation, LoadSceneComplete>> mSceneLoads = new List<KeyValuePair<AsyncOperation, LoadSceneComplete>>();
     private Dictionary<string, UnityEngine.Object> mCache = new Dictionary<string, UnityEngine.Object>();
     private Dictionary<string, AssetsBundleData> mBundles = new Dictionary<string, AssetsBundleData>();
     private Dictionary<string, string> mConfigFiles = new Dictionary<string, string>();
@@ -325,14 +322,31 @@ public class AssetDataManager
     #region scenes
 
     /// <summary>
-    /// Starts loading the scene and hands the operation to onComplete at once; the caller waits
+    /// Starts loading the scene and hands the operation to onStarted at once; the caller waits
     /// for isDone.
+    /// </summary>
+    public AsyncOperation LoadScene(string sceneName, System.Action<AsyncOperation> onStarted)
+    {
+        AsyncOperation op = SceneManager.LoadSceneAsync(sceneName);
+        if (onStarted != null)
+            onStarted(op);
+        return op;
+    }
+
+    /// <summary>
+    /// Starts loading the scene and calls onComplete once it has loaded.
     /// </summary>
     public void LoadScene(string sceneName, LoadSceneComplete onComplete)
     {
-        AsyncOperation op = SceneManager.LoadSceneAsync(sceneName);
-        if (onComplete != null)
-            onComplete(op);
+        AsyncOperation op = LoadScene(sceneName, (System.Action<AsyncOperation>)null);
+        if (onComplete == null)
+            return;
+        if (op == null || op.isDone)
+        {
+            onComplete();
+            return;
+        }
+        mSceneLoads.Add(new KeyValuePair<AsyncOperation, LoadSceneComplete>(op, onComplete));
     }
 
     /// <summary>
@@ -410,8 +424,8 @@ public class AssetDataManager
     }
 
     /// <summary>
-    /// Answers the requests of the previous frame, moves each load task one asset on, and
-    /// finishes a pending Prepare.
+    /// Answers the requests of the previous frame, reports the scenes that have loaded, moves
+    /// each load task one asset on, and finishes a pending Prepare.
     /// </summary>
     public void OnUpdate()
     {
@@ -441,6 +455,16 @@ public class AssetDataManager
                 }
             }
             mAnswering.Clear();
+        }
+
+        for (int i = mSceneLoads.Count - 1; i >= 0; i--)
+        {
+            KeyValuePair<AsyncOperation, LoadSceneComplete> load = mSceneLoads[i];
+            if (load.Key.isDone)
+            {
+                mSceneLoads.RemoveAt(i);
+                load.Value();
+            }
         }
 
         for (int i = mTasks.Count - 1; i >= 0; i--)

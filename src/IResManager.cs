@@ -80,9 +80,12 @@ public class IResManager : MonoBehaviour
         mAssetData.LoadUIAsset(path, onComplete, obj, extension);
     }
 
-    public void LoadScene(string sceneName, LoadSceneComplete onComplete)
+    /// <summary>
+    /// Starts loading the scene and hands its operation to onStarted at once.
+    /// </summary>
+    public void LoadScene(string sceneName, System.Action<AsyncOperation> onStarted)
     {
-        mAssetData.LoadScene(sceneName, onComplete);
+        mAssetData.LoadScene(sceneName, onStarted);
     }
 
     public void UnLoadScene(string sceneName)
