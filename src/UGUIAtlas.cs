@@ -25,7 +25,7 @@ public class UGUIAtlas : MonoBehaviour
         UVData uv = AtlasManager.Instance.GetUVData(this, spriteName);
         if (uv == null)
             return null;
-        sprite = Sprite.Create(texture, new Rect(uv.x, uv.y, uv.width, uv.height), new Vector2(0.5f, 0.5f), 100f, 0, SpriteMeshType.FullRect, uv.border);
+        sprite = Sprite.Create(texture, new Rect(uv.x, uv.y, uv.width, uv.height), new Vector2(0.5f, 0.5f), 100f);
         sprite.name = spriteName;
         mSprites[spriteName] = sprite;
         return sprite;
