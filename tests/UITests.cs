@@ -3,7 +3,6 @@ using UnityEngine;
 using Xunit;
 
 // The UI's own classes: the panel manager, a grid that lays out its items, and DelayCall.
-[Collection("Engine")]
 public class UITests
 {
     [Fact]
