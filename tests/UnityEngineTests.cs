@@ -8,10 +8,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
 
-// The engine stand-in is one static world (objects, frame loop, time): EngineLoop.Reset in one test would
-// destroy another's objects, so the test assembly runs its tests one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
+// The engine stand-in is one static world (objects, frame loop, time); tests/TestSetup.cs runs tests one at a time.
 [Collection("Engine")]
 public class UnityEngineTests
 {
