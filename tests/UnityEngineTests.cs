@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.Networking;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine stand-in is one static world (objects, frame loop, time); tests/TestSetup.cs runs tests one at a time.
@@ -207,5 +208,33 @@ public class UnityEngineTests
             Assert.NotNull(missing.request.error);
         }
         finally { File.Delete(path); }
+    }
+
+    [Fact]
+    public void LoadingASceneKeepsOnlyDontDestroyOnLoadObjects()
+    {
+        EngineLoop.Reset();
+        var kept = new GameObject("kept");
+        var keptChild = new GameObject("child");
+        keptChild.transform.SetParent(kept.transform);
+        UnityEngine.Object.DontDestroyOnLoad(keptChild);   // keeps its root, and so the whole tree
+        var dropped = new GameObject("dropped");
+        var loaded = new List<string>();
+        UnityEngine.Events.UnityAction<Scene, LoadSceneMode> onLoaded = (s, m) => loaded.Add(s.name);
+        SceneManager.sceneLoaded += onLoaded;
+        try
+        {
+            AsyncOperation op = SceneManager.LoadSceneAsync("Next");
+            Assert.False(dropped == null);                  // nothing happens before the next frame
+            EngineLoop.Tick();
+            Assert.True(dropped == null);
+            Assert.False(kept == null);
+            Assert.False(keptChild == null);
+            Assert.Equal(new[] { "Next" }, loaded);
+            Assert.Equal("Next", SceneManager.GetActiveScene().name);
+            EngineLoop.Tick();
+            Assert.True(op.isDone);
+        }
+        finally { SceneManager.sceneLoaded -= onLoaded; }
     }
 }
