@@ -63,7 +63,6 @@ namespace UnityEngine
         readonly Dictionary<int, AnimatorControllerParameter> parameters = new Dictionary<int, AnimatorControllerParameter>();
         readonly Dictionary<int, object> values = new Dictionary<int, object>();
         readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
-        readonly Dictionary<int, string> names = new Dictionary<int, string>();
 
         /// <summary>The plain length every state is taken to last.</summary>
         const float StateLength = 1f;
@@ -88,20 +87,24 @@ namespace UnityEngine
             return t;
         }
 
+        // Every name hashed so far, so that a state or parameter set by hash still has its name.
+        static readonly Dictionary<int, string> names = new Dictionary<int, string>();
+
         /// <summary>CRC-32 of the name's UTF-8 bytes.</summary>
         public static int StringToHash(string name)
         {
             uint crc = 0xFFFFFFFFu;
             foreach (byte b in System.Text.Encoding.UTF8.GetBytes(name ?? ""))
                 crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-            return (int)(crc ^ 0xFFFFFFFFu);
+            int h = (int)(crc ^ 0xFFFFFFFFu);
+            lock (names) names[h] = name ?? "";
+            return h;
         }
 
-        int Hash(string name)
+        static string NameOf(int hash)
         {
-            int h = StringToHash(name);
-            names[h] = name;
-            return h;
+            string n;
+            lock (names) return names.TryGetValue(hash, out n) ? n : hash.ToString();
         }
 
         LayerState Layer(int layer)
@@ -124,9 +127,9 @@ namespace UnityEngine
 
         public bool HasState(int layerIndex, int stateID) { return runtimeAnimatorController != null; }
 
-        public void Play(string stateName) { Play(Hash(stateName), -1, float.NegativeInfinity); }
-        public void Play(string stateName, int layer) { Play(Hash(stateName), layer, float.NegativeInfinity); }
-        public void Play(string stateName, int layer, float normalizedTime) { Play(Hash(stateName), layer, normalizedTime); }
+        public void Play(string stateName) { Play(StringToHash(stateName), -1, float.NegativeInfinity); }
+        public void Play(string stateName, int layer) { Play(StringToHash(stateName), layer, float.NegativeInfinity); }
+        public void Play(string stateName, int layer, float normalizedTime) { Play(StringToHash(stateName), layer, normalizedTime); }
         public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
 
@@ -135,9 +138,8 @@ namespace UnityEngine
             LayerState s = Layer(layer);
             Advance(s);
             bool same = s.hash == stateNameHash;
-            string n;
             s.hash = stateNameHash;
-            s.name = names.TryGetValue(stateNameHash, out n) ? n : "";
+            s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
         }
@@ -179,8 +181,7 @@ namespace UnityEngine
         {
             if (!parameters.ContainsKey(id))
             {
-                string n;
-                parameters[id] = new AnimatorControllerParameter { name = names.TryGetValue(id, out n) ? n : id.ToString(), type = type };
+                parameters[id] = new AnimatorControllerParameter { name = NameOf(id), type = type };
             }
             values[id] = value;
         }
@@ -191,23 +192,23 @@ namespace UnityEngine
             return values.TryGetValue(id, out v) && v is T ? (T)v : default(T);
         }
 
-        public void SetBool(string name, bool value) { Set(Hash(name), AnimatorControllerParameterType.Bool, value); }
+        public void SetBool(string name, bool value) { Set(StringToHash(name), AnimatorControllerParameterType.Bool, value); }
         public void SetBool(int id, bool value) { Set(id, AnimatorControllerParameterType.Bool, value); }
         public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
         public bool GetBool(int id) { return Get<bool>(id); }
-        public void SetFloat(string name, float value) { Set(Hash(name), AnimatorControllerParameterType.Float, value); }
+        public void SetFloat(string name, float value) { Set(StringToHash(name), AnimatorControllerParameterType.Float, value); }
         public void SetFloat(int id, float value) { Set(id, AnimatorControllerParameterType.Float, value); }
         public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
         public void SetFloat(int id, float value, float dampTime, float deltaTime) { SetFloat(id, value); }
         public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
         public float GetFloat(int id) { return Get<float>(id); }
-        public void SetInteger(string name, int value) { Set(Hash(name), AnimatorControllerParameterType.Int, value); }
+        public void SetInteger(string name, int value) { Set(StringToHash(name), AnimatorControllerParameterType.Int, value); }
         public void SetInteger(int id, int value) { Set(id, AnimatorControllerParameterType.Int, value); }
         public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
         public int GetInteger(int id) { return Get<int>(id); }
-        public void SetTrigger(string name) { Set(Hash(name), AnimatorControllerParameterType.Trigger, true); }
+        public void SetTrigger(string name) { Set(StringToHash(name), AnimatorControllerParameterType.Trigger, true); }
         public void SetTrigger(int id) { Set(id, AnimatorControllerParameterType.Trigger, true); }
-        public void ResetTrigger(string name) { Set(Hash(name), AnimatorControllerParameterType.Trigger, false); }
+        public void ResetTrigger(string name) { Set(StringToHash(name), AnimatorControllerParameterType.Trigger, false); }
         public void ResetTrigger(int id) { Set(id, AnimatorControllerParameterType.Trigger, false); }
 
         /// <summary>The parameters that have been set, in the order they were first set.</summary>
