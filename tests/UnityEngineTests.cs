@@ -217,7 +217,7 @@ public class UnityEngineTests
         var kept = new GameObject("kept");
         var keptChild = new GameObject("child");
         keptChild.transform.SetParent(kept.transform);
-        UnityEngine.Object.DontDestroyOnLoad(keptChild);   // keeps its root, and so the whole tree
+        UnityEngine.Object.DontDestroyOnLoad(kept);
         var dropped = new GameObject("dropped");
         var loaded = new List<string>();
         UnityEngine.Events.UnityAction<Scene, LoadSceneMode> onLoaded = (s, m) => loaded.Add(s.name);

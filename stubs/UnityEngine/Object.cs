@@ -307,7 +307,9 @@ namespace UnityEngine
                 foreach (object item in (IList)v) list.Add(CopyValue(item, t.GetGenericArguments()[0], map, depth + 1, shallow));
                 return list;
             }
-            if (shallow || t.IsValueType || typeof(Delegate).IsAssignableFrom(t) || !t.IsSerializable) return v;
+            // An event's listeners added at run time stay with the original (a copy starts with none).
+            bool isEvent = v is Events.UnityEventBase;
+            if (!isEvent && (shallow || t.IsValueType || typeof(Delegate).IsAssignableFrom(t) || !t.IsSerializable)) return v;
             object dst;
             try { dst = Activator.CreateInstance(t, true); }
             catch (MissingMethodException) { return v; }
