@@ -531,8 +531,26 @@ namespace UnityEngine
             return true;
         }
 
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> noArgCache = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+
         // The method with no parameter, or one whose single parameter takes the value.
         internal static MethodInfo Pick(Type type, string name, object value, bool allowOneArg)
+        {
+            if (!allowOneArg)
+            {
+                var key = new KeyValuePair<Type, string>(type, name);
+                MethodInfo found;
+                lock (noArgCache)
+                {
+                    if (noArgCache.TryGetValue(key, out found)) return found;
+                }
+                found = PickSlow(type, name, null, false);
+                lock (noArgCache) noArgCache[key] = found;
+                return found;
+            }
+            return PickSlow(type, name, value, true);
+        }
+        static MethodInfo PickSlow(Type type, string name, object value, bool allowOneArg)
         {
             MethodInfo none = null;
             foreach (MethodInfo m in Lookup(type, name))
@@ -545,11 +563,22 @@ namespace UnityEngine
             return none;
         }
 
+        static readonly Dictionary<MethodInfo, int> paramCounts = new Dictionary<MethodInfo, int>();
+        static int ParamCount(MethodInfo m)
+        {
+            lock (paramCounts)
+            {
+                int n;
+                if (!paramCounts.TryGetValue(m, out n)) paramCounts[m] = n = m.GetParameters().Length;
+                return n;
+            }
+        }
+
         internal static object Call(object target, MethodInfo m, object value)
         {
             try
             {
-                return m.GetParameters().Length == 0 ? m.Invoke(target, null) : m.Invoke(target, new[] { value });
+                return ParamCount(m) == 0 ? m.Invoke(target, null) : m.Invoke(target, new[] { value });
             }
             catch (TargetInvocationException e)
             {
