@@ -141,47 +141,49 @@ public class UnityEngineTests
         Assert.Equal(90f, child.eulerAngles.y, 3);
     }
 
+    // Runs body with the engine's paths under a fresh temporary root, then puts the default root back.
+    static void WithTempRoot(Action<string> body)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "engine-root-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "assets", "Resources"));
+        EngineLoop.SetRoot(root);
+        try { body(root); }
+        finally { EngineLoop.SetRoot(null); Directory.Delete(root, true); }
+    }
+
     [Fact]
     public void PlayerPrefsSurviveARestartOnlyWhenSaved()
     {
-        string key = "UnityEngineTests." + Guid.NewGuid().ToString("N");
-        PlayerPrefs.SetInt(key, 42);
-        PlayerPrefs.SetString(key + ".s", "a\tb\nc");
-        PlayerPrefs.Save();
-        PlayerPrefs.SetInt(key, 7);
-        EngineLoop.Reset();
-        try
+        WithTempRoot(root =>
         {
-            Assert.Equal(42, PlayerPrefs.GetInt(key));
-            Assert.Equal("a\tb\nc", PlayerPrefs.GetString(key + ".s"));
-            Assert.Equal(3f, PlayerPrefs.GetFloat(key, 3f));   // an int key read as a float gives the default
-        }
-        finally
-        {
-            PlayerPrefs.DeleteKey(key);
-            PlayerPrefs.DeleteKey(key + ".s");
+            PlayerPrefs.SetInt("k", 42);
+            PlayerPrefs.SetString("s", "a\tb\nc");
             PlayerPrefs.Save();
-        }
+            PlayerPrefs.SetInt("k", 7);
+            EngineLoop.Reset();
+            Assert.True(File.Exists(Path.Combine(root, "assets", "Persistent", "PlayerPrefs.txt")));
+            Assert.Equal(42, PlayerPrefs.GetInt("k"));
+            Assert.Equal("a\tb\nc", PlayerPrefs.GetString("s"));
+            Assert.Equal(3f, PlayerPrefs.GetFloat("k", 3f));   // an int key read as a float gives the default
+        });
     }
 
     [Fact]
     public void ResourcesLoadReadsTextFilesInExtensionOrder()
     {
-        string folder = "UnityEngineTests-" + Guid.NewGuid().ToString("N");
-        string dir = Path.Combine(Application.dataPath, "Resources", folder);
-        Directory.CreateDirectory(dir);
-        try
+        WithTempRoot(root =>
         {
-            File.WriteAllText(Path.Combine(dir, "note.json"), "{}");
-            File.WriteAllBytes(Path.Combine(dir, "note.txt"), new byte[] { 0xEF, 0xBB, 0xBF, (byte)'h', (byte)'i' });
-            var t = Resources.Load(folder + "/note") as TextAsset;
+            string dir = Path.Combine(root, "assets", "Resources", "Local", "en");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "InitString.json"), "{}");
+            File.WriteAllBytes(Path.Combine(dir, "InitString.txt"), new byte[] { 0xEF, 0xBB, 0xBF, (byte)'h', (byte)'i' });
+            var t = Resources.Load("Local/en/InitString") as TextAsset;
             Assert.NotNull(t);
-            Assert.Equal("note", t.name);
+            Assert.Equal("InitString", t.name);
             Assert.Equal("hi", t.text);
             Assert.Equal(5, t.bytes.Length);
-            Assert.Null(Resources.Load<TextAsset>(folder + "/missing"));
-        }
-        finally { Directory.Delete(dir, true); }
+            Assert.Null(Resources.Load<TextAsset>("Local/en/Missing"));
+        });
     }
 
     [Fact]

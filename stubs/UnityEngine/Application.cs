@@ -41,6 +41,7 @@ namespace UnityEngine
                 return root;
             }
         }
+        internal static void SetRoot(string root) { s_Root = root == null ? null : Path.GetFullPath(root); }
         static string FindUp(string dir)
         {
             for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)

@@ -108,6 +108,15 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
+        // Points Application's paths (and so Resources, StreamingAssets, persistent data, PlayerPrefs) at
+        // another repository-like root holding assets/ (tests use a temporary folder); null: the default root.
+        public static void SetRoot(string root)
+        {
+            Application.SetRoot(root);
+            Resources.ClearCache();
+            PlayerPrefs.Reload();
+        }
+
         internal static void RequestQuit() { quitRequested = true; }
         public static bool QuitRequested { get { return quitRequested; } }
 

@@ -166,6 +166,8 @@ namespace UnityEngine
             return result.ToArray();
         }
 
+        internal static void ClearCache() { s_Cache.Clear(); }
+
         public static void UnloadAsset(Object assetToUnload)
         {
             if (ReferenceEquals(assetToUnload, null)) return;
