@@ -70,6 +70,7 @@ public class XLuaTests
         {
             translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
             translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(SysUtils.ObjID), SysUtilsObjIDWrap.__Register);
             translator.DelayWrapLoader(typeof(ItemCost), ItemCostWrap.__Register);
             translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IXLuaProbeView), XLuaProbeViewBridge.__Create);
@@ -86,11 +87,17 @@ public class XLuaTests
                 q.ID = 9007199254740993; q.Count = 3
                 local log = CS.LogManager.Instance
                 log:Log('a', 1, nil)
-                return q.ID, q.Count, log == CS.LogManager.Instance, q.Missing");
+                local id = CS.SysUtils.ObjID(3, 4)
+                id.m_nSerial = 9
+                return q.ID, q.Count, log == CS.LogManager.Instance, q.Missing,
+                    id, id == CS.SysUtils.ObjID(3, 9), CS.SysUtils.ObjID.zero:IsNull()");
             Assert.Equal(9007199254740993L, r[0]);
             Assert.Equal(3L, r[1]);
             Assert.Equal(true, r[2]);
             Assert.Null(r[3]);
+            Assert.Equal(new SysUtils.ObjID(3, 9), r[4]);
+            Assert.Equal(true, r[5]);
+            Assert.Equal(true, r[6]);
         }
     }
 
