@@ -186,4 +186,16 @@ public class XLuaTests
             Assert.Throws<LuaException>(() => env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Missing', print)"));
         }
     }
+
+    [Fact]
+    public void RequireAsksCustomLoadersInOrder()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            env.AddLoader((ref string path) => path == "ui/panel" ? System.Text.Encoding.UTF8.GetBytes("return 'first'") : null);
+            env.AddLoader((ref string path) => System.Text.Encoding.UTF8.GetBytes("return 'second'"));
+            object[] r = env.DoString("return require 'ui/panel', require 'other'");
+            Assert.Equal(new object[] { "first", "second" }, r);
+        }
+    }
 }

@@ -98,6 +98,7 @@ return H
         LuaTable global;
         bool disposed;
         readonly List<CustomLoader> customLoaders = new List<CustomLoader>();
+        readonly List<CustomLoader> builtinLoaders = new List<CustomLoader>();
         readonly Queue<int> refQueue = new Queue<int>();
         public readonly object luaEnvLock = new object();
 
@@ -136,6 +137,8 @@ return H
             LuaAPI.lua_setmetatable(L, -2);
             LuaAPI.lua_rawset(L, -3);
             LuaAPI.lua_pop(L, 1);
+
+            InstallSearcher();
 
             Type initer = typeof(LuaEnv).Assembly.GetType("XLua.CSObjectWrap.XLua_Gen_Initer_Register__");
             if (initer != null) RuntimeHelpers.RunClassConstructor(initer.TypeHandle);
@@ -210,21 +213,25 @@ return H
             }
         }
 
-        /// <summary>Custom loaders are asked, in the order added, before Lua's own file searchers.</summary>
+        /// <summary>Custom loaders are asked in the order added, then the built-in ones, before Lua's own file searchers.</summary>
         public void AddLoader(CustomLoader loader)
         {
-            lock (luaEnvLock)
-            {
-                customLoaders.Add(loader);
-                if (customLoaders.Count > 1) return;
-                int oldTop = LuaAPI.lua_gettop(L);
-                LuaAPI.lua_getref(L, translator.helpersRef);
-                LuaAPI.xlua_pushasciistring(L, "add_searcher");
-                LuaAPI.lua_rawget(L, -2);
-                LuaAPI.lua_pushstdcallcfunction(L, SearcherCallback);
-                if (LuaAPI.lua_pcall(L, 1, 0, 0) != 0) ThrowExceptionFromError(oldTop);
-                LuaAPI.lua_settop(L, oldTop);
-            }
+            customLoaders.Add(loader);
+        }
+
+        // The built-in loaders (LuaEnv.Resources.cs reads scripts from Resources) are asked after the custom ones.
+        partial void AddBuiltinLoaders();
+
+        void InstallSearcher()
+        {
+            int oldTop = LuaAPI.lua_gettop(L);
+            LuaAPI.lua_getref(L, translator.helpersRef);
+            LuaAPI.xlua_pushasciistring(L, "add_searcher");
+            LuaAPI.lua_rawget(L, -2);
+            LuaAPI.lua_pushstdcallcfunction(L, SearcherCallback);
+            if (LuaAPI.lua_pcall(L, 1, 0, 0) != 0) ThrowExceptionFromError(oldTop);
+            LuaAPI.lua_settop(L, oldTop);
+            AddBuiltinLoaders();
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
@@ -234,7 +241,9 @@ return H
             {
                 LuaEnv env = ObjectTranslatorPool.Instance.Find(L).luaEnv;
                 string name = LuaAPI.lua_tostring(L, 1);
-                foreach (CustomLoader loader in env.customLoaders.ToArray())
+                List<CustomLoader> loaders = new List<CustomLoader>(env.customLoaders);
+                loaders.AddRange(env.builtinLoaders);
+                foreach (CustomLoader loader in loaders)
                 {
                     string path = name;
                     byte[] bytes = loader(ref path);
