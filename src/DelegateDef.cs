@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameDevelopment;
 using DG.Tweening;
 
 /// <summary>
