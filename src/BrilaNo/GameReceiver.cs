@@ -70,7 +70,13 @@ namespace BrilaNo
         private uint m_beatType, m_beatInterval, m_checkInterval;
         private int m_maxCustomArguments = 256;
 
-        public GameReceiver() { }
+        /// <summary>
+        /// Keeps its own GameClient until SetGameClient gives it the shared one.
+        /// </summary>
+        public GameReceiver()
+        {
+            m_client = new GameClient();
+        }
 
         public void SetSimpleProtocal(bool use) { m_simpleProtocol = use; }
         public void SetBeatType(uint val) { m_beatType = val; }
@@ -85,7 +91,7 @@ namespace BrilaNo
         public void SetRecordTableMd5(byte[] value) { m_recMd5 = value == null ? string.Empty : System.Text.Encoding.UTF8.GetString(value); }
         public string GetRecordTableMd5() { return m_recMd5; }
 
-        public void SetGameClient(GameClient client) { m_client = client; }
+        public void SetGameClient(GameClient client) { if (client != null) m_client = client; }
         public IGameClient GetGameClient() { return m_client; }
         public void SetGameMsgHander(IGameMsgHander gmh) { m_msgHandler = gmh; }
         public IGameMsgHander GetGameMsgHandler() { return m_msgHandler; }
