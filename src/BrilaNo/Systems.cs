@@ -228,7 +228,7 @@ public static class RecordSystem
 /// <summary>
 /// Routes view events to the IDataView handlers registered for the view id.
 /// </summary>
-public static class ViewSystem
+public class ViewSystem
 {
     private static readonly Dictionary<string, List<IDataView>> s_handlers = new Dictionary<string, List<IDataView>>();
 

@@ -1,6 +1,5 @@
 using System;
 using XLua;
-using BrilaNo.Data;
 using UnityEngine;
 using BrilaNo.Interface;
 
@@ -63,7 +62,7 @@ namespace XLua.CSObjectWrap
                 // falls through to the error below.
                 if (XLua.LuaDLL.Lua.lua_gettop(L) == 1)
                 {
-                    BrilaNo.Data.ViewSystem instance = new BrilaNo.Data.ViewSystem();
+                    ViewSystem instance = new ViewSystem();
                     translator.Push(L, instance);
                     
                     return 1;
@@ -98,7 +97,7 @@ namespace XLua.CSObjectWrap
                     BrilaNo.Interface.IGameReceiver receiver = (BrilaNo.Interface.IGameReceiver)translator.GetObject(L, 1, typeof(BrilaNo.Interface.IGameReceiver));
                     bool flag = XLua.LuaDLL.Lua.lua_toboolean(L, 2);
                     
-                    BrilaNo.Data.ViewSystem.RegistCallback( receiver, flag );
+                    ViewSystem.RegistCallback( receiver, flag );
                     
                     return 0;
                 }
@@ -106,7 +105,7 @@ namespace XLua.CSObjectWrap
                 {
                     BrilaNo.Interface.IGameReceiver receiver = (BrilaNo.Interface.IGameReceiver)translator.GetObject(L, 1, typeof(BrilaNo.Interface.IGameReceiver));
                     
-                    BrilaNo.Data.ViewSystem.RegistCallback( receiver, true );
+                    ViewSystem.RegistCallback( receiver, true );
                     
                     return 0;
                 }
@@ -130,7 +129,7 @@ namespace XLua.CSObjectWrap
                 // and extra arguments are ignored.
                 BrilaNo.Interface.IGameReceiver receiver = (BrilaNo.Interface.IGameReceiver)translator.GetObject(L, 1, typeof(BrilaNo.Interface.IGameReceiver));
 
-                BrilaNo.Data.ViewSystem.UnregistCallback( receiver );
+                ViewSystem.UnregistCallback( receiver );
                 
                 return 0;
             }
@@ -147,7 +146,7 @@ namespace XLua.CSObjectWrap
             try {
 			    
                 // Takes no arguments, and anything Lua passes is ignored.
-                BrilaNo.Data.ViewSystem.Clear(  );
+                ViewSystem.Clear(  );
                 
                 return 0;
             }
@@ -167,9 +166,9 @@ namespace XLua.CSObjectWrap
                 // The name is read with Lua's string conversion, so a number in slot 1 arrives as
                 // its text, e.g. 12 becomes "12".
                 string name = XLua.LuaDLL.Lua.lua_tostring(L, 1);
-                BrilaNo.Interface.IDataView view = (BrilaNo.Interface.IDataView)translator.GetObject(L, 2, typeof(BrilaNo.Interface.IDataView));
+                IDataView view = (IDataView)translator.GetObject(L, 2, typeof(IDataView));
 
-                BrilaNo.Data.ViewSystem.RegistViewCallback( name, view );
+                ViewSystem.RegistViewCallback( name, view );
                 
                 return 0;
             }
@@ -187,9 +186,9 @@ namespace XLua.CSObjectWrap
 			
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string name = XLua.LuaDLL.Lua.lua_tostring(L, 1);
-                BrilaNo.Interface.IDataView view = (BrilaNo.Interface.IDataView)translator.GetObject(L, 2, typeof(BrilaNo.Interface.IDataView));
+                IDataView view = (IDataView)translator.GetObject(L, 2, typeof(IDataView));
 
-                BrilaNo.Data.ViewSystem.UnRegistViewCallback( name, view );
+                ViewSystem.UnRegistViewCallback( name, view );
                 
                 return 0;
             }
@@ -210,7 +209,7 @@ namespace XLua.CSObjectWrap
                 // unchanged. Extra arguments are ignored, and nothing is returned to Lua.
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_create_view( args );
+                ViewSystem.on_create_view( args );
                 
                 return 0;
             }
@@ -229,7 +228,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_delete_view( args );
+                ViewSystem.on_delete_view( args );
                 
                 return 0;
             }
@@ -248,7 +247,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_view_property( args );
+                ViewSystem.on_view_property( args );
                 
                 return 0;
             }
@@ -267,7 +266,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_view_add( args );
+                ViewSystem.on_view_add( args );
                 
                 return 0;
             }
@@ -286,7 +285,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_view_remove( args );
+                ViewSystem.on_view_remove( args );
                 
                 return 0;
             }
@@ -305,7 +304,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_view_object_property( args );
+                ViewSystem.on_view_object_property( args );
                 
                 return 0;
             }
@@ -324,7 +323,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 SysUtils.VarList args = (SysUtils.VarList)translator.GetObject(L, 1, typeof(SysUtils.VarList));
 
-                BrilaNo.Data.ViewSystem.on_view_object_property_change( args );
+                ViewSystem.on_view_object_property_change( args );
                 
                 return 0;
             }
