@@ -26,6 +26,11 @@ public static class StringParseUntil
         return v;
     }
 
+    public static void ParseStr2Vec3(out Vector3 vec, string str)
+    {
+        vec = ParseStr2Vec3(str);
+    }
+
     public static Vector2 ParseStr2Vec2(string str)
     {
         Vector2 v = Vector2.zero;
