@@ -240,14 +240,14 @@ public class GUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs the panel's Lua script in a table of its own (reading globals through it), as the
-    /// list cells do, and registers the table with LuaManager by panel name. Null where there is
-    /// no Lua or no script.
+    /// Runs the panel's Lua script with a table of its own as its environment (reading globals
+    /// through it), and registers the table with LuaManager by panel name. Null where there is no
+    /// Lua or no script.
     /// </summary>
     private LuaTable LoadScript(string viewName)
     {
         LuaManager lua = LuaManager.Instance;
-        if (lua == null || lua.Lua == null)
+        if (lua == null || lua.Lua == null || IResManager.Instance == null)
             return null;
         string text = lua.GetUILua(viewName);
         if (string.IsNullOrEmpty(text))
@@ -258,14 +258,9 @@ public class GUIManager : MonoBehaviour
         meta.Set("__index", lua.Lua.Global);
         script.SetMetaTable(meta);
         meta.Dispose();
-        LuaFunction func = lua.GetLuaFunction(viewName);
-        if (func == null)
-        {
-            func = lua.Lua.LoadString(text, viewName);
-            lua.AddLuaFunction(viewName, func);
-        }
-        lua.Setfenv(func, script);
+        LuaFunction func = lua.Lua.LoadString(text, viewName, script);
         func.Call();
+        func.Dispose();
         lua.RemoveUITable(viewName);
         lua.AddUITable(viewName, script);
         return script;
@@ -335,6 +330,9 @@ public class GUIManager : MonoBehaviour
         entry.view = null;
         if (view == null)
             return;
+        // The panel's Lua table goes now: a panel of the same name may open before this one is gone.
+        if (view.IsLua && LuaManager.Instance != null)
+            LuaManager.Instance.RemoveUITable(entry.data.viewName);
         if (view.InShow)
         {
             view.SetShow(false);
@@ -358,6 +356,8 @@ public class GUIManager : MonoBehaviour
                 ViewEntry entry = mStack[i];
                 mStack.RemoveAt(i);
                 mViews.Remove(entry.data.viewName);
+                if (view.IsLua && LuaManager.Instance != null)
+                    LuaManager.Instance.RemoveUITable(entry.data.viewName);
                 return;
             }
         }

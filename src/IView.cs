@@ -93,6 +93,11 @@ public class IView : MonoBehaviour, IRecord
             mScript.Set("self", this);
     }
 
+    internal bool IsLua
+    {
+        get { return mScript != null; }
+    }
+
     internal void SetShow(bool show)
     {
         mInShow = show;
@@ -150,16 +155,14 @@ public class IView : MonoBehaviour, IRecord
     public virtual void OnDestroy()
     {
         CallLua("OnDestroy");
-        if (mScript != null)
-        {
-            if (LuaManager.Instance != null)
-                LuaManager.Instance.RemoveUITable(ViewName);
-            mScript.Dispose();
-            mScript = null;
-        }
         // Destroyed by other means than GUIManager (a scene unload), the view is forgotten too.
         if (GUIManager.HasInstance)
             GUIManager.Instance.OnViewDestroyed(this);
+        if (mScript != null)
+        {
+            mScript.Dispose();
+            mScript = null;
+        }
     }
     #endregion
 
