@@ -181,37 +181,38 @@ public enum ESceneType
 }
 
 /// <summary>
-/// Quest config Type. The numbers index MainLeftPanel's QuestSampleType labels (1 Main, 2 Branch,
-/// 3 CloneScene, 11 Love, 12 Book), so every type lies in 0..12.
+/// Quest config Type, numbered as QuestTypes. Twelve-star-palace quests are the adventure book's
+/// (they go to the second, adventure tab).
 /// </summary>
 public enum QuestType
 {
-    main = 1,
-    branch = 2,
-    Activity = 3,
-    challenge = 10,
-    loveActive = 11,
-    twelveStarPalace = 12,
+    main = QuestTypes.QUEST_MAIN,
+    branch = QuestTypes.QUEST_BRANCH,
+    challenge = QuestTypes.QUEST_TREASURE,
+    loveActive = QuestTypes.QUEST_LOVE,
+    twelveStarPalace = QuestTypes.QUEST_ADVENTURE_BOOK,
+    Activity = QuestTypes.QUEST_ACTIVITY,
 }
 
 /// <summary>
-/// Column 1 of QuestRecord: 0 can be taken (rows of QuestAcceptRecord carry 0), 1 in progress,
-/// 2 done but not yet to be handed in, 3 to be handed in.
+/// Column 1 of QuestRecord, numbered as QuestStatusTypes: a quest that can be taken has no status
+/// yet (QuestAcceptRecord rows carry 0); Done is the in-progress state of a quest run in an
+/// instance, which the left list shows as in progress.
 /// </summary>
 public enum QuestHaveTaskState
 {
-    turnIn = 0,
-    DoIng = 1,
-    Done = 2,
-    CanSubmit = 3,
+    turnIn = QuestStatusTypes.QUEST_STATUS_NONE,
+    DoIng = QuestStatusTypes.QUEST_STATUS_DOING,
+    CanSubmit = QuestStatusTypes.QUEST_STATUS_CANSUBMIT,
+    Done = QuestStatusTypes.QUEST_STATUS_CLONE_DOING,
 }
 
 /// <summary>
-/// Column 1 of QuestCriteriaRecord; 1 is a step in progress.
+/// Column 1 of QuestCriteriaRecord, numbered as QuestCriteriaStatusTypes.
 /// </summary>
 public enum QuestHaveSubTaskState
 {
-    doing = 1,
+    doing = QuestCriteriaStatusTypes.QUEST_CRITERIA_STATUS_DOING,
 }
 
 /// <summary>
@@ -219,7 +220,7 @@ public enum QuestHaveSubTaskState
 /// </summary>
 public enum TASK_STATE
 {
-    TASK_STATE_START = 1,
+    TASK_STATE_START = QuestCriteriaStatusTypes.QUEST_CRITERIA_STATUS_DOING,
 }
 
 /// <summary>
@@ -232,13 +233,13 @@ public enum QuestCriteriaRecord
 }
 
 /// <summary>
-/// The quest config's CriteriaType of a step.
+/// The quest config's CriteriaType of a step, numbered as QuestCriteriaTypes.
 /// </summary>
 public enum QuestCriteriaType
 {
-    questVisitNPC = 1,
-    questFightNpc = 2,
-    questFightCheckPoint = 3,
+    questFightNpc = QuestCriteriaTypes.QUEST_CRITERIA_TYPE_KILL_NPC,
+    questVisitNPC = QuestCriteriaTypes.QUEST_CRITERIA_TYPE_TALK,
+    questFightCheckPoint = QuestCriteriaTypes.QUEST_CRITERIA_TYPE_PASS_CHAPTER_SCENE,
 }
 
 /// <summary>
@@ -246,7 +247,7 @@ public enum QuestCriteriaType
 /// </summary>
 public enum QuestCondType
 {
-    Gather = 4,
+    Gather = QuestCriteriaTypes.QUEST_CRITERIA_TYPE_GATHER,
 }
 
 /// <summary>
@@ -283,14 +284,14 @@ public enum QueslistSortType
 }
 
 /// <summary>
-/// Quest states as QuestRecord column 1 holds them (see QuestHaveTaskState).
+/// Quest states as QuestRecord column 1 holds them: UNDER is a quest to be handed in.
 /// </summary>
 public class Quest
 {
     public enum STATE
     {
-        QUEST_STATE_DOING = 1,
-        QUEST_STATE_UNDER = 3,
+        QUEST_STATE_DOING = QuestStatusTypes.QUEST_STATUS_DOING,
+        QUEST_STATE_UNDER = QuestStatusTypes.QUEST_STATUS_CANSUBMIT,
     }
 }
 
