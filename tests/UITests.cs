@@ -1,10 +1,91 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // The UI's own classes: the panel manager, a grid that lays out its items, and DelayCall.
 public class UITests
 {
+    [Fact]
+    public void GUIManagerShowsHidesAndOrdersPanelsByLayer()
+    {
+        EngineLoop.Reset();
+        GUIManager gui = GUIManager.Instance;
+        IView.SetUIData("QuestPanel", 7);
+        gui.CreateView("QuestPanel", true);     // a popup
+        gui.CreateView("MainPanel", true);      // the scene's fixed panel, opened later
+        gui.CreateView("LoadingPanel");         // the top layer
+        gui.CreateView("BagPanel", true);       // a second popup, in front of the first
+        IView quest = gui.GetView("QuestPanel");
+        IView main = gui.GetView("MainPanel");
+        IView loading = gui.GetView("LoadingPanel");
+        IView bag = gui.GetView("BagPanel");
+        Assert.True(quest.InShow && main.InShow && bag.InShow);
+        Assert.Same(gui.Root, quest.transform.parent);
+        Assert.True(main.SortOrder < quest.SortOrder && quest.SortOrder < bag.SortOrder && bag.SortOrder < loading.SortOrder);
+        Assert.Equal(new[] { main, quest, bag, loading }, gui.ShowingView.OrderBy(v => v.SortOrder));
+
+        // Opening the first popup again brings it in front of the second.
+        gui.CreateView("QuestPanel");
+        Assert.True(quest.SortOrder > bag.SortOrder && quest.SortOrder < loading.SortOrder);
+
+        gui.HideView("QuestPanel");
+        Assert.False(quest.InShow);
+        Assert.False(quest.gameObject.activeSelf);
+        Assert.True(gui.HasView("QuestPanel"));
+        Assert.False(gui.InShow("QuestPanel"));
+
+        // Escape closes the front popup that is shown; a scene switch closes the other popups.
+        Assert.True(gui.DestroyEscCloseView());
+        Assert.False(gui.HasView("BagPanel"));
+        gui.DestroyViewWhenSwitchScene();
+        Assert.False(gui.HasView("QuestPanel"));
+        Assert.Same(main, gui.GetView("MainPanel"));
+        Assert.False(gui.DestroyEscCloseView());
+
+        // DestroyAllView keeps the top layer.
+        gui.DestroyAllView();
+        Assert.Null(gui.GetView("MainPanel"));
+        Assert.Same(loading, gui.GetView("LoadingPanel"));
+    }
+
+    [Fact]
+    public void GUIManagerDrivesALuaPanelsHooks()
+    {
+        EngineLoop.Reset();
+        string dir = Path.Combine(Application.persistentDataPath, "Lua");
+        string file = Path.Combine(dir, "UITestLuaPanel.lua");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(file, "shows = 0\nfunction OnStart(data) got = data end\n" +
+            "function OnShow() shows = shows + 1; name = self.ViewName end\nfunction OnHide() hidden = true end\n");
+        try
+        {
+            GameObject launch = new GameObject("Launch");
+            launch.AddComponent<IResManager>().SetLuaData();
+            LuaManager lua = launch.AddComponent<LuaManager>();
+            IView.SetUIData("UITestLuaPanel", 5);
+            GUIManager.Instance.CreateView("UITestLuaPanel");
+            // The prefab load answers on a later frame; there is none, so the panel is an empty
+            // object run by its script.
+            Assert.True(GUIManager.Instance.HasView("UITestLuaPanel"));
+            EngineLoop.Tick();
+            EngineLoop.Tick();
+            Assert.NotNull(GUIManager.Instance.GetView("UITestLuaPanel"));
+            Assert.Equal(5L, lua.GetPanelLuaValue<long>("UITestLuaPanel", "got"));
+            Assert.Equal(1L, lua.GetPanelLuaValue<long>("UITestLuaPanel", "shows"));
+            Assert.Equal("UITestLuaPanel", lua.GetPanelLuaValue<string>("UITestLuaPanel", "name"));
+            GUIManager.Instance.HideView("UITestLuaPanel");
+            Assert.True(lua.GetPanelLuaValue<bool>("UITestLuaPanel", "hidden"));
+            GUIManager.Instance.DestroyView("UITestLuaPanel");
+            Assert.False(lua.HasUITable("UITestLuaPanel"));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
     [Fact]
     public void SmartGridExLaysItsChildrenOnTheLinesInView()
     {
