@@ -1,6 +1,5 @@
 using System;
 using XLua;
-using LuaAPI = XLua.LuaDLL.Lua;
 using XLua.CSObjectWrap;
 using Xunit;
 
@@ -26,42 +25,6 @@ public class XLuaHotfixProbe
     }
 }
 
-public interface IXLuaProbeView
-{
-    string Describe(string id, int count);
-}
-
-// A bridge in the generated bridges' stack protocol (see IDataViewBridge), for an interface of the test.
-public class XLuaProbeViewBridge : LuaBase, IXLuaProbeView
-{
-    public XLuaProbeViewBridge(int reference, LuaEnv luaenv) : base(reference, luaenv) { }
-    public static LuaBase __Create(int reference, LuaEnv luaenv) { return new XLuaProbeViewBridge(reference, luaenv); }
-    public string Describe(string id, int count)
-    {
-        lock (luaEnv.luaEnvLock)
-        {
-            IntPtr L = luaEnv.L;
-            int oldTop = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
-            LuaAPI.lua_getref(L, luaReference);
-            LuaAPI.xlua_pushasciistring(L, "Describe");
-            if (0 != LuaAPI.xlua_pgettable(L, -2)) luaEnv.ThrowExceptionFromError(oldTop - 1);
-            if (!LuaAPI.lua_isfunction(L, -1))
-            {
-                LuaAPI.xlua_pushasciistring(L, "no such function Describe");
-                luaEnv.ThrowExceptionFromError(oldTop - 1);
-            }
-            LuaAPI.lua_pushvalue(L, -2);
-            LuaAPI.lua_remove(L, -3);
-            LuaAPI.lua_pushstring(L, id);
-            LuaAPI.xlua_pushinteger(L, count);
-            if (LuaAPI.lua_pcall(L, 3, 1, oldTop) != 0) luaEnv.ThrowExceptionFromError(oldTop - 1);
-            string result = LuaAPI.lua_tostring(L, oldTop + 1);
-            LuaAPI.lua_settop(L, oldTop - 1);
-            return result;
-        }
-    }
-}
-
 public class XLuaTests
 {
     static XLuaTests()
@@ -73,7 +36,7 @@ public class XLuaTests
             translator.DelayWrapLoader(typeof(SysUtils.ObjID), SysUtilsObjIDWrap.__Register);
             translator.DelayWrapLoader(typeof(ItemCost), ItemCostWrap.__Register);
             translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
-            translator.AddInterfaceBridgeCreator(typeof(IXLuaProbeView), XLuaProbeViewBridge.__Create);
+            translator.AddInterfaceBridgeCreator(typeof(IDataView), IDataViewBridge.__Create);
         });
     }
 
@@ -165,11 +128,11 @@ public class XLuaTests
     {
         using (LuaEnv env = new LuaEnv())
         {
-            env.DoString("view = { prefix = 'v:' } function view:Describe(id, n) return self.prefix .. id .. n end");
-            IXLuaProbeView view = env.Global.Get<IXLuaProbeView>("view");
-            Assert.Equal("v:a3", view.Describe("a", 3));
-            env.DoString("view.Describe = nil");
-            Assert.Throws<LuaException>(() => view.Describe("a", 3));
+            env.DoString("view = { log = '' } function view:on_create_view(id, n) self.log = self.log .. id .. n end");
+            IDataView view = env.Global.Get<IDataView>("view");
+            view.on_create_view("bag", 4);
+            Assert.Equal("bag4", env.Global.GetInPath<string>("view.log"));
+            Assert.Throws<LuaException>(() => view.on_delete_view("bag"));
         }
     }
 
