@@ -307,6 +307,13 @@ namespace UnityEngine
                 foreach (object item in (IList)v) list.Add(CopyValue(item, t.GetGenericArguments()[0], map, depth + 1, shallow));
                 return list;
             }
+            // Other collections (dictionaries, sets) held by the engine's components: the copy gets its own.
+            if (shallow && t.IsGenericType && t.Namespace == "System.Collections.Generic" && v is IEnumerable
+                && t.GetGenericTypeDefinition() != typeof(Stack<>))
+            {
+                try { return Activator.CreateInstance(t, v); }
+                catch (Exception e) when (e is MissingMethodException || e is AmbiguousMatchException) { return v; }
+            }
             // An event's listeners added at run time stay with the original (a copy starts with none).
             bool isEvent = v is Events.UnityEventBase;
             if (!isEvent && (shallow || t.IsValueType || typeof(Delegate).IsAssignableFrom(t) || !t.IsSerializable)) return v;
