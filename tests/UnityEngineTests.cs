@@ -81,10 +81,10 @@ public class UnityEngineTests
         Assert.True(go == null);
         Assert.Equal(new[] {
             "Awake", "OnEnable", "Start", "co-begin", "nested", "Update", "LateUpdate",
-            "Update", "LateUpdate",                      // frame 2: the nested enumerator resumes and yields the wait
-            "Update", "LateUpdate",                      // frame 3: t = 0.1 < 0.0333 + 0.09
-            "Update", "co-end@4", "LateUpdate",
+            "Update", "LateUpdate",                      // frame 2 (t = 0.067): the nested one ends, the wait begins
+            "Update", "LateUpdate",                      // frames 3 and 4: t < 0.067 + 0.09
             "Update", "LateUpdate",
+            "Update", "co-end@5", "LateUpdate",
             "Update", "LateUpdate", "OnDisable", "OnDestroy" }, log);
     }
 

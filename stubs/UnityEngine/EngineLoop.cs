@@ -211,6 +211,8 @@ namespace UnityEngine
                 MonoBehaviour o = c.m_Owner;
                 if (o.m_Destroyed || o.m_GameObject == null || !o.m_GameObject.activeInHierarchy) { c.m_Done = true; continue; }
                 if (c.WaitsForEndOfFrame != endOfFrame) continue;
+                // What yields in a frame resumes in a later one (only the end-of-frame wait ends in the same frame).
+                if (!endOfFrame && c.m_SteppedFrame == Time.frameCount) continue;
                 if (c.Ready) c.Step();
             }
             coroutines.RemoveAll(c => c.m_Done);

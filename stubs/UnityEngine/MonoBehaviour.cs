@@ -186,6 +186,7 @@ namespace UnityEngine
         float m_WaitUntil;
         internal bool m_Done;
         internal bool m_Running;
+        internal int m_SteppedFrame = -1;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator root, string methodName)
         {
@@ -217,6 +218,7 @@ namespace UnityEngine
         {
             if (m_Done || m_Running) return;
             m_Running = true;
+            m_SteppedFrame = Time.frameCount;
             m_Wait = null;
             try
             {
