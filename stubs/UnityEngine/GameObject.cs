@@ -342,10 +342,21 @@ namespace UnityEngine
             return l.ToArray();
         }
 
-        // A named empty object; the mesh, renderer and collider of a primitive are not built here.
+        // An object named after the shape with a mesh filter, a renderer and the shape's collider (no mesh data;
+        // Plane and Quad, whose collider is a mesh collider, get none).
         public static GameObject CreatePrimitive(PrimitiveType type)
         {
-            return new GameObject(type.ToString());
+            GameObject go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>();
+            switch (type)
+            {
+                case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
+                case PrimitiveType.Capsule:
+                case PrimitiveType.Cylinder: go.AddComponent<CapsuleCollider>(); break;
+                case PrimitiveType.Cube: go.AddComponent<BoxCollider>(); break;
+            }
+            return go;
         }
 
         internal override void DestroyNow()
