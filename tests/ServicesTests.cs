@@ -26,6 +26,22 @@ public class ServicesTests
     }
 
     [Fact]
+    public void PrepareAnswersOnALaterFrameAndLuaLoadsByFileName()
+    {
+        IResManager res = StartResManager();
+        int complete = 0, error = 0;
+        res.Prepare(() => complete++, () => error++);
+        Assert.Equal(0, complete);
+        EngineLoop.Tick();
+        Assert.Equal(1, complete);
+        Assert.Equal(0, error);
+        res.SetLuaData();
+        // Folders are not part of a script's name.
+        Assert.False(string.IsNullOrEmpty(res.LoadLua("Lua/CommonCustomProvider")));
+        Assert.Null(res.LoadLua("NoSuchScript"));
+    }
+
+    [Fact]
     public void MissingAssetAnswersNull()
     {
         StartResManager();
