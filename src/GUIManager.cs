@@ -57,7 +57,11 @@ public class GUIManager : MonoBehaviour
         get
         {
             if (mInstance == null)
-                new GameObject("GUIManager").AddComponent<GUIManager>();
+            {
+                GameObject go = new GameObject("GUIManager");
+                DontDestroyOnLoad(go);
+                go.AddComponent<GUIManager>();
+            }
             return mInstance;
         }
     }
@@ -102,6 +106,7 @@ public class GUIManager : MonoBehaviour
                 {
                     root = new GameObject("UIRoot", typeof(RectTransform));
                     root.AddComponent<Canvas>();
+                    DontDestroyOnLoad(root);
                 }
                 mRoot = root.transform;
             }
