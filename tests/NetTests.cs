@@ -172,6 +172,31 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void ServerListComesFromTheStatusStandIn()
+    {
+        UnityEngine.EngineLoop.Reset();
+        ServerStatusStandIn status = ServerStatusStandIn.Start("127.0.0.1", m_server.GatewayPort);
+        try
+        {
+            ServerStatusManager manager = new UnityEngine.GameObject("Launch").AddComponent<ServerStatusManager>();
+            ServerStatusManager.ServerList list = null;
+            manager.PullServerStatusWithAccount(status.Url, 1, "key", "self_standin", (args, result) => list = result);
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (list == null && DateTime.Now < end)
+            {
+                UnityEngine.EngineLoop.Tick();
+                Thread.Sleep(5);
+            }
+            Assert.Equal(1, list.Districts[0].DistrictId);
+            Assert.Contains(list.Servers, s => s.DistrictId == 1 && s.ServerIp == "127.0.0.1" && s.ServerPort == m_server.GatewayPort);
+        }
+        finally
+        {
+            status.Stop();
+        }
+    }
+
+    [Fact]
     public void VarListRoundTripsThroughWriterAndReader()
     {
         VarList list = new VarList();
