@@ -102,6 +102,41 @@ public class ThirdPartyTests
         Assert.True(near.IsSwapOutCompleted());
     }
 
+    [Fact]
+    public void JoystickFeedsItsAxesToETCInputWhileHeld()
+    {
+        EngineLoop.Reset();
+        ETCJoystick stick = new GameObject("Joystick", typeof(RectTransform)).AddComponent<ETCJoystick>();
+        var pointer = new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(100, 100) };
+
+        stick.OnPointerDown(pointer);
+        pointer.position = new Vector2(400, 100);   // past the radius: the axis stops at 1
+        stick.OnDrag(pointer);
+        Assert.Same(stick, ETCInput.instance.mMainJoystick);
+        Assert.True(ETCInput.instance.mMainJoystick.JoystickPress);
+        Assert.Equal(1f, ETCInput.instance.GetAxis("HorizontalJoystick"));
+        Assert.Equal(0f, ETCInput.instance.GetAxis("VerticalJoystick"));
+
+        stick.OnUp(true);
+        Assert.Equal(0f, ETCInput.instance.GetAxis("HorizontalJoystick"));
+    }
+
+    [Fact]
+    public void CutscenePlaysForItsLengthThenCallsItsEnd()
+    {
+        EngineLoop.Reset();
+        Slate.Cutscene cutscene = new GameObject("CG").AddComponent<Slate.Cutscene>();
+        cutscene.length = 1f;
+        int ended = 0;
+        cutscene.Play(() => ended++);
+
+        for (int i = 0; i < 25; i++) EngineLoop.Tick();
+        Assert.Equal(0, ended);
+        for (int i = 0; i < 10; i++) EngineLoop.Tick();
+        Assert.Equal(1, ended);
+        Assert.False(cutscene.isActive);
+    }
+
     static SceneObjectStruct NewSceneObject(string name, Vector3 center, List<string> swaps)
     {
         SceneObjectStruct obj = new SceneObjectStruct();
