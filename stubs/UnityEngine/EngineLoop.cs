@@ -108,6 +108,15 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
+        // Points Application's paths (and so Resources, StreamingAssets, persistent data, PlayerPrefs) at
+        // another repository-like root holding assets/ (tests use a temporary folder); null: the default root.
+        public static void SetRoot(string root)
+        {
+            Application.SetRoot(root);
+            Resources.ClearCache();
+            PlayerPrefs.Reload();
+        }
+
         internal static void RequestQuit() { quitRequested = true; }
         public static bool QuitRequested { get { return quitRequested; } }
 
@@ -202,6 +211,8 @@ namespace UnityEngine
                 MonoBehaviour o = c.m_Owner;
                 if (o.m_Destroyed || o.m_GameObject == null || !o.m_GameObject.activeInHierarchy) { c.m_Done = true; continue; }
                 if (c.WaitsForEndOfFrame != endOfFrame) continue;
+                // What yields in a frame resumes in a later one (only the end-of-frame wait ends in the same frame).
+                if (!endOfFrame && c.m_SteppedFrame == Time.frameCount) continue;
                 if (c.Ready) c.Step();
             }
             coroutines.RemoveAll(c => c.m_Done);
