@@ -172,27 +172,48 @@ public class NetTests : IDisposable
     }
 
     [Fact]
-    public void ServerListComesFromTheStatusStandIn()
+    public void LoginManagerLogsInToTheAccountStandInAndPullsTheServerList()
     {
         UnityEngine.EngineLoop.Reset();
+        AccountServiceStandIn accounts = AccountServiceStandIn.Start();
         ServerStatusStandIn status = ServerStatusStandIn.Start("127.0.0.1", m_server.GatewayPort);
         try
         {
-            ServerStatusManager manager = new UnityEngine.GameObject("Launch").AddComponent<ServerStatusManager>();
-            ServerStatusManager.ServerList list = null;
-            manager.PullServerStatusWithAccount(status.Url, 1, "key", "self_standin", (args, result) => list = result);
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (list == null && DateTime.Now < end)
-            {
-                UnityEngine.EngineLoop.Tick();
-                Thread.Sleep(5);
-            }
-            Assert.Equal(1, list.Districts[0].DistrictId);
-            Assert.Contains(list.Servers, s => s.DistrictId == 1 && s.ServerIp == "127.0.0.1" && s.ServerPort == m_server.GatewayPort);
+            GlobalData.LoginServerPath = accounts.Url + "login";
+            GlobalData.ServerStatusPath = status.Url;
+            UnityEngine.GameObject launch = new UnityEngine.GameObject("Launch");
+            launch.AddComponent<ClientEventManager>();
+            launch.AddComponent<GUIManager>();
+            launch.AddComponent<ServerStatusManager>();
+            LoginManager login = launch.AddComponent<LoginManager>();
+            object tip = null, account = null;
+            ClientEventManager.Instance.AddEventListener("TipsPanel_ShowTip", o => tip = o ?? "");
+            ClientEventManager.Instance.AddEventListener("Login_Account_Succeed", o => account = o);
+
+            login.Login(1, "standin", "wrong");
+            Tick(() => tip != null);
+            Assert.Null(account);
+
+            login.Login(1, "standin", "standin");
+            Tick(() => account != null);
+            Assert.Equal("standin", ((LoginManager.Data)account).Account);
+            Assert.Equal(m_server.GatewayPort, GlobalData.ServerList.Servers[0].ServerPort);
         }
         finally
         {
+            accounts.Stop();
             status.Stop();
+        }
+    }
+
+    private static void Tick(Func<bool> until)
+    {
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while (!until())
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+            UnityEngine.EngineLoop.Tick();
+            Thread.Sleep(5);
         }
     }
 
