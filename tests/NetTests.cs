@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
 using System.Threading;
 using BrilaNo;
 using BrilaNo.Interface;
@@ -48,7 +47,6 @@ public class NetTests : IDisposable
         }
     }
 
-
     private void Send(int id, Action<StreamByteWriter> fill)
     {
         StreamByteWriter w = StreamByteWriter.Load(new byte[16], 16);
@@ -58,20 +56,11 @@ public class NetTests : IDisposable
     }
 
     /// <summary>
-    /// Logs in to the account stand-in, then to the game stand-in with the login string, chooses
-    /// the role and waits for the scene and its objects.
+    /// Logs in to the game stand-in with a login string the account stand-in issues, chooses the
+    /// role and waits for the scene and its objects.
     /// </summary>
     private IGameReceiver EnterScene()
     {
-        AccountServiceStandIn accounts = AccountServiceStandIn.Start();
-        string json;
-        using (HttpClient http = new HttpClient())
-        {
-            json = http.PostAsync(accounts.Url + "login", new FormUrlEncodedContent(new Dictionary<string, string> { { "user", "standin" }, { "pass", "standin" } })).Result.Content.ReadAsStringAsync().Result;
-        }
-        accounts.Stop();
-        Assert.Contains("\"ErrCode\":200", json);
-
         IGameSock sock = m_net.GetGameSock();
         IGameReceiver recv = sock.GetGameReceiver();
         foreach (SocketEvent e in Enum.GetValues(typeof(SocketEvent)))
