@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
 using System.Threading;
 using BrilaNo;
 using BrilaNo.Interface;
@@ -48,7 +47,6 @@ public class NetTests : IDisposable
         }
     }
 
-
     private void Send(int id, Action<StreamByteWriter> fill)
     {
         StreamByteWriter w = StreamByteWriter.Load(new byte[16], 16);
@@ -58,20 +56,11 @@ public class NetTests : IDisposable
     }
 
     /// <summary>
-    /// Logs in to the account stand-in, then to the game stand-in with the login string, chooses
-    /// the role and waits for the scene and its objects.
+    /// Logs in to the game stand-in with a login string the account stand-in issues, chooses the
+    /// role and waits for the scene and its objects.
     /// </summary>
     private IGameReceiver EnterScene()
     {
-        AccountServiceStandIn accounts = AccountServiceStandIn.Start();
-        string json;
-        using (HttpClient http = new HttpClient())
-        {
-            json = http.PostAsync(accounts.Url + "login", new FormUrlEncodedContent(new Dictionary<string, string> { { "user", "standin" }, { "pass", "standin" } })).Result.Content.ReadAsStringAsync().Result;
-        }
-        accounts.Stop();
-        Assert.Contains("\"ErrCode\":200", json);
-
         IGameSock sock = m_net.GetGameSock();
         IGameReceiver recv = sock.GetGameReceiver();
         foreach (SocketEvent e in Enum.GetValues(typeof(SocketEvent)))
@@ -172,27 +161,48 @@ public class NetTests : IDisposable
     }
 
     [Fact]
-    public void ServerListComesFromTheStatusStandIn()
+    public void LoginManagerLogsInToTheAccountStandInAndPullsTheServerList()
     {
         UnityEngine.EngineLoop.Reset();
+        AccountServiceStandIn accounts = AccountServiceStandIn.Start();
         ServerStatusStandIn status = ServerStatusStandIn.Start("127.0.0.1", m_server.GatewayPort);
         try
         {
-            ServerStatusManager manager = new UnityEngine.GameObject("Launch").AddComponent<ServerStatusManager>();
-            ServerStatusManager.ServerList list = null;
-            manager.PullServerStatusWithAccount(status.Url, 1, "key", "self_standin", (args, result) => list = result);
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (list == null && DateTime.Now < end)
-            {
-                UnityEngine.EngineLoop.Tick();
-                Thread.Sleep(5);
-            }
-            Assert.Equal(1, list.Districts[0].DistrictId);
-            Assert.Contains(list.Servers, s => s.DistrictId == 1 && s.ServerIp == "127.0.0.1" && s.ServerPort == m_server.GatewayPort);
+            GlobalData.LoginServerPath = accounts.Url + "login";
+            GlobalData.ServerStatusPath = status.Url;
+            UnityEngine.GameObject launch = new UnityEngine.GameObject("Launch");
+            launch.AddComponent<ClientEventManager>();
+            launch.AddComponent<GUIManager>();
+            launch.AddComponent<ServerStatusManager>();
+            LoginManager login = launch.AddComponent<LoginManager>();
+            object tip = null, account = null;
+            ClientEventManager.Instance.AddEventListener("TipsPanel_ShowTip", o => tip = o ?? "");
+            ClientEventManager.Instance.AddEventListener("Login_Account_Succeed", o => account = o);
+
+            login.Login(1, "standin", "wrong");
+            Tick(() => tip != null);
+            Assert.Null(account);
+
+            login.Login(1, "standin", "standin");
+            Tick(() => account != null);
+            Assert.Equal("standin", ((LoginManager.Data)account).Account);
+            Assert.Equal(m_server.GatewayPort, GlobalData.ServerList.Servers[0].ServerPort);
         }
         finally
         {
+            accounts.Stop();
             status.Stop();
+        }
+    }
+
+    private static void Tick(Func<bool> until)
+    {
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while (!until())
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+            UnityEngine.EngineLoop.Tick();
+            Thread.Sleep(5);
         }
     }
 
