@@ -122,7 +122,7 @@ public static class GlobalData
     public static string ServerId = string.Empty;
     public static string ServerName = string.Empty;
     public static string RoleName = string.Empty;
-    public static string FacebookToken = string.Empty;
+    public static Facebook.Unity.AccessToken FacebookToken;
     public static string mDistrictId = "0";
     public static bool FirstLogin = true;
     public static bool MaskNinjaSports = false;

@@ -137,6 +137,23 @@ public class ThirdPartyTests
         Assert.False(cutscene.isActive);
     }
 
+    [Fact]
+    public void FacebookLoginSignsInTheLocalUser()
+    {
+        EngineLoop.Reset();
+        Facebook.Unity.FB.LogOut();
+        FacebookManager fb = new GameObject("Facebook").AddComponent<FacebookManager>();
+        string token = null;
+        fb.Login(t => token = t.TokenString, (cancelled, error) => token = "failed: " + error);
+
+        Assert.Equal(Facebook.Unity.AccessToken.LocalUserToken, token);
+        string info = null;
+        fb.GetInfo(raw => info = raw);
+        Assert.Contains("\"id\":\"" + Facebook.Unity.AccessToken.LocalUserId + "\"", info);
+        fb.Logout();
+        Assert.False(Facebook.Unity.FB.IsLoggedIn);
+    }
+
     static SceneObjectStruct NewSceneObject(string name, Vector3 center, List<string> swaps)
     {
         SceneObjectStruct obj = new SceneObjectStruct();
