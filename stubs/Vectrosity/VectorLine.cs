@@ -24,8 +24,7 @@ namespace Vectrosity
             this.texture = texture;
             lineWidth = width;
             this.lineType = lineType;
-            rectTransformObject = new GameObject(name);
-            rectTransformObject.AddComponent<RectTransform>();
+            rectTransformObject = new GameObject(name, typeof(RectTransform));
         }
 
         /// <summary>How many points the last Draw took.</summary>
