@@ -41,27 +41,39 @@ public class XLuaTests
     }
 
     [Fact]
-    public void WrappedObjectFieldsAndStaticGetter()
+    public void LuaManagerRunsEntryScriptAndWrappedObjects()
     {
-        using (LuaEnv env = new LuaEnv())
-        {
-            object[] r = env.DoString(@"
-                local q = CS.QuestItemCount()
-                q.ID = 9007199254740993; q.Count = 3
-                local log = CS.LogManager.Instance
-                log:Log('a', 1, nil)
-                local id = CS.SysUtils.ObjID(3, 4)
-                id.m_nSerial = 9
-                return q.ID, q.Count, log == CS.LogManager.Instance, q.Missing,
-                    id, id == CS.SysUtils.ObjID(3, 9), CS.SysUtils.ObjID.zero:IsNull()");
-            Assert.Equal(9007199254740993L, r[0]);
-            Assert.Equal(3L, r[1]);
-            Assert.Equal(true, r[2]);
-            Assert.Null(r[3]);
-            Assert.Equal(new SysUtils.ObjID(3, 9), r[4]);
-            Assert.Equal(true, r[5]);
-            Assert.Equal(true, r[6]);
-        }
+        UnityEngine.EngineLoop.Reset();
+        UnityEngine.GameObject go = new UnityEngine.GameObject("Main");
+        go.AddComponent<IResManager>();
+        LuaManager lua = go.AddComponent<LuaManager>();
+        lua.LuaStart();
+        lua.RegistLuaCustomMsg();
+        Assert.NotNull(lua.GetGlobalLuaValue<LuaTable>("CommonCustomProvider"));
+
+        lua.ExcuteLua(@"
+            local q = CS.QuestItemCount()
+            q.ID = 9007199254740993; q.Count = 3
+            local log = CS.LogManager.Instance
+            log:Log('a', 1, nil)
+            local id = CS.SysUtils.ObjID(3, 4)
+            id.m_nSerial = 9
+            local ok, err = pcall(log.Log, 'not a LogManager')
+            result = { q.ID, q.Count, log == CS.LogManager.Instance, q.Missing, id,
+                id == CS.SysUtils.ObjID(3, 9), CS.SysUtils.ObjID.zero:IsNull(), ok, err }
+            bad = select(2, pcall(CS.QuestItemCount, 1))");
+        object[] r = lua.Lua.DoString("return table.unpack(result, 1, 9)");
+        Assert.Equal(9007199254740993L, r[0]);
+        Assert.Equal(3L, r[1]);
+        Assert.Equal(true, r[2]);
+        Assert.Null(r[3]);
+        Assert.Equal(new SysUtils.ObjID(3, 9), r[4]);
+        Assert.Equal(true, r[5]);
+        Assert.Equal(true, r[6]);
+        Assert.Equal(false, r[7]);
+        Assert.Contains("c# exception:System.NullReferenceException", (string)r[8]);
+        Assert.Contains("invalid arguments to QuestItemCount constructor", lua.GetGlobalLuaValue<string>("bad"));
+        Assert.Throws<LuaException>(() => lua.ExcuteLua("CS.LogManager.Instance:Log()(1)"));
     }
 
     [Fact]
