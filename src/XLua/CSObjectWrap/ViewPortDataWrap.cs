@@ -1,4 +1,3 @@
-using BrilaNo.UI;
 
 namespace XLua.CSObjectWrap {
     public class ViewPortDataWrap {

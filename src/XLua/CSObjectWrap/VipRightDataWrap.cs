@@ -1,7 +1,6 @@
 using System;
 using XLua;
 using System.Collections.Generic;
-using BrilaNo.Data;
 using UnityEngine;
 using BrilaNo.Interface;
 
