@@ -1,6 +1,5 @@
 using System;
 using XLua;
-using XLua.CSObjectWrap;
 using Xunit;
 
 public class XLuaProbe
@@ -27,19 +26,6 @@ public class XLuaHotfixProbe
 
 public class XLuaTests
 {
-    static XLuaTests()
-    {
-        LuaEnv.AddIniter((env, translator) =>
-        {
-            translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
-            translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(SysUtils.ObjID), SysUtilsObjIDWrap.__Register);
-            translator.DelayWrapLoader(typeof(ItemCost), ItemCostWrap.__Register);
-            translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
-            translator.AddInterfaceBridgeCreator(typeof(IDataView), IDataViewBridge.__Create);
-        });
-    }
-
     [Fact]
     public void LuaManagerRunsEntryScriptAndWrappedObjects()
     {
