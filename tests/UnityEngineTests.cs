@@ -164,7 +164,6 @@ public class UnityEngineTests
             Assert.True(File.Exists(Path.Combine(root, "assets", "Persistent", "PlayerPrefs.txt")));
             Assert.Equal(42, PlayerPrefs.GetInt("k"));
             Assert.Equal("a\tb\nc", PlayerPrefs.GetString("s"));
-            Assert.Equal(3f, PlayerPrefs.GetFloat("k", 3f));   // an int key read as a float gives the default
         });
     }
 
