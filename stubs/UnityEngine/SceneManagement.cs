@@ -161,13 +161,20 @@ namespace UnityEngine.SceneManagement
             }
         }
 
+        // A handler's exception is logged, as the engine does, and the load goes on.
+        static void Safe(Action a)
+        {
+            try { a(); }
+            catch (Exception e) { Debug.LogException(e); }
+        }
+
         static void Unload(int handle)
         {
             if (!s_Loaded.Contains(handle)) return;
             foreach (GameObject go in EngineLoop.Roots())
                 if (go.m_Scene.m_Handle == handle && !go.m_DontDestroyOnLoad) go.DestroyNow();
             s_Loaded.Remove(handle);
-            if (sceneUnloaded != null) sceneUnloaded(new Scene(handle));
+            if (sceneUnloaded != null) Safe(() => sceneUnloaded(new Scene(handle)));
         }
 
         static void DoLoad(string name, LoadSceneMode mode)
@@ -185,8 +192,8 @@ namespace UnityEngine.SceneManagement
                 Time.LevelLoaded();
             }
             Scene scene = new Scene(handle);
-            if (sceneLoaded != null) sceneLoaded(scene, mode);
-            if (mode == LoadSceneMode.Single && activeSceneChanged != null) activeSceneChanged(old, scene);
+            if (sceneLoaded != null) Safe(() => sceneLoaded(scene, mode));
+            if (mode == LoadSceneMode.Single && activeSceneChanged != null) Safe(() => activeSceneChanged(old, scene));
         }
     }
 }
