@@ -48,9 +48,11 @@ namespace UnityEngine
                 if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) return d.FullName;
             return null;
         }
+        static readonly System.Collections.Generic.HashSet<string> s_Made = new System.Collections.Generic.HashSet<string>();
         static string Dir(string path)
         {
-            Directory.CreateDirectory(path);
+            lock (s_Made)
+                if (s_Made.Add(path)) Directory.CreateDirectory(path);
             return path.Replace('\\', '/');
         }
         internal static string AssetsPath { get { return Path.Combine(RootPath, "assets"); } }

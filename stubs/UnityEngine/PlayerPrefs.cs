@@ -105,6 +105,7 @@ namespace UnityEngine
                     sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(val)).Append('\n');
                 }
                 string path = FilePath, tmp = path + ".tmp";
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllText(tmp, sb.ToString(), new UTF8Encoding(false));
                 File.Move(tmp, path, true);
                 s_Dirty = false;
