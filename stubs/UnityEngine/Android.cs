@@ -26,11 +26,4 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className) : base(className) { }
     }
-
-    public class AndroidJavaProxy
-    {
-        public readonly string javaInterface;
-        public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
-        public virtual AndroidJavaObject Invoke(string methodName, object[] args) { return null; }
-    }
 }
