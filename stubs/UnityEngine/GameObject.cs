@@ -110,14 +110,17 @@ namespace UnityEngine
                 foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                     if (req != null && GetComponent(req) == null) AddComponent(req);
             }
+            if (componentType.IsAbstract || !typeof(Component).IsAssignableFrom(componentType))
+            {
+                Debug.LogError("AddComponent asking for invalid type " + componentType);
+                return null;
+            }
             Component c = AttachNew(componentType, true);
             if (activeInHierarchy) c.OnBecameActive();
             return c;
         }
         internal Component AttachNew(Type type, bool fresh)
         {
-            if (type.IsAbstract || !typeof(Component).IsAssignableFrom(type))
-                throw new ArgumentException("AddComponent: " + type + " is not a component type that can be added");
             Component c;
             Component.s_Constructing = this;
             try { c = (Component)Activator.CreateInstance(type, true); }
