@@ -8,8 +8,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception { public PlayerPrefsException(string error) : base(error) { } }
-
     public static class PlayerPrefs
     {
         static readonly object s_Lock = new object();
@@ -105,6 +103,7 @@ namespace UnityEngine
                     sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(val)).Append('\n');
                 }
                 string path = FilePath, tmp = path + ".tmp";
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllText(tmp, sb.ToString(), new UTF8Encoding(false));
                 File.Move(tmp, path, true);
                 s_Dirty = false;
