@@ -303,7 +303,7 @@ public class ClientBattleManager
         GameCommand.SendCustom(200, varList);
     }
 
-    public void ReleaseSkillWithParams(IUnitObject sender, UnityEngine.Vector3 pos, long skillId, SysUtils.ObjID objId)
+    public void ReleaseSkillWithParams(IUnitObject sender, UnityEngine.Vector3 pos, long skillId, SysUtils.ObjID objId = default(SysUtils.ObjID))
     {
         float angle;
         UnityEngine.Quaternion rotat = UnitObjectManager.Instance.mRoleObject.Rotation;

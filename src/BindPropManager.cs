@@ -56,6 +56,14 @@ public class BindPropManager
         return true;
     }
 
+    /// <summary>
+    /// As below; the scene object for the first call is looked up from the game client by the ident.
+    /// </summary>
+    public static void BindProp(string strIdent, string prop, BindCallBackDelelage callback, bool FirstCall)
+    {
+        BindPropManager.BindProp(strIdent, prop, callback, FirstCall, NetManager.Instance.GameClient.GetSceneObj(SysUtils.ObjID.FromString(strIdent)));
+    }
+
     public static void BindProp(string strIdent, string prop, BindCallBackDelelage callback, bool FirstCall, IGameSceneObj sceneObj)
     {
         Dictionary<string, List<BindCallBackDelelage>> CallBackDictionary;

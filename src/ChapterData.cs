@@ -159,7 +159,7 @@ public class ChapterData : IConfigData
 	/// </summary>
 	/// <param name="chapterIDs"></param>
 	/// <returns></returns>
-	public static bool HasCopyBy(List<long> chapterIDs, bool simple)
+	public static bool HasCopyBy(List<long> chapterIDs, bool simple = true)
 	{
 		var chapterIds = chapterIDs;
 		if (chapterIds.Count > 0)

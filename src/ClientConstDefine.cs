@@ -450,6 +450,11 @@ public class ClientConstDefine
     public const string ActivityValueMax = "ActivityValueMax"; //活跃上限
 
     public const string ResetSkillConsumeItem = "ResetSkillConsumeItem"; //重置技能加点消耗金钱
+    /// <summary>
+    /// Keys of the red and blue medicine cooldowns among the skill cooldowns of JoyStickPanel.
+    /// </summary>
+    public const long RED_ITEM = 9999998;
+    public const long BLUE_ITEM = 9999999;
     public const string FiveCirclesFunctionOpenLevel = "FiveCirclesFunctionOpenLevel"; //五环功能开启等级
     public const string FiveCirclesHelpNoobNeedLevel = "FiveCirclesHelpNoobNeedLevel"; //五环捏脸需要等级
     public const string FiveCirclesDefaultRefuseTime = "FiveCirclesDefaultRefuseTime"; //五环询问任务是否接受时间
@@ -503,6 +508,14 @@ public class ClientConstDefine
         public System.Object msg_arg;
         public GameObjectDelegate msg_ok_call = null;
         public GameObjectDelegate msg_cancel_call = null;
+
+        /// <summary>
+        /// msg_type values: 2 is the common confirm box, the one JoyStickPanel opens to quit.
+        /// </summary>
+        public static class PopType
+        {
+            public const int COMMON_POP = 2;
+        }
 
         /// <summary>
         /// The constructor copies each argument into the field of the same name with no checks.

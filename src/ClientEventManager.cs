@@ -92,8 +92,8 @@ public class ClientEventManager : MonoBehaviour {
     /// Dispatch an event
     /// </summary>
     /// <param name="msg"></param>
-    /// <param name="e"></param>
-    public void DispatchEvent(string msg, object e)
+    /// <param name="e">null when the event carries no argument</param>
+    public void DispatchEvent(string msg, object e = null)
     {
         // Events sent before Awake or after Destroy are dropped without error.
         if (null == mListeners)
@@ -122,6 +122,14 @@ public class ClientEventManager : MonoBehaviour {
             // A listener that throws stops the rest of this dispatch.
             func( e);
         }
+    }
+
+    /// <summary>
+    /// Dispatch an event carrying two values; the listeners receive them as one object[] in order.
+    /// </summary>
+    public void DispatchEvent(string msg, object e1, object e2)
+    {
+        DispatchEvent(msg, new object[] { e1, e2 });
     }
 
     public void Destroy()

@@ -879,7 +879,7 @@ public class EffectManager : MonoBehaviour
     /// effectId 0 means no effect. A null receiver or model still plays it at the origin without a
     /// sender.
     /// </summary>
-    public void PlayEffect(IUnitObject receiver, int effectId, float angle, GameObjectDelegate callback = null)
+    public void PlayEffect(IUnitObject receiver, int effectId, float angle = 0f, GameObjectDelegate callback = null)
     {
         if (effectId == 0)
         {
@@ -1026,7 +1026,7 @@ public class EffectManager : MonoBehaviour
     /// otherwise the prefab is loaded and the callback runs later from
     /// LoadEffectISkillEffectComplete, possibly in a later frame.
     /// </summary>
-    public void PlayEffect(IUnitObject sender, Transform t, Vector3 pos, bool band, string path, bool loop, GameObjectDelegate callback, float angle, float pTime = 3f)
+    public void PlayEffect(IUnitObject sender, Transform t, Vector3 pos, bool band, string path, bool loop, GameObjectDelegate callback, float angle = 0f, float pTime = 3f)
     {
         if (PoolManager.Instance.InPool(path))
         {

@@ -483,7 +483,7 @@ public class FightComponent : MonoBehaviour
             return true;
         }
 
-        if (smr.name == "Model" && matType == GameDefine.InvisibleMatType.Character)
+        if (smr.name == "Model" && matType == GameDefine.InvisibleMatType.MODEL)
         {
             return true;
         }

@@ -574,6 +574,12 @@ public class HUDManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Name colour of an NPC HUD, the quality that HUDNpc maps to a colour: 3 is red (#ff0000),
+    /// 2 the green #54de7b, 1 the remaining one.
+    /// </summary>
+    public enum HUDNpcQUA { BLUE = 1, GREEN = 2, RED = 3 }
+
     public enum HUDType
     {
         NONE,

@@ -334,7 +334,7 @@ public class ISkillStep
 		}
 		float num = 0f;
 		float num2 = 0f;
-		if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_Circle)
+		if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_CircleGround)
 		{
 			// HitShapeParam2 holds the radius for the circle-type shapes. The sector shape also
 			// reads HitShapeParam3.

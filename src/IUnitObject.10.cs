@@ -549,7 +549,7 @@ public partial class IUnitObject : MonoBehaviour
         }
         IsMoving = false;
         // Rotation and target are set together so no eased turn continues after the teleport.
-        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_CARRY_RUN : ClientConstDefine.MOTION_MODE.MMODE_STOP;
+        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_MOTION_CARRYSTOP : ClientConstDefine.MOTION_MODE.MMODE_STOP;
 
         Quaternion rotation = Quaternion.Euler(0, orient * Mathf.Rad2Deg, 0);
         Rotation = rotation;
@@ -598,7 +598,7 @@ public partial class IUnitObject : MonoBehaviour
             return;
         }
 
-        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_CARRY_RUN : ClientConstDefine.MOTION_MODE.MMODE_STOP; // 切换状态
+        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_MOTION_CARRYSTOP : ClientConstDefine.MOTION_MODE.MMODE_STOP; // 切换状态
         IsMoving = false;
         mIsStop2Motion = false;
         if (DataObject != null)
@@ -640,7 +640,7 @@ public partial class IUnitObject : MonoBehaviour
         }
 
 
-        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_CARRY_RUN : ClientConstDefine.MOTION_MODE.MMODE_STOP; // 切换状态
+        CurrentMotionMode = isCarryState ? ClientConstDefine.MOTION_MODE.MMODE_MOTION_CARRYSTOP : ClientConstDefine.MOTION_MODE.MMODE_STOP; // 切换状态
         IsMoving = false;
         mIsStop2Motion = false;
         if (DataObject != null)

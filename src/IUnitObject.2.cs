@@ -13,6 +13,46 @@ public partial class IUnitObject : MonoBehaviour
    
     }
 
+    // Backing fields of the properties below.
+    private GameObject mModelObject;
+    private Transform mTransform;
+    private IGameSceneObj mDataObject;
+    private int mIndex;
+    private SysUtils.ObjID mIdent;
+    private string mModelId;
+    private bool mChangeResource;
+    private int mLayer;
+    private bool mIsDestroyed;
+    private UnityEngine.Shader mShader;
+    private GameObject mGuide;
+    private bool mArrow;
+    private AnimatorComponent mAnimatorComponent;
+    private FightComponent mFightComponent;
+    private SkillComponent mSkillComponent;
+    private BuffComponent mBuffComponent;
+    private AutoFightComponent mAutoFightComponent;
+    private MoveComponent mMoveComponent;
+    private FSMComponent mFSMComponent;
+    private HUD mHUDComponent;
+    private ScriptAnimCompnent mScriptAnimCompnent;
+    private AttachmentComponent mAttachmentComponent;
+    private ArrowAIMComponent mArrowAIMComponent;
+    private WeaponComponent mWeaponComponent;
+    private LiveComponent mLiveComponent;
+    private Transform mHeadPoint;
+    private Vector3 mHeadPointLocalPos;
+    private Transform mModelHeadPoint;
+    private Transform mHitPoint;
+    private Transform mCarryPoint;
+    private Transform mLiftPoint;
+    private Transform mBossHurtPoint;
+    private Transform mEmitTransform;
+    private Transform mTalkCameraPoint;
+    private GameObject mCanGatherEffect;
+    private bool mIsKillBoss;
+    private bool mIsBoss;
+    private bool mbRole;
+
     //UnityObject
     public GameObject ModelObject
     {

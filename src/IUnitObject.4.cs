@@ -432,7 +432,7 @@ using XLua;
             }
         }
 
-        public void ShowSpeakUI(bool show , string content , float duringtime = -1)
+        public void ShowSpeakUI(bool show , string content = null, float duringtime = -1)
         {
 			mShowSpeakUI = show;
             if (this is RoleObject)

@@ -667,7 +667,7 @@ public partial class IUnitObject : MonoBehaviour
                     if (FSMComponent != null)
                         FSMComponent.EnterState("FSMSTATE_HURT");
 
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -691,14 +691,14 @@ public partial class IUnitObject : MonoBehaviour
                         break;
                     CurrentMotionMode = ClientConstDefine.MOTION_MODE.MMODE_MOTION_SPRINT;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
             case ClientConstDefine.MOTION_MODE.MMODE_MOTION_FIGHT_HOVER:
                 {
                     CurrentMotionMode = ClientConstDefine.MOTION_MODE.MMODE_MOTION_FIGHT_HOVER;
-                    Move(vecDest, MoveSpeed, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -710,7 +710,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_1", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -722,7 +722,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_2", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -734,7 +734,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_3", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -746,7 +746,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_4", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -758,7 +758,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_5", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -770,7 +770,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_6", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -782,7 +782,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_7", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -794,7 +794,7 @@ public partial class IUnitObject : MonoBehaviour
                         AnimatorComponent.ForcePlayAction("AtkRun_8", false, false);
                     CurrentMotionMode = motion;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -847,7 +847,7 @@ public partial class IUnitObject : MonoBehaviour
                 {
                     CurrentMotionMode = ClientConstDefine.MOTION_MODE.MMODE_MOTION_DASH;
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -875,7 +875,7 @@ public partial class IUnitObject : MonoBehaviour
                     }
                     //在受击拖动状态中，丧失控制权
                     CurrentMotionMode = ClientConstDefine.MOTION_MODE.MMODE_MOTION_DRAG;
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;
@@ -917,7 +917,7 @@ public partial class IUnitObject : MonoBehaviour
                     if (FSMComponent != null)
                         FSMComponent.EnterState("FSMSTATE_SKILL");
                     RotateAroundY(orient);
-                    Move(vecDest, MoveSpeed, showMoveEffect: false, isSendStop: false);
+                    Move(vecDest, MoveSpeed, bPlayMove: false, bChangeOrient: false);
                     mPlayerCheckStop = false;
                 }
                 break;

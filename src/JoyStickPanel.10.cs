@@ -358,7 +358,7 @@ public partial class JoyStickPanel : IView
     {
         // The skill data is applied 0.5 seconds after the resource change arrives.
         yield return new WaitForSeconds(0.5f);
-        SetSkillData(param);
+        SetSkillData();
     }
 
     private void OnRoleChangeResource(object arg)

@@ -144,7 +144,7 @@ public partial class JoyStickPanel : IView
     {
         yield return new WaitForSeconds(0.9f);
 
-        PlayEffect(3);
+        PlaySkill11AppearEffect(true);
     }
 
     void ClickPoint()

@@ -14,7 +14,7 @@ public partial class JoyStickPanel : IView
 		this.mFormatSkillId1 = -1L;
 		this.mFormatSkillId2 = -1L;
 		this.mCDs = new Dictionary<int, RectTransform>();
-		this.mCDDic = new Dictionary<long, JoyStickPanel.CDAdepter>();
+		this.mCDDic = new Dictionary<long, CDAdepter>();
 		this.mLocks = new List<Image>();
 		this.mIcons = new List<ETCButton>();
 		this.mEnergys = new List<Transform>();
@@ -496,6 +496,40 @@ public partial class JoyStickPanel : IView
 		// obj is the seconds value passed to GetUIEffect above, so it unboxes as float.
 		float t = (float)obj;
 		base.StartCoroutine(this.DelayDestroySkill6CDEffect(t, go));
+	}
+
+	private System.Collections.IEnumerator DelaySetSkill6CDEffectPlaying(float t)
+	{
+		yield return new WaitForSeconds(t);
+		this.mSkill6CDEffectPlaying = false;
+	}
+
+	private System.Collections.IEnumerator DelayDestroySkill6CDEffect(float t, GameObject go)
+	{
+		yield return new WaitForSeconds(t);
+		UIEffectManager.DestoryEffect(go);
+	}
+
+	/// <summary>
+	/// A frame after setup the role's cooldowns are sent again (Role_SkillCD), now that the skill
+	/// icons exist.
+	/// </summary>
+	private System.Collections.IEnumerator DelaySetSkillCD()
+	{
+		yield return null;
+		this.OnVertufySkillCD(null);
+	}
+
+	/// <summary>
+	/// Likewise the roll charge (Role_SkillCharge), from the role's Charge property.
+	/// </summary>
+	private System.Collections.IEnumerator DelaySetSkillCharge()
+	{
+		yield return null;
+		if (this.GetRole() != null)
+		{
+			this.GetRole().OnChargeChange("Charge");
+		}
 	}
 
 	private void CheckLoginChangeRole()

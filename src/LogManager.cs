@@ -3,9 +3,17 @@ using System;
 /// <summary>
 /// Logging stub: every method ignores its arguments, so calls from C# or Lua produce no output.
 /// </summary>
-public class LogManager
+public class LogManager : UnityEngine.MonoBehaviour
 {
     static LogManager _Instance;
+
+    /// <summary>
+    /// The component that Updater adds on the Launch object becomes the instance.
+    /// </summary>
+    void Awake()
+    {
+        _Instance = this;
+    }
 
     public static LogManager Instance
     {

@@ -88,7 +88,7 @@ public class LoginSceneManager : MonoBehaviour
 		SceneFuncChecker.Instance.AddChecker(SceneMode.NormalScene, new CopyEntryChecker());
 		SceneFuncChecker.Instance.AddChecker(SceneMode.NormalScene, new MultiEntryChecker());
 
-		ClientEventManager.Instance.DispatchEvent(ClientEventManager.EventName.SceneLoaded);
+		ClientEventManager.Instance.DispatchEvent(ClientEventDefine.SceneLoaded);
 
 		if (!playIntro)
 		{

@@ -2687,6 +2687,24 @@ public partial class MainLeftPanel : IView, IRecord
         idx = idx + 1;
     }
 
+    /// <summary>
+    /// Whether the team leader's unit is in view; pos is its position, zero when it is not.
+    /// </summary>
+    private bool CheckCaptainVisible(out Vector3 pos)
+    {
+        pos = Vector3.zero;
+        if (UnitObjectManager.Instance.mRoleObject == null || UnitObjectManager.Instance.mRoleObject.DataObject == null)
+        {
+            return false;
+        }
+        long leader_guid = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("LeaderID");
+        if (leader_guid == 0)
+        {
+            return false;
+        }
+        return UnitObjectManager.Instance.FindUnitObjectPositionByRGuid(leader_guid, out pos);
+    }
+
     private bool CheckCaptainOverDistance()
     {
         if (UnitObjectManager.Instance.mRoleObject == null)

@@ -1252,7 +1252,7 @@ public class NpcObject : IUnitObject, IRecord
     private void OnSummonStateChanged(IGameSceneObj sceneObj)
     {
         GameDefine.TSBOSSSTATE state = (GameDefine.TSBOSSSTATE)DataObject.QueryPropInt("SummonState");
-        if(state == GameDefine.TSBOSSSTATE.RUN)
+        if(state == GameDefine.TSBOSSSTATE.TSBOSSSTATE_EXIST)
         {
             HudComponent.UpdateHudTaskFlag(transform, "zhaohuan");
             HudComponent.ShowFuncIconStatus(true);

@@ -165,4 +165,12 @@ public class LoopQuestDataItem
     /// 任务环线标志位
     /// </summary>
     public int flag;
+
+    /// <summary>
+    /// Columns of LoopQuestRecord as GetOneQuestGroupDataByRow reads them: 3 is the current step.
+    /// </summary>
+    public static class ItemId
+    {
+        public const int loopTaskIndex = 3;
+    }
 }

@@ -8,6 +8,11 @@ using TinyBinaryXml;
 [LuaCallCSharp(GenFlag.No)]
 public class QuestData : IConfigData
 {
+    /// <summary>
+    /// Columns of the role's AdventureBookProxyRec record, the task id first.
+    /// </summary>
+    public enum AdventureBookProxyRec { taskId, expiredTime }
+
     public static Dictionary<long, QuestItem> mQuestDic = new Dictionary<long, QuestItem>();
     public static List<QuestShowFlagInfo> mQuestShowFlagList = new List<QuestShowFlagInfo>();
     public static List<QuestShowFlagInfo> mDefaultShowFlagList = new List<QuestShowFlagInfo>();

@@ -233,7 +233,7 @@ public class QuestManager : MonoBehaviour
             questOpenPanel = string.Empty;
     }
 
-    public void FindPathByLua(int type, long npcId, Vector3 pos, int sceneId, object data, object conf, string panel)
+    public void FindPathByLua(int type, long npcId, Vector3 pos, int sceneId, object data = null, object conf = null, string panel = null)
     {
         // Packs the arguments into one object, because event listeners receive a single argument.
         FindPathInfo info = new FindPathInfo(type, npcId, pos, sceneId, data, conf, panel);

@@ -94,6 +94,34 @@ public partial class ResourcesUpdater : MonoBehaviour
     /// The wait file list.
     /// </summary>
     private List<RVLXmlFile> waitFileList;
+    /// <summary>
+    /// The resource files found: those of the package's files.xml, or the .rvl/.manifest files under
+    /// the download folder.
+    /// </summary>
+    private List<RVLXmlFile> list = new List<RVLXmlFile>();
+    /// <summary>
+    /// Resource path to whether it is in use: true for files of the package or of an update, false
+    /// for files only found in the download folder.
+    /// </summary>
+    private Dictionary<string, bool> resourcesDic = new Dictionary<string, bool>();
+    /// <summary>
+    /// The running downloads: { download id, file path, request }.
+    /// </summary>
+    private List<object[]> wwws = new List<object[]>();
+
+    /// <summary>
+    /// URL of the package's StreamingAssets: on Android the path is already a jar: URL, elsewhere it
+    /// is a folder and gets the file:// scheme.
+    /// </summary>
+    private string StreamingAssetPath
+    {
+        get
+        {
+            if (Application.platform == RuntimePlatform.Android)
+                return Application.streamingAssetsPath;
+            return "file://" + Application.streamingAssetsPath;
+        }
+    }
 
     #endregion
 
@@ -150,7 +178,7 @@ public partial class ResourcesUpdater : MonoBehaviour
     /// </summary>
     public void PrepareResource()
     {
-        UpdateErrorEvent += delegate (string err)
+        UpdateErrorEvent += delegate (int err)
         {
             if (File.Exists(Application.persistentDataPath + "/ResVersion.xml"))
                 File.Copy(Application.persistentDataPath + "/ResVersion.xml", Application.persistentDataPath + "/ResVersionbak.xml", true);
@@ -272,7 +300,7 @@ public partial class ResourcesUpdater : MonoBehaviour
                 LogUtils.Log("被动");
                 try
                 {
-                    OnConnectResServerErrorEvent(this);
+                    OnConnectResServerErrorEvent(0);
                 }
                 catch
                 {
@@ -504,7 +532,7 @@ public partial class ResourcesUpdater : MonoBehaviour
             catch
             {
                 if (CheckUpdateEvent != null)
-                    CheckUpdateEvent(this, false);
+                    CheckUpdateEvent(false);
 
                 yield break;
             }
@@ -536,7 +564,7 @@ public partial class ResourcesUpdater : MonoBehaviour
                     if (OnUpdatingEvent != null)
                         OnUpdatingEvent(this, 1F);
                     updateStep = 2;
-                    CheckUpdateEvent(this, false);
+                    CheckUpdateEvent(false);
                     PlayerPrefs.SetString("ResVersion", remoteNewRV);
                 }
                 else if (updateChild != localChild)
@@ -555,7 +583,7 @@ public partial class ResourcesUpdater : MonoBehaviour
                         OnUpdatingEvent(this, 1F);
 
                     updateStep = 3;
-                    CheckUpdateEvent(this, false);
+                    CheckUpdateEvent(false);
                 }
                 else
                 {
@@ -570,7 +598,7 @@ public partial class ResourcesUpdater : MonoBehaviour
             {
                 LogUtils.LogWarning("get resversion Error,local version:",remoteNewRV);
                 if (CheckUpdateEvent != null)
-                    CheckUpdateEvent(this, false);
+                    CheckUpdateEvent(false);
 
                 StartUpdate();
             }
@@ -793,6 +821,38 @@ public partial class ResourcesUpdater : MonoBehaviour
     }
 
     #endregion
+
+    /// <summary>
+    /// Creates the folder that will hold the file; a relative path is taken under the download folder.
+    /// </summary>
+    private void CreateSubDir(string filePath)
+    {
+        if (!Path.IsPathRooted(filePath))
+            filePath = Application.persistentDataPath + "/" + filePath;
+        string dir = Path.GetDirectoryName(filePath);
+        if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+            Directory.CreateDirectory(dir);
+    }
+
+    /// <summary>
+    /// Deletes the files under dir (and its subfolders when recursive) that resourcesDic marks unused;
+    /// files it does not list are kept.
+    /// </summary>
+    private void DelectUnusedRes(string dir, bool recursive)
+    {
+        if (!Directory.Exists(dir))
+            return;
+        foreach (string file in Directory.GetFiles(dir, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
+        {
+            string key = Path.GetRelativePath(Application.persistentDataPath, file).Replace('\\', '/');
+            bool used;
+            if (resourcesDic.TryGetValue(key, out used) && !used)
+            {
+                File.Delete(file);
+                resourcesDic.Remove(key);
+            }
+        }
+    }
 
     private void DeleteDircetory(string dir)
     {

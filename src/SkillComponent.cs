@@ -922,7 +922,7 @@ public class SkillComponent : MonoBehaviour
         float angle = 0;
         // A circle range only reads its radius and leaves mTargets empty, so this method returns
         // false for it. Rect uses param3 as width and param2 as length.
-        if (sri.mHitType == SkillRangeType.SkillRangeType_Circle)
+        if (sri.mHitType == SkillRangeType.SkillRangeType_CircleGround)
         {
             radius = GameTools.FloatParse(sri.HitShapeParam2);
         }

@@ -117,7 +117,7 @@ public class SkillData : IConfigData
             }
             // A missing SkillFuncType falls back to Normal. SkillType has no fallback, so it
             // becomes whatever the reader returns for a missing attribute.
-            info.mSkillFuncType = (SkillFuncType)node.GetIntValue("SkillFuncType", (int)SkillFuncType.Normal);
+            info.mSkillFuncType = (SkillFuncType)node.GetIntValue("SkillFuncType", (int)SkillFuncType.SkillFuncType_Normal);
             info.mSkillType = (SkillType)node.GetIntValue("SkillType");
             info.mTurn2Target = node.GetIntValue("Turn2Target") == 1 ? true : false;
             info.mSkillStepType = node.GetStringValue("SkillStepType");
@@ -490,7 +490,7 @@ public class SkillData : IConfigData
             SkillRangeInfo info = new SkillRangeInfo();
             // A missing HitShape defaults to Sphere. The three params are kept as raw strings for
             // the shape code to interpret.
-            info.mHitType = (SkillRangeType)node.GetIntValue("HitShape", (int)SkillRangeType.Sphere);
+            info.mHitType = (SkillRangeType)node.GetIntValue("HitShape", (int)SkillRangeType.SkillRangeType_CircleBall);
             info.HitShapeParam1 = node.GetStringValue("HitShapeParam1");
             info.HitShapeParam2 = node.GetStringValue("HitShapeParam2");
             info.HitShapeParam3 = node.GetStringValue("HitShapeParam3");

@@ -6,6 +6,11 @@ using SysUtils;
 [XLua.LuaCallCSharp]
 public class TeamDataProvider
 {
+    /// <summary>
+    /// What a team position sync message (column 2) does; numbered from 1 like the team operations.
+    /// </summary>
+    public enum SyncPositionType { Init = 1, Cancel, CancelAll }
+
     #region 队伍成员数据
 
     /// <summary>
@@ -252,7 +257,7 @@ public class TeamDataProvider
     /// (队长)组建队伍
     /// </summary>
     /// <param name="targetId"></param>
-    public static void CreateGroup(int targetId)
+    public static void CreateGroup(int targetId = 0)
     {
         //组队协议
         VarList list = new VarList();

@@ -86,7 +86,7 @@ public class TimerManager : MonoBehaviour
         RealAddTimer(timerKey, timer);
     }
 
-    public void AddOnceTimer(string timerKey, float timerDuring, TimerCallback cb, object[] args = null)
+    public void AddOnceTimer(string timerKey, float timerDuring, TimerCallback cb, params object[] args)
     {
         Timer timer = new Timer();
         timer.mType = TimerType.TimerType_Once;
@@ -136,7 +136,7 @@ public class TimerManager : MonoBehaviour
     {
     }
 
-    public void AddRepeatTimer( string timerKey, float timerDuring,int count,TimerCallback cb, object[] args = null)
+    public void AddRepeatTimer( string timerKey, float timerDuring,int count,TimerCallback cb, params object[] args)
     {
         Timer timer = new Timer(); 
         timer.mType = TimerType.TimerType_Repeat; 

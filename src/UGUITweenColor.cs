@@ -58,6 +58,13 @@ public partial class UGUITweenColor : MonoBehaviour
         }
         Debug.Log("[UGUITweenColor] DoColor tweener " + tweener);
     }
+    /// <summary>
+    /// Runs when a Once tween ends (a Loop tween never ends): the image already shows the end colour
+    /// and SetLoops did the repeating, so nothing is left to do.
+    /// </summary>
+    private void OnLoopComplete()
+    {
+    }
     public void Stop(bool reset = true)
     {
         if (null != tweener) tweener.Kill();

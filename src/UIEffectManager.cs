@@ -16,7 +16,7 @@ public class UIEffectManager : MonoBehaviour
 	/// <summary>
 	/// Shorthand: no image to sort against, a render offset of 1, and no particle reset.
 	/// </summary>
-	public static void GetUIEffect(string name, GameObjectDelegate cb, Transform parent, bool isMask)
+	public static void GetUIEffect(string name, GameObjectDelegate cb, Transform parent, bool isMask = false)
 	{		
 		GetUIEffect(name, cb, parent, null, 1, isMask);
 	}

@@ -314,7 +314,7 @@ public partial class UnitObjectManager : MonoBehaviour
             {
                 mRoleObject.ChangeResource = false;
                 (unitObject as RoleObject).BindModelSkill(igso.QueryPropString("Resource"));
-                ClientEventManager.Instance.DispatchEvent(EventTypeDef.CreateRole_ChangeResource, string.Empty);
+                ClientEventManager.Instance.DispatchEvent(ClientEventDefine.CreateRole_ChangeResource, string.Empty);
             }
 
             (unitObject as RoleObject).CheckSkillVisble = true;
@@ -357,13 +357,13 @@ public partial class UnitObjectManager : MonoBehaviour
             int NSceneType = NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType");
             if (NSceneType == (int)SceneType.E_SCENE_KILL_POINT)
             {
-                ClientEventManager.Instance.DispatchEvent(GameDefine.EventTypeDef.KillStarCreatNPC, null);
+                ClientEventManager.Instance.DispatchEvent(ClientEventDefine.KillStarCreatNPC, null);
             }
             if (NSceneType == (int)SceneType.E_LINGDANG_ONE || NSceneType == (int)SceneType.E_LINGDANG_TEST)
             {
                 if (Script == "EventNpc")
                 {
-                    ClientEventManager.Instance.DispatchEvent(GameDefine.EventTypeDef.LingdangNpcAdded, unitObject);
+                    ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcAdded, unitObject);
                 }
             }
 
@@ -416,7 +416,7 @@ public partial class UnitObjectManager : MonoBehaviour
             {
                 if (unitObject.Script == "EventNpc")
                 {
-                    ClientEventManager.Instance.DispatchEvent(GameDefine.EventTypeDef.LingdangNpcRemove, unitObject);
+                    ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcRemove, unitObject);
                 }
             }
         }

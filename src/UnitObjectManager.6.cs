@@ -169,7 +169,7 @@ public partial class UnitObjectManager : MonoBehaviour
                     break;
                     #endregion
                 }
-            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_SECKILL:
+            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_Seckill:
                 {
                     #region
                     // Instant kill uses the cut payload and also plays the instant-kill effect on
@@ -500,7 +500,7 @@ public partial class UnitObjectManager : MonoBehaviour
                     break;
                     #endregion
                 }
-            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_DIE:
+            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_Dead:
                 {
                     #region
                     // Death reads only the attacker at 8. It applies no HP change and plays the
@@ -649,7 +649,7 @@ public partial class UnitObjectManager : MonoBehaviour
                     EffectManager.Instance.PlayEffect(unitObj, ResourcesDefine.mShieldEffect);
                     break;
                 }
-            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_Taunt:
+            case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_Sneer:
                 {
                     EffectManager.Instance.PlayEffect(unitObj, ResourcesDefine.mTauntEffect);
                     break;
@@ -845,7 +845,7 @@ public partial class UnitObjectManager : MonoBehaviour
             {
                 long QuestID = mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", i, (byte)QuestCriteriaRecord.QuestID);
                 byte QuestState = mRoleObject.DataObject.QueryRecordByte("QuestCriteriaRecord", i, (byte)QuestCriteriaRecord.QuestState);
-                if (QuestState != (byte)GameDefine.QuestCriteriaState.Executing)
+                if (QuestState != (byte)QuestCriteriaStatusTypes.QUEST_CRITERIA_STATUS_DOING)
                 {
                     continue;
                 }
@@ -891,7 +891,7 @@ public partial class UnitObjectManager : MonoBehaviour
             {
                 long QuestID = mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", i, (byte)QuestCriteriaRecord.QuestID);
                 byte QuestState = mRoleObject.DataObject.QueryRecordByte("QuestCriteriaRecord", i, (byte)QuestCriteriaRecord.QuestState);
-                if (QuestState != (byte)GameDefine.QuestCriteriaState.Executing)
+                if (QuestState != (byte)QuestCriteriaStatusTypes.QUEST_CRITERIA_STATUS_DOING)
                 {
                     continue;
                 }

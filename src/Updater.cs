@@ -206,7 +206,7 @@ public class Updater : MonoBehaviour
         mLaunchUpdater.CheckUpdater();
     }
 
-    void RVLFinished()
+    void RVLFinished(ResourcesUpdater updater, float progress)
     {
         SetResServerUrl(GlobalData.mResourceServer);
     }
@@ -272,7 +272,7 @@ public class Updater : MonoBehaviour
         ShowUserUpdateInfo(UpdateRes, DontUpdate);
     }
 
-    void ResUpdating()
+    void ResUpdating(ResourcesUpdater updater, float progress)
     {
         // Sizes are divided by 1024 before display; 2048 and 4096 become 2 and 4.
         ConnectResServerManager.Instance.ShowUpdating(mLaunchUpdater.UpdatedSize / 1024f, mLaunchUpdater.UpdateTotalSize / 1024f);

@@ -506,6 +506,29 @@ public class GameDefine : MonoBehaviour
         SkillStageEffectType_Chain,
         SkillStageEffectType_Strike,
         SkillStageEffectType_HitCount,
+        // The stage types that the skill-stage switch of UnitObjectManager reads. No table or wrapper
+        // of this code gives their server numbers, so they follow on after HitCount.
+        SkillStageEffectType_CUT,
+        SkillStageEffectType_Break,
+        SkillStageEffectType_BreakGround,
+        SkillStageEffectType_ResidentDamage,
+        SkillStageEffectType_ResidentRecover,
+        SkillStageEffectType_Recover,
+        SkillStageEffectType_HpSteal,
+        SkillStageEffectType_Hit,
+        SkillStageEffectType_Low_CUT,
+        SkillStageEffectType_Beword_CUT,
+        SkillStageEffectType_BLOW_FLY,
+        SkillStageEffectType_AIR_BLOW_FLY,
+        SkillStageEffectType_LOW_CUT_WITH_DEBUFF,
+        SkillStageEffectType_BEWORD_CUT_WITH_DEBUFF,
+        SkillStageEffectType_AIR_BLOW,
+        SkillStageEffectType_GROUND_BLOW_FLY,
+        SkillStageEffectType_SpeedModifier,
+        SkillStageEffectType_Shield,
+        SkillStageEffectType_SERVER_EFFECT,
+        SkillStageEffectType_SERVER_EFFECT2,
+        SkillStageEffectType_BREAK_INFOLINE,
     };
 
     /// <summary>
@@ -534,6 +557,46 @@ public class GameDefine : MonoBehaviour
         NPC_TYPE_LINGDANG_BUFF,            //玲铛buff空间Npc
         NPC_TYPE_GUIDE = 30            //头顶有感叹号的npc
     };
+
+    /// <summary>
+    /// The NpcType property as NpcObject reads it. Where a name matches NORMAL_NPC_TYPE it has that
+    /// number; the others are in no table of this code and are numbered after NPC_TYPE_GUIDE.
+    /// </summary>
+    public enum eUnitObjectNpcType
+    {
+        Monster = (int)NORMAL_NPC_TYPE.NPC_TYPE_NOMAL,
+        Boss = (int)NORMAL_NPC_TYPE.NPC_TYPE_BOSS,
+        NoNameNpc = (int)NORMAL_NPC_TYPE.NPC_TYPE_WORLD_NO_NAME,
+        WORLD_BOSS = (int)NORMAL_NPC_TYPE.NPC_TYPE_WORLD_BOSS,
+        GuideNpc = (int)NORMAL_NPC_TYPE.NPC_TYPE_GUIDE,
+        SPBoss = 31,
+        INSTANCE_BOSS,
+        UnitObjectType_NpcTypeWorldBoss,
+        Ninja,
+        SubductNinja,
+        Treasure,
+        StatueNpc,
+        ItaskNpc,
+        Creture,
+        TxzBase,
+    }
+
+    /// <summary>
+    /// NPC states in the CurState and SubState properties; 0 is an idle NPC (the CurState == 0
+    /// checks skip it). The other numbers are in no table of this code.
+    /// </summary>
+    public enum WarkLogicState { ALERT = 1, ATTACK = 2 }
+    public enum AttackState { ATTACK = 1 }
+
+    /// <summary>
+    /// The MoveType property of an NPC, in declaration order.
+    /// </summary>
+    public enum AIMoveType { None, Patrol, control }
+
+    /// <summary>
+    /// An NPC's WarSealType: 1 is sealed by skill while alive, 2 after death (see HUDMonster).
+    /// </summary>
+    public enum WorldWarType { WarSkillSealType = 1 }
 
     /// <summary>
     /// NONE is -1, so that 0 is a real state, FIGHTING.

@@ -788,7 +788,7 @@ namespace XLua.CSObjectWrap {
             {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 ViewPortData viewPortData = (ViewPortData)translator.FastGetCSObj(L, 1);
-                viewPortData.onUpdataCallBack = translator.GetDelegate<BrilaNo.UI.ViewPortData.OnUpdataCallBack>(L, 2);
+                viewPortData.onUpdataCallBack = translator.GetDelegate<ViewPortData.OnUpdataCallBack>(L, 2);
             }
             catch (System.Exception e)
             {

@@ -58,7 +58,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 if (XLua.LuaDLL.Lua.lua_gettop(L) == 1)
                 {
-                    BrilaNo.Data.VipRightData instance = new BrilaNo.Data.VipRightData();
+                    VipRightData instance = new VipRightData();
                     translator.Push(L, instance);
                     
                     return 1;
@@ -82,7 +82,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 // Slot 1 is the receiver, so the call must use a colon. An exception from a wrong
                 // receiver ends in the catch below.
-                BrilaNo.Data.VipRightData instance = (BrilaNo.Data.VipRightData)translator.FastGetCSObj(L, 1);
+                VipRightData instance = (VipRightData)translator.FastGetCSObj(L, 1);
                 
                 instance.Init(  );
                 
@@ -108,7 +108,7 @@ namespace XLua.CSObjectWrap
 			    
                 int arg2 = XLua.LuaDLL.Lua.xlua_tointeger(L, 2);
                 
-                int result = BrilaNo.Data.VipRightData.GetCost( arg1, arg2 );
+                int result = VipRightData.GetCost( arg1, arg2 );
                 XLua.LuaDLL.Lua.xlua_pushinteger(L, result);
                 
                 
@@ -131,7 +131,7 @@ namespace XLua.CSObjectWrap
 			    
                 int arg2 = XLua.LuaDLL.Lua.xlua_tointeger(L, 2);
                 
-                int result = BrilaNo.Data.VipRightData.GetBuyMaxCount( arg1, arg2 );
+                int result = VipRightData.GetBuyMaxCount( arg1, arg2 );
                 XLua.LuaDLL.Lua.xlua_pushinteger(L, result);
                 
                 
@@ -152,7 +152,7 @@ namespace XLua.CSObjectWrap
             try {
 			    int arg1 = XLua.LuaDLL.Lua.xlua_tointeger(L, 1);
 			    
-                int result = BrilaNo.Data.VipRightData.GetBuyCostType( arg1 );
+                int result = VipRightData.GetBuyCostType( arg1 );
                 XLua.LuaDLL.Lua.xlua_pushinteger(L, result);
                 
                 
@@ -182,7 +182,7 @@ namespace XLua.CSObjectWrap
                 int out3;
                 int out4;
                 // The four outs are filled by this call and pushed after it.
-                bool result = BrilaNo.Data.VipRightData.GetVipItemInfo( arg1, arg2, arg3, out out1, out out2, out out3, out out4 );
+                bool result = VipRightData.GetVipItemInfo( arg1, arg2, arg3, out out1, out out2, out out3, out out4 );
                 // Lua receives five values in push order: the bool first, then out1 to out4, e.g.
                 // local ok, a, b, c, d = VipRightData.GetVipItemInfo(x, y, z). The outs are pushed
                 // even when the result is false.
@@ -215,7 +215,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                translator.Push(L, BrilaNo.Data.VipRightData.mItemDic);
+                translator.Push(L, VipRightData.mItemDic);
             }
             catch(System.Exception ex)
             {
@@ -232,7 +232,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 // Replaces the whole static dictionary with the object in slot 1, not individual
                 // entries.
-                BrilaNo.Data.VipRightData.mItemDic = (System.Collections.Generic.Dictionary<int, BrilaNo.Data.VipRightItem>)translator.GetObject(L, 1, typeof(System.Collections.Generic.Dictionary<int, BrilaNo.Data.VipRightItem>));
+                VipRightData.mItemDic = (System.Collections.Generic.Dictionary<int, VipRightItem>)translator.GetObject(L, 1, typeof(System.Collections.Generic.Dictionary<int, VipRightItem>));
                 
             }
             catch(System.Exception ex)
