@@ -34,7 +34,7 @@ public class CampData : IConfigData
         IResManager.Instance.LoadAsset(ResourcesDefine.mConfigPath + "force", loadForceDateFunc);
     }
 
-    private void LoadCampDataComplete(UnityEngine.Object o, object obj)
+    private static void LoadCampDataComplete(UnityEngine.Object o, object obj)
     {
         TextAsset textAsset = o as TextAsset;
         if (textAsset == null)

@@ -474,7 +474,7 @@ public partial class IUnitObject : MonoBehaviour
         {
             mSuperEffect = (PoolManager.Instance.GetPool(mSuperEffectPath)).transform;
             mSuperEffect.SetParent(Transform);
-            mSuperEffect.ResetTransform();
+            GameTools.ResetTransform(mSuperEffect);
             mSuperEffect.gameObject.SetActive(true);
         }
         else
@@ -496,7 +496,7 @@ public partial class IUnitObject : MonoBehaviour
         mSuperEffect = Instantiate(o as GameObject).transform;
         Transform parent = GameDefine.GetModelPoint(ModelObject.transform, GameDefine.ModelPoint.ModelPoint_Bip001_Spine);
         mSuperEffect.SetParent(parent);
-        mSuperEffect.ResetTransform();
+        GameTools.ResetTransform(mSuperEffect);
     }
 
     /// <summary>
