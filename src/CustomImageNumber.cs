@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Shows a number as a row of digit images, in one of several styles (sets of ten digit sprites).
 /// One child Image per digit, made from the first child as needed; extra children are hidden.
 /// </summary>
+[LuaCallCSharp]
 public class CustomImageNumber : MonoBehaviour
 {
     [Serializable]

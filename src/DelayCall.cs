@@ -1,13 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// Calls onTick with its arguments every time seconds while playing, the first call one interval
 /// after Play. A looping DelayCall is ticked by the frame loop itself until Stop or Destroy; any
 /// other is ticked by its owner calling OnUpdate each frame. isActivate starts it at once.
 /// </summary>
+[LuaCallCSharp]
 public class DelayCall
 {
+    [CSharpCallLua]
     public delegate void OnTick(params object[] args);
 
     public OnTick onTick;

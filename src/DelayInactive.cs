@@ -1,8 +1,10 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// Deactivates its object delayTime seconds after it is activated.
 /// </summary>
+[LuaCallCSharp]
 public class DelayInactive : MonoBehaviour
 {
     public float delayTime = 1f;

@@ -1,9 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Sets its Text, on Start, to the string Key names in the text table type names.
 /// </summary>
+[LuaCallCSharp]
 public class LocalizationLabel : MonoBehaviour
 {
     public enum FromType

@@ -1,4 +1,5 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// A scrolled grid that shows Length entries through the few child items it has: the children are
@@ -7,6 +8,7 @@ using UnityEngine;
 /// that come into view and handed their new entry through onInitializeItem(item, child index,
 /// entry index). minIndex..maxIndex, when not both 0, bounds the entries shown as well.
 /// </summary>
+[LuaCallCSharp]
 public class SmartGridEx : MonoBehaviour
 {
     public enum ArrangeType
@@ -15,8 +17,10 @@ public class SmartGridEx : MonoBehaviour
         Vertical,
     }
 
+    [CSharpCallLua]
     public delegate void OnInitializeItem(GameObject item, int wrapIndex, int realIndex);
 
+    [CSharpCallLua]
     public delegate void OnUpdateIndex(int realIndex);
 
     public ArrangeType arrangeType = ArrangeType.Vertical;

@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// A packed sprite sheet: one texture and, per sprite, the text "name,x,y,width,height,borderL,
 /// borderB,borderR,borderT" (read by AtlasManager.GetUVData).
 /// </summary>
+[LuaCallCSharp]
 public class UGUIAtlas : MonoBehaviour
 {
     public Texture2D texture;

@@ -1,8 +1,10 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// Shrinks its object while pressed: OnPress and OnUp arrive by SendMessage from the click listener.
 /// </summary>
+[LuaCallCSharp]
 public class UGUIButtonScale : MonoBehaviour
 {
     public Vector3 pressed = new Vector3(0.9f, 0.9f, 0.9f);

@@ -1,11 +1,13 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
+using XLua;
 
 /// <summary>
 /// Calls its delegates on the pointer events of its object: onClick on a click, onPress with true
 /// when pressed and false when released, onEnter when the pointer enters. A UGUIPlaySound set as
 /// sound plays on click and press.
 /// </summary>
+[LuaCallCSharp]
 public class UGUIEventListener : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler
 {
     public GameObjectDelegate onClick;

@@ -1,11 +1,13 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// A cooldown shown on its Image's fill: SetCD(left, total) fills the part of the cooldown left
 /// (inverse: the part passed) and runs it down over the time left, then calls back.
 /// </summary>
+[LuaCallCSharp]
 [RequireComponent(typeof(Image))]
 public class UGUIImageCD : MonoBehaviour
 {

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Loads an image by path through IResManager and sets it as its Image's override sprite, then
 /// calls the caller back. Loaded sprites are shared by path until UnLoad.
 /// </summary>
+[LuaCallCSharp]
 [RequireComponent(typeof(Image))]
 public class UGUIImageLoader : MonoBehaviour
 {

@@ -1,10 +1,12 @@
 using System;
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// A bar whose width runs between min and max with a value of 0 to 1; SetSliderByAnimator runs the
 /// value up to 1 over the time left and calls back.
 /// </summary>
+[LuaCallCSharp]
 public class UGUIImageSlider : MonoBehaviour
 {
     private float mMax;

@@ -1,8 +1,10 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// Plays a UI sound when its listener is clicked, pressed or dragged out.
 /// </summary>
+[LuaCallCSharp]
 public class UGUIPlaySound : MonoBehaviour
 {
     public AudioClip clickClip;

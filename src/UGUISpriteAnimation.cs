@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Plays its frames once on its Image at FPS frames a second, then calls VoidOverDelegate.
 /// </summary>
+[LuaCallCSharp]
 [RequireComponent(typeof(Image))]
 public class UGUISpriteAnimation : MonoBehaviour
 {

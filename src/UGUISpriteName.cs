@@ -1,9 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Sets its Image's sprite by name from its atlas.
 /// </summary>
+[LuaCallCSharp]
 [RequireComponent(typeof(Image))]
 public class UGUISpriteName : MonoBehaviour
 {

@@ -1,8 +1,10 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// UI helpers. PlaySound plays a UI clip once on one shared audio source.
 /// </summary>
+[LuaCallCSharp]
 public static class UGUITool
 {
     private static AudioSource mSource;

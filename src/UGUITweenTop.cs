@@ -1,10 +1,12 @@
 using DG.Tweening;
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// Tweens the top (anchored y) of its RectTransform from from to to: Play runs forward, PlayBack
 /// backward, TweenTop from where it is to a given value. Once, looped, or back and forth.
 /// </summary>
+[LuaCallCSharp]
 public class UGUITweenTop : MonoBehaviour
 {
     public enum LoopType

@@ -1,10 +1,12 @@
 using UnityEngine;
 using UnityEngine.Video;
+using XLua;
 
 /// <summary>
 /// Plays a video on its VideoPlayer: a named clip (found through IResManager) or a URL, and calls
 /// playOver when it ends.
 /// </summary>
+[LuaCallCSharp]
 public class UGUIVideoPlayer : MonoBehaviour
 {
     private VideoPlayer mPlayer;

@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using XLua;
 
 /// <summary>
 /// Keeps the renderers of a UI effect drawn just above the panel canvas it sits on: each renderer's
 /// sorting order is the canvas order plus one plus rendererQOffset. With runOnlyOnce the order is
 /// set once after Init or ReSet, otherwise every frame.
 /// </summary>
+[LuaCallCSharp]
 public class UIDepthBaseOn : MonoBehaviour
 {
     public Image Target;

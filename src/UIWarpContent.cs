@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// An endless scrolled list (this object is a ScrollRect's content): Init(count) makes enough
@@ -7,6 +8,7 @@ using UnityEngine;
 /// that leave the view are moved to the entries coming into it. Each item is a UIWarpContentItem,
 /// which places itself with getLocalPositionByIndex and hands its entry to mOnInitializeItem.
 /// </summary>
+[LuaCallCSharp]
 public class UIWarpContent : MonoBehaviour
 {
     public enum Arrangement
@@ -15,6 +17,7 @@ public class UIWarpContent : MonoBehaviour
         Vertical,
     }
 
+    [CSharpCallLua]
     public delegate void OnInitializeItem(GameObject go, int dataIndex);
 
     public Arrangement arrangement = Arrangement.Vertical;

@@ -1,8 +1,10 @@
 using UnityEngine;
+using XLua;
 
 /// <summary>
 /// A camera blur, on while the component is enabled (skill animation events turn it on and off).
 /// </summary>
+[LuaCallCSharp]
 public class Velsania_Blur : MonoBehaviour
 {
     public float blurSize = 1f;
