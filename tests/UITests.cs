@@ -83,6 +83,8 @@ public class UITests
         finally
         {
             File.Delete(file);
+            if (Directory.GetFileSystemEntries(dir).Length == 0)
+                Directory.Delete(dir);
         }
     }
 
