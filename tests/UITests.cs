@@ -4,7 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The UI's own classes: the panel manager, a grid that lays out its items, and DelayCall.
+// The UI's own classes: the panel manager (plain and Lua panels), a grid that lays out its items,
+// and DelayCall.
 public class UITests
 {
     [Fact]
@@ -12,7 +13,6 @@ public class UITests
     {
         EngineLoop.Reset();
         GUIManager gui = GUIManager.Instance;
-        IView.SetUIData("QuestPanel", 7);
         gui.CreateView("QuestPanel", true);     // a popup
         gui.CreateView("MainPanel", true);      // the scene's fixed panel, opened later
         gui.CreateView("LoadingPanel");         // the top layer
