@@ -529,11 +529,7 @@ namespace XLua
                     bool isInt = LuaAPI.lua_isint64(L, index);
                     if (t.IsEnum) return Enum.ToObject(t, LuaAPI.lua_toint64(L, index));
                     if (t == typeof(string)) return LuaAPI.lua_tostring(L, index);
-                    if (IsIntegral(t))
-                    {
-                        long v = LuaAPI.lua_toint64(L, index);
-                        return t == typeof(ulong) ? unchecked((ulong)v) : Convert.ChangeType(v, t);
-                    }
+                    if (IsIntegral(t)) return ToIntegral(LuaAPI.lua_toint64(L, index), t);
                     if (IsFloat(t)) return Convert.ChangeType(LuaAPI.lua_tonumber(L, index), t);
                     return isInt ? (object)LuaAPI.lua_toint64(L, index) : LuaAPI.lua_tonumber(L, index);
                 case LuaTypes.LUA_TSTRING:
@@ -554,6 +550,26 @@ namespace XLua
                     return LuaAPI.lua_touserdata(L, index);
             }
             return null;
+        }
+
+        // Truncates as the generated wrappers' casts do, e.g. (byte)xlua_tointeger(L, i).
+        static object ToIntegral(long v, Type t)
+        {
+            unchecked
+            {
+                switch (Type.GetTypeCode(t))
+                {
+                    case TypeCode.Char: return (char)v;
+                    case TypeCode.SByte: return (sbyte)v;
+                    case TypeCode.Byte: return (byte)v;
+                    case TypeCode.Int16: return (short)v;
+                    case TypeCode.UInt16: return (ushort)v;
+                    case TypeCode.Int32: return (int)v;
+                    case TypeCode.UInt32: return (uint)v;
+                    case TypeCode.UInt64: return (ulong)v;
+                }
+                return v;
+            }
         }
 
         object TableToArray(IntPtr L, int index, Type elem)
