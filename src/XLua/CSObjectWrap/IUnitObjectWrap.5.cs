@@ -406,6 +406,12 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 IUnitObject gen_to_be_invoked = (IUnitObject)translator.FastGetCSObj(L, 1);
                 int gen_param_count = LuaAPI.lua_gettop(L);
+                if(gen_param_count == 2 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TBOOLEAN)
+                {
+                    bool _show = LuaAPI.lua_toboolean(L, 2);
+                    gen_to_be_invoked.ShowSpeakUI(_show);
+                    return 0;
+                }
                 if(gen_param_count == 3 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TBOOLEAN && (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING))
                 {
                     bool _show = LuaAPI.lua_toboolean(L, 2);
