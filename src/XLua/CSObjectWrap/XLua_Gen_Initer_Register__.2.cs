@@ -17,7 +17,6 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(NewActivityStarItem), NewActivityStarItemWrap.__Register);
             translator.DelayWrapLoader(typeof(NinjaDelegaAwardItem), NinjaDelegaAwardItemWrap.__Register);
             translator.DelayWrapLoader(typeof(SkillData), SkillDataWrap.__Register);
-            translator.DelayWrapLoader(typeof(VipRightData), VipRightDataWrap.__Register);
             translator.DelayWrapLoader(typeof(NinjaDelegaDataItem), NinjaDelegaDataItemWrap.__Register);
             translator.DelayWrapLoader(typeof(ItemPickUpManager), ItemPickUpManagerWrap.__Register);
             translator.DelayWrapLoader(typeof(EmptyController), EmptyControllerWrap.__Register);
@@ -44,7 +43,6 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(Mingren_Stunt_Step_2), Mingren_Stunt_Step_2Wrap.__Register);
             translator.DelayWrapLoader(typeof(Mingren_Swordhand_Step_1), Mingren_Swordhand_Step_1Wrap.__Register);
             translator.DelayWrapLoader(typeof(Mingren_Swordhand_Step_2), Mingren_Swordhand_Step_2Wrap.__Register);
-            translator.DelayWrapLoader(typeof(UGUITweenColor), UGUITweenColorWrap.__Register);
             translator.DelayWrapLoader(typeof(LocalUnitObject), LocalUnitObjectWrap.__Register);
             translator.DelayWrapLoader(typeof(TrajactoryNpcObject), TrajactoryNpcObjectWrap.__Register);
             translator.DelayWrapLoader(typeof(TrapNpcObject), TrapNpcObjectWrap.__Register);

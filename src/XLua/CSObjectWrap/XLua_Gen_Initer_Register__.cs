@@ -167,6 +167,8 @@ namespace XLua.CSObjectWrap
                 // need their own entry. A list of an element type not named here has no wrap
                 // registered in this file.
                 translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
+                translator.DelayWrapLoader(typeof(VipRightData), VipRightDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(UGUITweenColor), UGUITweenColorWrap.__Register);
                 // The wrap name encodes the element type by its CLR name, so long appears as
                 // SystemInt64 and int as SystemInt32.
                 // A Dictionary's Enumerator is a nested struct with its own Type. It is registered
