@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 [XLua.CSharpCallLua]
 public delegate void ResUpdateDelegate();
-public delegate void UpdateStateDelegate();
 /// <summary>
 /// error is a plain int, so the receiver has to interpret the code itself.
 /// </summary>

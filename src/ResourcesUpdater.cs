@@ -7,6 +7,11 @@ using System.Xml;
 using RVL;
 using UnityEngine.Networking;
 
+/// <summary>
+/// The updater that raises the event and its progress, 0 to 1. (Declared here with the updater, the
+/// only raiser, rather than in DelegateBridge.cs, whose form took no arguments.)
+/// </summary>
+public delegate void UpdateStateDelegate(ResourcesUpdater updater, float progress);
 
 /// <summary>
 /// Resources updater.负责核对远端服务器和本地的文件列表，下载需要更新的文件。 
