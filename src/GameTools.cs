@@ -188,6 +188,14 @@ public static partial class GameTools
             SetLayer(trans.GetChild(i), layer);
     }
 
+    /// <summary>
+    /// The transform as the RectTransform it is on a UI object (null on a plain transform).
+    /// </summary>
+    public static RectTransform rectTransform(this Transform trans)
+    {
+        return trans as RectTransform;
+    }
+
     public static void ResetTransform(Transform trans)
     {
         if (trans == null)

@@ -763,7 +763,7 @@ public partial class JoyStickPanel : IView
     {
         // During musou running or with no role the sprint button is hidden and its pressed flag
         // reset.
-        if (UnitObjectManager.Instance.mRoleObject == null || UnitObjectManager.Instance.mRoleObject.LogicState == (byte)LogicState.MusouRun)
+        if (UnitObjectManager.Instance.mRoleObject == null || UnitObjectManager.Instance.mRoleObject.LogicState == (byte)GameDefine.LogicState.MusouRun)
         {
             sPressedFastRunBtn = false;
             if (mFastRunRect.gameObject.activeSelf)

@@ -36,7 +36,7 @@ public class LocalUnitObject : NpcObject
     public void SetCanMove()
     {
         string strProp = "CantMove";
-        Var start = new Var((ushort)BrilaNo.VarType.E_VARTYPE_INTEGER, (int)1);
+        Var start = new Var(SysUtils.VarType.Int, (int)1);
 
         DataObject.UpdateProperty(ref strProp, start);
     }

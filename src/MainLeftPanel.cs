@@ -1465,7 +1465,7 @@ public partial class MainLeftPanel : IView, IRecord
             }
         }
 
-        SceneData scene_data = GameData.GetSceneInfo(captainSceneId);
+        GameDefine.SceneInfo scene_data = GameData.GetSceneInfo(captainSceneId);
         // A leader in another instance of a multi-player scene cannot be walked to directly. The
         // request is passed on instead.
         if (scene_data != null && scene_data.SceneType == (int)SceneMode.MultiScene  && !GameTools.IsSameScene(GameSceneManager.Instance.SceneId, captainSceneId))
@@ -2630,7 +2630,7 @@ public partial class MainLeftPanel : IView, IRecord
                 }
             }
 
-            SceneData scene_data = GameData.GetSceneInfo(captainSceneId);
+            GameDefine.SceneInfo scene_data = GameData.GetSceneInfo(captainSceneId);
             // When the leader is in another instance of a multi-player scene, the request data is
             // stored but the message panel is not opened here.
             if (scene_data != null && scene_data.SceneType == (int)SceneMode.MultiScene && !GameTools.IsSameScene(GameSceneManager.Instance.SceneId, captainSceneId))

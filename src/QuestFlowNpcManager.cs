@@ -728,7 +728,7 @@ public class QuestFlowNpcManager : MonoBehaviour
             if (storyItem.Action == "CS")
             {
                 target.StopAutoMove(false, false);
-                BaseAnimatorComponent animatorComponent = target.AnimatorComponent;
+                AnimatorComponent animatorComponent = target.AnimatorComponent;
                 if ((UnityEngine.Object)animatorComponent != (UnityEngine.Object)null)
                     animatorComponent.PlayCS();
                 EffectManager.Instance.PlayEffect(target, target.ModelObject.transform, Vector3.zero, false, GameTools.StringBuilder(ResourcesDefine.mCommonEffectPath, "E_Common_chuansong"), true, (GameObjectDelegate)null, 0.0f, 3f);

@@ -340,6 +340,9 @@ public class GameDefine : MonoBehaviour
     {
         LS_NORMAL = 0,
         LS_FIGHTING = 1,
+        // The musou run that JoyStickPanel hides the sprint button for; nothing in the client
+        // fixes its number, so it follows the two above.
+        MusouRun = 2,
     };
 
     /// <summary>

@@ -83,6 +83,11 @@ namespace DG.Tweening
         public Ease easeType = Ease.OutQuad;
         public AnimationCurve easeCurve;
         public PathType pathType = PathType.Linear;
+        public PathMode pathMode = PathMode.Full3D;
+        public bool isLocal;
+        public int pathResolution = 10;
+        public bool isClosedPath;
+        public AxisConstraint lockRotation = AxisConstraint.None;
         public OrientType orientType = OrientType.None;
         public Vector3 lookAtPosition;
         public Transform lookAtTransform;

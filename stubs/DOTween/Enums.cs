@@ -25,6 +25,7 @@ namespace DG.Tweening
     public enum PathType { Linear, CatmullRom }
 
     public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    [System.Flags] public enum AxisConstraint { None = 0, X = 1, Y = 2, Z = 4, W = 8 }
 
     public enum UpdateType { Normal, Late, Fixed, Manual }
 

@@ -162,58 +162,6 @@ namespace DG.Tweening
         public abstract Tweener ChangeEndValue(object newEndValue, bool snapStartValue = false);
     }
 
-    /// <summary>A Tweener carrying its value type, end value type and options (plugOptions).</summary>
-    public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
-    {
-        public T2 startValue;
-        public T2 endValue;
-        public TPlugOptions plugOptions;
-        public DOGetter<T1> getter;
-        public DOSetter<T1> setter;
-        internal ABSTweenPlugin<T1, T2, TPlugOptions> plugin;
-
-        internal override void Startup()
-        {
-            startValue = plugin.ConvertToStartValue(this, getter());
-        }
-
-        internal override void Apply(float p)
-        {
-            plugin.EvaluateAndApply(this, p);
-        }
-
-        public override Tweener ChangeEndValue(object newEndValue, bool snapStartValue = false)
-        {
-            endValue = (T2)ConvertValue(newEndValue, typeof(T2));
-            if (snapStartValue)
-            {
-                started = false;
-            }
-            elapsed = 0f;
-            completedLoops = 0;
-            isComplete = false;
-            return this;
-        }
-
-        static object ConvertValue(object value, Type type)
-        {
-            if (value is Vector2 && type == typeof(Vector3))
-            {
-                Vector2 v = (Vector2)value;
-                return new Vector3(v.x, v.y, 0f);
-            }
-            if (value is Vector3 && type == typeof(Vector2))
-            {
-                Vector3 v = (Vector3)value;
-                return new Vector2(v.x, v.y);
-            }
-            if (value != null && type.IsPrimitive && value.GetType() != type)
-            {
-                return Convert.ChangeType(value, type);
-            }
-            return value;
-        }
-    }
 
     /// <summary>A timeline of tweens, each placed at a time; its own ease drives them.</summary>
     public sealed class Sequence : Tween
@@ -358,6 +306,59 @@ namespace DG.Tweening
 
 namespace DG.Tweening.Core
 {
+    /// <summary>A Tweener carrying its value type, end value type and options (plugOptions).</summary>
+    public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
+    {
+        public T2 startValue;
+        public T2 endValue;
+        public TPlugOptions plugOptions;
+        public DOGetter<T1> getter;
+        public DOSetter<T1> setter;
+        internal ABSTweenPlugin<T1, T2, TPlugOptions> plugin;
+
+        internal override void Startup()
+        {
+            startValue = plugin.ConvertToStartValue(this, getter());
+        }
+
+        internal override void Apply(float p)
+        {
+            plugin.EvaluateAndApply(this, p);
+        }
+
+        public override Tweener ChangeEndValue(object newEndValue, bool snapStartValue = false)
+        {
+            endValue = (T2)ConvertValue(newEndValue, typeof(T2));
+            if (snapStartValue)
+            {
+                started = false;
+            }
+            elapsed = 0f;
+            completedLoops = 0;
+            isComplete = false;
+            return this;
+        }
+
+        static object ConvertValue(object value, Type type)
+        {
+            if (value is Vector2 && type == typeof(Vector3))
+            {
+                Vector2 v = (Vector2)value;
+                return new Vector3(v.x, v.y, 0f);
+            }
+            if (value is Vector3 && type == typeof(Vector2))
+            {
+                Vector3 v = (Vector3)value;
+                return new Vector2(v.x, v.y);
+            }
+            if (value != null && type.IsPrimitive && value.GetType() != type)
+            {
+                return Convert.ChangeType(value, type);
+            }
+            return value;
+        }
+    }
+
     /// <summary>The hidden object whose frame messages advance the tweens.</summary>
     public class DOTweenComponent : MonoBehaviour
     {

@@ -1542,18 +1542,18 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 IUnitObject gen_to_be_invoked = (IUnitObject)translator.FastGetCSObj(L, 1);
                 int gen_param_count = LuaAPI.lua_gettop(L);
-                if(gen_param_count == 3 && (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && translator.Assignable<OnPropChange>(L, 3))
+                if(gen_param_count == 3 && (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && translator.Assignable<IUnitObject.OnPropChange>(L, 3))
                 {
                     string _strPropName = LuaAPI.lua_tostring(L, 2);
-                    OnPropChange _onPropChange;
+                    IUnitObject.OnPropChange _onPropChange;
                     translator.Get(L, 3, out _onPropChange);
                     gen_to_be_invoked.RegistPropChange(_strPropName, _onPropChange);
                     return 0;
                 }
-                if(gen_param_count == 4 && (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && translator.Assignable<OnPropChange>(L, 3) && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN)
+                if(gen_param_count == 4 && (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && translator.Assignable<IUnitObject.OnPropChange>(L, 3) && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN)
                 {
                     string _strPropName = LuaAPI.lua_tostring(L, 2);
-                    OnPropChange _onPropChange;
+                    IUnitObject.OnPropChange _onPropChange;
                     translator.Get(L, 3, out _onPropChange);
                     bool _first = LuaAPI.lua_toboolean(L, 4);
                     gen_to_be_invoked.RegistPropChange(_strPropName, _onPropChange, _first);
@@ -1575,7 +1575,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 IUnitObject gen_to_be_invoked = (IUnitObject)translator.FastGetCSObj(L, 1);
                 string _strPropName = LuaAPI.lua_tostring(L, 2);
-                OnPropChange _onPropChange;
+                IUnitObject.OnPropChange _onPropChange;
                 translator.Get(L, 3, out _onPropChange);
                 gen_to_be_invoked.UnRegistPropChange(_strPropName, _onPropChange);
                 return 0;

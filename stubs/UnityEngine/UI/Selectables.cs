@@ -259,7 +259,14 @@ namespace UnityEngine.UI
             if (!horizontal) d.x = 0f;
             if (!vertical) d.y = 0f;
             if (d == Vector2.zero) return;
-            content.anchoredPosition += d;
+            SetContentAnchoredPosition(content.anchoredPosition + d);
+        }
+
+        /// <summary>Places the content and reports the new scroll position.</summary>
+        protected virtual void SetContentAnchoredPosition(Vector2 position)
+        {
+            if (position == content.anchoredPosition) return;
+            content.anchoredPosition = position;
             onValueChanged.Invoke(normalizedPosition);
         }
     }
