@@ -1,10 +1,65 @@
+// The start. Unity is not to be had, so this does the host's part and no more: it builds the first
+// scene as Unity would load it (the Launch object with Updater, and the UIRoot hierarchy the managers
+// look up), then runs the engine stand-in's frame loop until the game quits, or for --frames N frames.
 using System;
+using UnityEngine;
+using UnityEngine.UI;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
-        Console.WriteLine("host: the engine stand-in is not built yet");
+        int frames = 0;
+        for (int i = 0; i < args.Length; i++)
+            if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+
+        FirstScene.Load();
+        int ran = EngineLoop.Run(frames);
+        Console.WriteLine("host: ran " + ran + " frames");
         return 0;
+    }
+}
+
+// The first scene: what Unity would load before any script runs.
+public static class FirstScene
+{
+    public static GameObject Load()
+    {
+        GameObject uiRoot = new GameObject("UIRoot", typeof(RectTransform));
+        GameObject canvasExtend = Child(uiRoot, "CanvasExtend");
+        canvasExtend.AddComponent<Canvas>();
+        GameObject info = Child(canvasExtend, "ResConnectInfo");
+        GameObject content = Child(info, "content");
+        GameObject cc = Child(content, "CC");
+        foreach (string dialog in new[] { "NetError", "ResLoad" })
+        {
+            GameObject d = Child(cc, dialog);
+            foreach (string t in new[] { "Title", "Text1", "Text2", "Text3", "SizeText" }) Label(d, t);
+            foreach (string b in new[] { "OK", "Cancel" }) Label(Child(d, b), "Text");
+        }
+        GameObject cb = Child(content, "CB");
+        GameObject loading = Child(cb, "Loading");
+        Label(loading, "Text");
+        Label(loading, "Text1");
+        Child(loading, "Slider").AddComponent<Slider>();
+        Label(Child(cb, "ConnectingText"), "Text");
+        Child(canvasExtend, "HUD");
+        Child(canvasExtend, "HUDNum").AddComponent<Canvas>();
+
+        GameObject launch = new GameObject("Launch");
+        launch.AddComponent<Updater>();
+        return launch;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name, typeof(RectTransform));
+        go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    static void Label(GameObject parent, string name)
+    {
+        Child(parent, name).AddComponent<Text>();
     }
 }
