@@ -13,6 +13,7 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
 
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("host: scene loaded: " + scene.name);
         FirstScene.Load();
         int ran = EngineLoop.Run(frames);
         Console.WriteLine("host: ran " + ran + " frames");

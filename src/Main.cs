@@ -21,6 +21,7 @@ public class Main : MonoBehaviour
         //Lua要在网络和界面之前启动
         gameObject.AddComponent<LuaManager>();
         LuaManager.Instance.LuaStart();
+        Debug.Log("Main: Lua started");
         gameObject.AddComponent<ConfigManager>();
         gameObject.AddComponent<DataManager>();
         gameObject.AddComponent<RoleSafeCallbackManager>();
@@ -76,7 +77,9 @@ public class Main : MonoBehaviour
     void Start()
     {
         NetManager.Instance.InitNetWork();
+        Debug.Log("Main: network initialised");
         LoadingManager.Instance.LoadLevel(SceneDefine.Scene_Login);
+        Debug.Log("Main: loading the login scene");
     }
 
     void Update()
