@@ -34,6 +34,7 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(BrilaNo.GameView), BrilaNoGameViewWrap.__Register);
                 translator.DelayWrapLoader(typeof(BrilaNo.GameViewObj), BrilaNoGameViewObjWrap.__Register);
                 translator.DelayWrapLoader(typeof(BrilaNo.GameReceiver), BrilaNoGameReceiverWrap.__Register);
+                translator.DelayWrapLoader(typeof(ViewSystem), ViewSystemWrap.__Register);
                 // Interface types get loaders of their own. That lets Lua call interface members
                 // on objects whose concrete type has no wrap registered here.
                 translator.DelayWrapLoader(typeof(BrilaNo.Interface.IGameView), BrilaNoInterfaceIGameViewWrap.__Register);
@@ -44,8 +45,11 @@ namespace XLua.CSObjectWrap
                 // Registering VarList does not make VarList.VarData reachable; that takes this
                 // separate line.
                 translator.DelayWrapLoader(typeof(SysUtils.VarList.VarData), SysUtilsVarListVarDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(IAttachment), IAttachmentWrap.__Register);
                 translator.DelayWrapLoader(typeof(AttachmentType), AttachmentTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(CGEffect), CGEffectWrap.__Register);
                 translator.DelayWrapLoader(typeof(CGMultipleRoleDataManager), CGMultipleRoleDataManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(AdventureManualNinjaLevelItem), AdventureManualNinjaLevelItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(CgCondition), CgConditionWrap.__Register);
                 translator.DelayWrapLoader(typeof(AuctionEquipRandomPropInfo), AuctionEquipRandomPropInfoWrap.__Register);
                 translator.DelayWrapLoader(typeof(TalkFontKey), TalkFontKeyWrap.__Register);
@@ -56,6 +60,7 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(EndureWorldDefencesMapItem), EndureWorldDefencesMapItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(CostMaterial), CostMaterialWrap.__Register);
                 translator.DelayWrapLoader(typeof(PropRange), PropRangeWrap.__Register);
+                translator.DelayWrapLoader(typeof(EquipmentBaptize), EquipmentBaptizeWrap.__Register);
                 translator.DelayWrapLoader(typeof(EquipType), EquipTypeWrap.__Register);
                 translator.DelayWrapLoader(typeof(DefaultTalkItem), DefaultTalkItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(NpcFunctionItem), NpcFunctionItemWrap.__Register);
@@ -64,6 +69,7 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(GoldDropPackData), GoldDropPackDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(GoldDropPackItem), GoldDropPackItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(GuideData), GuideDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(GuildData), GuildDataWrap.__Register);
                 // The two lists are independent. A type registered here only gets a member table
                 // for Lua. Letting Lua implement a C# interface takes an AddInterfaceBridgeCreator
                 // entry in the second list.
@@ -73,8 +79,12 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(LevelAward), LevelAwardWrap.__Register);
                 translator.DelayWrapLoader(typeof(LevelData), LevelDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(LevelBreak), LevelBreakWrap.__Register);
+                translator.DelayWrapLoader(typeof(LinkItem), LinkItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(MagatamaItem), MagatamaItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(MagatamaPosItem), MagatamaPosItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(MagatamaPosTypeData), MagatamaPosTypeDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(NewActivityStarItem), NewActivityStarItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(NinjaDelegaAwardItem), NinjaDelegaAwardItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(NpcData), NpcDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(NpcItem), NpcItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(TrapNpcItem), TrapNpcItemWrap.__Register);
@@ -82,11 +92,14 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(PKModeData), PKModeDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(PlayerInfoData), PlayerInfoDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(PlayerInfoItem), PlayerInfoItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(QuestCriteriaItem), QuestCriteriaItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(QuestItemCount), QuestItemCountWrap.__Register);
                 translator.DelayWrapLoader(typeof(RewardData), RewardDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(SettingData), SettingDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(ShenqiLevel), ShenqiLevelWrap.__Register);
                 translator.DelayWrapLoader(typeof(ShinobidoData), ShinobidoDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(SkillData), SkillDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(SkillRoleLibraryItem), SkillRoleLibraryItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillPointData), SkillPointDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(StaticDataType), StaticDataTypeWrap.__Register);
                 translator.DelayWrapLoader(typeof(SubMenu), SubMenuWrap.__Register);
@@ -95,11 +108,15 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(StrategyItem), StrategyItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(TalkData), TalkDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(TowerItem), TowerItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(TowerQuestionHelpData), TowerQuestionHelpDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(TowerQuestionHelpItem), TowerQuestionHelpItemWrap.__Register);
                 translator.DelayWrapLoader(typeof(TreasureData), TreasureDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(VipRightData), VipRightDataWrap.__Register);
                 // The wrap class name flattens the nesting path, as VipRuleData.RuleItem becomes
                 // VipRuleDataRuleItemWrap. Keep the typeof and the wrap name paired when renaming
                 // either type.
+                translator.DelayWrapLoader(typeof(NinjaDelegaDataItem), NinjaDelegaDataItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(ClientConstDefine), ClientConstDefineWrap.__Register);
                 translator.DelayWrapLoader(typeof(ClientEventDefine), ClientEventDefineWrap.__Register);
                 translator.DelayWrapLoader(typeof(GameDefine.SceneInfo), GameDefineSceneInfoWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillType), SkillTypeWrap.__Register);
@@ -112,12 +129,42 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(SkillConsumeType), SkillConsumeTypeWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillTargetType), SkillTargetTypeWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillHitType), SkillHitTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(SkillRangeInfo), SkillRangeInfoWrap.__Register);
+                translator.DelayWrapLoader(typeof(SkillSoundInfo), SkillSoundInfoWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillPSEffect), SkillPSEffectWrap.__Register);
                 translator.DelayWrapLoader(typeof(SkillModifyInfo), SkillModifyInfoWrap.__Register);
+                translator.DelayWrapLoader(typeof(ItemPickUpManager), ItemPickUpManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(EmptyController), EmptyControllerWrap.__Register);
+                translator.DelayWrapLoader(typeof(HurtController), HurtControllerWrap.__Register);
+                translator.DelayWrapLoader(typeof(IdleController), IdleControllerWrap.__Register);
+                translator.DelayWrapLoader(typeof(RunController), RunControllerWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffInvincible), BuffInvincibleWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffNineChakra), BuffNineChakraWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffRoleInvisible), BuffRoleInvisibleWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffShield), BuffShieldWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffSpeedAdd), BuffSpeedAddWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffSpeedDel), BuffSpeedDelWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffStone), BuffStoneWrap.__Register);
+                translator.DelayWrapLoader(typeof(BuffYOffset), BuffYOffsetWrap.__Register);
+                translator.DelayWrapLoader(typeof(AutoFightComponent), AutoFightComponentWrap.__Register);
+                translator.DelayWrapLoader(typeof(MoveComponent), MoveComponentWrap.__Register);
+                translator.DelayWrapLoader(typeof(LineEffect1), LineEffect1Wrap.__Register);
+                translator.DelayWrapLoader(typeof(LineEffect2), LineEffect2Wrap.__Register);
+                translator.DelayWrapLoader(typeof(ISkillEffect), ISkillEffectWrap.__Register);
                 translator.DelayWrapLoader(typeof(ISkillStepSound), ISkillStepSoundWrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Skill2_Step_3), Mingren_Skill2_Step_3Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Skill2_Step_4), Mingren_Skill2_Step_4Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Spiralpill_Step_1), Mingren_Spiralpill_Step_1Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Spiralpill_Step_2), Mingren_Spiralpill_Step_2Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Stunt_Step_2), Mingren_Stunt_Step_2Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Swordhand_Step_1), Mingren_Swordhand_Step_1Wrap.__Register);
+                translator.DelayWrapLoader(typeof(Mingren_Swordhand_Step_2), Mingren_Swordhand_Step_2Wrap.__Register);
                 translator.DelayWrapLoader(typeof(LinkState), LinkStateWrap.__Register);
                 translator.DelayWrapLoader(typeof(LinkType), LinkTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(FindPathFlag), FindPathFlagWrap.__Register);
+                translator.DelayWrapLoader(typeof(PointWalkableData), PointWalkableDataWrap.__Register);
                 translator.DelayWrapLoader(typeof(ServerStatusManager), ServerStatusManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(GUIPopEnum), GUIPopEnumWrap.__Register);
                 translator.DelayWrapLoader(typeof(GUILayerDepth), GUILayerDepthWrap.__Register);
                 translator.DelayWrapLoader(typeof(Avatar2DViewer), Avatar2DViewerWrap.__Register);
                 translator.DelayWrapLoader(typeof(SmartGridEx), SmartGridExWrap.__Register);
@@ -128,6 +175,7 @@ namespace XLua.CSObjectWrap
                 // Namespaced types are named by their full path in the wrap class name, as
                 // UnityEngine.UI.UGUIInputField becomes UnityEngineUIUGUIInputFieldWrap.
                 translator.DelayWrapLoader(typeof(UGUINoDrawingRayCast), UGUINoDrawingRayCastWrap.__Register);
+                translator.DelayWrapLoader(typeof(UGUITweenColor), UGUITweenColorWrap.__Register);
                 translator.DelayWrapLoader(typeof(UGUITweenFill), UGUITweenFillWrap.__Register);
                 translator.DelayWrapLoader(typeof(UGUITweenTop), UGUITweenTopWrap.__Register);
                 translator.DelayWrapLoader(typeof(UGUIVideoPlayer), UGUIVideoPlayerWrap.__Register);
@@ -137,25 +185,54 @@ namespace XLua.CSObjectWrap
                 translator.DelayWrapLoader(typeof(S_LB), S_LBWrap.__Register);
                 translator.DelayWrapLoader(typeof(S_LC), S_LCWrap.__Register);
                 translator.DelayWrapLoader(typeof(ListenerType), ListenerTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(IUnitObject), IUnitObjectWrap.__Register);
+                translator.DelayWrapLoader(typeof(LocalUnitObject), LocalUnitObjectWrap.__Register);
+                translator.DelayWrapLoader(typeof(TrajactoryNpcObject), TrajactoryNpcObjectWrap.__Register);
+                translator.DelayWrapLoader(typeof(TrapNpcObject), TrapNpcObjectWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUD), HUDWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUDAnimType), HUDAnimTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUDImageNumber), HUDImageNumberWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUDRole), HUDRoleWrap.__Register);
+                translator.DelayWrapLoader(typeof(LookAtCamera), LookAtCameraWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUDManager), HUDManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(HUDSort), HUDSortWrap.__Register);
                 translator.DelayWrapLoader(typeof(CacheManager), CacheManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(CameraMode), CameraModeWrap.__Register);
                 translator.DelayWrapLoader(typeof(CameraAction), CameraActionWrap.__Register);
+                translator.DelayWrapLoader(typeof(CameraRotateMode), CameraRotateModeWrap.__Register);
                 translator.DelayWrapLoader(typeof(LookAtSide), LookAtSideWrap.__Register);
                 translator.DelayWrapLoader(typeof(ClientEventManager), ClientEventManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(GameSceneManager), GameSceneManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(LoadingManager), LoadingManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(LoginManager), LoginManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(LoginManager.LoginResult), LoginManagerLoginResultWrap.__Register);
+                translator.DelayWrapLoader(typeof(LoginSceneManager), LoginSceneManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(LogManager), LogManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(MoviePlayerManager), MoviePlayerManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(MovieFullScreenMovieControlMode), MovieFullScreenMovieControlModeWrap.__Register);
+                translator.DelayWrapLoader(typeof(PlayerBehaviourManager), PlayerBehaviourManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(ActionBehaviour), ActionBehaviourWrap.__Register);
+                translator.DelayWrapLoader(typeof(PlayerPrefsManager), PlayerPrefsManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(AssetDataManager), AssetDataManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(AssetsBundleData), AssetsBundleDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(ResourcesUpdater), ResourcesUpdaterWrap.__Register);
+                translator.DelayWrapLoader(typeof(StoryPlayManager), StoryPlayManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(SceneMode), SceneModeWrap.__Register);
+                translator.DelayWrapLoader(typeof(TaskNpcManager), TaskNpcManagerWrap.__Register);
+                translator.DelayWrapLoader(typeof(UnitObjectManager), UnitObjectManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(ViewEventType), ViewEventTypeWrap.__Register);
+                translator.DelayWrapLoader(typeof(ViewItem), ViewItemWrap.__Register);
+                translator.DelayWrapLoader(typeof(ViewPortData), ViewPortDataWrap.__Register);
+                translator.DelayWrapLoader(typeof(VisualObject), VisualObjectWrap.__Register);
+                translator.DelayWrapLoader(typeof(VisualObjectManager), VisualObjectManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(DayNightType), DayNightTypeWrap.__Register);
                 translator.DelayWrapLoader(typeof(DelayCall), DelayCallWrap.__Register);
                 translator.DelayWrapLoader(typeof(DelayInactive), DelayInactiveWrap.__Register);
                 translator.DelayWrapLoader(typeof(ETCBase), ETCBaseWrap.__Register);
                 translator.DelayWrapLoader(typeof(LocalizationLabel), LocalizationLabelWrap.__Register);
+                translator.DelayWrapLoader(typeof(QFileUtils), QFileUtilsWrap.__Register);
                 translator.DelayWrapLoader(typeof(QRTools), QRToolsWrap.__Register);
+                translator.DelayWrapLoader(typeof(InlineManager), InlineManagerWrap.__Register);
                 translator.DelayWrapLoader(typeof(InlineText), InlineTextWrap.__Register);
                 // typeof(object) maps to the root wrap, SystemObjectWrap. Members exposed there
                 // are available on every object passed to Lua.
@@ -167,13 +244,12 @@ namespace XLua.CSObjectWrap
                 // need their own entry. A list of an element type not named here has no wrap
                 // registered in this file.
                 translator.DelayWrapLoader(typeof(System.Collections.Generic.List<ItemCost>), SystemCollectionsGenericList_1_ItemCost_Wrap.__Register);
-                translator.DelayWrapLoader(typeof(VipRightData), VipRightDataWrap.__Register);
-                translator.DelayWrapLoader(typeof(UGUITweenColor), UGUITweenColorWrap.__Register);
                 // The wrap name encodes the element type by its CLR name, so long appears as
                 // SystemInt64 and int as SystemInt32.
                 // A Dictionary's Enumerator is a nested struct with its own Type. It is registered
                 // next to its dictionary so that Lua can iterate the value returned by
                 // GetEnumerator through a wrap.
+                translator.DelayWrapLoader(typeof(System.Collections.Generic.Dictionary<int, ViewItem>), SystemCollectionsGenericDictionary_2_SystemInt32ViewItem_Wrap.__Register);
                 // This dictionary has no Enumerator entry, unlike the ones around it. Only the
                 // dictionary type itself is registered for it here.
                 // The element types in the wrap name use CLR names. For example, Dictionary<long,
@@ -209,15 +285,12 @@ namespace XLua.CSObjectWrap
                 // IEnumerator is bridged, so a Lua table that implements it can be handed to C#
                 // code expecting an enumerator. MonoBehaviour.StartCoroutine is one such consumer.
                 
-                // The entries whose wrappers are not in the build yet (XLua_Gen_Initer_Register__.2.cs).
-                __RegisterNotBuilt(luaenv, translator);
             });
 
             
         }
         
 		
-        static partial void __RegisterNotBuilt(LuaEnv luaenv, ObjectTranslator translator);
     }
     
 }
