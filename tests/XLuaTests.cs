@@ -13,17 +13,6 @@ public class XLuaProbe
     public void Fail() { throw new InvalidOperationException("probe failed"); }
 }
 
-public class XLuaHotfixProbe
-{
-    static DelegateBridge __Hotfix0_Value;
-    public int Value()
-    {
-        DelegateBridge bridge = __Hotfix0_Value;
-        if (bridge != null) return bridge.__Gen_Delegate_Imp56(this);
-        return 1;
-    }
-}
-
 public class XLuaTests
 {
     [Fact]
@@ -135,16 +124,21 @@ public class XLuaTests
     }
 
     [Fact]
-    public void HotfixReplacesMethodUntilRemoved()
+    public void HotfixReplacesMemberUntilRemoved()
     {
+        UnityEngine.EngineLoop.Reset();
+        SoundCheck sound = new UnityEngine.GameObject("sound").AddComponent<SoundCheck>();
+        sound.Group = 3;
         using (LuaEnv env = new LuaEnv())
         {
-            XLuaHotfixProbe probe = new XLuaHotfixProbe();
-            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', function(self) return 40 + 2 end)");
-            Assert.Equal(42, probe.Value());
-            env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Value', nil)");
-            Assert.Equal(1, probe.Value());
-            Assert.Throws<LuaException>(() => env.DoString("xlua.hotfix(CS.XLuaHotfixProbe, 'Missing', print)"));
+            try
+            {
+                env.DoString("xlua.hotfix(CS.SoundCheck, 'get_Group', function(self) return self.Path == nil and 42 or 0 end)");
+                Assert.Equal(42, sound.Group);
+            }
+            finally { env.DoString("xlua.hotfix(CS.SoundCheck, 'get_Group', nil)"); }
+            Assert.Equal(3, sound.Group);
+            Assert.Throws<LuaException>(() => env.DoString("xlua.hotfix(CS.SoundCheck, 'Missing', print)"));
         }
     }
 
