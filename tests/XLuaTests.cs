@@ -34,10 +34,12 @@ public class XLuaTests
             local id = CS.SysUtils.ObjID(3, 4)
             id.m_nSerial = 9
             local ok, err = pcall(log.Log, 'not a LogManager')
+            local buff = CS.BuffShield()
+            buff.mUnitId = 7
             result = { q.ID, q.Count, log == CS.LogManager.Instance, q.Missing, id,
-                id == CS.SysUtils.ObjID(3, 9), CS.SysUtils.ObjID.zero:IsNull(), ok, err }
+                id == CS.SysUtils.ObjID(3, 9), CS.SysUtils.ObjID.zero:IsNull(), ok, err, buff.mUnitId }
             bad = select(2, pcall(CS.QuestItemCount, 1))");
-        object[] r = lua.Lua.DoString("return table.unpack(result, 1, 9)");
+        object[] r = lua.Lua.DoString("return table.unpack(result, 1, 10)");
         Assert.Equal(9007199254740993L, r[0]);
         Assert.Equal(3L, r[1]);
         Assert.Equal(true, r[2]);
@@ -47,6 +49,7 @@ public class XLuaTests
         Assert.Equal(true, r[6]);
         Assert.Equal(false, r[7]);
         Assert.Contains("c# exception:System.NullReferenceException", (string)r[8]);
+        Assert.Equal(7L, r[9]);
         Assert.Contains("invalid arguments to QuestItemCount constructor", lua.GetGlobalLuaValue<string>("bad"));
         Assert.Throws<LuaException>(() => lua.ExcuteLua("CS.LogManager.Instance:Log()(1)"));
     }
