@@ -13,6 +13,9 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
 
+        // The resource server is on this machine: the setting that PluginsManager reads.
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_RES_SERVER")))
+            Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8780/");
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("host: scene loaded: " + scene.name);
         FirstScene.Load();
         int ran = EngineLoop.Run(frames);
