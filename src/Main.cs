@@ -16,6 +16,12 @@ public class Main : MonoBehaviour
     void Awake()
     {
         _Instance = this;
+        // The managers on this object and the UIRoot they hold (panels, HUD, resource prompts) live
+        // for the whole game; LoadLevel's switch to the Empty scene would otherwise destroy them.
+        DontDestroyOnLoad(gameObject);
+        GameObject uiRoot = GameObject.Find("UIRoot");
+        if (uiRoot != null)
+            DontDestroyOnLoad(uiRoot);
 
         gameObject.AddComponent<TimerManager>();
         //Lua要在网络和界面之前启动
@@ -67,7 +73,11 @@ public class Main : MonoBehaviour
 
         //SDK
         gameObject.AddComponent<VoiceManager>();
-        gameObject.AddComponent<FacebookManager>();
+        // On its own object: LoadingManager.LoadLevel hides it with EnableGameObject(false), which
+        // deactivates the object it is on.
+        GameObject facebook = new GameObject("FacebookManager");
+        DontDestroyOnLoad(facebook);
+        facebook.AddComponent<FacebookManager>();
         gameObject.AddComponent<BuglyManager>();
         BuglyManager.Instance.Init();
         gameObject.AddComponent<NotificationManager>();
