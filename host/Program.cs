@@ -1,6 +1,8 @@
 // The start. Unity is not to be had, so this does the host's part and no more: it builds the first
 // scene as Unity would load it (the Launch object with Updater, and the UIRoot hierarchy the managers
-// look up), then runs the engine stand-in's frame loop until the game quits, or for --frames N frames.
+// look up, and the login scene's objects when that scene loads), then runs the engine stand-in's frame
+// loop until the game quits, or for --frames N frames. --stand-ins first starts the server stand-ins
+// on the ports the assets' Config.json names (account 8781, status 8782) and 8783/8784 (game, gateway).
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,11 +14,16 @@ public static class Program
         int frames = 0;
         for (int i = 0; i < args.Length; i++)
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+            else if (args[i] == "--stand-ins") GameServerStandIns.StandIns.Start(8783, 8784, 8781, 8782);
 
         // The resource server is on this machine: the setting that PluginsManager reads.
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_RES_SERVER")))
             Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8780/");
-        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("host: scene loaded: " + scene.name);
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            Console.WriteLine("host: scene loaded: " + scene.name);
+            if (scene.name == SceneDefine.Scene_Login) FirstScene.LoadLogin();
+        };
         FirstScene.Load();
         int ran = EngineLoop.Run(frames);
         Console.WriteLine("host: ran " + ran + " frames");
@@ -53,6 +60,15 @@ public static class FirstScene
         GameObject launch = new GameObject("Launch");
         launch.AddComponent<Updater>();
         return launch;
+    }
+
+    // The login scene: the role and camera nodes and the LoginLoaded script that fills them.
+    public static void LoadLogin()
+    {
+        GameObject root = new GameObject("Root");
+        Child(root, "Role911");
+        Child(root, "Camera911");
+        root.AddComponent<LoginLoaded>();
     }
 
     static GameObject Child(GameObject parent, string name)

@@ -46,6 +46,7 @@ public class Main : MonoBehaviour
         //网络
         gameObject.AddComponent<TimeSyncManager>();
         gameObject.AddComponent<NetManager>();
+        gameObject.AddComponent<LoginManager>();
         gameObject.AddComponent<ServerCustomMsgManager>();
         gameObject.AddComponent<WeatherManager>();
         gameObject.AddComponent<ViewPortManager>();
