@@ -19,11 +19,7 @@ public static class Program
         // The resource server is on this machine: the setting that PluginsManager reads.
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_RES_SERVER")))
             Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8780/");
-        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
-        {
-            Console.WriteLine("host: scene loaded: " + scene.name);
-            if (scene.name == SceneDefine.Scene_Login) FirstScene.LoadLogin();
-        };
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("host: scene loaded: " + scene.name);
         FirstScene.Load();
         int ran = EngineLoop.Run(frames);
         Console.WriteLine("host: ran " + ran + " frames");
@@ -36,6 +32,8 @@ public static class FirstScene
 {
     public static GameObject Load()
     {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnSceneLoaded;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnSceneLoaded;
         GameObject uiRoot = new GameObject("UIRoot", typeof(RectTransform));
         GameObject canvasExtend = Child(uiRoot, "CanvasExtend");
         canvasExtend.AddComponent<Canvas>();
@@ -63,8 +61,9 @@ public static class FirstScene
     }
 
     // The login scene: the role and camera nodes and the LoginLoaded script that fills them.
-    public static void LoadLogin()
+    static void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
     {
+        if (scene.name != SceneDefine.Scene_Login) return;
         GameObject root = new GameObject("Root");
         Child(root, "Role911");
         Child(root, "Camera911");

@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using BrilaNo;
+
+// The boot as the host runs it: the first scene, Updater's chain over the resource server, Main, the
+// login scene and its panel; with the server stand-ins, the login through to the game server.
+public class BootTests : IDisposable
+{
+    const int ResPort = 8780;
+    Process resServer;
+    GameServerStandIns.StandIns standIns;
+
+    public BootTests()
+    {
+        EngineLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + ResPort + "/");
+        if (!Listening(ResPort))
+        {
+            resServer = Process.Start(new ProcessStartInfo("python3", "-m http.server " + ResPort + " --bind 127.0.0.1 --directory " + Path.Combine(Application.dataPath, "ResServer"))
+            {
+                UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
+            });
+            for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
+        }
+    }
+
+    static bool Listening(int port)
+    {
+        try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
+        catch (SocketException) { return false; }
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (standIns != null) standIns.Stop();
+        if (resServer != null && !resServer.HasExited) resServer.Kill();
+    }
+
+    // Ticks frames (with real time passing for sockets and web requests) until done, for at most 20 s.
+    static bool TickUntil(Func<bool> done)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done() && sw.Elapsed.TotalSeconds < 20)
+        {
+            EngineLoop.Tick();
+            System.Threading.Thread.Sleep(5);
+        }
+        return done();
+    }
+
+    static bool LoginPanelShown()
+    {
+        return Main.Instance != null && GUIManager.Instance.InShow("LoginRolePanel");
+    }
+
+    [Fact]
+    public void BootRunsFromUpdaterToMainAndTheLoginScene()
+    {
+        GameObject launch = FirstScene.Load();
+        Assert.True(TickUntil(() => launch.GetComponent<Main>() != null));
+        Assert.Equal("1", GlobalData.mGameID);
+
+        Assert.True(TickUntil(LoginPanelShown));
+        Assert.Equal(SceneDefine.Scene_Login, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal(SceneDefine.Scene_Login, LoadingManager.Instance.CurrentSceneName);
+        Assert.False(LoadingManager.Instance.IsLoading);
+    }
+
+    bool Sent(int id)
+    {
+        lock (standIns.Game.Received) return standIns.Game.Received.Contains(id);
+    }
+
+    [Fact]
+    public void LoginPanelLogsInToTheGameServerStandIn()
+    {
+        standIns = GameServerStandIns.StandIns.Start(8783, 8784, 8781, 8782);
+        FirstScene.Load();
+
+        Assert.True(TickUntil(() => NetManager.Instance != null && NetManager.Instance.GameRecv != null && NetManager.Instance.GameRecv.GetRoleCount() > 0));
+        Assert.Equal("LS-standin", GlobalData.LoginStr);
+        Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
+        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
+    }
+}
