@@ -1,40 +1,7 @@
-using UnityEngine;
-
 /// <summary>
-/// Water that renders its reflection and refraction once and then reuses them, until something
-/// that changes the scene's look (weather, day and night) asks for them again.
+/// The day-and-night scenes' water: it renders and reuses its reflection and refraction as
+/// NarutoWater does, and DayNight asks it for them again when the light changes.
 /// </summary>
-public class SelbezoWater : MonoBehaviour
+public class SelbezoWater : NarutoWater
 {
-    public Camera reflectionCamera;
-    public Camera refractionCamera;
-
-    private static bool sReflectionNeedUpdate = true;
-    private static bool sRefractionNeedUpdate = true;
-
-    public static void SetReflectionNeedUpdate()
-    {
-        sReflectionNeedUpdate = true;
-    }
-
-    public static void SetRefractionNeedUpdate()
-    {
-        sRefractionNeedUpdate = true;
-    }
-
-    void OnWillRenderObject()
-    {
-        if (sReflectionNeedUpdate)
-        {
-            sReflectionNeedUpdate = false;
-            if (reflectionCamera != null)
-                reflectionCamera.Render();
-        }
-        if (sRefractionNeedUpdate)
-        {
-            sRefractionNeedUpdate = false;
-            if (refractionCamera != null)
-                refractionCamera.Render();
-        }
-    }
 }
