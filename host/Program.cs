@@ -14,7 +14,7 @@ public static class Program
         int frames = 0;
         for (int i = 0; i < args.Length; i++)
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
-            else if (args[i] == "--stand-ins") GameServerStandIns.StandIns.Start(8783, 8784, 8781, 8782);
+            else if (args[i] == "--stand-ins") StartStandIns();
 
         // The resource server is on this machine: the setting that PluginsManager reads.
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_RES_SERVER")))
@@ -24,6 +24,15 @@ public static class Program
         int ran = EngineLoop.Run(frames);
         Console.WriteLine("host: ran " + ran + " frames");
         return 0;
+    }
+
+    // The game server puts the role in a scene the scene table holds (the guide scene).
+    public static GameServerStandIns.StandIns StartStandIns()
+    {
+        GameServerStandIns.StandIns standIns = GameServerStandIns.StandIns.Start(8783, 8784, 8781, 8782);
+        standIns.Game.SceneId = 10610000;
+        standIns.Game.SceneResource = SceneDefine.Scene_NewPlayer;
+        return standIns;
     }
 }
 

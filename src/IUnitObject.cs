@@ -76,7 +76,7 @@ public partial class IUnitObject : MonoBehaviour
 	/// registering the same handler twice gives it two entries unless the registering method
 	/// prevents it.
 	/// </summary>
-	private Dictionary<string, List<IUnitObject.OnPropChange>> mPropChangeDicts;
+	private Dictionary<string, List<IUnitObject.OnPropChange>> mPropChangeDicts = new Dictionary<string, List<IUnitObject.OnPropChange>>();
 	/// <summary>
 	/// This flag and waitBlueCDCallback form a pair, one for red and one for blue. They are exposed
 	/// through WaitRedCallback and WaitBlueCallback.

@@ -36,6 +36,8 @@ public class BootTests : IDisposable
 
     public void Dispose()
     {
+        // The units' record handlers are static registrations; the game drops them with its units.
+        if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
         EngineLoop.Reset();
         if (standIns != null) standIns.Stop();
         if (resServer != null && !resServer.HasExited) resServer.Kill();
@@ -79,7 +81,7 @@ public class BootTests : IDisposable
     [Fact]
     public void LoginPanelLogsInToTheGameServerStandIn()
     {
-        standIns = GameServerStandIns.StandIns.Start(8783, 8784, 8781, 8782);
+        standIns = Program.StartStandIns();
         FirstScene.Load();
 
         Assert.True(TickUntil(() => NetManager.Instance != null && NetManager.Instance.GameRecv != null && NetManager.Instance.GameRecv.GetRoleCount() > 0));
