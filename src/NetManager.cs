@@ -636,6 +636,7 @@ public class NetManager : MonoBehaviour
         GameRecv.RemoveCallBack(SocketEvent.E_ON_TERMINATE);
         CustomSystem.UnRegistCustomCallback(11, (CustomSystem.OnCustom)on_heart_beat);
         CustomSystem.UnRegistCustomCallback(457, (CustomSystem.OnCustom)on_server_fight_Message);
+        CustomSystem.UnRegistCustomCallback(212, (CustomSystem.OnCustom)on_server_ready);
 
     }
 

@@ -11,19 +11,21 @@ using BrilaNo;
 public class BootTests : IDisposable
 {
     const int ResPort = 8780;
-    Process resServer;
+    // One resource server for the whole run, stopped when the test process ends.
+    static Process resServer;
     GameServerStandIns.StandIns standIns;
 
     public BootTests()
     {
         EngineLoop.Reset();
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + ResPort + "/");
-        if (!Listening(ResPort))
+        if (resServer == null && !Listening(ResPort))
         {
             resServer = Process.Start(new ProcessStartInfo("python3", "-m http.server " + ResPort + " --bind 127.0.0.1 --directory " + Path.Combine(Application.dataPath, "ResServer"))
             {
                 UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
             });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!resServer.HasExited) resServer.Kill(); };
             for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
         }
     }
@@ -36,11 +38,12 @@ public class BootTests : IDisposable
 
     public void Dispose()
     {
-        // The units' record handlers are static registrations; the game drops them with its units.
+        // The units' record handlers and the network's custom handlers are static registrations;
+        // the game drops them with its units and its network callbacks.
         if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
+        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
         EngineLoop.Reset();
         if (standIns != null) standIns.Stop();
-        if (resServer != null && !resServer.HasExited) resServer.Kill();
     }
 
     // Ticks frames (with real time passing for sockets and web requests) until done, for at most 20 s.
