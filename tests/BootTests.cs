@@ -92,4 +92,22 @@ public class BootTests : IDisposable
         Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
         Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
     }
+
+    int LoginsReceived()
+    {
+        lock (standIns.Game.Received) return standIns.Game.Received.FindAll(id => id == GlobalClineMsgId.CLIENT_LOGIN).Count;
+    }
+
+    [Fact]
+    public void DroppedConnectionTakesNetManagersReconnectPath()
+    {
+        standIns = Program.StartStandIns();
+        FirstScene.Load();
+        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
+        int logins = LoginsReceived();
+
+        standIns.Game.DropClients();
+
+        Assert.True(TickUntil(() => LoginsReceived() > logins));
+    }
 }
