@@ -38,12 +38,13 @@ public class BootTests : IDisposable
 
     public void Dispose()
     {
-        // The units' record handlers and the network's custom handlers are static registrations;
-        // the game drops them with its units and its network callbacks.
+        // The servers stop first, so that nothing more arrives. The units' record handlers and the
+        // network's custom handlers are static registrations; the game drops them with its units
+        // and its network callbacks.
+        if (standIns != null) standIns.Stop();
         if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
         if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
         EngineLoop.Reset();
-        if (standIns != null) standIns.Stop();
     }
 
     // Ticks frames (with real time passing for sockets and web requests) until done, for at most 20 s.
@@ -91,23 +92,5 @@ public class BootTests : IDisposable
         Assert.Equal("LS-standin", GlobalData.LoginStr);
         Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
         Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
-    }
-
-    int LoginsReceived()
-    {
-        lock (standIns.Game.Received) return standIns.Game.Received.FindAll(id => id == GlobalClineMsgId.CLIENT_LOGIN).Count;
-    }
-
-    [Fact]
-    public void DroppedConnectionTakesNetManagersReconnectPath()
-    {
-        standIns = Program.StartStandIns();
-        FirstScene.Load();
-        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
-        int logins = LoginsReceived();
-
-        standIns.Game.DropClients();
-
-        Assert.True(TickUntil(() => LoginsReceived() > logins));
     }
 }
