@@ -59,12 +59,16 @@ public class IResManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads on a later frame and calls onComplete(asset, obj); the asset is null when nothing is
-    /// found under path. is_meta keeps the loaded original in the cache for later requests.
+    /// Loads on a later frame, or at once when the web config's LoadSync is on, and calls
+    /// onComplete(asset, obj); the asset is null when nothing is found under path. is_meta keeps
+    /// the loaded original in the cache for later requests.
     /// </summary>
     public void LoadAsset(string path, LoadComplete onComplete, object obj = null, string extension = ".prefab", bool is_meta = true)
     {
-        mAssetData.LoadAsset(path, onComplete, obj, extension, is_meta);
+        if (GlobalData.LoadSync)
+            mAssetData.LoadAssetSync(path, onComplete, obj, extension, is_meta);
+        else
+            mAssetData.LoadAsset(path, onComplete, obj, extension, is_meta);
     }
 
     /// <summary>
