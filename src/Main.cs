@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's root. Updater adds it once resources are prepared; it creates the managers that nothing
-/// else creates, in the order their Awake methods depend on, starts Lua, initialises the network, loads
-/// the login scene, and drives the managers' per-frame updates.
+/// else creates, in the order their Awake methods depend on, starts Lua, loads the HUD prefabs,
+/// initialises the network, loads the login scene, and drives the managers' per-frame updates.
 /// </summary>
 public class Main : MonoBehaviour
 {
@@ -87,10 +87,17 @@ public class Main : MonoBehaviour
 
     void Start()
     {
+        // The HUD templates that every unit's name plate and the floating numbers are copied from.
+        HUDManager.Instance.LoadHUDPrefabs(OnHUDPrefabsLoaded);
         NetManager.Instance.InitNetWork();
         Debug.Log("Main: network initialised");
         LoadingManager.Instance.LoadLevel(SceneDefine.Scene_Login);
         Debug.Log("Main: loading the login scene");
+    }
+
+    void OnHUDPrefabsLoaded()
+    {
+        Debug.Log("Main: HUD prefabs loaded");
     }
 
     void Update()

@@ -2,9 +2,14 @@
 // from the repository's assets/ folder.
 // Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
 // .prefab, then the name with no extension (names match exactly, else ignoring case). A data file loads as a
-// TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as an empty
-// GameObject of that name, outside the scene, for Instantiate to copy. Other asset types (textures, sounds)
-// are not stored: they load as null.
+// TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
+// GameObject of that name, outside the scene, for Instantiate to copy. An empty .prefab file (or a folder) is
+// an empty GameObject. Otherwise each line of the file names one object and the components to add to it,
+// separated by spaces: its path under the root ("." for the root itself; missing parents are made), then the
+// component type names (UnityEngine.*, UnityEngine.UI.* or the game's, by short name), e.g.
+//     . RectTransform
+//     Frame/Name RectTransform Text
+// Other asset types (textures, sounds) are not stored: they load as null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,7 +88,9 @@ namespace UnityEngine
             }
             if (Wants(type, typeof(GameObject)))
             {
-                if (Resolve(baseDir, name + ".prefab", false) != null || Resolve(baseDir, name, true) != null)
+                string prefab = Resolve(baseDir, name + ".prefab", false);
+                if (prefab != null) return LoadPrefab(prefab);
+                if (Resolve(baseDir, name, true) != null)
                     return GameObject.NewAsset(Path.GetFileName(name.TrimEnd('/')));
             }
             if (Wants(type, typeof(TextAsset)))
@@ -107,8 +114,40 @@ namespace UnityEngine
         internal static Object LoadFile(string file, Type type)
         {
             if (file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
-                return Wants(type, typeof(GameObject)) ? GameObject.NewAsset(Path.GetFileNameWithoutExtension(file)) : null;
+                return Wants(type, typeof(GameObject)) ? LoadPrefab(file) : null;
             return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
+        }
+
+        // The prefab a .prefab file describes (format in the header comment).
+        static GameObject LoadPrefab(string file)
+        {
+            GameObject root = GameObject.NewAsset(Path.GetFileNameWithoutExtension(file));
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0) continue;
+                Transform t = root.transform;
+                if (parts[0] != ".")
+                    foreach (string n in parts[0].Split('/'))
+                    {
+                        Transform child = t.Find(n);
+                        if (child == null)
+                        {
+                            child = GameObject.NewAsset(n).transform;
+                            child.SetParent(t, false);
+                        }
+                        t = child;
+                    }
+                GameObject go = t.gameObject;
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    Type c = typeof(GameObject).Assembly.GetType(parts[i]) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + parts[i])
+                        ?? typeof(GameObject).Assembly.GetType("UnityEngine.UI." + parts[i]);
+                    if (c == null) Debug.LogError("Prefab " + file + ": no component type " + parts[i]);
+                    else go.AddComponent(c);
+                }
+            }
+            return root;
         }
     }
 
