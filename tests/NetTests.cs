@@ -85,6 +85,8 @@ public class NetTests : IDisposable
         Send(GlobalClineMsgId.CLIENT_CHOOSE_ROLE, w => w.WriteString("StandInRole"));
         Pump(() => ready);
         CustomSystem.UnRegistCustomCallback(212, onReady);
+        Send(GlobalClineMsgId.CLIENT_READY, w => { });
+        Pump(() => m_net.GetGameClient().GetSceneObj(new ObjID(3, 1)) != null);
         return recv;
     }
 

@@ -2,8 +2,9 @@
 // speaking the client's wire format (BrilaNo.UserSock frames, bodies as GameReceiver's comment
 // lists, written and read with SysUtils.StreamByteWriter/Reader), and a text gateway that answers
 // "svrlist" with the game server's address (what TextSock asks for). It answers enough for
-// NetManager's connect, login, role choice and enter-scene paths: one role, one scene, three
+// NetManager's connect, login, role choice, enter-scene and reconnect paths: one role, one scene, three
 // objects with properties and records, custom message 212 (server ready) and 11 (heartbeat reply).
+// A role stays in its scene when its connection drops: the account's next login puts it back there.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +28,7 @@ namespace GameServerStandIns
             new object[] { "Job", VarType.Int }, new object[] { "MoveSpeed", VarType.Float },
             new object[] { "HpRatio", VarType.Float }, new object[] { "Dead", VarType.Int },
             new object[] { "RGuid", VarType.Int64 }, new object[] { "Account", VarType.String },
+            new object[] { "Script", VarType.String },
         };
         private static readonly object[][] RecTable =
         {
@@ -46,6 +48,8 @@ namespace GameServerStandIns
         private TcpListener m_listener;
         private TcpListener m_gateway;
         private readonly List<NetworkStream> m_clients = new List<NetworkStream>();
+        /// <summary>The role each account has in the scene.</summary>
+        private readonly Dictionary<string, string> m_inWorld = new Dictionary<string, string>();
 
         public int Port { get; private set; }
         public int GatewayPort { get; private set; }
@@ -168,6 +172,11 @@ namespace GameServerStandIns
                             if (r.GetRemain() > 0 && r.ReadVar().GetInt() == 4) Send(stream, Custom(11));
                             break;
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
+                        // The scene's other objects come once the client has loaded the scene.
+                        case GlobalClineMsgId.CLIENT_READY:
+                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc");
+                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc");
+                            break;
                     }
                 }
             }
@@ -210,7 +219,10 @@ namespace GameServerStandIns
                 }
             }));
             Send(stream, Body(GlobalServerMsg.SERVER_LOGIN_STRING, w => { w.WriteString(token); w.WriteString(account); }));
-            SendRoles(stream);
+            string role;
+            lock (m_inWorld) m_inWorld.TryGetValue(account, out role);
+            if (role != null) EnterScene(stream, role, account);
+            else SendRoles(stream);
             return account;
         }
 
@@ -231,14 +243,13 @@ namespace GameServerStandIns
 
         private void EnterScene(NetworkStream stream, string role, string account)
         {
+            lock (m_inWorld) m_inWorld[account] = role;
             Send(stream, Body(GlobalServerMsg.SERVER_ENTRY_SCENE, w =>
             {
                 w.WriteObject(PlayerId);
                 Props(w, "ID", SceneId, "SceneType", 1, "Resource", SceneResource);
             }));
             AddObject(stream, PlayerId, 2, 10001L, PlayerResource, role, account);
-            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty);
-            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty);
             VarList buff = new VarList();
             buff.AddInt64(1001); buff.AddInt64(1); buff.AddInt(30);
             Send(stream, RecordAddRow(PlayerId, "buff_rec", buff));
@@ -248,14 +259,14 @@ namespace GameServerStandIns
             Send(stream, Custom(212));
         }
 
-        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account)
+        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script = "")
         {
             Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
                 w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f); w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f);
                 Props(w, "Type", type, "ConfigID", config, "Resource", resource, "Name", name, "Level", 10,
-                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account);
+                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account, "Script", script);
             }));
         }
 
