@@ -61,7 +61,8 @@ public static class FirstScene
         Label(loading, "Text1");
         Child(loading, "Slider").AddComponent<Slider>();
         Label(Child(cb, "ConnectingText"), "Text");
-        Child(canvasExtend, "HUD");
+        Child(canvasExtend, "HUD").AddComponent<Canvas>();
+        Child(uiRoot, "UICamera").AddComponent<Camera>();
         Child(canvasExtend, "HUDNum").AddComponent<Canvas>();
 
         GameObject launch = new GameObject("Launch");

@@ -83,7 +83,7 @@ public class BootTests : IDisposable
     }
 
     [Fact]
-    public void LoginPanelLogsInToTheGameServerStandIn()
+    public void LoginPanelLogsInToTheGameServerStandInAndEntersTheScene()
     {
         standIns = Program.StartStandIns();
         FirstScene.Load();
@@ -92,5 +92,32 @@ public class BootTests : IDisposable
         Assert.Equal("LS-standin", GlobalData.LoginStr);
         Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
         Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
+
+        // The game scene loads and tells the server it is ready; the role and the NPCs are units.
+        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY)));
+        Assert.Equal("10610000", LoadingManager.Instance.CurrentSceneName);
+        Assert.NotNull(UnitObjectManager.Instance.mRoleObject);
+        Assert.True(TickUntil(() => UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null));
+    }
+
+    [Fact]
+    public void DroppedConnectionTakesNetManagersReconnectPath()
+    {
+        standIns = Program.StartStandIns();
+        FirstScene.Load();
+        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY)));
+        bool reconnected = false;
+        ClientEventManager.Instance.AddEventListener("Reconnect", o => reconnected = true);
+        lock (standIns.Game.Received) standIns.Game.Received.Clear();
+
+        standIns.Game.DropClients();
+
+        // NetManager logs in again; the server puts the role back in its scene, so the level stays
+        // and the client is ready again without choosing a role.
+        Assert.True(TickUntil(() => reconnected));
+        Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
+        Assert.True(Sent(GlobalClineMsgId.CLIENT_READY));
+        Assert.False(Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE));
+        Assert.True(TickUntil(() => UnitObjectManager.Instance.mRoleObject != null && UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null));
     }
 }

@@ -15,19 +15,23 @@ public class ServicesTests
     public void ConfigTableLoadsThroughIResManagerIntoLookups()
     {
         StartResManager();
-        // Without the web config's LoadSync, the load answers on a later frame.
         GlobalData.LoadSync = false;
         new LevelData().Init();
-        Assert.Equal(-1, LevelData.GetExpByLevel(1));
         EngineLoop.Tick();
         Assert.Equal(100, LevelData.GetExpByLevel(1));
         // Level k reads row k, and the last row only bounds the one before it.
         Assert.Equal(480, LevelData.GetExpByLevel(3));
         Assert.Equal(-1, LevelData.GetExpByLevel(4));
 
-        // With it, a load answers before LoadAsset returns, as a unit's model set-up needs.
-        GlobalData.LoadSync = true;
+        // Without the web config's LoadSync a load answers on a later frame; with it, before
+        // LoadAsset returns, as a unit's model set-up needs.
         Object loaded = null;
+        IResManager.Instance.LoadAsset("Config/level_break", (o, obj) => loaded = o, null, ".xml");
+        Assert.Null(loaded);
+        EngineLoop.Tick();
+        Assert.NotNull(loaded);
+        GlobalData.LoadSync = true;
+        loaded = null;
         IResManager.Instance.LoadAsset("Config/level_break", (o, obj) => loaded = o, null, ".xml");
         Assert.NotNull(loaded);
     }

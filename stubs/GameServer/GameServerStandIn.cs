@@ -28,7 +28,7 @@ namespace GameServerStandIns
             new object[] { "Job", VarType.Int }, new object[] { "MoveSpeed", VarType.Float },
             new object[] { "HpRatio", VarType.Float }, new object[] { "Dead", VarType.Int },
             new object[] { "RGuid", VarType.Int64 }, new object[] { "Account", VarType.String },
-            new object[] { "Script", VarType.String },
+            new object[] { "Script", VarType.String }, new object[] { "NpcType", VarType.Int },
         };
         private static readonly object[][] RecTable =
         {
@@ -174,8 +174,8 @@ namespace GameServerStandIns
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
                         // The scene's other objects come once the client has loaded the scene.
                         case GlobalClineMsgId.CLIENT_READY:
-                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc");
-                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc");
+                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster);
+                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc);
                             break;
                     }
                 }
@@ -259,14 +259,14 @@ namespace GameServerStandIns
             Send(stream, Custom(212));
         }
 
-        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script = "")
+        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script = "", int npcType = 0)
         {
             Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
                 w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f); w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f);
                 Props(w, "Type", type, "ConfigID", config, "Resource", resource, "Name", name, "Level", 10,
-                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account, "Script", script);
+                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account, "Script", script, "NpcType", npcType);
             }));
         }
 
