@@ -10,30 +10,12 @@ using BrilaNo;
 // login scene and its panel; with the server stand-ins, the login through to the game server.
 public class BootTests : IDisposable
 {
-    const int ResPort = 8780;
-    // One resource server for the whole run, stopped when the test process ends.
-    static Process resServer;
     GameServerStandIns.StandIns standIns;
 
     public BootTests()
     {
         EngineLoop.Reset();
-        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + ResPort + "/");
-        if (resServer == null && !Listening(ResPort))
-        {
-            resServer = Process.Start(new ProcessStartInfo("python3", "-m http.server " + ResPort + " --bind 127.0.0.1 --directory " + Path.Combine(Application.dataPath, "ResServer"))
-            {
-                UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
-            });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!resServer.HasExited) resServer.Kill(); };
-            for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
-        }
-    }
-
-    static bool Listening(int port)
-    {
-        try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
-        catch (SocketException) { return false; }
+        GameFixture.StartResServer();
     }
 
     public void Dispose()
@@ -47,16 +29,9 @@ public class BootTests : IDisposable
         EngineLoop.Reset();
     }
 
-    // Ticks frames (with real time passing for sockets and web requests) until done, for at most 20 s.
     static bool TickUntil(Func<bool> done)
     {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.Elapsed.TotalSeconds < 20)
-        {
-            EngineLoop.Tick();
-            System.Threading.Thread.Sleep(5);
-        }
-        return done();
+        return GameFixture.TickUntil(done);
     }
 
     static bool LoginPanelShown()

@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using BrilaNo;
+
+// The boot as the host runs it, shared: the resource server on this machine, the server stand-ins,
+// FirstScene.Load and the engine loop, through the login into the guide scene. Booting is slow, so the
+// in-game tests ([Collection("Game")]) share one run; each resets only what it changes.
+public class GameFixture : IDisposable
+{
+    public const int ResPort = 8780;
+    static Process resServer;
+    public GameServerStandIns.StandIns StandIns;
+
+    public GameFixture()
+    {
+        StartResServer();
+        EngineLoop.Reset();
+        StandIns = Program.StartStandIns();
+        FirstScene.Load();
+        if (!TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY) && UnitObjectManager.Instance.mRoleObject != null
+            && UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null, 40))
+            throw new Exception("the boot did not reach the guide scene");
+    }
+
+    public void Dispose()
+    {
+        StandIns.Stop();
+        if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
+        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
+        EngineLoop.Reset();
+    }
+
+    /// <summary>The resource server: one for the whole test process, stopped when it ends.</summary>
+    public static void StartResServer()
+    {
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + ResPort + "/");
+        if (resServer != null || Listening(ResPort)) return;
+        resServer = Process.Start(new ProcessStartInfo("python3", "-m http.server " + ResPort + " --bind 127.0.0.1 --directory " + Path.Combine(Application.dataPath, "ResServer"))
+        {
+            UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
+        });
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!resServer.HasExited) resServer.Kill(); };
+        for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
+    }
+
+    static bool Listening(int port)
+    {
+        try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
+        catch (SocketException) { return false; }
+    }
+
+    /// <summary>Ticks frames, with real time passing for sockets and web requests, until done or the time is up.</summary>
+    public static bool TickUntil(Func<bool> done, double seconds = 20)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done() && sw.Elapsed.TotalSeconds < seconds)
+        {
+            EngineLoop.Tick();
+            System.Threading.Thread.Sleep(5);
+        }
+        return done();
+    }
+
+    /// <summary>Ticks n frames.</summary>
+    public static void Tick(int n)
+    {
+        for (int i = 0; i < n; i++) { EngineLoop.Tick(); System.Threading.Thread.Sleep(1); }
+    }
+
+    /// <summary>Whether the client has sent message id to the game server stand-in.</summary>
+    public bool Sent(int id)
+    {
+        lock (StandIns.Game.Received) return StandIns.Game.Received.Contains(id);
+    }
+}
+
+[CollectionDefinition("Game")]
+public class GameCollection : ICollectionFixture<GameFixture> { }
