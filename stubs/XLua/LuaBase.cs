@@ -277,11 +277,26 @@ namespace XLua
 
         public TResult Func<T1, T2, TResult>(T1 a1, T2 a2) { return (TResult)CallTyped(new object[] { a1, a2 }, new[] { typeof(TResult) })[0]; }
 
-        /// <summary>The function as a delegate of type T.</summary>
+        /// <summary>The function as a delegate of type T, the one its other conversions to T give.</summary>
         public T Cast<T>() where T : class
         {
             if (!typeof(Delegate).IsAssignableFrom(typeof(T))) throw new InvalidOperationException(typeof(T) + " is not a delegate type");
-            return ObjectTranslator.CreateDelegate(typeof(T), this) as T;
+            lock (luaEnv.luaEnvLock)
+            {
+                push(luaEnv.L);
+                try { return luaEnv.translator.GetObject(luaEnv.L, -1, typeof(T)) as T; }
+                finally { LuaAPI.lua_pop(luaEnv.L, 1); }
+            }
+        }
+
+        Dictionary<Type, Delegate> delegates;
+
+        internal Delegate DelegateOf(Type t)
+        {
+            if (delegates == null) delegates = new Dictionary<Type, Delegate>();
+            Delegate d;
+            if (!delegates.TryGetValue(t, out d)) delegates[t] = d = ObjectTranslator.CreateDelegate(t, this);
+            return d;
         }
 
         public void SetEnv(LuaTable env)

@@ -407,6 +407,7 @@ return H
             {
                 LuaAPI.lua_close(L);
                 ObjectTranslatorPool.Instance.Remove(L);
+                translatorField.ClearDelegates();
                 disposed = true;
             }
         }

@@ -27,7 +27,7 @@ namespace XLua
             {
                 Utils.BeginObjectRegister(type, L, this, 0, 0, 0, 0);
                 foreach (Reg g in r.obj) Utils.RegisterFunc(L, g.idx, g.name, g.fn);
-                Utils.EndObjectRegister(type, L, this, null, null, null, null, null);
+                Utils.EndObjectRegister(type, L, this, null, null, null, type.IsArray ? (lua_CSFunction)ArrayIndexer : null, type.IsArray ? (lua_CSFunction)ArrayNewIndexer : null);
             }
             if (classPart)
             {
@@ -122,6 +122,38 @@ namespace XLua
                 }
                 catch (Exception e) { return LuaAPI.luaL_error(L, "c# exception:" + e); }
             };
+        }
+
+        // (array, key): true and the element at an integer key, 0-based as in C#, or false for other keys.
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        static int ArrayIndexer(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator t = ObjectTranslatorPool.Instance.Find(L);
+                if (!LuaAPI.lua_isint64(L, 2)) { LuaAPI.lua_pushboolean(L, false); return 1; }
+                LuaAPI.lua_pushboolean(L, true);
+                t.PushAny(L, ((Array)t.FastGetCSObj(L, 1)).GetValue(LuaAPI.lua_toint64(L, 2)));
+                return 2;
+            }
+            catch (Exception e) { return LuaAPI.luaL_error(L, "c# exception:" + e); }
+        }
+
+        // (array, key, value): sets the element at an integer key and answers true, or answers false.
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        static int ArrayNewIndexer(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator t = ObjectTranslatorPool.Instance.Find(L);
+                if (!LuaAPI.lua_isint64(L, 2)) { LuaAPI.lua_pushboolean(L, false); return 1; }
+                Array a = (Array)t.FastGetCSObj(L, 1);
+                Type et = a.GetType().GetElementType();
+                a.SetValue(Default(t.GetObject(L, 3, et), et), LuaAPI.lua_toint64(L, 2));
+                LuaAPI.lua_pushboolean(L, true);
+                return 1;
+            }
+            catch (Exception e) { return LuaAPI.luaL_error(L, "c# exception:" + e); }
         }
 
         static lua_CSFunction CastFrom(Type enumType)

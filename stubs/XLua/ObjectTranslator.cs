@@ -541,9 +541,8 @@ namespace XLua
                     if (t != typeof(object) && t != typeof(LuaBase) && t != typeof(LuaTable) && IsFillable(t)) return FillFromTable(L, index, t);
                     return new LuaTable(RefValue(L, index), luaEnv);
                 case LuaTypes.LUA_TFUNCTION:
-                    LuaFunction f = new LuaFunction(RefValue(L, index), luaEnv);
-                    if (typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate)) return CreateDelegate(t, f);
-                    return f;
+                    if (typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate)) return DelegateFor(L, index, t);
+                    return new LuaFunction(RefValue(L, index), luaEnv);
                 case LuaTypes.LUA_TUSERDATA:
                     return FastGetCSObj(L, index);
                 case LuaTypes.LUA_TLIGHTUSERDATA:
@@ -614,6 +613,32 @@ namespace XLua
         }
 
         // ---------------- delegates from Lua functions ----------------
+
+        // One delegate per Lua function and delegate type, as xLua keeps them: the function's LuaFunction holds
+        // them, and they hold it, so its reference lives as long as one of them does. The function's address
+        // names it while that LuaFunction lives; entries go with the LuaEnv.
+        readonly Dictionary<IntPtr, WeakReference<LuaFunction>> functions = new Dictionary<IntPtr, WeakReference<LuaFunction>>();
+        int pruneAt = 256;
+
+        Delegate DelegateFor(IntPtr L, int index, Type t)
+        {
+            IntPtr p = LuaAPI.lua_topointer(L, index);
+            WeakReference<LuaFunction> w;
+            LuaFunction f;
+            if (!functions.TryGetValue(p, out w) || !w.TryGetTarget(out f))
+            {
+                if (functions.Count >= pruneAt)
+                {
+                    foreach (IntPtr k in new List<IntPtr>(functions.Keys)) if (!functions[k].TryGetTarget(out f)) functions.Remove(k);
+                    pruneAt = Math.Max(256, functions.Count * 2);
+                }
+                f = new LuaFunction(RefValue(L, index), luaEnv);
+                functions[p] = new WeakReference<LuaFunction>(f);
+            }
+            return f.DelegateOf(t);
+        }
+
+        internal void ClearDelegates() { functions.Clear(); }
 
         static readonly Dictionary<Type, Func<LuaFunction, Delegate>> delegateFactories = new Dictionary<Type, Func<LuaFunction, Delegate>>();
         static readonly MethodInfo callTyped = typeof(LuaBase).GetMethod("CallTyped", BindingFlags.Instance | BindingFlags.NonPublic);

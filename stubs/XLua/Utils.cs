@@ -32,7 +32,7 @@ namespace XLua
         public static void EndObjectRegister(Type type, IntPtr L, ObjectTranslator translator, lua_CSFunction csIndexer,
             lua_CSFunction csNewIndexer, object baseType, lua_CSFunction arrayIndexer, lua_CSFunction arrayNewIndexer)
         {
-            translator.FinishObjectMeta(L, type, csIndexer, csNewIndexer);
+            translator.FinishObjectMeta(L, type, csIndexer ?? arrayIndexer, csNewIndexer ?? arrayNewIndexer);
         }
 
         public static void BeginClassRegister(Type type, IntPtr L, lua_CSFunction creator, int class_field_count,
