@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using BrilaNo;
+using BrilaNo.Interface;
+using SysUtils;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static GameServerStandIns.GameServerStandIn;
+
+// Jobs of the running game, on the shared boot into the guide scene (GameFixture).
+[Collection("Game")]
+public class InGameTests
+{
+    readonly GameFixture game;
+    static readonly ObjID Npc = new ObjID(2, 1), Npc2 = new ObjID(3, 1);
+
+    public InGameTests(GameFixture fixture) { game = fixture; }
+
+    void Push(byte[] body, System.Func<bool> until)
+    {
+        game.StandIns.Game.Push(body);
+        Assert.True(GameFixture.TickUntil(until, 5));
+    }
+
+    [Fact]
+    public void J15_ServerMessagesReachTheirHandlers()
+    {
+        IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(Npc);
+        bool hadScreen = PlayerPrefs.HasKey("ScreenPlayer");
+        int screen = PlayerPrefs.GetInt("ScreenPlayer");
+        try
+        {
+            Push(ObjectProperty(Npc, "RGuid", 77L), () => npc.RGuid == 77L);
+            Push(Custom(0x2d4, 3), () => PlayerPrefs.GetInt("ScreenPlayer") == 3);
+            VarList quest = new VarList();
+            quest.AddInt(200); quest.AddInt(2);
+            Push(RecordAddRow(PlayerId, "QuestRecord", quest), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int, 200)) == 1);
+        }
+        finally
+        {
+            Push(ObjectProperty(Npc, "RGuid", 2L), () => npc.RGuid == 2L);
+            if (hadScreen) PlayerPrefs.SetInt("ScreenPlayer", screen); else PlayerPrefs.DeleteKey("ScreenPlayer");
+        }
+    }
+
+    [Fact]
+    public void J16_LoadLevelShowsTheLoadingPanelThenTheScene()
+    {
+        string scene = LoadingManager.Instance.CurrentSceneName;
+        GameObject oldRoot = GameObject.Find("root(Clone)");
+        Assert.NotNull(oldRoot);
+        LoadingManager.Instance.LoadLevel(scene);
+        Assert.True(GUIManager.Instance.InShow("LoadingPanel"));
+        Assert.True(LoadingManager.Instance.IsLoading);
+        Assert.True(GameFixture.TickUntil(() => SceneManager.GetActiveScene().name == SceneDefine.Scene_Loading, 5));
+
+        // The old level is gone; the scene loads and GameSceneManager sets up its root again.
+        Assert.True(GameFixture.TickUntil(() => !LoadingManager.Instance.IsLoading && GameObject.Find("root(Clone)") != null));
+        Assert.True(oldRoot == null);
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        Assert.Equal(1f, LoadingManager.Instance.Progress);
+    }
+
+    [Fact]
+    public void J49_PluginsManagerAnswersForANonAndroidPlatform()
+    {
+        PluginsManager plugins = PluginsManager.Instance;
+        Assert.Equal("http://127.0.0.1:" + GameFixture.ResPort + "/", plugins.GetResourceServerMain());
+        Assert.Equal("Windows", plugins.GetChannelName());
+        Assert.Equal("en", plugins.GetDeviceLanguage());
+        // The native side answers through UnitySendMessage on the Launch object.
+        object shared = null;
+        ObjectDelegate onShare = o => shared = o;
+        ClientEventManager.Instance.AddEventListener("SharePhotoEvent", onShare);
+        GameObject.Find("Launch").SendMessage("OnShareToWeChatCallback", "{\"result\":\"1\"}");
+        ClientEventManager.Instance.RemoveEventListener("SharePhotoEvent", onShare);
+        Assert.Equal(1, shared);
+    }
+
+    public class SenderSpy : DispatchProxy
+    {
+        public IGameSender Real;
+        public List<string> Customs = new List<string>();
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (method.Name == "Custom" && args[0] is int)
+            {
+                VarList list = (VarList)((object[])args[1])[0];
+                Customs.Add(args[0] + ":" + string.Join(",", Enumerable.Range(0, list.GetCount()).Select(i => list.GetVar(i).Data)));
+            }
+            return method.Invoke(Real, args);
+        }
+    }
+
+    [Fact]
+    public void J50_PurchasesGoToTheServerAsCustom462()
+    {
+        IGameSender real = NetManager.Instance.GameSender;
+        IGameSender sender = DispatchProxy.Create<IGameSender, SenderSpy>();
+        SenderSpy spy = (SenderSpy)(object)sender;
+        spy.Real = real;
+        var charges = new List<object>();
+        ObjectDelegate onCharge = o => charges.Add(o);
+        ClientEventManager.Instance.AddEventListener("AppTrack_Charge", onCharge);
+        GameCommand.SetSender(sender);
+        try
+        {
+            // The store SDK answers through UnitySendMessage on the Launch object.
+            GameObject launch = GameObject.Find("Launch");
+            launch.SendMessage("OnPayCallback", "{\"transactionId\":\"t-1\",\"transaction\":\"receipt\",\"productId\":\"p60\"}");
+            launch.SendMessage("OnPayFinishCallback", "{\"transactionId\":\"t-1\"}");
+            Assert.Equal(new[] { "462:1,1,t-1,receipt,p60,ios", "462:3,t-1" }, spy.Customs);
+
+            // The server's answer: unpaid (status 1) is dropped, paid (0) is tracked.
+            Push(Custom(80, 1, "t-1", "p60", 99), () => true);
+            Push(Custom(80, 0, "t-2", "p60", 99), () => charges.Count > 0);
+            Assert.Equal(new object[] { new object[] { "p60", 99 } }, charges);
+        }
+        finally
+        {
+            GameCommand.SetSender(real);
+            ClientEventManager.Instance.RemoveEventListener("AppTrack_Charge", onCharge);
+        }
+    }
+
+    [Fact]
+    public void J59_SceneChecksFollowTheStreamedNpcs()
+    {
+        UnitObjectManager units = UnitObjectManager.Instance;
+        Assert.Same(units.FindUnitObject(Npc), units.FindNearestUnitObjectByConfigId(20001L));
+        Assert.True(units.CheckWatchHasNormalNpc());
+        try
+        {
+            Push(ObjectProperty(Npc, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20001L) == null);
+            Assert.True(units.CheckWatchHasNormalNpc());   // the second NPC still lives
+            Push(ObjectProperty(Npc2, "Dead", 1), () => !units.CheckWatchHasNormalNpc());
+        }
+        finally
+        {
+            Push(ObjectProperty(Npc, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20001L) != null);
+            Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) != null);
+        }
+    }
+}
