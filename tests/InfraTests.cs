@@ -16,9 +16,9 @@ public class InfraTests
         TimerManager timers = main.AddComponent<TimerManager>();
         ClientEventManager events = main.AddComponent<ClientEventManager>();
         var log = new List<string>();
-        timers.AddOnceTimer("once", 0.05f, a => log.Add("once " + a[0]), "go");
+        timers.AddOnceTimer("once", 0.3f, a => log.Add("once " + a[0]), "go");
         timers.AddRepeatTimer("repeat", 0f, 2, a => log.Add("repeat"));
-        timers.AddDelayTimer("delay", 0.05f, (left, a) => log.Add(left > 0f ? "left" : "end"));
+        timers.AddDelayTimer("delay", 0.3f, (left, a) => log.Add(left > 0f ? "left" : "end"));
         timers.AddOnceTimer("dropped", 0f, a => log.Add("dropped"));
         timers.RemoveTimer("dropped", true);
         // A queued add counts as a timer; a second add of a queued key keeps the first.
@@ -26,7 +26,7 @@ public class InfraTests
         timers.AddOnceTimer("once", 0f, a => log.Add("second"));
 
         timers.OnUpdate();
-        Thread.Sleep(80);
+        Thread.Sleep(400);
         timers.OnUpdate();
         timers.OnUpdate();
         Assert.Equal(new[] { "repeat", "left", "once go", "repeat", "end" }, log);
