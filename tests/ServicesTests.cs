@@ -53,46 +53,6 @@ public class ServicesTests
     }
 
     [Fact]
-    public void EveryConfigTableInTheBuildLoadsWithoutErrors()
-    {
-        StartResManager();
-        List<string> errors = new List<string>();
-        Application.LogCallback onLog = (message, stack, type) =>
-        {
-            if (type == LogType.Error || type == LogType.Exception)
-                errors.Add(message);
-        };
-        Application.logMessageReceived += onLog;
-        try
-        {
-            foreach (System.Type t in typeof(IConfigData).Assembly.GetTypes())
-            {
-                if (t != typeof(IConfigData) && typeof(IConfigData).IsAssignableFrom(t) && !t.IsAbstract)
-                    ((IConfigData)System.Activator.CreateInstance(t)).Init();
-            }
-            // The tables that load themselves on first use.
-            AwardData.Init();
-            CreateRoleData.Init();
-            FashionData.Init();
-            FashionPartData.Init();
-            FashionJewelryPartData.Init();
-            FashionJewelrysData.Init();
-            NameStringData.Init();
-            SeriesData.Init();
-            TowerQuestionHelpData.Init();
-            UICapitalData.Init();
-            // A second frame answers the loads that the first answers request (static data packs).
-            EngineLoop.Tick();
-            EngineLoop.Tick();
-        }
-        finally
-        {
-            Application.logMessageReceived -= onLog;
-        }
-        Assert.True(errors.Count == 0, string.Join("\n", errors));
-    }
-
-    [Fact]
     public void MissingAssetAnswersNull()
     {
         StartResManager();

@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using BrilaNo;
+using GameServerStandIns;
+
+// The config tables as the jobs read them: the loads answer the lookups their callers make.
+public class ConfigJobsTests
+{
+    static void StartResManager()
+    {
+        EngineLoop.Reset();
+        new GameObject("Launch").AddComponent<IResManager>();
+    }
+
+    [Fact]
+    public void J5_TablesLoadWithoutErrorsIntoRowsTheirLookupsAnswer()
+    {
+        StartResManager();
+        List<string> errors = new List<string>();
+        Application.LogCallback onLog = (message, stack, type) =>
+        {
+            if (type == LogType.Error || type == LogType.Exception)
+                errors.Add(message);
+        };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            foreach (Type t in typeof(IConfigData).Assembly.GetTypes())
+            {
+                if (t != typeof(IConfigData) && typeof(IConfigData).IsAssignableFrom(t) && !t.IsAbstract)
+                    ((IConfigData)Activator.CreateInstance(t)).Init();
+            }
+            // The tables that load themselves on first use.
+            ItemData.Init();
+            AwardData.Init();
+            CreateRoleData.Init();
+            FashionData.Init();
+            FashionPartData.Init();
+            FashionJewelryPartData.Init();
+            FashionJewelrysData.Init();
+            NameStringData.Init();
+            SeriesData.Init();
+            TowerQuestionHelpData.Init();
+            UICapitalData.Init();
+            // A second frame answers the loads that the first answers request (static data packs).
+            EngineLoop.Tick();
+            EngineLoop.Tick();
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.True(errors.Count == 0, string.Join("\n", errors));
+
+        Assert.Equal("PlayerExpItem", ItemData.GetItem(39999951).Script);
+        Assert.Equal(1, ItemData.GetItem(1).ColorLevel);
+        Assert.False(string.IsNullOrEmpty(ItemData.GetItem(1).Resource));
+        Assert.Equal("Equipment", ItemData.GetEquip(3000101).Script);
+        // The scenes the loader loads by name prefix, and the npc and its patrol path in one of them.
+        Assert.StartsWith(SceneDefine.Scene_Main, GameData.GetSceneInfo(10600001).sceneName);
+        Assert.Equal(20001, ClientCreateNpcData.GetNpcListBySceneID(GameData.GetSceneInfo(10610000).mMainID)[0].NpcID);
+        Assert.Equal(3, ClientCreateNpcData.GetPathListByID(1).Count);
+        Assert.Equal("20001", NpcData.GetNpcItem(20001).Resource);
+        Assert.Equal(2, NpcData.GetNpcItem(20001).PatrolSpeed);
+        Assert.True(NpcData.GetNpcItem(20002).SpringRange > 0 && NpcData.GetNpcItem(20002).DoubleTestRange > NpcData.GetNpcItem(20002).SpringRange);
+        // A skill's step type names a step class, its steps and params resolve.
+        SkillInfo aoe = SkillData.GetSkillInfo(1002);
+        Assert.Equal(SkillStepType.Skill_AOE1, aoe.mSkillStepType);
+        SkillStepInfo step = SkillData.GetSkillStepInfo(aoe.mSkillSteps[0]);
+        Assert.Contains("1001_3", step.mBuffLayerEffectDic.Keys);
+        Assert.NotNull(SkillData.GetBuffInfo(1001));
+        Assert.Equal(2, SkillData.GetSkillStepParamInfo(step.mSkillStepParamId).BlurTime.Split(',').Length);
+        Assert.Equal(3, SkillData.GetCameraShakeInfo(1).mRadioBlur.Split(',').Length);
+        Assert.Equal(6, SkillPointData.GetConsumeBySkillLevel(1, 4));
+        for (int mode = 1; mode <= 4; mode++)
+        {
+            CameraParams cp = CameraParamData.GetCamera(mode);
+            Assert.InRange(cp.Fov, 20f, 90f);
+            Assert.True(cp.NearFarPanle.x > 0 && cp.NearFarPanle.y > cp.DefDistance && cp.DefDistance > 0, "camera mode " + mode);
+        }
+        Assert.Equal(1f, GameTools.FloatParse(GameData.GetGameData("DamageAddRatio2")));
+        Assert.Equal(1001L, SkillData.GetChangeRoleInfo(10010001).Attack01);
+        Assert.NotNull(UnLockData.GetUnLockItemDataByUnLockId((int)UnLockId.UnLockId_Day_And_Night));
+        Assert.Equal("This account does not exist.", TextData.GetSystemText(ErrCode.CAS_ERR_NO_ACCOUNT.ToString()));
+        Assert.NotEqual("UI_Login_31", TextData.GetTextByLua("UI_Login_31"));
+    }
+
+    [Fact]
+    public void J43_ShopVipAndRewardLookupsAnswer()
+    {
+        StartResManager();
+        new StoreMoneyData().Init();
+        new ShopEffectData().Init();
+        new VipRightData().Init();
+        new RewardData().Init();
+        new SmokePreviewData().Init();
+        EngineLoop.Tick();
+        EngineLoop.Tick();
+
+        Assert.Equal(300, StoreMoneyData.GetStoreMoneyItem(2).capital_num);
+        // The first gift's reward hands out items the item table holds.
+        RewardItem reward = RewardData.GetItem(StoreMoneyData.GetStoreGiftItem(1).rewardId);
+        Assert.Equal("1,5", reward.Items);
+        // 50 gold lies between the first two thresholds of the gold shop's effect tiers.
+        Assert.Equal(2, ShopEffectData.GetID(1, 50));
+        int max, cost, costType, income;
+        Assert.True(VipRightData.GetVipItemInfo(1, 2, 1, out max, out cost, out costType, out income));
+        Assert.Equal(3, max);
+        Assert.Equal(1, costType);
+        Assert.Equal(new List<int> { 100, 900 }, SmokePreviewData.mlucky_ticketDic[1].Price);
+    }
+}
+
+[Collection("Game")]
+public class ConfigGameTests
+{
+    readonly GameFixture fixture;
+    public ConfigGameTests(GameFixture fixture) { this.fixture = fixture; }
+
+    [Fact]
+    public void J30_HitOnTheMonsterFollowsBattleFormulaWithTheShippedRatios()
+    {
+        IUnitObject role = UnitObjectManager.Instance.mRoleObject;
+        IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
+        SetProp(role, "FightingCapacity", 1200);
+        SetProp(role, "WindAtk", 40);
+        SetProp(monster, "FightingCapacity", 1000);
+        SetProp(monster, "Def", 450);
+        SetProp(monster, "WindDef", 10);
+        try
+        {
+            int hurt = BattleFormula.GetHurt(role, monster, 1000f, new[] { SkillHurtType.SkillHurtType_1 });
+            // Level 10: 1000 * (1 - 450 / 1000) * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000)
+            // * (1 + (40 - 10) / 100) = 858, returned as a half float.
+            Assert.Equal(858f, Mathf.HalfToFloat((ushort)hurt));
+        }
+        finally
+        {
+            foreach (string p in new[] { "FightingCapacity", "WindAtk", "Def", "WindDef" })
+            {
+                SetProp(role, p, 0);
+                SetProp(monster, p, 0);
+            }
+        }
+    }
+
+    [Fact]
+    public void J52_RegisterAllNotificationSchedulesTheDailyRowAtItsClockTime()
+    {
+        // The boot's game loading registered them; again now, as it does on each game scene load.
+        DateTime now = DateTime.Now;
+        NotificationManager.Instance.RegisterAllNotification();
+
+        // Row 1 is every day's, at 23:30; it is scheduled while that time is still ahead.
+        JPush.JPushBinding.LocalNotification daily = JPush.JPushBinding.LocalNotifications.FirstOrDefault(n => n.notificationId == 1);
+        double ahead = (now.Date.AddHours(23.5) - now).TotalSeconds;
+        if (ahead > 2)
+        {
+            Assert.NotNull(daily);
+            Assert.InRange(daily.broadcastTime, ahead - 2, ahead + 1);
+        }
+        else
+            Assert.Null(daily);
+    }
+    static void SetProp(IUnitObject unit, string name, int value)
+    {
+        unit.DataObject.UpdateProperty(ref name, new SysUtils.Var(SysUtils.VarType.Int, value));
+    }
+
+    [Fact]
+    public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
+    {
+        // Row 1: npc 20001 patrols at its PatrolSpeed from (3, 6), facing ay 1.5708 rad.
+        PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
+        Assert.Equal("PatrolNpc", patrol.Script);
+        Assert.Equal(2f, patrol.MoveComponent.mSpeed);
+        Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
+        Assert.Equal(new Vector3(3, patrol.Position.y, 6), patrol.Position);
+        Assert.InRange(patrol.Rotation.eulerAngles.y, 89.9f, 90.1f);
+        // Row 2: npc 20002 stands at (-4, 8) as a plain local unit.
+        LocalUnitObject guard = UnitObjectManager.Instance.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
+        Assert.False(guard is PatrolNpcObject);
+        Assert.Equal(new Vector3(-4, guard.Position.y, 8), guard.Position);
+    }
+
+    [Fact]
+    public void J27_TheServersSkillSuccessPlaysTheSkillsStepForItsExecuteTime()
+    {
+        IUnitObject role = UnitObjectManager.Instance.mRoleObject;
+        // Skill success (702): uuid, skill 1002 (Skill_AOE1), the caster, 1 = at a target, the monster.
+        fixture.StandIns.Game.Push(GameServerStandIn.Custom(CallbackDefine.SERVER_CUSTOMMSG_SKILL_SUCCESS, 77L, 1002L, GameServerStandIn.PlayerId, 1, new SysUtils.ObjID(2, 1)));
+        Assert.True(GameFixture.TickUntil(() => EffectManager.Instance.GetRoleCurrentSkill() != null));
+        ISkillStep step = EffectManager.Instance.GetRoleCurrentSkill();
+        Assert.IsType<Common_Skill_AOE1>(step);
+        Assert.Equal(77L, step.UUID);
+        Assert.Equal(1002L, role.SkillComponent.SkillId);
+        // The step's ExuteTime is 1 s (30 frames): still playing after 20 frames, gone after 35.
+        GameFixture.Tick(20);
+        Assert.Same(step, EffectManager.Instance.GetRoleCurrentSkill());
+        GameFixture.Tick(15);
+        Assert.Null(EffectManager.Instance.GetRoleCurrentSkill());
+    }
+
+    [Fact]
+    public void J17_AServerOrderTakesTheClientToTheVillageAndBack()
+    {
+        GameServerStandIn game = fixture.StandIns.Game;
+        try
+        {
+            GoTo(game, 10600001);
+            Assert.Equal("10600001", LoadingManager.Instance.CurrentSceneName);
+            Assert.Equal("Village", GameSceneManager.Instance.SceneName);
+        }
+        finally
+        {
+            GoTo(game, 10610000);
+        }
+        Assert.Equal(SceneDefine.Scene_NewPlayer, LoadingManager.Instance.CurrentSceneName);
+        Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null));
+    }
+
+    /// <summary>The server enters the role in another scene: the stand-in does so on the next login.</summary>
+    void GoTo(GameServerStandIn game, int sceneId)
+    {
+        game.SceneId = sceneId;
+        game.SceneResource = sceneId.ToString();
+        lock (game.Received) game.Received.Clear();
+        game.DropClients();
+        Assert.True(GameFixture.TickUntil(() => fixture.Sent(GlobalClineMsgId.CLIENT_READY) && GameSceneManager.Instance.SceneId == sceneId
+            && LoadingManager.Instance.CurrentSceneName == sceneId.ToString() && !LoadingManager.Instance.IsLoading
+            && UnitObjectManager.Instance.mRoleObject != null, 40), "scene " + sceneId);
+    }
+}
