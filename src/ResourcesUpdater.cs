@@ -594,6 +594,8 @@ public partial class ResourcesUpdater : MonoBehaviour
                 {
                     LogUtils.Log("child == : ", "oldRes = " + oldRes, "remoteNewRV = " + remoteNewRV);
                     GameConfig.logRemote("局部:");
+                    if (serverPath != null)
+                        GameConfig.AppServer = serverPath.InnerText;
 
                     StartCoroutine(DownloadAllResources());
                     yield break;
@@ -693,6 +695,8 @@ public partial class ResourcesUpdater : MonoBehaviour
             if (OnUpdatingEvent != null)
                 OnUpdatingEvent(this, 1F);
 
+            if (updateStep == 0 && CheckUpdateEvent != null)
+                CheckUpdateEvent(false);
             if (updateStep == 1)
                 StartCoroutine(RemoveDownloadedFiles());
             if (updateStep == 2)
@@ -753,7 +757,6 @@ public partial class ResourcesUpdater : MonoBehaviour
         currentDownloadRate.Enqueue(currentRate);
 
         {
-            totalDownloadTimes++;
             LoadNextRes();
         }
 
@@ -811,6 +814,7 @@ public partial class ResourcesUpdater : MonoBehaviour
             }
             webRequest.Dispose();
         }
+        UpdateResNext();
         yield break;
     }
 
