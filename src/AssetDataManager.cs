@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Xml;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -119,12 +120,27 @@ public class AssetDataManager
     }
 
     /// <summary>
-    /// Indexes the plain config files by their path without extension; the later roots do not
-    /// replace what an earlier (downloaded) root holds.
+    /// Indexes the plain config files by their path without extension: first the files of the
+    /// online list (OnlineUpdaterManager stores each under its path and md5), then the roots; the
+    /// later roots do not replace what an earlier (downloaded) root holds.
     /// </summary>
     public void SetConfigData()
     {
         mConfigFiles.Clear();
+        string online = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.ServerOnlineRVL);
+        if (File.Exists(online))
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(online);
+            foreach (XmlElement e in doc.SelectNodes("root/as"))
+            {
+                OnlineAssetData data = new OnlineAssetData();
+                data.name = e.GetAttribute("n");
+                data.md5 = e.GetAttribute("m");
+                data.path = e.GetAttribute("p");
+                mConfigFiles[StripExtension(data.name)] = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.GetLoadFileName(data));
+            }
+        }
         string folder = ResourcesDefine.mConfigPath.TrimEnd('/');
         string[] roots = FileRoots;
         for (int i = 0; i < roots.Length; i++)

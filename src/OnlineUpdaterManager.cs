@@ -169,7 +169,7 @@ public class OnlineUpdaterManager : MonoBehaviour
         }
     }
 
-    private string GetLoadFileName(OnlineAssetData data)
+    public static string GetLoadFileName(OnlineAssetData data)
     {
         // Video files keep their listed name. Other files are stored as path/md5, for example path
         // "ui" and md5 "abc" give "ui/abc", so a changed md5 means a new file name.
