@@ -507,6 +507,7 @@ namespace BrilaNo
                         if (scene == null) break;
                         GameSceneObj obj = scene.AddSceneObj(ident);
                         obj.SetPosition(r.ReadFloat(), r.ReadFloat(), r.ReadFloat(), r.ReadFloat());
+                        obj.m_destX = obj.m_posX; obj.m_destY = obj.m_posY; obj.m_destZ = obj.m_posZ; obj.m_destOrient = obj.m_orient;
                         ReadProps(obj, r, (int)r.ReadUInt16(), null);
                         Excute_CallBack(SocketEvent.E_ON_ADD_OBJECT, Args(ident));
                         break;
