@@ -87,6 +87,8 @@ public class Main : MonoBehaviour
 
     void Start()
     {
+        // The player's frame rate setting; movement and camera steps divide by it.
+        Application.targetFrameRate = PlayerPrefsManager.Instance.TargetFrameRate;
         // The HUD templates that every unit's name plate and the floating numbers are copied from.
         HUDManager.Instance.LoadHUDPrefabs(OnHUDPrefabsLoaded);
         NetManager.Instance.InitNetWork();
