@@ -81,7 +81,10 @@ public class IResManager : MonoBehaviour
 
     public void LoadUIAsset(string path, LoadComplete onComplete, object obj = null, string extension = ".prefab")
     {
-        mAssetData.LoadUIAsset(path, onComplete, obj, extension);
+        if (GlobalData.LoadSync)
+            mAssetData.LoadAssetSync(path, onComplete, obj, extension, true);
+        else
+            mAssetData.LoadUIAsset(path, onComplete, obj, extension);
     }
 
     /// <summary>
