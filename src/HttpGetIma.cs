@@ -88,7 +88,9 @@ public class HttpGetIma: MonoBehaviour {
             reqStream.Write(data, 0, data.Length);
             reqStream.Close();
         }
-        // The response is never read, so callers always get an empty string.
+        // The request is only sent when its response is asked for; the answer is not read, so
+        // callers always get an empty string.
+        req.GetResponse().Close();
         return string.Empty;
     }
 
