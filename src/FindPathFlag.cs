@@ -415,9 +415,7 @@ public class FindPathFlag : MonoBehaviour
 				// Height comes from the grid cell, so arrHeightData must cover the full width by
 				// height index range.
 				num3 = arrHeightData[num, num2];
-				num -= (int)((float)(this.mDataWidth / 2) * this.mGridSize);
-				num2 -= (int)((float)(this.mDataHeight / 2) * this.mGridSize);
-				this.AddOrRemovePathPointFlag(true, Allocator.CreateVector3((float)num, num3, (float)num2), false);
+				this.AddOrRemovePathPointFlag(true, Allocator.CreateVector3((float)(num - this.mDataWidth / 2) * this.mGridSize, num3, (float)(num2 - this.mDataHeight / 2) * this.mGridSize), false);
 			}
 		}
 		using (Dictionary<uint, PathPointData>.KeyCollection.Enumerator enumerator2 = pathPointDataDic.Keys.GetEnumerator())
