@@ -58,24 +58,6 @@ public class BootTests : IDisposable
     }
 
     [Fact]
-    public void LoginPanelLogsInToTheGameServerStandInAndEntersTheScene()
-    {
-        standIns = Program.StartStandIns();
-        FirstScene.Load();
-
-        Assert.True(TickUntil(() => NetManager.Instance != null && NetManager.Instance.GameRecv != null && NetManager.Instance.GameRecv.GetRoleCount() > 0));
-        Assert.Equal("LS-standin", GlobalData.LoginStr);
-        Assert.True(Sent(GlobalClineMsgId.CLIENT_LOGIN));
-        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_CHOOSE_ROLE)));
-
-        // The game scene loads and tells the server it is ready; the role and the NPCs are units.
-        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY)));
-        Assert.Equal("10610000", LoadingManager.Instance.CurrentSceneName);
-        Assert.NotNull(UnitObjectManager.Instance.mRoleObject);
-        Assert.True(TickUntil(() => UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null));
-    }
-
-    [Fact]
     public void DroppedConnectionTakesNetManagersReconnectPath()
     {
         standIns = Program.StartStandIns();

@@ -47,7 +47,7 @@ public class GameFixture : IDisposable
         for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
     }
 
-    static bool Listening(int port)
+    public static bool Listening(int port)
     {
         try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
         catch (SocketException) { return false; }

@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Xml;
+using UnityEngine;
+using Xunit;
+using BrilaNo;
+using SysUtils;
+
+// The boot against a resource server that holds the client's own resource version (J1, J3): a copy of
+// assets/ResServer on its own port, the game pointed at it by GAME_RES_SERVER.
+public class EqualResVersionBootTests : IDisposable
+{
+    const int Port = 8791;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "ResServer" + Guid.NewGuid().ToString("N"));
+    readonly Process server;
+
+    public EqualResVersionBootTests()
+    {
+        EngineLoop.Reset();
+        string shipped = Path.Combine(Application.dataPath, "ResServer");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(dir, Path.GetRelativePath(shipped, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.WriteAllText(copy, File.ReadAllText(file).Replace("127.0.0.1:" + GameFixture.ResPort + "/", "127.0.0.1:" + Port + "/"));
+        }
+        XmlDocument client = new XmlDocument();
+        client.LoadXml(Resources.Load<TextAsset>("ResVersion").text);
+        XmlDocument remote = new XmlDocument();
+        remote.Load(Path.Combine(dir, "res", ResourcesUpdater.ServerRVL));
+        remote.SelectSingleNode("root/Version").InnerText = client.SelectSingleNode("root/Version").InnerText;
+        remote.Save(Path.Combine(dir, "res", ResourcesUpdater.ServerRVL));
+
+        server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + Port + " --bind 127.0.0.1 --directory " + dir)
+        {
+            UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
+        });
+        for (int i = 0; i < 50 && !GameFixture.Listening(Port); i++) Thread.Sleep(100);
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + Port + "/");
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + GameFixture.ResPort + "/");
+        server.Kill();
+        server.WaitForExit();
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void AResourceServerHoldingTheClientsVersionBootsToMainAndTheLogin()
+    {
+        GameConfig.AppServer = string.Empty;
+        GameObject launch = FirstScene.Load();
+
+        Assert.True(GameFixture.TickUntil(() => launch.GetComponent<Main>() != null && GUIManager.Instance.InShow("LoginRolePanel")));
+        // The equal versions' branch downloads the list from the server the remote ResVersion names.
+        Assert.Equal("http://127.0.0.1:" + Port + "/", GameConfig.AppServer);
+    }
+}
+
+// Faults in the game's code on the paths of units, resources, effects and gift codes, in the booted game.
+[Collection("Game")]
+public class InGameFaultsTests
+{
+    readonly GameFixture fixture;
+
+    public InGameFaultsTests(GameFixture fixture)
+    {
+        this.fixture = fixture;
+    }
+
+    static byte[] Moving(ObjID ident, ClientConstDefine.MOTION_MODE mode, float speed, Vector3 pos, Vector3 dest)
+    {
+        StreamByteWriter w = StreamByteWriter.Load(new byte[128], 128);
+        w.WriteUInt8((uint)GlobalServerMsg.SERVER_MOVING);
+        w.WriteObject(ident);
+        w.WriteInt32((int)mode);
+        w.WriteFloat(speed); w.WriteFloat(15f);
+        w.WriteFloat(pos.x); w.WriteFloat(pos.y); w.WriteFloat(pos.z);
+        w.WriteFloat(dest.x); w.WriteFloat(dest.y); w.WriteFloat(dest.z); w.WriteFloat(0f);
+        return w.GetData().Take(w.GetLength()).ToArray();
+    }
+
+    // J20, J24: the stand-in adds each object at twice its ident on x and z.
+    [Fact]
+    public void UnitsStandWhereTheServerPutThemAndWalkTowardTheirDestinationAtTheirSpeed()
+    {
+        IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new ObjID(2, 1));
+        Vector3 start = new Vector3(4f, 0f, 4f);
+        Assert.Equal(new Vector2(4f, 4f), new Vector2(npc.Position.x, npc.Position.z));
+        Vector3 role = UnitObjectManager.Instance.mRoleObject.Position;
+        Assert.Equal(new Vector2(2f, 2f), new Vector2(role.x, role.z));
+
+        try
+        {
+            fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_MOTION, 3f, start, new Vector3(10f, 0f, 4f)));
+            Assert.True(GameFixture.TickUntil(() => npc.Position.x > start.x + 0.01f, 5));
+            float x = npc.Position.x;
+            GameFixture.Tick(15);
+            // Half a second at 3 a second.
+            Assert.InRange(npc.Position.x - x, 1.4f, 1.6f);
+            Assert.Equal(4f, npc.Position.z, 2);
+        }
+        finally
+        {
+            fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
+            GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
+        }
+    }
+
+    // J4
+    [Fact]
+    public void AnOnlineResourceDownloadedIsTheOneTheGameThenLoads()
+    {
+        string served = Path.Combine(Application.dataPath, "ResServer", "online");
+        XmlDocument list = new XmlDocument();
+        list.Load(Path.Combine(served, OnlineUpdaterManager.ServerOnlineRVL));
+        XmlElement entry = (XmlElement)list.SelectSingleNode("root/as");
+        string localList = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.ServerOnlineRVL);
+        string stored = Path.Combine(Application.persistentDataPath, entry.GetAttribute("p"), entry.GetAttribute("m"));
+        File.Delete(localList);
+        try
+        {
+            OnlineUpdaterManager online = OnlineUpdaterManager.Instance;
+            bool compared = false;
+            online.OnConnectResServerSuccessEvent = () => compared = true;
+            online.PrepareResource(GlobalData.mOnlineResServer);
+            Assert.True(GameFixture.TickUntil(() => compared, 10));
+            Assert.True(online.NeedOnlineLoad);
+            // As its Update starts it on Wi-Fi in the main city; the download and the list's write
+            // run on threads, then the manifest is combined.
+            online.StartLoadOnline();
+            Assert.True(SpinWait.SpinUntil(() => !online.NeedOnlineLoad, 10000));
+            Thread.Sleep(300);
+
+            string text = null;
+            IResManager.Instance.LoadAssetSync(ResourcesDefine.mConfigPath + "losejump", (o, obj) => text = ((TextAsset)o).text, null, ".bytes", false);
+            Assert.Equal(File.ReadAllText(Path.Combine(served, entry.GetAttribute("p"), entry.GetAttribute("m"))), text);
+        }
+        finally
+        {
+            File.Delete(localList);
+            File.Delete(stored);
+            IResManager.Instance.CombineOnlineManifest();
+            OnlineUpdaterManager.Instance.OnConnectResServerSuccessEvent = null;
+        }
+    }
+
+    static Transform Child(Transform parent, string name)
+    {
+        foreach (Transform t in parent)
+            if (t.name == name) return t;
+        return null;
+    }
+
+    // J33: the effect JoyStickPanel flies when a skill is gained, on a shown panel.
+    [Fact]
+    public void AUIEffectIsLoadedWhenPlayedAndEndsAfterItsDuration()
+    {
+        Transform panel = GUIManager.Instance.ShowingView.First().transform;
+        string path = ResourcesDefine.mUIEffectPath + "UI_ZJM_huodejineng_1";
+
+        ulong id = UIEffectPlayManager.Instance.PlayUIEffect(path, panel, 0f, 0.5f);
+        Assert.True(UIEffectPlayManager.Instance.HasPlayingEffectByID(id));
+        Transform effect = Child(panel, path);
+        Assert.True(effect.gameObject.activeSelf);
+
+        GameFixture.Tick(30);
+        Assert.False(UIEffectPlayManager.Instance.HasPlayingEffectByID(id));
+        // Back in the manager's pool.
+        Assert.Same(UIEffectPlayManager.Instance.transform, effect.parent);
+        Assert.False(effect.gameObject.activeSelf);
+    }
+
+    // J53: a gift code as a Lua panel posts it.
+    [Fact]
+    public void AGiftCodesPostReachesTheServer()
+    {
+        const string url = "http://127.0.0.1:8793/cdk/";
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        string body = null;
+        Task serve = Task.Run(() =>
+        {
+            HttpListenerContext context = listener.GetContext();
+            body = new StreamReader(context.Request.InputStream).ReadToEnd();
+            context.Response.Close();
+        });
+        try
+        {
+            LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
+                "go:AddComponent(typeof(CS.HttpGetIma)):Post('" + url + "', '1,2,1,10,5,StandInRole,GIFT2026') " +
+                "CS.UnityEngine.Object.Destroy(go)");
+            Assert.True(serve.Wait(5000));
+            Assert.Equal("{\"game_id\":1,\"server_id\":2,\"sex\":1,\"level\":10,\"RGuid\":5,\"role_name\":\"StandInRole\",\"cdk\":\"GIFT2026\"}", body);
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+}
+
+// J58: the editor's path-point tool saves its grid as cell indices and reloads them.
+public class FindPathFlagTests
+{
+    [Fact]
+    public void ASavedGridWithGridSizeOtherThanOneReloadsOntoTheSameCells()
+    {
+        EngineLoop.Reset();
+        FindPathFlag tool = new GameObject("Tool").AddComponent<FindPathFlag>();
+        tool.Init(20, 10, 2f);
+        tool.AddOrRemovePathPointFlag(true, new Vector3(-6f, 0f, 4f));
+        tool.AddOrRemovePathPointFlag(true, new Vector3(7f, 0f, -5f));
+        Assert.True(tool.SetLinkPointToPoint(new Vector3(-6f, 0f, 4f), new Vector3(7f, 0f, -5f)));
+        Dictionary<uint, PathPointData> saved = tool.GetPathPointData();
+        List<uint> cells = tool.AllPathPointFlag.Keys.OrderBy(k => k).ToList();
+        tool.Clear();
+
+        FindPathFlag reloaded = new GameObject("Reloaded").AddComponent<FindPathFlag>();
+        reloaded.Init(20, 10, 2f);
+        reloaded.SetPathPointData(saved, new float[20, 10]);
+
+        Assert.Equal(cells, reloaded.AllPathPointFlag.Keys.OrderBy(k => k).ToList());
+        Assert.Equal(new List<uint> { cells[1] }, reloaded.FindPathFlagDic[cells[0]]);
+        EngineLoop.Reset();
+    }
+}
