@@ -12,6 +12,7 @@ using UnityEngine;
 using Xunit;
 using BrilaNo;
 using SysUtils;
+using GameServerStandIns;
 
 // The boot against a resource server that holds the client's own resource version (J1, J3): a copy of
 // assets/ResServer on its own port, the game pointed at it by GAME_RES_SERVER.
@@ -90,25 +91,61 @@ public class InGameFaultsTests
         return w.GetData().Take(w.GetLength()).ToArray();
     }
 
-    // J20, J24: the stand-in adds each object at twice its ident on x and z.
+    // An ADD_OBJECT is an OBJECT_PROPERTY with the position after the ident.
+    static byte[] AddObject(ObjID ident, Vector3 pos, params object[] props)
+    {
+        byte[] property = GameServerStandIn.ObjectProperty(ident, props);
+        StreamByteWriter w = StreamByteWriter.Load(new byte[property.Length + 16], property.Length + 16);
+        w.WriteUInt8((uint)GlobalServerMsg.SERVER_ADD_OBJECT);
+        w.WriteObject(ident);
+        w.WriteFloat(pos.x); w.WriteFloat(pos.y); w.WriteFloat(pos.z); w.WriteFloat(0f);
+        return w.GetData().Take(w.GetLength()).Concat(property.Skip(9)).ToArray();
+    }
+
+    // J20, J22: the stand-in adds each NPC at twice its ident on x and z; another player comes in
+    // where the server puts it.
     [Fact]
-    public void UnitsStandWhereTheServerPutThemAndWalkTowardTheirDestinationAtTheirSpeed()
+    public void UnitsAppearWhereTheServerPutThem()
     {
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new ObjID(2, 1));
-        Vector3 start = new Vector3(4f, 0f, 4f);
         Assert.Equal(new Vector2(4f, 4f), new Vector2(npc.Position.x, npc.Position.z));
-        Vector3 role = UnitObjectManager.Instance.mRoleObject.Position;
-        Assert.Equal(new Vector2(2f, 2f), new Vector2(role.x, role.z));
 
+        ObjID other = new ObjID(9, 1);
+        fixture.StandIns.Game.Push(AddObject(other, new Vector3(8f, 0f, 6f), "Type", 2, "ConfigID", 10001L,
+            "Resource", fixture.StandIns.Game.PlayerResource, "Name", "Other", "Level", 10, "Sex", 1, "Job", 1,
+            "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 9L, "Account", "other"));
         try
         {
-            fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_MOTION, 3f, start, new Vector3(10f, 0f, 4f)));
+            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) != null, 5));
+            GameFixture.Tick(5);
+            Vector3 pos = UnitObjectManager.Instance.FindUnitObject(other).Position;
+            Assert.Equal(new Vector2(8f, 6f), new Vector2(pos.x, pos.z));
+        }
+        finally
+        {
+            StreamByteWriter w = StreamByteWriter.Load(new byte[16], 16);
+            w.WriteUInt8((uint)GlobalServerMsg.SERVER_REMOVE_OBJECT);
+            w.WriteObject(other);
+            fixture.StandIns.Game.Push(w.GetData().Take(w.GetLength()).ToArray());
+            GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) == null, 5);
+        }
+    }
+
+    // J24
+    [Fact]
+    public void AUnitToldToMoveWalksTowardItsDestinationAtItsSpeed()
+    {
+        IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new ObjID(2, 1));
+        Vector3 start = npc.Position;
+        try
+        {
+            fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_MOTION, 3f, start, start + new Vector3(6f, 0f, 0f)));
             Assert.True(GameFixture.TickUntil(() => npc.Position.x > start.x + 0.01f, 5));
             float x = npc.Position.x;
             GameFixture.Tick(15);
             // Half a second at 3 a second.
             Assert.InRange(npc.Position.x - x, 1.4f, 1.6f);
-            Assert.Equal(4f, npc.Position.z, 2);
+            Assert.Equal(start.z, npc.Position.z, 2);
         }
         finally
         {
