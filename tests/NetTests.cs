@@ -122,7 +122,7 @@ public class NetTests : IDisposable
             ObjID npc = new ObjID(2, 1);
             m_server.Push(GameServerStandIn.ObjectProperty(npc, "Level", 12));
             VarList row = new VarList();
-            row.AddInt64(2002); row.AddInt64(2); row.AddInt(5);
+            row.AddInt64(2002); row.AddInt64(2); row.AddInt(5); row.AddInt(0); row.AddInt(0); row.AddInt(0); row.AddInt(1); row.AddFloat(0f);
             m_server.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", row));
             m_server.Push(GameServerStandIn.RecordGrid(GameServerStandIn.PlayerId, "buff_rec", 1, 2, new Var(VarType.Int, 9)));
             m_server.Push(GameServerStandIn.Custom(11, "beat", 7));

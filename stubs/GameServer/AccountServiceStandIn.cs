@@ -1,7 +1,8 @@
 // Stands in for the account service (the "user centre") LoginManager calls over HTTP, which can't
 // be had: an HttpListener on 127.0.0.1 answering the form POSTs and GETs with LoginManager's JSON
 // {"ErrCode":..,"Data":{"Prefix","Account","Password","Code"}}. Paths: /login (user, pass),
-// /register (name, pass, email), /retrieve (account), /visitors, /facebook?token=,
+// /register (name, pass, email), /retrieve (name), /visitors, /facebook?token= (the Facebook
+// stand-in's local user),
 // /activate (user, cdkey). An account it holds logs in; a wrong password answers
 // CAS_ERR_ACCOUNT_PSWD, an account not yet activated CAS_ERR_ACCOUNT_FORBID. Data.Code is the
 // login string the game server stand-in then accepts.
@@ -151,15 +152,22 @@ namespace GameServerStandIns
                         s_accounts[Field(f, "name")] = new Account { Password = Field(f, "pass"), Activated = true };
                         return Result(0, Field(f, "name"), Field(f, "pass"));
                     case "/retrieve":
-                        return s_accounts.ContainsKey(Field(f, "account")) ? Result(0, Field(f, "account")) : Result(ErrCode.CAS_ERR_NO_ACCOUNT);
+                        return s_accounts.ContainsKey(Field(f, "name")) ? Result(0, Field(f, "name")) : Result(ErrCode.CAS_ERR_NO_ACCOUNT);
                     case "/visitors":
                         {
                             string name = "guest" + Interlocked.Increment(ref s_guests);
                             s_accounts[name] = new Account { Password = name, Activated = true };
                             return Result(0, name, name);
                         }
+                    // The Facebook stand-in's local user is the one Facebook user it knows: its token
+                    // logs in to that user's own account, made at its first login.
                     case "/facebook":
-                        return Result(ErrCode.CAS_ERR_ACCOUNT_DENIED);
+                        {
+                            if (Field(f, "token") != Facebook.Unity.AccessToken.LocalUserToken) return Result(ErrCode.CAS_ERR_ACCOUNT_DENIED);
+                            string name = "fb" + Facebook.Unity.AccessToken.LocalUserId;
+                            if (!s_accounts.ContainsKey(name)) s_accounts[name] = new Account { Password = name, Activated = true };
+                            return Result(0, name, name);
+                        }
                     case "/activate":
                         if (!s_accounts.TryGetValue(Field(f, "user"), out acc)) return Result(ErrCode.CAS_ERR_NO_ACCOUNT);
                         if (Field(f, "cdkey") != CdKey) return Result(ErrCode.CAS_ERR_CDKEY_INVALID);

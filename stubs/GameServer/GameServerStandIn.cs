@@ -3,15 +3,19 @@
 // lists, written and read with SysUtils.StreamByteWriter/Reader), and a text gateway that answers
 // "svrlist" with the game server's address (what TextSock asks for). It answers enough for
 // NetManager's connect, login, role choice, enter-scene and reconnect paths: one role, one scene, three
-// objects with properties and records, custom message 212 (server ready) and 11 (heartbeat reply).
+// objects with the properties and records the client reads, custom message 212 (server ready), 11
+// (heartbeat reply) and 365 (day or night, when the client is ready). The scene's type, the NPCs'
+// levels and the forces come from the config tables (assets/Resources/Config).
 // A role stays in its scene when its connection drops: the account's next login puts it back there.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using BrilaNo;
 using SysUtils;
 
@@ -19,7 +23,13 @@ namespace GameServerStandIns
 {
     public class GameServerStandIn
     {
-        private static readonly object[][] PropTable =
+        /// <summary>The combat stats BattleFormula reads (Int properties).</summary>
+        private static readonly string[] BattleStats =
+        {
+            "FightingCapacity", "Hit", "HitAdd", "Dodge", "DodgeAdd", "Cri", "CritAdd", "CriDef", "CriDefAdd", "Def", "DefAdd",
+            "WindAtk", "WindDef", "ThunderAtk", "ThunderDef", "SoilAtk", "SoilDef", "WaterAtk", "WaterDef", "FireAtk", "FireDef",
+        };
+        private static readonly object[][] PropTable = new object[][]
         {
             new object[] { "ID", VarType.Int }, new object[] { "SceneType", VarType.Int },
             new object[] { "Resource", VarType.String }, new object[] { "Type", VarType.Int },
@@ -29,11 +39,38 @@ namespace GameServerStandIns
             new object[] { "HpRatio", VarType.Float }, new object[] { "Dead", VarType.Int },
             new object[] { "RGuid", VarType.Int64 }, new object[] { "Account", VarType.String },
             new object[] { "Script", VarType.String }, new object[] { "NpcType", VarType.Int },
-        };
+            new object[] { "Hp", VarType.Int64 }, new object[] { "MaxHp", VarType.Int64 },
+            new object[] { "CurState", VarType.Int }, new object[] { "Force", VarType.Int },
+            new object[] { "PKStatus", VarType.Int }, new object[] { "DefaultHide", VarType.Int },
+            new object[] { "GrayStatus", VarType.Int }, new object[] { "TeamID", VarType.Int },
+            new object[] { "GuildGuid", VarType.Int64 }, new object[] { "ForceState", VarType.Int },
+            // Items and views (containers).
+            new object[] { "Amount", VarType.Int }, new object[] { "UniqueID", VarType.String },
+            new object[] { "BindStatus", VarType.Int }, new object[] { "LockedSize", VarType.Int },
+            new object[] { "ActionState", VarType.Int },
+        }.Concat(BattleStats.Select(stat => new object[] { stat, VarType.Int })).ToArray();
         private static readonly object[][] RecTable =
         {
-            new object[] { "buff_rec", new[] { VarType.Int64, VarType.Int64, VarType.Int } },
-            new object[] { "QuestRecord", new[] { VarType.Int, VarType.Int } },
+            // Buff id, unique id, columns 2, 3 and 5 that the client does not read, end time (server
+            // ms), layers, value.
+            new object[] { "buff_rec", new[] { VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int, VarType.Word, VarType.Float } },
+            // Quest id, state, flag, step (criteria) id, next talk quest, loop quest, scene id, x, y, z.
+            new object[] { "QuestRecord", new[] { VarType.Int64, VarType.Byte, VarType.Byte, VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int, VarType.Float, VarType.Float, VarType.Float } },
+            // Criteria id, state, progress, total, quest id, team state, description key.
+            new object[] { "QuestCriteriaRecord", new[] { VarType.Int64, VarType.Byte, VarType.Word, VarType.Word, VarType.Int64, VarType.Int, VarType.String } },
+            // Quest id, loop quest id.
+            new object[] { "QuestAcceptRecord", new[] { VarType.Int64, VarType.Int64 } },
+            // Criteria id, scene id, npc id, x, y, z.
+            new object[] { "QuestFlowNpcRecord", new[] { VarType.Int64, VarType.Int, VarType.Int64, VarType.Float, VarType.Float, VarType.Float } },
+            // Cooldown type, last use, end and total time (ms).
+            new object[] { "cool_down_rec", new[] { VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int64 } },
+            // Buff id, shield amount.
+            new object[] { "damage_absorb_rec", new[] { VarType.Int64, VarType.Int } },
+            // Member guid, name, sex, level, fight value, online state, scene, job, vip level, main
+            // scene, offline time, follow target, skill genre, fashion.
+            new object[] { "team_rec", new[] { VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int64, VarType.Int64, VarType.Int, VarType.String } },
+            // Item id, count.
+            new object[] { "item_drop_record", new[] { VarType.Int64, VarType.Int64 } },
         };
 
         public static readonly ObjID PlayerId = new ObjID(1, 1);
@@ -44,6 +81,11 @@ namespace GameServerStandIns
         public readonly List<string> Roles = new List<string> { "StandInRole" };
         /// <summary>Ids of the client messages received, in order.</summary>
         public readonly List<int> Received = new List<int>();
+        /// <summary>
+        /// The client messages received, in order, with their arguments: a custom message's values,
+        /// for the other messages the body after the id as one user-data value. Locked with Received.
+        /// </summary>
+        public readonly List<KeyValuePair<int, VarList>> ReceivedArgs = new List<KeyValuePair<int, VarList>>();
 
         private TcpListener m_listener;
         private TcpListener m_gateway;
@@ -152,7 +194,18 @@ namespace GameServerStandIns
                     if (body == null || body.Length == 0) break;
                     StreamByteReader r = new StreamByteReader(body, 0, body.Length);
                     int id = (int)r.ReadUInt8();
-                    lock (Received) Received.Add(id);
+                    VarList args = new VarList();
+                    if (id == GlobalClineMsgId.CLIENT_CUSTOM)
+                    {
+                        StreamByteReader values = new StreamByteReader(body, 1, body.Length - 1);
+                        values.ReadVarList(args, values.ReadInt16());
+                    }
+                    else args.AddUserData(body.Skip(1).ToArray());
+                    lock (Received)
+                    {
+                        Received.Add(id);
+                        ReceivedArgs.Add(new KeyValuePair<int, VarList>(id, args));
+                    }
                     switch (id)
                     {
                         case GlobalClineMsgId.CLIENT_LOGIN: account = Login(stream, r); break;
@@ -168,14 +221,16 @@ namespace GameServerStandIns
                             SendRoles(stream);
                             break;
                         case GlobalClineMsgId.CLIENT_CUSTOM:
-                            r.ReadInt16();
-                            if (r.GetRemain() > 0 && r.ReadVar().GetInt() == 4) Send(stream, Custom(11));
+                            if (args.GetCount() > 0 && args.GetInt(0) == 4) Send(stream, Custom(11));
                             break;
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
-                        // The scene's other objects come once the client has loaded the scene.
+                        // The scene's other objects come once the client has loaded the scene: a monster
+                        // of a force hostile to the role's and a task NPC of a friendly one (force table),
+                        // then the scene's day or night (scene table; 0 there is day).
                         case GlobalClineMsgId.CLIENT_READY:
-                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster);
-                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc);
+                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster, RoleForceRelation("Hostile"));
+                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc, RoleForceRelation("Friendly"));
+                            Send(stream, Custom(365, 2, Math.Max((int)DayNightType.DayNightType_Day, Convert.ToInt32(ConfigValue("scene", SceneId, "DayOrNight"))), 0));
                             break;
                     }
                 }
@@ -247,27 +302,65 @@ namespace GameServerStandIns
             Send(stream, Body(GlobalServerMsg.SERVER_ENTRY_SCENE, w =>
             {
                 w.WriteObject(PlayerId);
-                Props(w, "ID", SceneId, "SceneType", 1, "Resource", SceneResource);
+                Props(w, "ID", SceneId, "SceneType", ConfigValue("scene", SceneId, "SceneType"), "Resource", SceneResource);
             }));
-            AddObject(stream, PlayerId, 2, 10001L, PlayerResource, role, account);
+            AddObject(stream, PlayerId, 2, 10001L, PlayerResource, role, account, string.Empty, 0, RoleForce());
+            // A buff for 30 s from now and a quest being done in this scene.
             VarList buff = new VarList();
-            buff.AddInt64(1001); buff.AddInt64(1); buff.AddInt(30);
+            buff.AddInt64(1001); buff.AddInt64(1); buff.AddInt64(0); buff.AddInt64(0);
+            buff.AddInt64(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 30000); buff.AddInt(0); buff.AddInt(1); buff.AddFloat(0f);
             Send(stream, RecordAddRow(PlayerId, "buff_rec", buff));
             VarList quest = new VarList();
-            quest.AddInt(100); quest.AddInt(1);
+            quest.AddInt64(100); quest.AddInt((int)Quest.STATE.QUEST_STATE_DOING); quest.AddInt(0); quest.AddInt64(0); quest.AddInt64(0);
+            quest.AddInt64(0); quest.AddInt(SceneId); quest.AddFloat(0f); quest.AddFloat(0f); quest.AddFloat(0f);
             Send(stream, RecordAddRow(PlayerId, "QuestRecord", quest));
             Send(stream, Custom(212));
         }
 
-        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script = "", int npcType = 0)
+        /// <summary>
+        /// An object at full health. An NPC (npcType > 0) is fighting (CurState ATTACK; ALERT would want the alert effect, which assets lack) and has the npc
+        /// table's level; the role is level 10. Health and the combat stats grow with the level.
+        /// </summary>
+        private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script, int npcType, int force)
         {
+            string npcLevel = npcType > 0 ? ConfigValue("npc", config, "Level") : null;
+            int level = npcLevel != null ? Convert.ToInt32(npcLevel) : 10;
+            List<object> props = new List<object> { "Type", type, "ConfigID", config, "Resource", resource, "Name", name, "Level", level,
+                "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account, "Script", script, "NpcType", npcType,
+                "Hp", level * 100L, "MaxHp", level * 100L, "CurState", npcType > 0 ? (int)GameDefine.WarkLogicState.ATTACK : 0, "Force", force,
+                "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
+            foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
             Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
                 w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f); w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f);
-                Props(w, "Type", type, "ConfigID", config, "Resource", resource, "Name", name, "Level", 10,
-                    "Sex", 1, "Job", 1, "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", (long)ident.m_nIdent, "Account", account, "Script", script, "NpcType", npcType);
+                Props(w, props.ToArray());
             }));
+        }
+
+        /// <summary>The role's force: the force table's first.</summary>
+        private static int RoleForce()
+        {
+            return Convert.ToInt32(ConfigTable("force").First().Attribute("ID").Value);
+        }
+
+        /// <summary>The first force that the role's force lists as relation ("Hostile", "Friendly").</summary>
+        private static int RoleForceRelation(string relation)
+        {
+            return Convert.ToInt32(ConfigValue("force", RoleForce(), relation).Split(',')[0]);
+        }
+
+        /// <summary>The rows of a config table (assets/Resources/Config/table.xml).</summary>
+        private static IEnumerable<XElement> ConfigTable(string table)
+        {
+            return XDocument.Load(Path.Combine(UnityEngine.Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements();
+        }
+
+        /// <summary>The attribute of the config table's row with that ID, or null.</summary>
+        private static string ConfigValue(string table, object id, string attribute)
+        {
+            XElement row = ConfigTable(table).FirstOrDefault(e => (string)e.Attribute("ID") == id.ToString());
+            return row == null ? null : (string)row.Attribute(attribute);
         }
 
         #region messages (public for tests)
@@ -296,7 +389,8 @@ namespace GameServerStandIns
                 w.WriteUInt16((uint)RecIndex(rec));
                 w.WriteInt32(-1);
                 w.WriteUInt16(1);
-                for (int i = 0; i < row.GetCount(); ++i) w.WriteValue(row.GetVar(i));
+                int[] cols = (int[])RecTable[RecIndex(rec)][1];
+                for (int i = 0; i < row.GetCount(); ++i) w.WriteValue(TypedVar(cols[i], row.GetVar(i).Data));
             });
         }
 
@@ -309,7 +403,7 @@ namespace GameServerStandIns
                 w.WriteUInt16(1);
                 w.WriteInt32(row);
                 w.WriteUInt8((uint)col);
-                w.WriteValue(value);
+                w.WriteValue(TypedVar(((int[])RecTable[RecIndex(rec)][1])[col], value.Data));
             });
         }
 
@@ -323,6 +417,9 @@ namespace GameServerStandIns
             {
                 if (o is int) args.AddInt((int)o);
                 else if (o is long) args.AddInt64((long)o);
+                else if (o is float) args.AddFloat((float)o);
+                else if (o is double) args.AddDouble((double)o);
+                else if (o is bool) args.AddBool((bool)o);
                 else if (o is ObjID) args.AddObject((ObjID)o);
                 else args.AddString(o.ToString());
             }
@@ -357,6 +454,8 @@ namespace GameServerStandIns
             if (type == VarType.Int64) return new Var(type, Convert.ToInt64(value));
             if (type == VarType.Int) return new Var(type, Convert.ToInt32(value));
             if (type == VarType.Float) return new Var(type, Convert.ToSingle(value));
+            if (type == VarType.Byte) return new Var(type, Convert.ToByte(value));
+            if (type == VarType.Word) return new Var(type, Convert.ToInt16(value));
             return new Var(type, value.ToString());
         }
 
