@@ -394,6 +394,11 @@ namespace GameServerStandIns
             });
         }
 
+        public static byte[] RecordRemoveRow(ObjID owner, string rec, int row)
+        {
+            return Body(GlobalServerMsg.SERVER_RECORD_DELROW, w => { w.WriteObject(owner); w.WriteUInt16((uint)RecIndex(rec)); w.WriteInt32(row); });
+        }
+
         public static byte[] RecordGrid(ObjID owner, string rec, int row, int col, Var value)
         {
             return Body(GlobalServerMsg.SERVER_RECORD_GRID, w =>

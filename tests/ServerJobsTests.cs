@@ -1,0 +1,221 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using GameServerStandIns;
+using SysUtils;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// What the game server and account stand-ins send reaches the game's own code, and what the game
+// sends reaches them: in the guide scene of the shared boot, and against the account service.
+[Collection("Game")]
+public class ServerJobsTests
+{
+    static readonly ObjID Monster = new ObjID(2, 1), TaskNpc = new ObjID(3, 1);
+    readonly GameFixture fixture;
+
+    public ServerJobsTests(GameFixture fixture) { this.fixture = fixture; }
+
+    static string ConfigId(string table)
+    {
+        return XDocument.Load(Path.Combine(Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements().First().Attribute("ID").Value;
+    }
+
+    static VarList Row(params object[] values)
+    {
+        VarList row = new VarList();
+        foreach (object v in values)
+            if (v is float) row.AddFloat((float)v);
+            else row.AddInt64(Convert.ToInt64(v));
+        return row;
+    }
+
+    static void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 10)); }
+
+    // J18: when the client is ready in the guide scene the server sends the day or night (365);
+    // WeatherManager raises SceneLoaded, the loading panel closes and the delayed panels open.
+    [Fact]
+    public void TheDayNightMessageOnReadyClosesTheLoadingPanelAndOpensTheDelayedPanels()
+    {
+        // Unity's game scene holds the object with SceneLoaded; until the host builds it (issue 17),
+        // it is put here, and the client is made ready again by a reconnect, as the boot makes it.
+        GameObject sceneObject = UnityEngine.Object.FindObjectOfType<SceneLoaded>() == null ? new GameObject("SceneLoaded", typeof(SceneLoaded)) : null;
+        try
+        {
+            fixture.StandIns.Game.DropClients();
+            Until(() => !GUIManager.Instance.InShow("LoadingPanel") && GUIManager.Instance.HasView("JoyStickPanel"));
+            Assert.Equal(2, NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType"));
+            Assert.True(GUIManager.Instance.HasView("MainPanel"));
+            Until(() => UnitObjectManager.Instance.mRoleObject != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null);
+        }
+        finally
+        {
+            if (sceneObject != null) UnityEngine.Object.Destroy(sceneObject);
+        }
+    }
+
+    // J22: the monster is of a force hostile to the role's and fighting: the area query finds it;
+    // the task NPC's force is friendly. Its plate is full.
+    [Fact]
+    public void TheMonsterIsAnEnemyOfTheRoleWithAFullPlate()
+    {
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
+        var enemies = UnitObjectManager.Instance.GetEnemysInCircle(role, role.Position, Vector3.forward, 20f, 0f);
+        Assert.Contains(monster, enemies);
+        Assert.DoesNotContain(UnitObjectManager.Instance.FindUnitObject(TaskNpc), enemies);
+        GameFixture.Tick(2);
+        Assert.Equal(1f, monster.HudComponent.transform.Find("HpBg/Hp").GetComponent<Image>().fillAmount);
+    }
+
+    // J29: a buff_rec row becomes a buff with its time left, layers and value.
+    [Fact]
+    public void ABuffRowBecomesABuff()
+    {
+        BuffComponent buffs = UnitObjectManager.Instance.mRoleObject.BuffComponent;
+        int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("buff_rec");
+        long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(ConfigId("buff"), 77, 0, 0, end, 0, 2, 3.7f)));
+        try
+        {
+            Until(() => buffs.GetBuff(77L) != null);
+            IBuff buff = buffs.GetBuff(77L);
+            Assert.Equal(long.Parse(ConfigId("buff")), buff.mBuffId);
+            Assert.Equal(2, buff.Lay);
+            Assert.Equal(3, buff.BuffValue);
+            Assert.InRange(buff.ContinueTime, 55f, 60f);
+        }
+        finally
+        {
+            fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "buff_rec", rows));
+            Until(() => buffs.GetBuff(77L) == null);
+        }
+    }
+
+    // J40: a QuestRecord row becomes a quest with its state, step, scene and place.
+    [Fact]
+    public void AQuestRowBecomesAQuest()
+    {
+        long questId = long.Parse(ConfigId("quest"));
+        int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("QuestRecord");
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "QuestRecord",
+            Row(questId, (int)Quest.STATE.QUEST_STATE_DOING, 0, 5, 0, 0, 10610000, 1.5f, 0f, -2.5f)));
+        try
+        {
+            Until(() => QuestData.GetOneServerData(questId) != null);
+            QuestDataItem quest = QuestData.GetOneServerData(questId);
+            Assert.Equal((int)Quest.STATE.QUEST_STATE_DOING, quest.taskState);
+            Assert.Equal(5, quest.subTaskId);
+            Assert.Equal(10610000, quest.sceneId);
+            Assert.Equal(new[] { 1.5f, -2.5f }, new[] { quest.x, quest.z });
+        }
+        finally
+        {
+            fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "QuestRecord", rows));
+            Until(() => QuestData.GetOneServerData(questId) == null);
+        }
+    }
+
+    // J28: a skill's windup (701, kind 1) turns the NPC to the angle the server gives, a float.
+    [Fact]
+    public void ASkillWindupTurnsTheNpcToTheServersAngle()
+    {
+        IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
+        Quaternion before = monster.Rotation;
+        fixture.StandIns.Game.Push(GameServerStandIn.Custom(701, 1, 0L, 0L, Monster, 1.5f, 0));
+        try
+        {
+            Until(() => Mathf.Abs(monster.Rotation.eulerAngles.y - 1.5f * Mathf.Rad2Deg) < 0.01f);
+        }
+        finally
+        {
+            monster.Rotation = before;
+        }
+    }
+
+    // J14: a command carries its arguments to the server, typed.
+    [Fact]
+    public void ACommandCarriesItsArgumentsToTheServer()
+    {
+        GameCommand.RequestNpcCustomMove(Monster, 3, 1.5f, -2.25f);
+        VarList sent = null;
+        Until(() =>
+        {
+            lock (fixture.StandIns.Game.Received)
+                sent = fixture.StandIns.Game.ReceivedArgs.Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 302).Select(m => m.Value).LastOrDefault();
+            return sent != null;
+        });
+        Assert.Equal(5, sent.GetCount());
+        Assert.Equal(Monster, sent.GetObject(1));
+        Assert.Equal(3, sent.GetInt(2));
+        Assert.Equal(VarList.VarType.TYPE_FLOAT, sent.GetType(3));
+        Assert.Equal(new[] { 1.5f, -2.25f }, new[] { sent.GetFloat(3), sent.GetFloat(4) });
+    }
+}
+
+// J10, J51: account actions through LoginManager and FacebookManager against the account service.
+public class AccountJobsTests : IDisposable
+{
+    readonly AccountServiceStandIn accounts = AccountServiceStandIn.Start();
+    readonly ServerStatusStandIn status = ServerStatusStandIn.Start("127.0.0.1", 1);
+    readonly string[] paths = { GlobalData.RetrieveServerPath, GlobalData.FaceBookVertifyPath, GlobalData.ServerStatusPath };
+    object tip, succeeded;
+
+    public AccountJobsTests()
+    {
+        EngineLoop.Reset();
+        GlobalData.RetrieveServerPath = accounts.Url + "retrieve";
+        GlobalData.FaceBookVertifyPath = accounts.Url + "facebook";
+        GlobalData.ServerStatusPath = status.Url;
+        GameObject launch = new GameObject("Launch");
+        launch.AddComponent<ClientEventManager>();
+        launch.AddComponent<GUIManager>();
+        launch.AddComponent<ServerStatusManager>();
+        launch.AddComponent<LoginManager>();
+        launch.AddComponent<FacebookManager>();
+        ClientEventManager.Instance.AddEventListener("TipsPanel_ShowTip", o => tip = o ?? "");
+    }
+
+    public void Dispose()
+    {
+        Facebook.Unity.FB.LogOut();
+        accounts.Stop();
+        status.Stop();
+        GlobalData.RetrieveServerPath = paths[0];
+        GlobalData.FaceBookVertifyPath = paths[1];
+        GlobalData.ServerStatusPath = paths[2];
+        EngineLoop.Reset();
+    }
+
+    void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 5)); }
+
+    [Fact]
+    public void RecoveringAnAccountsPasswordSucceedsAndAnUnknownAccountIsRefused()
+    {
+        ClientEventManager.Instance.AddEventListener("Retrieve_Succeed", o => succeeded = true);
+        LoginManager.Instance.Retrieve("nobody", "nobody@example.com");
+        Until(() => tip != null);
+        Assert.Null(succeeded);
+
+        LoginManager.Instance.Retrieve("standin", "standin@example.com");
+        Until(() => succeeded != null);
+    }
+
+    [Fact]
+    public void TheFacebookUsersLoginSucceedsAndAnotherTokenIsRefused()
+    {
+        ClientEventManager.Instance.AddEventListener("FaceBook_Succeed", o => succeeded = o);
+        LoginManager.Instance.LoginFb("someone-else");
+        Until(() => tip != null);
+        Assert.Null(succeeded);
+
+        object account = null;
+        ClientEventManager.Instance.AddEventListener("Login_Account_Succeed", o => account = o);
+        FacebookManager.Instance.FBLogin();
+        Until(() => account != null);
+        Assert.Equal("fb" + Facebook.Unity.AccessToken.LocalUserId, ((LoginManager.Data)succeeded).Account);
+        Assert.Same(succeeded, account);
+    }
+}
