@@ -2,8 +2,7 @@
 // be had: an HttpListener on 127.0.0.1 answering the form POSTs and GETs with LoginManager's JSON
 // {"ErrCode":..,"Data":{"Prefix","Account","Password","Code"}}. Paths: /login (user, pass),
 // /register (name, pass, email), /retrieve (name), /visitors, /facebook?token= (the Facebook
-// stand-in's local user),
-// /activate (user, cdkey). An account it holds logs in; a wrong password answers
+// stand-in's local user), /activate (user, cdkey). An account it holds logs in; a wrong password answers
 // CAS_ERR_ACCOUNT_PSWD, an account not yet activated CAS_ERR_ACCOUNT_FORBID. Data.Code is the
 // login string the game server stand-in then accepts.
 using System;

@@ -318,8 +318,9 @@ namespace GameServerStandIns
         }
 
         /// <summary>
-        /// An object at full health. An NPC (npcType > 0) is fighting (CurState ATTACK; ALERT would want the alert effect, which assets lack) and has the npc
-        /// table's level; the role is level 10. Health and the combat stats grow with the level.
+        /// An object at full health. An NPC (npcType > 0) is fighting (CurState ATTACK, so that it can
+        /// be targeted) and has the npc table's level; the role is level 10. Health and the combat
+        /// stats grow with the level.
         /// </summary>
         private void AddObject(NetworkStream stream, ObjID ident, int type, long config, string resource, string name, string account, string script, int npcType, int force)
         {
