@@ -1,18 +1,36 @@
 // Stands in for the Unity engine (UnityEngine): Resources, TextAsset, AssetBundle and their requests, read
 // from the repository's assets/ folder.
 // Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
-// .prefab, then the name with no extension (names match exactly, else ignoring case). A data file loads as a
-// TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
+// .prefab, then .asset, then the name with no extension (names match exactly, else ignoring case). A data file
+// loads as a TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
 // GameObject of that name, outside the scene, for Instantiate to copy. An empty .prefab file (or a folder) is
-// an empty GameObject. Otherwise each line of the file names one object and the components to add to it,
-// separated by spaces: its path under the root ("." for the root itself; missing parents are made), then the
-// component type names (UnityEngine.*, UnityEngine.UI.* or the game's, by short name), e.g.
-//     . RectTransform
+// an empty GameObject. Otherwise each line of the file names one object and what to put on it, in tokens
+// separated by spaces or tabs (a token in double quotes may hold spaces): its path under the root ("." for
+// the root itself; missing parents are made), then the component type names to add (UnityEngine.*,
+// UnityEngine.UI.* or the game's, by short name), `tag=NAME` to set the object's tag, and
+// `Type.member=value` to set a field or property of a component of that type added on this or an earlier
+// line of the object, e.g.
+//     . Camera tag=MainCamera Camera.farClipPlane=300
 //     Frame/Name RectTransform Text
+//     "Bip001/Bip001 Pelvis" Transform
+//     . PrefabsCollector PrefabsCollector.prefabs=UI/A,UI/B
+// A value is read by the member's type: a UnityEngine.Object is the resource at that Resources path (an
+// array or list of them: paths separated by ","), numbers, bool, string and enums are parsed from the text,
+// a list or array of those has its items separated by "," (a list of lists or of serializable classes: by
+// ";"), a serializable class or struct (Vector3 too) has its fields' values in declaration order separated
+// by "|".
+// A .asset file is a ScriptableObject: its first line the type name, then one `member=value` line per field
+// (values as above), e.g.
+//     SceneDecData
+//     SceneWidth=4
+//     DecDataList=0,1;0,0
 // Other asset types (textures, sounds) are not stored: they load as null.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -93,6 +111,11 @@ namespace UnityEngine
                 if (Resolve(baseDir, name, true) != null)
                     return GameObject.NewAsset(Path.GetFileName(name.TrimEnd('/')));
             }
+            if (Wants(type, typeof(ScriptableObject)))
+            {
+                string asset = Resolve(baseDir, name + ".asset", false);
+                if (asset != null) return LoadScriptable(asset);
+            }
             if (Wants(type, typeof(TextAsset)))
             {
                 string f = Resolve(baseDir, name, false);
@@ -115,6 +138,8 @@ namespace UnityEngine
         {
             if (file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(GameObject)) ? LoadPrefab(file) : null;
+            if (file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(ScriptableObject)) ? LoadScriptable(file) : null;
             return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
         }
 
@@ -124,8 +149,8 @@ namespace UnityEngine
             GameObject root = GameObject.NewAsset(Path.GetFileNameWithoutExtension(file));
             foreach (string line in File.ReadAllLines(file))
             {
-                string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length == 0) continue;
+                List<string> parts = Tokens(line);
+                if (parts.Count == 0) continue;
                 Transform t = root.transform;
                 if (parts[0] != ".")
                     foreach (string n in parts[0].Split('/'))
@@ -139,15 +164,115 @@ namespace UnityEngine
                         t = child;
                     }
                 GameObject go = t.gameObject;
-                for (int i = 1; i < parts.Length; i++)
+                for (int i = 1; i < parts.Count; i++)
                 {
-                    Type c = typeof(GameObject).Assembly.GetType(parts[i]) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + parts[i])
-                        ?? typeof(GameObject).Assembly.GetType("UnityEngine.UI." + parts[i]);
-                    if (c == null) Debug.LogError("Prefab " + file + ": no component type " + parts[i]);
-                    else go.AddComponent(c);
+                    int eq = parts[i].IndexOf('=');
+                    if (parts[i].StartsWith("tag=", StringComparison.Ordinal)) go.tag = parts[i].Substring(4);
+                    else if (eq > 0)
+                    {
+                        string target = parts[i].Substring(0, eq);
+                        int dot = target.LastIndexOf('.');
+                        Type c = dot > 0 ? ComponentType(target.Substring(0, dot)) : null;
+                        Component comp = c != null ? go.GetComponent(c) : null;
+                        if (comp == null) Debug.LogError("Prefab " + file + ": no component for " + parts[i]);
+                        else SetMember(comp, target.Substring(dot + 1), parts[i].Substring(eq + 1), file);
+                    }
+                    else
+                    {
+                        Type c = ComponentType(parts[i]);
+                        if (c == null) Debug.LogError("Prefab " + file + ": no component type " + parts[i]);
+                        else go.AddComponent(c);
+                    }
                 }
             }
             return root;
+        }
+
+        static Type ComponentType(string name)
+        {
+            Assembly a = typeof(GameObject).Assembly;
+            return a.GetType(name) ?? a.GetType("UnityEngine." + name) ?? a.GetType("UnityEngine.UI." + name);
+        }
+
+        // A line's tokens: separated by spaces or tabs, a double-quoted token may hold them.
+        static List<string> Tokens(string line)
+        {
+            var tokens = new List<string>();
+            var cur = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char ch in line)
+            {
+                if (ch == '"') { quoted = !quoted; any = true; }
+                else if (!quoted && (ch == ' ' || ch == '\t'))
+                {
+                    if (any) tokens.Add(cur.ToString());
+                    cur.Length = 0;
+                    any = false;
+                }
+                else { cur.Append(ch); any = true; }
+            }
+            if (any) tokens.Add(cur.ToString());
+            return tokens;
+        }
+
+        // A ScriptableObject from a .asset file (format in the header comment).
+        static ScriptableObject LoadScriptable(string file)
+        {
+            string[] lines = File.ReadAllLines(file);
+            ScriptableObject so = lines.Length > 0 ? ScriptableObject.CreateInstance(lines[0].Trim()) : null;
+            if (so == null) { Debug.LogError("Asset " + file + ": no ScriptableObject type"); return null; }
+            so.name = Path.GetFileNameWithoutExtension(file);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                int eq = lines[i].IndexOf('=');
+                if (eq > 0) SetMember(so, lines[i].Substring(0, eq).Trim(), lines[i].Substring(eq + 1).Trim(), file);
+            }
+            return so;
+        }
+
+        const BindingFlags MemberFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static void SetMember(object target, string member, string text, string file)
+        {
+            FieldInfo f = target.GetType().GetField(member, MemberFlags);
+            PropertyInfo p = f == null ? target.GetType().GetProperty(member, MemberFlags) : null;
+            if (f == null && (p == null || !p.CanWrite)) { Debug.LogError(file + ": " + target.GetType().Name + " has no member " + member); return; }
+            if (f != null) f.SetValue(target, ParseValue(text, f.FieldType));
+            else p.SetValue(target, ParseValue(text, p.PropertyType));
+        }
+
+        static Type ItemType(Type t)
+        {
+            if (t.IsArray) return t.GetElementType();
+            return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+        }
+
+        static bool IsPlain(Type t) { return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t); }
+
+        static object ParseValue(string text, Type t)
+        {
+            if (typeof(Object).IsAssignableFrom(t)) return Resources.Load(text, t);
+            if (t == typeof(string)) return text;
+            if (t.IsEnum) return Enum.Parse(t, text, true);
+            if (t.IsPrimitive) return Convert.ChangeType(text, t, CultureInfo.InvariantCulture);
+            Type item = ItemType(t);
+            if (item != null)
+            {
+                char sep = IsPlain(item) ? ',' : ';';
+                string[] texts = text.Length == 0 ? new string[0] : text.Split(sep);
+                IList list = t.IsArray ? (IList)Array.CreateInstance(item, texts.Length) : (IList)Activator.CreateInstance(t);
+                for (int i = 0; i < texts.Length; i++)
+                {
+                    object v = ParseValue(texts[i].Trim(), item);
+                    if (t.IsArray) list[i] = v; else list.Add(v);
+                }
+                return list;
+            }
+            object o = Activator.CreateInstance(t, true);
+            FieldInfo[] fields = t.GetFields(BindingFlags.Instance | BindingFlags.Public);
+            string[] values = text.Split('|');
+            for (int i = 0; i < fields.Length && i < values.Length; i++) fields[i].SetValue(o, ParseValue(values[i].Trim(), fields[i].FieldType));
+            return o;
         }
     }
 
