@@ -1,6 +1,6 @@
 // The start. Unity is not to be had, so this does the host's part and no more: it builds the first
 // scene as Unity would load it (the Launch object with Updater, and the UIRoot hierarchy the managers
-// look up, and the login scene's objects when that scene loads), then runs the engine stand-in's frame
+// look up, and the login and game scenes' objects when those scenes load), then runs the engine stand-in's frame
 // loop until the game quits, or for --frames N frames. --stand-ins first starts the server stand-ins
 // on the ports the assets' Config.json names (account 8781, status 8782) and 8783/8784 (game, gateway).
 using System;
@@ -62,18 +62,31 @@ public static class FirstScene
         Child(loading, "Slider").AddComponent<Slider>();
         Label(Child(cb, "ConnectingText"), "Text");
         Child(canvasExtend, "HUD").AddComponent<Canvas>();
-        Child(uiRoot, "UICamera").AddComponent<Camera>();
+        // A UI camera looks at the canvases from in front of their plane, one unit a pixel.
+        Camera uiCamera = Child(uiRoot, "UICamera").AddComponent<Camera>();
+        uiCamera.transform.localPosition = new Vector3(0f, 0f, -100f);
+        uiCamera.orthographic = true;
+        uiCamera.orthographicSize = Screen.height / 2f;
         Child(canvasExtend, "HUDNum").AddComponent<Canvas>();
+        GameObject status = Child(canvasExtend, "Status");
+        status.AddComponent<Text>();
+        status.AddComponent<Status>();
 
         GameObject launch = new GameObject("Launch");
         launch.AddComponent<Updater>();
         return launch;
     }
 
-    // The login scene: the role and camera nodes and the LoginLoaded script that fills them.
+    // The login scene: the role and camera nodes and the LoginLoaded script that fills them. A game
+    // scene: its object with DayNight and SceneLoaded.
     static void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
     {
-        if (scene.name != SceneDefine.Scene_Login) return;
+        if (scene.name == SceneDefine.Scene_Loading) return;
+        if (scene.name != SceneDefine.Scene_Login)
+        {
+            new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
+            return;
+        }
         GameObject root = new GameObject("Root");
         Child(root, "Role911");
         Child(root, "Camera911");

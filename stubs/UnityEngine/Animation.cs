@@ -1,7 +1,10 @@
 // Stands in for the Unity engine's animation module: Animator and its state info, controllers,
 // StateMachineBehaviour, AnimationCurve, Keyframe and Gradient. Nothing is posed or blended; the
 // Animator keeps its parameters and the state last played on each layer, whose normalized time
-// runs with the clock over a plain length of one second. Curves and gradients evaluate for real.
+// runs with the clock over a plain length of one second. A controller names its states and their
+// StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, and
+// a state played calls OnStateExit of the state left and OnStateEnter of the state entered. Curves
+// and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Animations;
@@ -12,6 +15,8 @@ namespace UnityEngine
 
     public class RuntimeAnimatorController : Object
     {
+        // State names in order (the first is the default) and the behaviour types on each.
+        internal readonly List<KeyValuePair<string, Type[]>> states = new List<KeyValuePair<string, Type[]>>();
     }
 
     public class AnimationClip : Object
@@ -111,8 +116,34 @@ namespace UnityEngine
         {
             if (layer < 0) layer = 0;
             LayerState s;
-            if (!layers.TryGetValue(layer, out s)) { s = new LayerState(); s.lastClock = Time.time; layers[layer] = s; }
+            if (!layers.TryGetValue(layer, out s))
+            {
+                s = new LayerState();
+                s.lastClock = Time.time;
+                layers[layer] = s;
+                if (layer == 0 && runtimeAnimatorController != null && runtimeAnimatorController.states.Count > 0)
+                {
+                    s.name = runtimeAnimatorController.states[0].Key;
+                    s.hash = StringToHash(s.name);
+                }
+            }
             return s;
+        }
+
+        readonly Dictionary<int, StateMachineBehaviour[]> behaviours = new Dictionary<int, StateMachineBehaviour[]>();
+
+        // The behaviours on the controller's state of that hash, made once for this Animator.
+        StateMachineBehaviour[] Behaviours(int hash)
+        {
+            StateMachineBehaviour[] list;
+            if (behaviours.TryGetValue(hash, out list)) return list;
+            list = new StateMachineBehaviour[0];
+            if (runtimeAnimatorController != null)
+                foreach (var st in runtimeAnimatorController.states)
+                    if (StringToHash(st.Key) == hash)
+                        list = Array.ConvertAll(st.Value, t => (StateMachineBehaviour)ScriptableObject.CreateInstance(t));
+            behaviours[hash] = list;
+            return list;
         }
 
         // The clock moves each layer's state on by the time passed since it was last looked at.
@@ -138,10 +169,13 @@ namespace UnityEngine
             LayerState s = Layer(layer);
             Advance(s);
             bool same = s.hash == stateNameHash;
+            int index = layer < 0 ? 0 : layer;
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, GetCurrentAnimatorStateInfo(index), index);
             s.hash = stateNameHash;
             s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, GetCurrentAnimatorStateInfo(index), index);
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }

@@ -408,13 +408,40 @@ namespace UnityEngine
         {
             get { return isDone ? m_Task.Result.headers : new Dictionary<string, string>(); }
         }
-        // Pictures are not decoded: an inert 2x2 texture.
+        // A texture of the downloaded picture's size (read from a PNG or JPEG header, else 2x2); pixels are not decoded.
         public Texture2D texture
         {
             get
             {
-                if (m_Texture == null) m_Texture = new Texture2D(2, 2);
+                if (m_Texture == null)
+                {
+                    int w = 2, h = 2;
+                    ImageSize(bytes, ref w, ref h);
+                    m_Texture = new Texture2D(w, h);
+                }
                 return m_Texture;
+            }
+        }
+
+        // PNG: the IHDR chunk's width and height; JPEG: the first start-of-frame segment's.
+        static void ImageSize(byte[] d, ref int w, ref int h)
+        {
+            if (d.Length >= 24 && d[0] == 0x89 && d[1] == 'P' && d[2] == 'N' && d[3] == 'G')
+            {
+                w = d[16] << 24 | d[17] << 16 | d[18] << 8 | d[19];
+                h = d[20] << 24 | d[21] << 16 | d[22] << 8 | d[23];
+                return;
+            }
+            if (d.Length < 4 || d[0] != 0xFF || d[1] != 0xD8) return;
+            for (int i = 2; i + 9 < d.Length && d[i] == 0xFF; i += 2 + (d[i + 2] << 8 | d[i + 3]))
+            {
+                byte m = d[i + 1];
+                if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
+                {
+                    h = d[i + 5] << 8 | d[i + 6];
+                    w = d[i + 7] << 8 | d[i + 8];
+                    return;
+                }
             }
         }
         public void Dispose() { if (!isDone) m_Abort.Cancel(); }

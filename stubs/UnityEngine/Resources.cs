@@ -1,7 +1,7 @@
 // Stands in for the Unity engine (UnityEngine): Resources, TextAsset, AssetBundle and their requests, read
 // from the repository's assets/ folder.
 // Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
-// .prefab, then .asset, then the name with no extension (names match exactly, else ignoring case). A data file
+// .prefab, then .asset, then .controller, then the name with no extension (names match exactly, else ignoring case). A data file
 // loads as a TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
 // GameObject of that name, outside the scene, for Instantiate to copy. An empty .prefab file (or a folder) is
 // an empty GameObject. Otherwise each line of the file names one object and what to put on it, in tokens
@@ -24,6 +24,10 @@
 //     SceneDecData
 //     SceneWidth=4
 //     DecDataList=0,1;0,0
+// A .controller file is an animator controller (RuntimeAnimatorController): one line a state, its name
+// then the StateMachineBehaviour types on it (the first state is the default), e.g.
+//     Idle IdleController
+//     Run RunController
 // Other asset types (textures, sounds) are not stored: they load as null.
 using System;
 using System.Collections;
@@ -115,6 +119,11 @@ namespace UnityEngine
             {
                 string asset = Resolve(baseDir, name + ".asset", false);
                 if (asset != null) return LoadScriptable(asset);
+            }
+            if (Wants(type, typeof(RuntimeAnimatorController)))
+            {
+                string controller = Resolve(baseDir, name + ".controller", false);
+                if (controller != null) return LoadController(controller);
             }
             if (Wants(type, typeof(TextAsset)))
             {
@@ -213,6 +222,26 @@ namespace UnityEngine
             }
             if (any) tokens.Add(cur.ToString());
             return tokens;
+        }
+
+        // An animator controller from a .controller file (format in the header comment).
+        static RuntimeAnimatorController LoadController(string file)
+        {
+            var c = new RuntimeAnimatorController { name = Path.GetFileNameWithoutExtension(file) };
+            foreach (string line in File.ReadAllLines(file))
+            {
+                List<string> parts = Tokens(line);
+                if (parts.Count == 0) continue;
+                var types = new List<Type>();
+                for (int i = 1; i < parts.Count; i++)
+                {
+                    Type t = ComponentType(parts[i]);
+                    if (t == null) Debug.LogError("Controller " + file + ": no behaviour type " + parts[i]);
+                    else types.Add(t);
+                }
+                c.states.Add(new KeyValuePair<string, Type[]>(parts[0], types.ToArray()));
+            }
+            return c;
         }
 
         // A ScriptableObject from a .asset file (format in the header comment).

@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The jobs that lean on the engine's part in the guide scene the shared boot reaches.
+[Collection("Game")]
+public class EngineJobsTests
+{
+    readonly GameFixture game;
+    public EngineJobsTests(GameFixture fixture) { game = fixture; }
+
+    // J24/J25: the game scene's SceneLoaded switches gravity on; the role stands on the colliders' ground box.
+    [Fact]
+    public void GravityIsOnAndTheRoleStandsOnTheGround()
+    {
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        Assert.True(GameFixture.TickUntil(() => NavMeshDataManager.Instance.ApplyGravity, 5));
+        GameFixture.Tick(30);
+        Assert.Equal(0f, role.Position.y, 3);
+    }
+
+    // J36: a name plate follows its unit across the screen.
+    [Fact]
+    public void ANamePlateMovesWithItsUnit()
+    {
+        IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
+        RectTransform plate = (RectTransform)npc.HudComponent.transform;
+        Vector3 was = npc.Position;
+        GameFixture.Tick(2);
+        Vector2 before = plate.anchoredPosition;
+        npc.transform.position = was + CameraManager.Instance.mCurrentCamera.transform.right * 2f;
+        GameFixture.Tick(2);
+        Vector2 after = plate.anchoredPosition;
+        npc.transform.position = was;
+        Assert.True(after.x - before.x > 10f, before + " -> " + after);
+    }
+
+    // J34: the game scene's camera is Camera.main and a quality level sets its far clip.
+    [Fact]
+    public void AQualityLevelSetsTheMainCamerasFarClip()
+    {
+        Camera main = Camera.main;
+        Assert.Same(CameraManager.Instance.mCurrentCamera, main);
+        QualityManager.Instance.SetDeviceQuality("Mid");
+        Assert.Equal(80f, main.farClipPlane);
+        QualityManager.Instance.SetDeviceQuality("High");
+        Assert.Equal(150f, main.farClipPlane);
+        QualityManager.Instance.SetDeviceQuality();
+    }
+
+    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell.
+    [Fact]
+    public void SceneDecDataAnswersPerCell()
+    {
+        Assert.Equal(2, DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)));
+        Assert.Equal(1, DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)));
+        Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
+    }
+
+    // J48: the voice engine starts on the first Init.
+    [Fact]
+    public void VoiceManagerInitSucceedsTheFirstTime()
+    {
+        VoiceManager voice = VoiceManager.Instance ?? new GameObject("Voice").AddComponent<VoiceManager>();
+        voice.Init("app", "key", "StandInRole");
+        Assert.EndsWith("/Res/VoiceMessage/", voice.MessagePath);
+        Assert.True(Directory.Exists(voice.MessagePath));
+    }
+
+    // J53: a downloaded 64x48 picture becomes a 64x48 sprite in the Image.
+    [Fact]
+    public void ADownloadedImageKeepsItsSize()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "engine-jobs-64x48.png");
+        byte[] png = { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R',
+            0, 0, 0, 64, 0, 0, 0, 48, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
+        File.WriteAllBytes(file, png);
+        GameObject go = new GameObject("WebImage", typeof(RectTransform));
+        HttpGetIma getter = go.AddComponent<HttpGetIma>();
+        getter.mIma = go.AddComponent<Image>();
+        getter.GetImaData("file://" + file);
+        Assert.True(GameFixture.TickUntil(() => getter.mIma.sprite != null, 5));
+        Assert.Equal(new Vector2(64f, 48f), getter.mIma.rectTransform.sizeDelta);
+        UnityEngine.Object.Destroy(go);
+        File.Delete(file);
+    }
+
+    // J58: the first scene's FPS label has started.
+    [Fact]
+    public void TheFpsLabelIsOnTheFirstScene()
+    {
+        Assert.NotNull(Status.Instance);
+        Assert.NotNull(Status.Instance.GetComponent<Text>());
+    }
+}
