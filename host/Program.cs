@@ -78,13 +78,17 @@ public static class FirstScene
     }
 
     // The login scene: the role and camera nodes and the LoginLoaded script that fills them. A game
-    // scene: its object with DayNight and SceneLoaded.
+    // scene: its object with DayNight and SceneLoaded, and its ground (a box whose top is y = 0), there
+    // when SceneLoaded.Start switches gravity on, before GameSceneManager loads the scene's colliders.
     static void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
     {
         if (scene.name == SceneDefine.Scene_Loading) return;
         if (scene.name != SceneDefine.Scene_Login)
         {
             new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
+            BoxCollider ground = new GameObject("Ground").AddComponent<BoxCollider>();
+            ground.size = new Vector3(1000f, 1f, 1000f);
+            ground.center = new Vector3(0f, -0.5f, 0f);
             return;
         }
         GameObject root = new GameObject("Root");

@@ -43,7 +43,7 @@ public partial class IUnitObject : MonoBehaviour
 	private QualityCulling.UnitObject qualityCulling;
 	private DropJumpOut dropJumpOutCom;
 	private bool mIsMoving;
-	public string MoveAni;
+	public string MoveAni = "Run";
 	private NpcItem mNpcConfigData;
 	public bool mIsFindingPath;
 	private ClientConstDefine.MOTION_MODE mCurrentMotionMode;

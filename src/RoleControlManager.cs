@@ -612,7 +612,7 @@ public class RoleControlManager : MonoBehaviour
 			float sqrDistance = mTempX * mTempX + mTempZ * mTempZ;
 			mRole.Move(mNextTargetPos, mMoveSpeed, true, false);
 
-			if (sqrDistance <= 0.3f)
+			if (sqrDistance > 0.3f)
 			{
 				mRole.IsMoving = true;
 				if (!mRole.AnimatorComponent.isRun && !mRole.AnimatorComponent.isSkillWind && !mRole.AnimatorComponent.isCarryWalk && !mRole.AnimatorComponent.isCarryIdle && !mRole.AnimatorComponent.isLiftState)

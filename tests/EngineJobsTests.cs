@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -11,14 +12,51 @@ public class EngineJobsTests
     readonly GameFixture game;
     public EngineJobsTests(GameFixture fixture) { game = fixture; }
 
-    // J24/J25: the game scene's SceneLoaded switches gravity on; the role stands on the colliders' ground box.
+    // The stick dragged by (dx, dy) pixels, as the JoyStickPanel's joystick is dragged; the frame rate the
+    // game's settings apply (PlayerPrefsManager.TargetFrameRate) is applied.
+    static ETCJoystick Drag(float dx, float dy)
+    {
+        PlayerPrefsManager.Instance.TargetFrameRate = PlayerPrefsManager.Instance.TargetFrameRate;
+        ETCJoystick stick = new GameObject("Stick", typeof(RectTransform)).AddComponent<ETCJoystick>();
+        stick.OnPointerDown(new PointerEventData(EventSystem.current) { position = new Vector2(100f, 100f) });
+        stick.OnDrag(new PointerEventData(EventSystem.current) { position = new Vector2(100f + dx, 100f + dy) });
+        return stick;
+    }
+
+    static void Release(ETCJoystick stick, Vector3 position, Quaternion rotation)
+    {
+        stick.OnPointerUp(new PointerEventData(EventSystem.current));
+        UnityEngine.Object.Destroy(stick.gameObject);
+        GameFixture.Tick(3);
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        role.Position = position;
+        role.Rotation = rotation;
+    }
+
+    // J24/J25: the game scene's SceneLoaded switches gravity on, which sets the role on the ground the
+    // physics queries find under it.
     [Fact]
     public void GravityIsOnAndTheRoleStandsOnTheGround()
     {
+        Assert.True(NavMeshDataManager.Instance.ApplyGravity);
+        Assert.Equal(0f, UnitObjectManager.Instance.mRoleObject.Position.y, 3);
+    }
+
+    // J23/J24: held to one side, the stick runs the role and turns it toward the stick's side of the view.
+    [Fact]
+    public void TheJoystickTurnsTheRole()
+    {
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
-        Assert.True(GameFixture.TickUntil(() => NavMeshDataManager.Instance.ApplyGravity, 5));
-        GameFixture.Tick(30);
-        Assert.Equal(0f, role.Position.y, 3);
+        Vector3 was = role.Position;
+        Quaternion facing = role.Rotation;
+        ETCJoystick stick = Drag(80f, 0f);
+        bool running = GameFixture.TickUntil(() => role.AnimatorComponent.isRun, 5);
+        GameFixture.Tick(10);
+        Vector3 right = CameraManager.Instance.mCurrentCamera.transform.right;
+        float off = Vector3.Angle(new Vector3(right.x, 0f, right.z), role.Transform.forward);
+        Release(stick, was, facing);
+        Assert.True(running);
+        Assert.True(off < 70f, "off the stick's side by " + off);
     }
 
     // J36: a name plate follows its unit across the screen.
@@ -28,13 +66,13 @@ public class EngineJobsTests
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
         RectTransform plate = (RectTransform)npc.HudComponent.transform;
         Vector3 was = npc.Position;
-        GameFixture.Tick(2);
+        GameFixture.Tick(90); // the scene's camera settles behind the role
         Vector2 before = plate.anchoredPosition;
-        npc.transform.position = was + CameraManager.Instance.mCurrentCamera.transform.right * 2f;
+        npc.Position = was + CameraManager.Instance.mCurrentCamera.transform.right * 2f;
         GameFixture.Tick(2);
         Vector2 after = plate.anchoredPosition;
-        npc.transform.position = was;
-        Assert.True(after.x - before.x > 10f, before + " -> " + after);
+        npc.Position = was;
+        Assert.True(after.x - before.x > 50f, before + " -> " + after);
     }
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip.

@@ -2,8 +2,9 @@
 // StateMachineBehaviour, AnimationCurve, Keyframe and Gradient. Nothing is posed or blended; the
 // Animator keeps its parameters and the state last played on each layer, whose normalized time
 // runs with the clock over a plain length of one second. A controller names its states and their
-// StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, and
-// a state played calls OnStateExit of the state left and OnStateEnter of the state entered. Curves
+// StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
+// state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
+// with an exit state goes on to it once played through. Curves
 // and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
@@ -15,8 +16,14 @@ namespace UnityEngine
 
     public class RuntimeAnimatorController : Object
     {
-        // State names in order (the first is the default) and the behaviour types on each.
-        internal readonly List<KeyValuePair<string, Type[]>> states = new List<KeyValuePair<string, Type[]>>();
+        internal class State
+        {
+            public string name;
+            public Type[] behaviours;
+            public string exit; // the state it goes on to when it has played once, or null
+        }
+        // The states in order (the first is the default).
+        internal readonly List<State> states = new List<State>();
     }
 
     public class AnimationClip : Object
@@ -123,7 +130,7 @@ namespace UnityEngine
                 layers[layer] = s;
                 if (layer == 0 && runtimeAnimatorController != null && runtimeAnimatorController.states.Count > 0)
                 {
-                    s.name = runtimeAnimatorController.states[0].Key;
+                    s.name = runtimeAnimatorController.states[0].name;
                     s.hash = StringToHash(s.name);
                 }
             }
@@ -140,18 +147,22 @@ namespace UnityEngine
             list = new StateMachineBehaviour[0];
             if (runtimeAnimatorController != null)
                 foreach (var st in runtimeAnimatorController.states)
-                    if (StringToHash(st.Key) == hash)
-                        list = Array.ConvertAll(st.Value, t => (StateMachineBehaviour)ScriptableObject.CreateInstance(t));
+                    if (StringToHash(st.name) == hash)
+                        list = Array.ConvertAll(st.behaviours, t => (StateMachineBehaviour)ScriptableObject.CreateInstance(t));
             behaviours[hash] = list;
             return list;
         }
 
-        // The clock moves each layer's state on by the time passed since it was last looked at.
-        void Advance(LayerState s)
+        // The clock moves each layer's state on by the time passed since it was last looked at; a state
+        // played through goes on to its exit state.
+        void Advance(LayerState s, int layer)
         {
             float now = Time.time;
             if (isActiveAndEnabled) s.time += (now - s.lastClock) * speed;
             s.lastClock = now;
+            if (s.time < StateLength || runtimeAnimatorController == null) return;
+            foreach (var st in runtimeAnimatorController.states)
+                if (st.exit != null && StringToHash(st.name) == s.hash) { Play(StringToHash(st.exit), layer, 0f); return; }
         }
 
         // ---- states ----
@@ -167,7 +178,7 @@ namespace UnityEngine
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             LayerState s = Layer(layer);
-            Advance(s);
+            s.lastClock = Time.time;
             bool same = s.hash == stateNameHash;
             int index = layer < 0 ? 0 : layer;
             if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, GetCurrentAnimatorStateInfo(index), index);
@@ -186,7 +197,7 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             LayerState s = Layer(layerIndex);
-            Advance(s);
+            Advance(s, layerIndex);
             AnimatorStateInfo info = new AnimatorStateInfo();
             info.stateName = s.name;
             info.hash = s.hash;
@@ -202,10 +213,10 @@ namespace UnityEngine
         /// <summary>Moves every layer's state on by deltaTime (scaled by speed).</summary>
         public void Update(float deltaTime)
         {
-            foreach (LayerState s in layers.Values)
+            foreach (var l in new List<KeyValuePair<int, LayerState>>(layers))
             {
-                Advance(s);
-                s.time += deltaTime * speed;
+                l.Value.time += deltaTime * speed;
+                Advance(l.Value, l.Key);
             }
         }
 

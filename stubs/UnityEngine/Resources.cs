@@ -25,9 +25,10 @@
 //     SceneWidth=4
 //     DecDataList=0,1;0,0
 // A .controller file is an animator controller (RuntimeAnimatorController): one line a state, its name
-// then the StateMachineBehaviour types on it (the first state is the default), e.g.
+// then the StateMachineBehaviour types on it and `exit=STATE` for the state it goes on to once played
+// through (the first state is the default), e.g.
 //     Idle IdleController
-//     Run RunController
+//     JumpEnd exit=Idle
 // Other asset types (textures, sounds) are not stored: they load as null.
 using System;
 using System.Collections;
@@ -232,14 +233,17 @@ namespace UnityEngine
             {
                 List<string> parts = Tokens(line);
                 if (parts.Count == 0) continue;
+                var state = new RuntimeAnimatorController.State { name = parts[0] };
                 var types = new List<Type>();
                 for (int i = 1; i < parts.Count; i++)
                 {
-                    Type t = ComponentType(parts[i]);
-                    if (t == null) Debug.LogError("Controller " + file + ": no behaviour type " + parts[i]);
-                    else types.Add(t);
+                    Type t = parts[i].StartsWith("exit=", StringComparison.Ordinal) ? null : ComponentType(parts[i]);
+                    if (t != null) types.Add(t);
+                    else if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) state.exit = parts[i].Substring(5);
+                    else Debug.LogError("Controller " + file + ": no behaviour type " + parts[i]);
                 }
-                c.states.Add(new KeyValuePair<string, Type[]>(parts[0], types.ToArray()));
+                state.behaviours = types.ToArray();
+                c.states.Add(state);
             }
             return c;
         }
