@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -9,9 +8,6 @@ using Xunit;
 [Collection("Game")]
 public class EngineJobsTests
 {
-    readonly GameFixture game;
-    public EngineJobsTests(GameFixture fixture) { game = fixture; }
-
     // The stick dragged by (dx, dy) pixels, as the JoyStickPanel's joystick is dragged; the frame rate the
     // game's settings apply (PlayerPrefsManager.TargetFrameRate) is applied.
     static ETCJoystick Drag(float dx, float dy)
@@ -103,8 +99,10 @@ public class EngineJobsTests
     {
         VoiceManager voice = VoiceManager.Instance ?? new GameObject("Voice").AddComponent<VoiceManager>();
         voice.Init("app", "key", "StandInRole");
+        bool made = Directory.Exists(voice.MessagePath);
+        Directory.Delete(voice.MessagePath, true);
         Assert.EndsWith("/Res/VoiceMessage/", voice.MessagePath);
-        Assert.True(Directory.Exists(voice.MessagePath));
+        Assert.True(made);
     }
 
     // J53: a downloaded 64x48 picture becomes a 64x48 sprite in the Image.
