@@ -14,7 +14,8 @@
 //     Frame/Name RectTransform Text
 //     "Bip001/Bip001 Pelvis" Transform
 //     . PrefabsCollector PrefabsCollector.prefabs=UI/A,UI/B
-// A value is read by the member's type: a UnityEngine.Object is the resource at that Resources path (an
+// A value is read by the member's type: a component on a prefab's object is the one on the object at that
+// path in the same prefab ("." the root), another UnityEngine.Object is the resource at that Resources path (an
 // array or list of them: paths separated by ","), numbers, bool, string and enums are parsed from the text,
 // a list or array of those has its items separated by "," (a list of lists or of serializable classes: by
 // ";"), a serializable class or struct (Vector3 too) has its fields' values in declaration order separated
@@ -266,8 +267,12 @@ namespace UnityEngine
             FieldInfo f = target.GetType().GetField(member, MemberFlags);
             PropertyInfo p = f == null ? target.GetType().GetProperty(member, MemberFlags) : null;
             if (f == null && (p == null || !p.CanWrite)) { Debug.LogError(file + ": " + target.GetType().Name + " has no member " + member); return; }
-            if (f != null) f.SetValue(target, ParseValue(text, f.FieldType));
-            else p.SetValue(target, ParseValue(text, p.PropertyType));
+            Type t = f != null ? f.FieldType : p.PropertyType;
+            Transform root = typeof(Component).IsAssignableFrom(t) && target is Component ? ((Component)target).transform.root : null;
+            Transform at = root == null || text == "." ? root : root.Find(text);
+            object v = root != null ? (at != null ? at.GetComponent(t) : null) : ParseValue(text, t);
+            if (f != null) f.SetValue(target, v);
+            else p.SetValue(target, v);
         }
 
         static Type ItemType(Type t)
