@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The prefabs and placeholders that the jobs load from assets/, used by the game's own code in the
+// guide scene that the shared fixture boots into.
+[Collection("Game")]
+public class PanelsAndResourcesTests
+{
+    readonly GameFixture fixture;
+    public PanelsAndResourcesTests(GameFixture fixture) { this.fixture = fixture; }
+
+    // Opens a C# panel through GUIManager and runs a few frames of its Update, failing on any
+    // exception or "IResManager load failed" logged meanwhile.
+    static T Open<T>(string name) where T : IView
+    {
+        List<string> errors = new List<string>();
+        Application.LogCallback cb = (c, s, t) => { if (t == LogType.Exception || c.StartsWith("IResManager load failed:UI") || c.StartsWith("IResManager load failed:Effect")) errors.Add(c + "\n" + s); };
+        Application.logMessageReceived += cb;
+        try
+        {
+            GUIManager.Instance.CreateView(name);
+            GameFixture.TickUntil(() => GUIManager.Instance.GetView(name) != null, 5);
+            GameFixture.Tick(5);
+        }
+        finally { Application.logMessageReceived -= cb; }
+        Assert.True(errors.Count == 0, string.Join("\n", errors));
+        return (T)GUIManager.Instance.GetView(name);
+    }
+
+    [Fact]
+    public void JoyStickPanelOpensWithItsSkillButtonsBound()
+    {
+        JoyStickPanel panel = Open<JoyStickPanel>("JoyStickPanel");
+        try
+        {
+            // OnStart found its buttons and bound them; in the guide scene it hides the trick switch.
+            Assert.NotNull(panel.transform.Find("RB/RB/Attack").GetComponent<ETCButton>().onPressed);
+            Assert.NotNull(panel.transform.Find("RB/RB/Skill1/mask1/imgSkill1").GetComponent<ETCButton>().onDown);
+            Assert.False(panel.transform.Find("RB/RB/Trick").gameObject.activeSelf);
+        }
+        finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }
+    }
+
+    [Fact]
+    public void MainLeftPanelOpensAndFillsItsQuestTracker()
+    {
+        MainLeftPanel panel = Open<MainLeftPanel>("MainLeftPanel");
+        try
+        {
+            CustomList list = panel.transform.Find("content/LT/ShortCut/SCRight/Task/TaskView/_Viewport/Content").GetComponent<CustomList>();
+            // The server adds quest 1 to the role's quest record: the tracker lists it in a row.
+            SysUtils.VarList row = new SysUtils.VarList();
+            row.AddInt(1); row.AddInt(1);
+            fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordAddRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", row));
+            Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(1) != null, 5));
+            Assert.Same(list.transform, list.GetCellByDataID(1).transform.parent);
+        }
+        finally { GUIManager.Instance.DestroyView("MainLeftPanel"); GameFixture.Tick(1); }
+    }
+
+    [Fact]
+    public void LingdangPointPanelOpensWithItsMarkerPrefab()
+    {
+        LingdangPointPanel panel = Open<LingdangPointPanel>("LingdangPointPanel");
+        try
+        {
+            // A bell NPC added to the scene gets a marker made from the panel's marker prefab.
+            IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
+            ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcAdded, npc);
+            DirectRenderer marker = panel.transform.Find("LingdangPointer").GetComponentInChildren<DirectRenderer>();
+            Assert.Same(npc, marker.GetObject());
+            Assert.NotNull(marker.transform.Find("Arrow"));
+        }
+        finally { GUIManager.Instance.DestroyView("LingdangPointPanel"); GameFixture.Tick(1); }
+    }
+
+    [Fact]
+    public void ModelViewerShowsTheRoleModel()
+    {
+        GameObject ui = new GameObject("ModelView", typeof(RectTransform), typeof(RawImage));
+        ModelViewer viewer = ui.AddComponent<ModelViewer>();
+        try
+        {
+            viewer.Initialize(256, 256);
+            viewer.LoadModel("10010001", 1, Vector3.zero);
+            Assert.True(GameFixture.TickUntil(() => viewer.CloneObject != null, 5));
+            Assert.Equal("10010001(Model)", viewer.CloneObject.name);
+            Assert.True(viewer.CloneObject.activeSelf);
+            Assert.Equal("10010001(Clone)", viewer.CloneObject.transform.GetChild(0).name);
+            Assert.NotNull(ui.GetComponent<RawImage>().texture);
+        }
+        finally { Object.Destroy(viewer.CloneObject); Object.Destroy(ui); GameFixture.Tick(1); }
+    }
+
+    [Fact]
+    public void SceneCameraShakesAndPlaysASkillCameraThatEnds()
+    {
+        Camera cam = CameraManager.Instance.mCurrentCamera;
+        Assert.Same(cam, Camera.main);
+        // The shake sits on the scene camera; its shakes run out and it ends.
+        Assert.Same(cam.gameObject, _CameraShake.instance.gameObject);
+        bool ended = false;
+        _CameraShake.instance.DoShake(3, Vector3.one, Vector3.zero, 1f, 10f, 0f, 0f, false, () => ended = true, false);
+        GameFixture.Tick(5);
+        Assert.False(ended);
+        Assert.True(GameFixture.TickUntil(() => ended, 5));
+
+        // The role's camera animation 1 for 30 frames: the camera rides the rig's child "1", then comes back.
+        CameraManager.Instance.StartCameraAnimation("1,30", UnitObjectManager.Instance.mRoleObject);
+        Assert.True(GameFixture.TickUntil(() => cam.transform.parent != null, 5));
+        Assert.Equal("1", cam.transform.parent.name);
+        Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
+        Assert.Null(cam.transform.parent);
+    }
+
+    [Fact]
+    public void EffectByIdPlaysAndEnds()
+    {
+        GameObject effect = null;
+        // Effect 1 is not a skill effect (NoSkill 1): Effect/Skill/1, for its EffectTime of 1 s.
+        EffectManager.Instance.PlayEffect(null, new Vector3(1, 0, 2), 1, go => effect = go);
+        Assert.True(GameFixture.TickUntil(() => effect != null, 5));
+        Assert.True(effect.activeSelf);
+        Assert.Equal(new Vector3(1, 0, 2), effect.transform.position);
+        Assert.True(GameFixture.TickUntil(() => !effect.activeSelf, 5));
+        Assert.True(PoolManager.Instance.InPool("Effect/Skill/1"));
+    }
+
+    [Fact]
+    public void StoryCutscenePlaysAndEnds()
+    {
+        List<int> results = new List<int>();
+        StoryPlayManager.OnPlayStoryFinish finish = e => results.Add(e);
+        StoryPlayManager.Instance.onPlayStoryFinish += finish;
+        try
+        {
+            // Story 1 of a job-1 role: Cutscene/ShadowBlade/1, a Slate cutscene of its length.
+            StoryPlayManager.Instance.Play(1);
+            Assert.True(GameFixture.TickUntil(() => StoryPlayManager.Instance.GetCurrCutScene() != null, 5));
+            Assert.True(StoryPlayManager.Instance.GetCurrCutScene().isActive);
+            Assert.True(GameFixture.TickUntil(() => results.Count > 0, 15));
+            Assert.Equal(new[] { 0 }, results);
+            Assert.False(StoryPlayManager.Instance.PlayCGing);
+        }
+        finally { StoryPlayManager.Instance.onPlayStoryFinish -= finish; }
+    }
+
+    [Fact]
+    public void SkillSoundPlays()
+    {
+        GameObject sound = null;
+        GameSoundManager.Instance.PlayAudio(1, null, false, go => sound = go);
+        Assert.True(GameFixture.TickUntil(() => sound != null, 5));
+        Assert.True(sound.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal("Sound/Skill/1", sound.GetComponent<SoundCheck>().Path);
+    }
+
+    [Fact]
+    public void ActivityListIsFilledFromTheResourceServer()
+    {
+        List<ActivtyPanelItem> list = GlobalData.GetActivityList;
+        Assert.Single(list);
+        Assert.Equal("welcome", list[0].key);
+        Assert.Equal(GlobalData.ActivityPath + "/welcome.png", list[0].imapath);
+    }
+}
