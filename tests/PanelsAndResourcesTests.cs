@@ -99,20 +99,26 @@ public class PanelsAndResourcesTests
     {
         Camera cam = CameraManager.Instance.mCurrentCamera;
         Assert.Same(cam, Camera.main);
-        // The shake sits on the scene camera; its shakes run out and it ends.
-        Assert.Same(cam.gameObject, _CameraShake.instance.gameObject);
-        bool ended = false;
-        _CameraShake.instance.DoShake(3, Vector3.one, Vector3.zero, 1f, 10f, 0f, 0f, false, () => ended = true, false);
-        GameFixture.Tick(5);
-        Assert.False(ended);
-        Assert.True(GameFixture.TickUntil(() => ended, 5));
+        Vector3 pos = cam.transform.position;
+        Quaternion rot = cam.transform.rotation;
+        try
+        {
+            // The shake sits on the scene camera; its shakes run out and it ends.
+            Assert.Same(cam.gameObject, _CameraShake.instance.gameObject);
+            bool ended = false;
+            _CameraShake.instance.DoShake(3, new Vector3(0.1f, 0.1f, 0f), Vector3.zero, 1f, 10f, 0f, 0f, false, () => ended = true, true);
+            GameFixture.Tick(5);
+            Assert.False(ended);
+            Assert.True(GameFixture.TickUntil(() => ended, 5));
 
-        // The role's camera animation 1 for 30 frames: the camera rides the rig's child "1", then comes back.
-        CameraManager.Instance.StartCameraAnimation("1,30", UnitObjectManager.Instance.mRoleObject);
-        Assert.True(GameFixture.TickUntil(() => cam.transform.parent != null, 5));
-        Assert.Equal("1", cam.transform.parent.name);
-        Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
-        Assert.Null(cam.transform.parent);
+            // The role's camera animation 1 for 30 frames: the camera rides the rig's child "1", then comes back.
+            CameraManager.Instance.StartCameraAnimation("1,30", UnitObjectManager.Instance.mRoleObject);
+            Assert.True(GameFixture.TickUntil(() => cam.transform.parent != null, 5));
+            Assert.Equal("1", cam.transform.parent.name);
+            Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
+            Assert.Null(cam.transform.parent);
+        }
+        finally { cam.transform.SetParent(null); cam.transform.SetPositionAndRotation(pos, rot); }
     }
 
     [Fact]
