@@ -50,12 +50,12 @@ using System.Text;
 						// directly.
 						playerChatData [playerName] = new List<ChatItemContent>();
 				}
-        // With the default 50, a list of 52 drops its 3 oldest entries so it holds 50 before the
-        // add, leaving 51 after it.
+        // With the default 50, a list of 52 drops its 3 oldest entries so it holds 49 before the
+        // add, leaving 50 after it.
         int num = playerChatData[playerName].Count - mPlayerMsgCount;
         if (num >= 0)
         {
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i <= num; i++)
             {
                 playerChatData[playerName].RemoveAt(0);
             }

@@ -17,9 +17,10 @@ public class LoginLoaded : MonoBehaviour
 
     private void Awake()
     {
-        // The list is static, so objects from an earlier login scene would otherwise stay listed
-        // after that scene is gone.
+        // The list and the count are static, so objects and loads from an earlier login scene
+        // would otherwise stay counted after that scene is gone.
         mObjList.Clear();
+        LoadCount = 0;
         GameObject rolePos = GameObject.Find("Root/Role911");
         GameObject camera = GameObject.Find("Root/Camera911");
 

@@ -1,0 +1,199 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using ZXing;
+using ZXing.Common;
+using ZXing.QrCode;
+
+// J12: the login scene as the host boots it, with the models loading over frames as they do when the
+// web config's LoadSync is off.
+public class LoginSceneTests : System.IDisposable
+{
+    public LoginSceneTests()
+    {
+        EngineLoop.Reset();
+        GameFixture.StartResServer();
+    }
+
+    public void Dispose()
+    {
+        GlobalData.LoadSync = true;
+        if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
+        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
+        EngineLoop.Reset();
+    }
+
+    [Fact]
+    public void TheRolePanelOpensAfterTheNineModelLoadsAndTheIntroPlaysOnce()
+    {
+        PlayerPrefs.DeleteKey("FirstPlayIntroMovie");
+        // The intro plays once a process; an earlier boot of this test run has played it.
+        typeof(LoginSceneManager).GetField("playIntro", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        FirstScene.Load();
+        Assert.True(GameFixture.TickUntil(() => Main.Instance != null));
+        GlobalData.LoadSync = false;
+
+        bool panelAsked = false, introPaused = false;
+        int loadsAtPanel = -1;
+        Assert.True(GameFixture.TickUntil(() =>
+        {
+            panelAsked |= LoginLoaded.IsCreate && LoginLoaded.LoadCount < LoginLoaded.MaxLoadCount;
+            introPaused |= NetManager.Instance != null && NetManager.Instance.BeatDuration == -1;
+            if (GUIManager.Instance.InShow("LoginRolePanel")) loadsAtPanel = LoginLoaded.LoadCount;
+            return loadsAtPanel >= 0;
+        }));
+        Assert.True(panelAsked);
+        Assert.Equal(9, loadsAtPanel);
+        Assert.Equal(6, GameObject.Find("Root/Role911").transform.childCount);
+        Assert.Equal(2, GameObject.Find("Root/Camera911").transform.childCount);
+        Assert.NotNull(GameObject.Find("10010002WQ(Clone)"));
+
+        // The intro played, paused the heart beat while it did and set the pref; a second Init does
+        // not play it again.
+        Assert.True(introPaused);
+        Assert.Equal(1, PlayerPrefs.GetInt("FirstPlayIntroMovie", 0));
+        GameFixture.Tick(10);
+        LoginSceneManager.Instance.Init();
+        Assert.Equal(0, NetManager.Instance.BeatDuration);
+    }
+}
+
+// J26, J45, J53 on the booted guide scene.
+[Collection("Game")]
+public class ContentJobsTests
+{
+    readonly GameFixture fixture;
+
+    public ContentJobsTests(GameFixture fixture) { this.fixture = fixture; }
+
+    static LuaManager Lua { get { return LuaManager.Instance; } }
+
+    // A 10 x 10 grid of 1-unit cells centred on the origin with a wall at cell x = 5 from z = 0 to 7.
+    static SceneWalkableData WalledGrid()
+    {
+        SceneWalkableData data = ScriptableObject.CreateInstance<SceneWalkableData>();
+        data.SceneWidth = 10;
+        data.SceneHeight = 10;
+        data.GridSize = 1;
+        data.MainWalkDataList = new List<MainWalkDataOneLine>();
+        for (int x = 0; x < 10; x++)
+        {
+            MainWalkDataOneLine line = new MainWalkDataOneLine
+            {
+                WalkMarkerLineList = new List<byte>(), FloorHeightLineList = new List<float>(), SpaceHeightLineList = new List<float>()
+            };
+            for (int z = 0; z < 10; z++)
+            {
+                line.WalkMarkerLineList.Add((byte)(x == 5 && z <= 7 ? 1 : 0));
+                line.FloorHeightLineList.Add(0);
+                line.SpaceHeightLineList.Add(10);
+            }
+            data.MainWalkDataList.Add(line);
+        }
+        return data;
+    }
+
+    [Fact]
+    public void PathsGoAroundAWallAndTheRoleAutoWalksToAPointFromLua()
+    {
+        // The A* over the walk grid: from cell (2, 2) to (8, 2), round the wall's end at z = 8.
+        List<Vector3> path = null;
+        WalkableDataManager.Instance.Init(WalledGrid());
+        try
+        {
+            FindPath.RequestPaths(new Vector3(-2.5f, 0, -2.5f), new Vector3(3.5f, 0, -2.5f), p => path = new List<Vector3>(p), false, 1, 1f, 1f);
+        }
+        finally { WalkableDataManager.Instance.Destroy(); }
+        Assert.Equal(new Vector3(-2.5f, 0, -2.5f), path[0]);
+        Assert.Equal(new Vector3(3.5f, 0, -2.5f), path[path.Count - 1]);
+        Assert.Contains(path, p => p.x == 0.5f && p.z == 3.5f);
+        Assert.DoesNotContain(path, p => p.x == 0.5f && p.z < 3);
+
+        // A Lua panel asks for a walk to a point; the path the role's move component takes there is
+        // NavMeshDataManager's, from the role's position (the walk itself waits for an idle animator).
+        IUnitObject role = UnitObjectManager.Instance.mRoleObject;
+        Vector3 to = role.Position + new Vector3(4, 0, 3);
+        FindPathInfo asked = null;
+        ObjectDelegate onAsk = o => asked = (FindPathInfo)o;
+        ClientEventManager.Instance.AddEventListener("EventFindPathByLua", onAsk);
+        try
+        {
+            Lua.ExcuteLua(string.Format("CS.QuestManager.Instance:FindPathByLua(3, 0, CS.UnityEngine.Vector3({0}, {1}, {2}), 0)", to.x, to.y, to.z));
+        }
+        finally { ClientEventManager.Instance.RemoveEventListener("EventFindPathByLua", onAsk); }
+        Assert.Equal(3, asked.type);
+        Assert.Equal(to, asked.pos);
+        List<Vector3> waypoints = NavMeshDataManager.Instance.CalculatePath(role.Position, asked.pos, true);
+        Assert.Equal(new[] { role.Position, to }, waypoints);
+    }
+
+    [Fact]
+    public void PrivateChatKeepsTheLast50InTheRoleFolderAndTheApprenticeTableLooksUp()
+    {
+        string dir = Path.Combine(Application.persistentDataPath, UnitObjectManager.Instance.mRoleObject.Name);
+        string file = Path.Combine(dir, "ContentJobsFriend.txt");
+        bool hadDir = Directory.Exists(dir);
+        try
+        {
+            Lua.ExcuteLua(@"local chat = CS.ChatLocalDataManager.Instance
+                for i = 1, 51 do chat:AddChatDataByPlayer('ContentJobsFriend', CS.ChatItemContent()) end
+                chat:SaveChatDataByPlayer('ContentJobsFriend')");
+            Assert.Equal(50, LitJson.JsonMapper.ToObject(File.ReadAllText(file)).Count);
+
+            // The next session reads the history back from the file, and deleting it removes the file.
+            ChatLocalDataManager.Instance.Clear();
+            Lua.ExcuteLua(@"chatLoaded = CS.ChatLocalDataManager.Instance:LoadChatDatabyPlayer('ContentJobsFriend').Count
+                CS.ChatLocalDataManager.Instance:DeleteChatMessage('ContentJobsFriend')");
+            Assert.Equal(50L, Lua.GetGlobalLuaValue<long>("chatLoaded"));
+            Assert.False(File.Exists(file));
+        }
+        finally
+        {
+            ChatLocalDataManager.Instance.Clear();
+            if (File.Exists(file)) File.Delete(file);
+            if (!hadDir && Directory.Exists(dir)) Directory.Delete(dir);
+        }
+
+        // apprentice.xml: the master's cost "1:1000" and the master's daily task 2.
+        Lua.ExcuteLua(@"apprCost = CS.ApprenticeData.GetStCondition().cost_count
+            apprIcon = CS.ApprenticeData.GetApprenticeDaily(2, true).icon");
+        Assert.Equal(1000L, Lua.GetGlobalLuaValue<long>("apprCost"));
+        Assert.Equal("task_master", Lua.GetGlobalLuaValue<string>("apprIcon"));
+    }
+
+    static string Decode(Color32[] pixels, int width, int height)
+    {
+        byte[] rgba = new byte[pixels.Length * 4];
+        for (int i = 0; i < pixels.Length; i++)
+        {
+            rgba[i * 4] = pixels[i].r; rgba[i * 4 + 1] = pixels[i].g; rgba[i * 4 + 2] = pixels[i].b; rgba[i * 4 + 3] = pixels[i].a;
+        }
+        LuminanceSource source = new RGBLuminanceSource(rgba, width, height, RGBLuminanceSource.BitmapFormat.RGBA32);
+        Result result = new QRCodeReader().decode(new BinaryBitmap(new HybridBinarizer(source)));
+        return result == null ? null : result.Text;
+    }
+
+    [Fact]
+    public void QrCodesMadeFromLuaDecodeToTheirText()
+    {
+        Lua.ExcuteLua(@"qrPixels = CS.QRTools.Encode('http://127.0.0.1/qr?uid=ContentJobs', 200, 200)
+            local go = CS.UnityEngine.GameObject('ContentJobsQR')
+            qrCam = go:AddComponent(typeof(CS.BarcodeCam))
+            qrCam.mRawIma = go:AddComponent(typeof(CS.UnityEngine.UI.RawImage))
+            qrCam:GenerateEnc('ContentJobs 7')");
+        BarcodeCam cam = Lua.GetGlobalLuaValue<BarcodeCam>("qrCam");
+        try
+        {
+            Assert.Equal("http://127.0.0.1/qr?uid=ContentJobs", Decode(Lua.GetGlobalLuaValue<Color32[]>("qrPixels"), 200, 200));
+            Texture2D shown = (Texture2D)cam.mRawIma.texture;
+            Assert.Equal("ContentJobs 7", Decode(shown.GetPixels32(), shown.width, shown.height));
+        }
+        finally
+        {
+            Object.Destroy(cam.gameObject);
+            Lua.ExcuteLua("qrPixels = nil; qrCam = nil");
+        }
+    }
+}
