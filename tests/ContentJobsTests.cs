@@ -96,7 +96,7 @@ public class ContentJobsTests
     }
 
     [Fact]
-    public void PathsGoAroundAWallAndTheRoleAutoWalksToAPointFromLua()
+    public void PathsGoRoundAWallAndLeadToThePointLuaAsksFor()
     {
         // The A* over the walk grid: from cell (2, 2) to (8, 2), round the wall's end at z = 8.
         List<Vector3> path = null;
