@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using BrilaNo.Interface;
 using UnityEngine;
 using Xunit;
 using ZXing;
@@ -127,6 +128,23 @@ public class ContentJobsTests
         Assert.Equal(to, asked.pos);
         List<Vector3> waypoints = NavMeshDataManager.Instance.CalculatePath(role.Position, asked.pos, true);
         Assert.Equal(new[] { role.Position, to }, waypoints);
+
+        // Set on its way there from Lua, the role tells the server it is auto-pathing (custom 406).
+        IGameSender real = NetManager.Instance.GameSender;
+        IGameSender sender = DispatchProxy.Create<IGameSender, InGameTests.SenderSpy>();
+        InGameTests.SenderSpy spy = (InGameTests.SenderSpy)(object)sender;
+        spy.Real = real;
+        GameCommand.SetSender(sender);
+        try
+        {
+            Lua.ExcuteLua(string.Format("CS.UnitObjectManager.Instance.mRoleObject:SetFindPathMove(CS.UnityEngine.Vector3({0}, {1}, {2}), 5)", to.x, to.y, to.z));
+            Assert.Equal(new[] { "406:1" }, spy.Customs);
+        }
+        finally
+        {
+            GameCommand.SetSender(real);
+            role.MoveComponent.StopAutoMoveAndClearData(true, false);
+        }
     }
 
     [Fact]
