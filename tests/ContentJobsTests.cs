@@ -121,7 +121,7 @@ public class ContentJobsTests
         ClientEventManager.Instance.AddEventListener("EventFindPathByLua", onAsk);
         try
         {
-            Lua.ExcuteLua(string.Format("CS.QuestManager.Instance:FindPathByLua(3, 0, CS.UnityEngine.Vector3({0}, {1}, {2}), 0)", to.x, to.y, to.z));
+            Lua.ExcuteLua(string.Format(System.Globalization.CultureInfo.InvariantCulture, "CS.QuestManager.Instance:FindPathByLua(3, 0, CS.UnityEngine.Vector3({0}, {1}, {2}), 0)", to.x, to.y, to.z));
         }
         finally { ClientEventManager.Instance.RemoveEventListener("EventFindPathByLua", onAsk); }
         Assert.Equal(3, asked.type);
@@ -137,7 +137,7 @@ public class ContentJobsTests
         GameCommand.SetSender(sender);
         try
         {
-            Lua.ExcuteLua(string.Format("CS.UnitObjectManager.Instance.mRoleObject:SetFindPathMove(CS.UnityEngine.Vector3({0}, {1}, {2}), 5)", to.x, to.y, to.z));
+            Lua.ExcuteLua(string.Format(System.Globalization.CultureInfo.InvariantCulture, "CS.UnitObjectManager.Instance.mRoleObject:SetFindPathMove(CS.UnityEngine.Vector3({0}, {1}, {2}), 5)", to.x, to.y, to.z));
             Assert.Equal(new[] { "406:1" }, spy.Customs);
         }
         finally
