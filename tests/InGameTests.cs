@@ -35,11 +35,14 @@ public class InGameTests
             Push(ObjectProperty(Npc, "RGuid", 77L), () => npc.RGuid == 77L);
             Push(Custom(0x2d4, 3), () => PlayerPrefs.GetInt("ScreenPlayer") == 3);
             VarList quest = new VarList();
-            quest.AddInt(200); quest.AddInt(2);
-            Push(RecordAddRow(PlayerId, "QuestRecord", quest), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int, 200)) == 1);
+            quest.AddInt64(200); quest.AddInt(2); quest.AddInt(0); quest.AddInt64(0); quest.AddInt64(0); quest.AddInt64(0);
+            quest.AddInt(10610000); quest.AddFloat(0f); quest.AddFloat(0f); quest.AddFloat(0f);
+            Push(RecordAddRow(PlayerId, "QuestRecord", quest), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int64, 200L)) >= 0);
         }
         finally
         {
+            int row = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int64, 200L));
+            if (row >= 0) Push(RecordRemoveRow(PlayerId, "QuestRecord", row), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int64, 200L)) < 0);
             Push(ObjectProperty(Npc, "RGuid", 2L), () => npc.RGuid == 2L);
             if (hadScreen) PlayerPrefs.SetInt("ScreenPlayer", screen); else PlayerPrefs.DeleteKey("ScreenPlayer");
         }
