@@ -50,18 +50,19 @@ public class PanelsAndResourcesTests
         try
         {
             CustomList list = panel.transform.Find("content/LT/ShortCut/SCRight/Task/TaskView/_Viewport/Content").GetComponent<CustomList>();
-            // The server adds quest 1 to the role's quest record: the tracker lists it in a row.
+            // The server adds quest 3 to the role's quest record: the guide scene is a chapter
+            // scene, whose tracker lists activity quests (quest 3's type), and it lists it in a row.
             SysUtils.VarList row = new SysUtils.VarList();
-            row.AddInt64(1); row.AddInt(1); row.AddInt(0); row.AddInt64(0); row.AddInt64(0); row.AddInt64(0);
+            row.AddInt64(3); row.AddInt(1); row.AddInt(0); row.AddInt64(0); row.AddInt64(0); row.AddInt64(0);
             row.AddInt(10610000); row.AddFloat(0f); row.AddFloat(0f); row.AddFloat(0f);
             fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordAddRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", row));
-            Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(1) != null, 5));
-            Assert.Same(list.transform, list.GetCellByDataID(1).transform.parent);
+            Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(3) != null, 5));
+            Assert.Same(list.transform, list.GetCellByDataID(3).transform.parent);
         }
         finally
         {
             GUIManager.Instance.DestroyView("MainLeftPanel");
-            int added = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new SysUtils.Var(SysUtils.VarType.Int64, 1L));
+            int added = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new SysUtils.Var(SysUtils.VarType.Int64, 3L));
             if (added >= 0) fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordRemoveRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", added));
             GameFixture.Tick(5);
         }
