@@ -7,6 +7,9 @@
 // (heartbeat reply) and 365 (day or night, when the client is ready). The scene's type, the NPCs'
 // levels and the forces come from the config tables (assets/Resources/Config).
 // A role stays in its scene when its connection drops: the account's next login puts it back there.
+// What a test pushes as the server would (properties, record rows, custom messages, the login queue,
+// an error code, views and the items in them) is built by the public helpers at the end, from the
+// values the test gives.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +51,8 @@ namespace GameServerStandIns
             new object[] { "Amount", VarType.Int }, new object[] { "UniqueID", VarType.String },
             new object[] { "BindStatus", VarType.Int }, new object[] { "LockedSize", VarType.Int },
             new object[] { "ActionState", VarType.Int },
+            // The team leader and the member the role follows.
+            new object[] { "LeaderID", VarType.Int64 }, new object[] { "TeamFollowRGUID", VarType.Int64 },
         }.Concat(BattleStats.Select(stat => new object[] { stat, VarType.Int })).ToArray();
         private static readonly object[][] RecTable =
         {
@@ -411,6 +416,51 @@ namespace GameServerStandIns
                 w.WriteUInt8((uint)col);
                 w.WriteValue(TypedVar(((int[])RecTable[RecIndex(rec)][1])[col], value.Data));
             });
+        }
+
+        /// <summary>The login queue: the client's place in it (0 or less: the queue has ended).</summary>
+        public static byte[] Queue(int queue, int position)
+        {
+            return Body(GlobalServerMsg.SERVER_QUEUE, w => { w.WriteInt32(queue); w.WriteInt32(position); });
+        }
+
+        public static byte[] ErrorCode(ErrCode code)
+        {
+            return Body(GlobalServerMsg.SERVER_ERROR_CODE, w => w.WriteInt32((int)code));
+        }
+
+        /// <summary>A container (view) of the role's: its id and number of slots.</summary>
+        public static byte[] CreateView(int view, int capacity)
+        {
+            return Body(GlobalServerMsg.SERVER_CREATE_VIEW, w => { w.WriteUInt16((uint)view); w.WriteUInt16((uint)capacity); });
+        }
+
+        public static byte[] DeleteView(int view)
+        {
+            return Body(GlobalServerMsg.SERVER_DELETE_VIEW, w => w.WriteUInt16((uint)view));
+        }
+
+        /// <summary>The view's own properties (LockedSize).</summary>
+        public static byte[] ViewProperty(int view, params object[] nameValues)
+        {
+            return Body(GlobalServerMsg.SERVER_VIEW_PROPERTY, w => { w.WriteUInt16((uint)view); Props(w, nameValues); });
+        }
+
+        /// <summary>An object put in a view's slot, with its properties (ConfigID, Amount, UniqueID, ...).</summary>
+        public static byte[] ViewAdd(int view, int slot, params object[] nameValues)
+        {
+            return Body(GlobalServerMsg.SERVER_VIEW_ADD, w => { w.WriteUInt16((uint)view); w.WriteUInt16((uint)slot); Props(w, nameValues); });
+        }
+
+        /// <summary>Changed properties of the object in a view's slot.</summary>
+        public static byte[] ViewChange(int view, int slot, params object[] nameValues)
+        {
+            return Body(GlobalServerMsg.SERVER_VIEW_CHANGE, w => { w.WriteUInt16((uint)view); w.WriteUInt16((uint)slot); Props(w, nameValues); });
+        }
+
+        public static byte[] ViewRemove(int view, int slot)
+        {
+            return Body(GlobalServerMsg.SERVER_VIEW_REMOVE, w => { w.WriteUInt16((uint)view); w.WriteUInt16((uint)slot); });
         }
 
         /// <summary>A custom message: [id, ObjID.zero, payload...].</summary>

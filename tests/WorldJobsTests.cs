@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using BrilaNo;
+using SysUtils;
+using UnityEngine;
+using Xunit;
+using static GameServerStandIns.GameServerStandIn;
+
+// J13, J31, J35, J41, J42, J44 in the guide scene of the shared boot, the server's part pushed by
+// the game-server stand-in as the server sends it.
+[Collection("Game")]
+public class WorldJobsTests
+{
+    static readonly ObjID Monster = new ObjID(2, 1);
+    readonly GameFixture game;
+
+    public WorldJobsTests(GameFixture fixture) { game = fixture; }
+
+    static RoleObject Role { get { return UnitObjectManager.Instance.mRoleObject; } }
+
+    void Push(byte[] body, Func<bool> until)
+    {
+        game.StandIns.Game.Push(body);
+        Assert.True(GameFixture.TickUntil(until, 10));
+    }
+
+    int Mark()
+    {
+        lock (game.StandIns.Game.Received) return game.StandIns.Game.ReceivedArgs.Count;
+    }
+
+    /// <summary>The custom messages of that id the client has sent since the mark.</summary>
+    List<VarList> Sent(int mark, int id)
+    {
+        lock (game.StandIns.Game.Received)
+            return game.StandIns.Game.ReceivedArgs.Skip(mark)
+                .Where(m => m.Key == GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == id).Select(m => m.Value).ToList();
+    }
+
+    static VarList Row(params object[] values)
+    {
+        VarList row = new VarList();
+        foreach (object v in values)
+            if (v is string) row.AddString((string)v);
+            else if (v is float) row.AddFloat((float)v);
+            else row.AddInt64(Convert.ToInt64(v));
+        return row;
+    }
+
+    static string ConfigValue(string table, string attribute)
+    {
+        return (string)XDocument.Load(Path.Combine(Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements().First().Attribute(attribute);
+    }
+
+    // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
+    // the connection past HeartBeat + TimeoutBeat; the login queue opens and closes its panel; a
+    // kick breaks the connection.
+    [Fact]
+    public void J13_TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
+    {
+        NetManager net = NetManager.Instance;
+        bool failed = false, kicked = false;
+        object place = null;
+        ObjectDelegate onFailed = o => failed = true, onKicked = o => kicked = true, onQueue = o => place = o;
+        ClientEventManager.Instance.AddEventListener("Server_Reconnect_Failed", onFailed);
+        ClientEventManager.Instance.AddEventListener("Server_Kick_Out", onKicked);
+        ClientEventManager.Instance.AddEventListener("OnLoginQueue", onQueue);
+        int heartBeat = GlobalData.HeartBeat, timeoutBeat = GlobalData.TimeoutBeat;
+        try
+        {
+            // The web config's heartbeat and timeoutbeat, 1 s each, armed as a login arms them.
+            GlobalData.HeartBeat = 1;
+            GlobalData.TimeoutBeat = 1;
+            net.BeatDuration = 0;
+            int mark = Mark();
+            GameFixture.TickUntil(() => failed, 3.6);
+            Assert.InRange(Sent(mark, 4).Count, 3, 4);
+            Assert.False(failed);
+            Assert.Equal(1, net.BeatDuration);
+
+            Push(Queue(1, 3), () => place != null);
+            Assert.Equal(3, place);
+            Assert.True(GUIManager.Instance.HasView("QueuePanel"));
+            Push(Queue(1, 0), () => !GUIManager.Instance.HasView("QueuePanel"));
+
+            Push(ErrorCode(ErrCode.MGS_ERR_KICK_OUT), () => kicked);
+            Assert.True(net.mIsBreakNet);
+            Assert.Equal(-1, net.BeatDuration);
+        }
+        finally
+        {
+            GlobalData.HeartBeat = heartBeat;
+            GlobalData.TimeoutBeat = timeoutBeat;
+            ClientEventManager.Instance.RemoveEventListener("Server_Reconnect_Failed", onFailed);
+            ClientEventManager.Instance.RemoveEventListener("Server_Kick_Out", onKicked);
+            ClientEventManager.Instance.RemoveEventListener("OnLoginQueue", onQueue);
+            if (net.mIsBreakNet)
+            {
+                int mark = Mark();
+                net.ReConnect();
+                Assert.True(GameFixture.TickUntil(() =>
+                {
+                    lock (game.StandIns.Game.Received) return game.StandIns.Game.Received.Skip(mark).Contains(GlobalClineMsgId.CLIENT_READY);
+                }, 20));
+                Assert.True(GameFixture.TickUntil(() => Role != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null
+                    && !GUIManager.Instance.HasView("ReconnectionWaitPanel"), 20));
+            }
+        }
+    }
+
+    // J41: the bag (view 2) as the server fills it: counts by item id over stacks, bound stacks
+    // first, free slots less the locked ones, a changed amount and a removed stack.
+    [Fact]
+    public void J41_TheBagCountsTheServersItemsAndItsFreeSlots()
+    {
+        long item = long.Parse(ConfigValue("item", "ID"));
+        string script = ConfigValue("item", "Script");
+        ViewPortManager bag = ViewPortManager.Instance;
+        List<ViewEventType> events = new List<ViewEventType>();
+        ViewPortManager.OnViewCallBack onView = (e, slot, name, view) => events.Add(e);
+        bag.AddViewCallBack("2", onView);
+        try
+        {
+            Push(CreateView(2, 50), () => events.Contains(ViewEventType.CREATE));
+            Push(ViewProperty(2, "LockedSize", 10), () => events.Contains(ViewEventType.PROPERTY));
+            Push(ViewAdd(2, 4, "ConfigID", item, "Script", script, "UniqueID", "u-4", "Amount", 5, "BindStatus", 0), () => bag.GetViewItemCount("2") == 1);
+            Push(ViewAdd(2, 7, "ConfigID", item, "Script", script, "UniqueID", "u-7", "Amount", 3, "BindStatus", 1), () => bag.GetViewItemCount("2") == 2);
+            Assert.Equal(8, bag.GetItemCountByItemId("2", item));
+            Assert.Equal(3, bag.GetItemCountByItemIdWithBindStatus("2", item, true));
+            Assert.Equal("u-7", bag.GetItemByIdPriorityBind("2", item).uniqueId);
+            Assert.Equal(50 - 10 - 2, bag.GetViewPortData("2").mFreeBoxNum);
+            Assert.IsType<ItemInfo>(bag.GetItemByUniqueId("2", "u-4"));
+
+            Push(ViewChange(2, 4, "Amount", 1), () => bag.GetItemCountByItemId("2", item) == 4);
+            Assert.Contains(ViewEventType.CHANGE_COUNT_AFTER, events);
+            Push(ViewRemove(2, 7), () => bag.GetViewItemCount("2") == 1);
+            Assert.Equal(1, bag.GetItemCountByItemId("2", item));
+        }
+        finally
+        {
+            bag.RemoveViewCallBack("2", onView);
+            Push(DeleteView(2), () => bag.GetViewItemCount("2") == 0);
+        }
+    }
+
+    // J42: a drop row is kept; a drop (354) from the monster jumps out near it with its colour's
+    // trail and drop effects, and the battle's end picks it up (522 with the item and amount).
+    [Fact]
+    public void J42_ADropJumpsOutNearTheMonsterAndIsPickedUpAtTheBattlesEnd()
+    {
+        long item = long.Parse(ConfigValue("item", "ID"));
+        string colour = ConfigValue("item", "ColorLevel");
+        int rows = Role.DataObject.GetRecordRows("item_drop_record");
+        int dropped = DropManager.Instance.RecordList.Count;
+        IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
+        try
+        {
+            Push(RecordAddRow(PlayerId, "item_drop_record", Row(item, 4)), () => DropManager.Instance.RecordList.Count == dropped + 1);
+            Assert.Equal(new[] { item, 4L }, new[] { DropManager.Instance.RecordList[dropped].itemId, DropManager.Instance.RecordList[dropped].num });
+
+            int mark = Mark();
+            ItemPickUp pickup = null;
+            Push(Custom(354, Monster, 1, 1, item, 4L, 1), () => (pickup = ItemPickUpManager.Instance.StaticList.FirstOrDefault(p => p != null && p.mPickUpData.ItemId == item)) != null);
+            Assert.Equal(item + ":" + item, pickup.name);
+            Assert.Equal(4L, pickup.mPickUpData.amount);
+            Assert.InRange(GameTools.Distance2D(pickup.mPickUpData.dropItemEndPos, monster.Position), 1f, 4f);
+            Assert.True(GameFixture.TickUntil(() => pickup.transform.Find("trail_" + colour + "(Clone)") != null
+                && pickup.transform.Find("E_Common_diaoluo_" + colour + "(Clone)") != null, 5));
+
+            ClientEventManager.Instance.DispatchEvent("BattleOver", null);
+            Assert.True(GameFixture.TickUntil(() => Sent(mark, 522).Count > 0, 5));
+            VarList picked = Sent(mark, 522).Single();
+            Assert.Equal(new[] { item, 4L }, new[] { picked.GetInt64(1), picked.GetInt64(2) });
+        }
+        finally
+        {
+            ItemPickUpManager.Instance.DestroyAll();
+            if (Role.DataObject.GetRecordRows("item_drop_record") > rows)
+                Push(RecordRemoveRow(PlayerId, "item_drop_record", rows), () => DropManager.Instance.RecordList.Count == dropped);
+        }
+    }
+
+    // J35: the server's night (365, no change) sets the scene's DayNight to night at once and
+    // raises SceneLoaded; a change back to day fades over DayNightDuringTime seconds; under the
+    // unlock level (Function_UnLock 28) the scene stays day.
+    [Fact]
+    public void J35_TheServersNightDarkensTheSceneAndItsDayFadesBack()
+    {
+        DayNight dayNight = WeatherManager.Instance.DayNight;
+        Assert.NotNull(dayNight);
+        bool loaded = false;
+        ObjectDelegate onLoaded = o => loaded = true;
+        ClientEventManager.Instance.AddEventListener("SceneLoaded", onLoaded);
+        int level = Role.DataObject.QueryPropInt("Level");
+        try
+        {
+            Push(Custom(365, 2, (int)DayNightType.DayNightType_Night, 0), () => dayNight.blend == 1f);
+            Assert.True(loaded);
+
+            Push(Custom(365, 2, (int)DayNightType.DayNightType_Day, 1), () => dayNight.blend < 1f);
+            GameFixture.Tick(30);
+            float duration = float.Parse(GameData.GetGameData("DayNightDuringTime"));
+            Assert.InRange(dayNight.blend, 1f - 36 / 30f / duration, 1f - 30 / 30f / duration);
+
+            int unlock = UnLockData.GetUnLockItemDataByUnLockId((int)UnLockId.UnLockId_Day_And_Night).level;
+            Push(ObjectProperty(PlayerId, "Level", unlock - 1), () => Role.DataObject.QueryPropInt("Level") == unlock - 1);
+            loaded = false;
+            Push(Custom(365, 2, (int)DayNightType.DayNightType_Night, 0), () => loaded);
+            Assert.Equal(0f, dayNight.blend);
+        }
+        finally
+        {
+            ClientEventManager.Instance.RemoveEventListener("SceneLoaded", onLoaded);
+            Push(ObjectProperty(PlayerId, "Level", level), () => Role.DataObject.QueryPropInt("Level") == level);
+            Push(Custom(365, 2, (int)DayNightType.DayNightType_Day, 0), () => dayNight.blend == 0f);
+        }
+    }
+
+    // J44: the team panel (MainLeftPanel, as a scene other than the guide's opens it) reads the
+    // team's rows, keeps a member's synced position (731) and, following a leader out of sight,
+    // asks the server to follow again (team command 28).
+    [Fact]
+    public void J44_TheTeamPanelReadsTheTeamSyncsAPositionAndFollowsTheLeader()
+    {
+        bool opened = !GUIManager.Instance.HasView("MainLeftPanel");
+        GUIManager.Instance.CreateView("MainLeftPanel", true);
+        int rows = Role.DataObject.GetRecordRows("team_rec");
+        bool manual = TeamDataProvider.LastFollowStatus.Manul;
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("MainLeftPanel") != null, 10));
+            Push(RecordAddRow(PlayerId, "team_rec", Row(Role.RGuid, "StandInRole", 1, 10, 100, 1, 10610000, 1, 0, 10610000, 0, 0, 1, "")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 1);
+            Push(RecordAddRow(PlayerId, "team_rec", Row(55, "Mate", 2, 12, 300, 1, 10610000, 2, 3, 10610000, 0, 55, 2, "f1")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 2);
+            List<TeamDataInfo> team = new List<TeamDataInfo>();
+            TeamDataProvider.GetTeamDataList(ref team, true);
+            TeamDataInfo mate = team.Single(m => m.rguid == 55);
+            Assert.Equal(new object[] { "Mate", 12, 2, 3, rows + 2 }, new object[] { mate.memName, mate.level, mate.job, mate.vipLv, mate.index });
+
+            Push(Custom((int)ACTION.MSG_SyncPosition, (int)TeamDataProvider.SyncPositionType.Init, TEAM_SYNC_TYPE.TEAM, 55L, "Mate", 3f, 0f, 4f),
+                () => DataProviderManager.Instance.teamPosSync.GetMemberPosition(55) != null);
+            MemberPos pos = DataProviderManager.Instance.teamPosSync.GetMemberPosition(55);
+            Assert.Equal(new[] { 3f, 0f, 4f }, new[] { pos.x, pos.y, pos.z });
+
+            int mark = Mark();
+            Push(ObjectProperty(PlayerId, "LeaderID", 55L, "TeamFollowRGUID", 55L), () => Sent(mark, CommandType.CMD_REQUEST_TEAMINFO).Count > 0);
+            Assert.Equal(28, Sent(mark, CommandType.CMD_REQUEST_TEAMINFO)[0].GetInt(1));
+
+            Push(Custom((int)ACTION.MSG_SyncPosition, (int)TeamDataProvider.SyncPositionType.Cancel, TEAM_SYNC_TYPE.TEAM, 55L),
+                () => DataProviderManager.Instance.teamPosSync.GetMemberPosition(55) == null);
+        }
+        finally
+        {
+            Push(ObjectProperty(PlayerId, "LeaderID", 0L, "TeamFollowRGUID", 0L), () => Role.DataObject.QueryPropInt64("TeamFollowRGUID") == 0);
+            while (Role.DataObject.GetRecordRows("team_rec") > rows)
+            {
+                int n = Role.DataObject.GetRecordRows("team_rec");
+                Push(RecordRemoveRow(PlayerId, "team_rec", n - 1), () => Role.DataObject.GetRecordRows("team_rec") == n - 1);
+            }
+            TeamDataProvider.LastFollowStatus.Manul = manual;
+            if (opened) GUIManager.Instance.DestroyView("MainLeftPanel");
+        }
+    }
+
+    // J31: switched on, auto fight tells the server (405), takes the nearest enemy as its target
+    // and attacks it.
+    [Fact]
+    public void J31_AutoFightTargetsTheNearestEnemyAndAttacksIt()
+    {
+        IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
+        Vector3 at = Role.Position;
+        object skill = null;
+        ObjectDelegate onSkill = o => skill = o;
+        ClientEventManager.Instance.AddEventListener("AutoFight_Skill", onSkill);
+        int mark = Mark();
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 10));
+            UnitObjectManager.Instance.SetAutoFight(true);
+            Assert.True(GameFixture.TickUntil(() => skill != null, 10));
+            Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
+            Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
+        }
+        finally
+        {
+            ClientEventManager.Instance.RemoveEventListener("AutoFight_Skill", onSkill);
+            UnitObjectManager.Instance.SetAutoFight(false);
+            Role.Position = at;
+        }
+    }
+}
