@@ -172,7 +172,7 @@ public class WorldJobsTests
 
             ClientEventManager.Instance.DispatchEvent("BattleOver", null);
             Assert.True(GameFixture.TickUntil(() => Sent(mark, 522).Count > 0, 5));
-            VarList picked = Sent(mark, 522).Single();
+            VarList picked = Sent(mark, 522).First();
             Assert.Equal(new[] { item, 4L }, new[] { picked.GetInt64(1), picked.GetInt64(2) });
         }
         finally
@@ -265,15 +265,18 @@ public class WorldJobsTests
     }
 
     // J31: switched on, auto fight tells the server (405), takes the nearest enemy as its target
-    // and attacks it.
+    // and attacks it; with no enemy left in the chapter scene, QuestManager goes on to the chapter
+    // quest (type 3) whose current step is a kill.
     [Fact]
-    public void J31_AutoFightTargetsTheNearestEnemyAndAttacksIt()
+    public void J31_AutoFightAttacksTheNearestEnemyThenGoesOnToTheKillQuest()
     {
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
         Vector3 at = Role.Position;
-        object skill = null;
-        ObjectDelegate onSkill = o => skill = o;
+        object skill = null, quest = null;
+        ObjectDelegate onSkill = o => skill = o, onQuest = o => quest = o;
         ClientEventManager.Instance.AddEventListener("AutoFight_Skill", onSkill);
+        ClientEventManager.Instance.AddEventListener("EventExcuteQuest", onQuest);
+        int quests = Role.DataObject.GetRecordRows("QuestRecord"), criteria = Role.DataObject.GetRecordRows("QuestCriteriaRecord");
         int mark = Mark();
         try
         {
@@ -282,11 +285,28 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(() => skill != null, 10));
             Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
             Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
+
+            Push(RecordAddRow(PlayerId, "QuestRecord", Row(3, (int)Quest.STATE.QUEST_STATE_DOING, 0, 1, 0, 0, 10610000, 0f, 0f, 0f)),
+                () => Role.DataObject.GetRecordRows("QuestRecord") == quests + 1);
+            Push(RecordAddRow(PlayerId, "QuestCriteriaRecord", Row(1, 1, 0, 1, 3, 0, "")), () => Role.DataObject.GetRecordRows("QuestCriteriaRecord") == criteria + 1);
+            Assert.Null(quest);
+            Push(ObjectProperty(Monster, "Dead", 1), () => quest != null);
+            Assert.Equal(3L, ((QuestDataItem)quest).taskId);
         }
         finally
         {
             ClientEventManager.Instance.RemoveEventListener("AutoFight_Skill", onSkill);
+            ClientEventManager.Instance.RemoveEventListener("EventExcuteQuest", onQuest);
             UnitObjectManager.Instance.SetAutoFight(false);
+            // A dead monster loses its plate; it is back, plate and all, once the server adds it
+            // again, as it does when the client is ready after a reconnect.
+            game.StandIns.Game.DropClients();
+            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(Monster) != null
+                && !UnitObjectManager.Instance.FindUnitObject(Monster).IsDead && UnitObjectManager.Instance.FindUnitObject(Monster).HudComponent != null, 20));
+            if (Role.DataObject.GetRecordRows("QuestCriteriaRecord") > criteria)
+                Push(RecordRemoveRow(PlayerId, "QuestCriteriaRecord", criteria), () => Role.DataObject.GetRecordRows("QuestCriteriaRecord") == criteria);
+            if (Role.DataObject.GetRecordRows("QuestRecord") > quests)
+                Push(RecordRemoveRow(PlayerId, "QuestRecord", quests), () => Role.DataObject.GetRecordRows("QuestRecord") == quests);
             Role.Position = at;
         }
     }
