@@ -68,7 +68,7 @@ public class WorldJobsTests
         ClientEventManager.Instance.AddEventListener("Server_Reconnect_Failed", onFailed);
         ClientEventManager.Instance.AddEventListener("Server_Kick_Out", onKicked);
         ClientEventManager.Instance.AddEventListener("OnLoginQueue", onQueue);
-        int heartBeat = GlobalData.HeartBeat, timeoutBeat = GlobalData.TimeoutBeat;
+        int heartBeat = GlobalData.HeartBeat, timeoutBeat = GlobalData.TimeoutBeat, beat = net.BeatDuration;
         try
         {
             // The web config's heartbeat and timeoutbeat, 1 s each, armed as a login arms them.
@@ -108,6 +108,8 @@ public class WorldJobsTests
                 Assert.True(GameFixture.TickUntil(() => Role != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null
                     && !GUIManager.Instance.HasView("ReconnectionWaitPanel"), 20));
             }
+            // Back in the scene without a login success, the beat is armed again as it was.
+            if (beat >= 0) net.BeatDuration = 0;
         }
     }
 
