@@ -71,14 +71,15 @@ public class EngineJobsTests
         Assert.True(after.x - before.x > 50f, before + " -> " + after);
     }
 
-    // J34: the game scene's camera is Camera.main and a quality level sets its far clip.
+    // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
+    // CameraFar of Quality.json's level (Mid 120, High 150).
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {
         Camera main = Camera.main;
         Assert.Same(CameraManager.Instance.mCurrentCamera, main);
         QualityManager.Instance.SetDeviceQuality("Mid");
-        Assert.Equal(80f, main.farClipPlane);
+        Assert.Equal(120f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality("High");
         Assert.Equal(150f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality();
