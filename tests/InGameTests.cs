@@ -61,6 +61,8 @@ public class InGameTests
         Assert.True(oldRoot == null);
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
         Assert.Equal(1f, LoadingManager.Instance.Progress);
+        // The server's entry loads the scene's SceneDecData with the level; a level loaded alone drops it.
+        IResManager.Instance.LoadAsset(ResourcesDefine.mScenePath + scene + "/SceneDecData", (o, arg) => DecDataManager.Instance.Init(o), null, ".asset", false);
     }
 
     [Fact]
@@ -125,22 +127,35 @@ public class InGameTests
         }
     }
 
+    // J59: the scene checks skip dead units. The guide scene also holds its client-only NPCs
+    // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8).
     [Fact]
     public void J59_SceneChecksFollowTheStreamedNpcs()
     {
         UnitObjectManager units = UnitObjectManager.Instance;
+        PatrolNpcObject patrol = units.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
+        LocalUnitObject guard = units.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
+        // The streamed 20001 stands nearer the role than the patrol NPC.
         Assert.Same(units.FindUnitObject(Npc), units.FindNearestUnitObjectByConfigId(20001L));
-        Assert.True(units.CheckWatchHasNormalNpc());
         try
         {
-            Push(ObjectProperty(Npc, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20001L) == null);
-            Assert.True(units.CheckWatchHasNormalNpc());   // the second NPC still lives
-            Push(ObjectProperty(Npc2, "Dead", 1), () => !units.CheckWatchHasNormalNpc());
+            Push(ObjectProperty(Npc, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20001L) == patrol);
+            Push(ObjectProperty(Npc2, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20002L) == guard);
+            Assert.True(units.CheckWatchHasNormalNpc());   // the client-only NormalNpc still lives
+            SetDead(guard, 1);
+            Assert.False(units.CheckWatchHasNormalNpc());  // the patrol NPC is no NormalNpc
         }
         finally
         {
-            Push(ObjectProperty(Npc, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20001L) != null);
-            Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) != null);
+            SetDead(guard, 0);
+            Push(ObjectProperty(Npc, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20001L) == units.FindUnitObject(Npc));
+            Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
+    }
+
+    static void SetDead(IUnitObject unit, int dead)
+    {
+        string name = "Dead";
+        unit.DataObject.UpdateProperty(ref name, new Var(VarType.Int, dead));
     }
 }
