@@ -125,6 +125,9 @@ public class ConfigGameTests
     {
         IUnitObject role = UnitObjectManager.Instance.mRoleObject;
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
+        string[] props = { "FightingCapacity", "WindAtk", "Def", "WindDef" };
+        int[] roleWas = props.Select(p => role.DataObject.QueryPropInt(p)).ToArray();
+        int[] monsterWas = props.Select(p => monster.DataObject.QueryPropInt(p)).ToArray();
         SetProp(role, "FightingCapacity", 1200);
         SetProp(role, "WindAtk", 40);
         SetProp(monster, "FightingCapacity", 1000);
@@ -133,16 +136,17 @@ public class ConfigGameTests
         try
         {
             int hurt = BattleFormula.GetHurt(role, monster, 1000f, new[] { SkillHurtType.SkillHurtType_1 });
-            // Level 10: 1000 * (1 - 450 / 1000) * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000)
-            // * (1 + (40 - 10) / 100) = 858, returned as a half float.
-            Assert.Equal(858f, Mathf.HalfToFloat((ushort)hurt));
+            // Level 10 with the server's DefAdd 10: 1000 * (1 - 460 / (460 + 50 * 10 + 50))
+            // * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000) * (1 + (40 - 10) / 100) = 849.5,
+            // returned as a half float.
+            Assert.Equal(849.5f, Mathf.HalfToFloat((ushort)hurt));
         }
         finally
         {
-            foreach (string p in new[] { "FightingCapacity", "WindAtk", "Def", "WindDef" })
+            for (int i = 0; i < props.Length; i++)
             {
-                SetProp(role, p, 0);
-                SetProp(monster, p, 0);
+                SetProp(role, props[i], roleWas[i]);
+                SetProp(monster, props[i], monsterWas[i]);
             }
         }
     }
@@ -173,13 +177,19 @@ public class ConfigGameTests
     [Fact]
     public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
-        // Row 1: npc 20001 patrols at its PatrolSpeed from (3, 6), facing ay 1.5708 rad.
+        // Row 1: npc 20001 patrols path 1, (6, 6) (12, 6) (12, 12) in a loop, at its PatrolSpeed 2,
+        // resting at each waypoint for its ResetTime.
         PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         Assert.Equal("PatrolNpc", patrol.Script);
-        Assert.Equal(2f, patrol.MoveComponent.mSpeed);
         Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
-        Assert.Equal(new Vector3(3, patrol.Position.y, 6), patrol.Position);
-        Assert.InRange(patrol.Rotation.eulerAngles.y, 89.9f, 90.1f);
+        Assert.True(GameFixture.TickUntil(() => Vector3.Distance(patrol.Position, new Vector3(12, patrol.Position.y, 6)) < 0.01f, 30));
+        Assert.True(GameFixture.TickUntil(() => patrol.Position.z > 6.01f, 5));
+        // From (12, 6) on toward (12, 12), facing +z: 2 m/s is 1 m in 15 frames.
+        Vector3 from = patrol.Position;
+        GameFixture.Tick(15);
+        Assert.Equal(12f, patrol.Position.x, 2);
+        Assert.InRange(patrol.Position.z - from.z, 0.95f, 1.05f);
+        Assert.InRange(Mathf.DeltaAngle(0f, patrol.Rotation.eulerAngles.y), -0.1f, 0.1f);
         // Row 2: npc 20002 stands at (-4, 8) as a plain local unit.
         LocalUnitObject guard = UnitObjectManager.Instance.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
         Assert.False(guard is PatrolNpcObject);
