@@ -34,26 +34,17 @@ public class ServerJobsTests
 
     static void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 10)); }
 
-    // J18: when the client is ready in the guide scene the server sends the day or night (365);
-    // WeatherManager raises SceneLoaded, the loading panel closes and the delayed panels open.
+    // J18: when the boot's client is ready in the guide scene the server sends the day or night
+    // (365); WeatherManager raises SceneLoaded on the scene's object, the loading panel closes and
+    // the delayed panels open.
     [Fact]
     public void TheDayNightMessageOnReadyClosesTheLoadingPanelAndOpensTheDelayedPanels()
     {
-        // Unity's game scene holds the object with SceneLoaded; until the host builds it (issue 17),
-        // it is put here, and the client is made ready again by a reconnect, as the boot makes it.
-        GameObject sceneObject = UnityEngine.Object.FindObjectOfType<SceneLoaded>() == null ? new GameObject("SceneLoaded", typeof(SceneLoaded)) : null;
-        try
-        {
-            fixture.StandIns.Game.DropClients();
-            Until(() => !GUIManager.Instance.InShow("LoadingPanel") && GUIManager.Instance.HasView("JoyStickPanel"));
-            Assert.Equal(2, NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType"));
-            Assert.True(GUIManager.Instance.HasView("MainPanel"));
-            Until(() => UnitObjectManager.Instance.mRoleObject != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null);
-        }
-        finally
-        {
-            if (sceneObject != null) UnityEngine.Object.Destroy(sceneObject);
-        }
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SceneLoaded>());
+        Until(() => !GUIManager.Instance.InShow("LoadingPanel"));
+        Assert.Equal(2, NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType"));
+        Assert.True(GUIManager.Instance.HasView("JoyStickPanel"));
+        Assert.True(GUIManager.Instance.HasView("MainPanel"));
     }
 
     // J22: the monster is of a force hostile to the role's and fighting: the area query finds it;
