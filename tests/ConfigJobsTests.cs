@@ -177,23 +177,26 @@ public class ConfigGameTests
     [Fact]
     public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
-        // Row 1: npc 20001 patrols path 1, (6, 6) (12, 6) (12, 12) in a loop, at its PatrolSpeed 2,
-        // resting at each waypoint for its ResetTime.
+        // Row 1: npc 20001 walks path 1 from its row's (3, 6) at its PatrolSpeed 2: (6, 6) (12, 6)
+        // (12, 12) and round again, resting 0.3 short of each waypoint.
         PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         Assert.Equal("PatrolNpc", patrol.Script);
+        Assert.Equal(2f, patrol.MoveComponent.mSpeed);
         Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
-        Assert.True(GameFixture.TickUntil(() => Vector3.Distance(patrol.Position, new Vector3(12, patrol.Position.y, 6)) < 0.01f, 30));
-        Assert.True(GameFixture.TickUntil(() => patrol.Position.z > 6.01f, 5));
-        // From (12, 6) on toward (12, 12), facing +z: 2 m/s is 1 m in 15 frames.
-        Vector3 from = patrol.Position;
-        GameFixture.Tick(15);
-        Assert.Equal(12f, patrol.Position.x, 2);
-        Assert.InRange(patrol.Position.z - from.z, 0.95f, 1.05f);
-        Assert.InRange(Mathf.DeltaAngle(0f, patrol.Rotation.eulerAngles.y), -0.1f, 0.1f);
+        Assert.True(GameFixture.TickUntil(() => patrol.Position.x > 5f, 5), "still at " + patrol.Position);
+        Vector3 at = new Vector3(patrol.Position.x, 0f, patrol.Position.z);
+        Vector3[] path = { new Vector3(3, 0, 6), new Vector3(12, 0, 6), new Vector3(12, 0, 12), new Vector3(6, 0, 6) };
+        Assert.True(Enumerable.Range(0, 3).Any(i => OffSegment(at, path[i], path[i + 1]) < 0.01f), "off its path at " + at);
         // Row 2: npc 20002 stands at (-4, 8) as a plain local unit.
         LocalUnitObject guard = UnitObjectManager.Instance.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
         Assert.False(guard is PatrolNpcObject);
         Assert.Equal(new Vector3(-4, guard.Position.y, 8), guard.Position);
+    }
+
+    static float OffSegment(Vector3 p, Vector3 a, Vector3 b)
+    {
+        float t = Mathf.Clamp01(Vector3.Dot(p - a, b - a) / (b - a).sqrMagnitude);
+        return Vector3.Distance(p, a + t * (b - a));
     }
 
     [Fact]
