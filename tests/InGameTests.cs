@@ -128,19 +128,19 @@ public class InGameTests
     }
 
     // J59: the scene checks skip dead units. The guide scene also holds its client-only NPCs
-    // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8).
+    // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8). A dead NPC loses
+    // its plate for good, so the server kills only the task NPC; the others' Dead is set here.
     [Fact]
     public void J59_SceneChecksFollowTheStreamedNpcs()
     {
         UnitObjectManager units = UnitObjectManager.Instance;
-        PatrolNpcObject patrol = units.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         LocalUnitObject guard = units.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
-        // The streamed 20001 stands nearer the role than the patrol NPC.
-        Assert.Same(units.FindUnitObject(Npc), units.FindNearestUnitObjectByConfigId(20001L));
+        // The streamed 20002 stands nearer the role than the client-only one.
+        Assert.Same(units.FindUnitObject(Npc2), units.FindNearestUnitObjectByConfigId(20002L));
         try
         {
-            Push(ObjectProperty(Npc, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20001L) == patrol);
             Push(ObjectProperty(Npc2, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20002L) == guard);
+            SetDead(units.FindUnitObject(Npc), 1);
             Assert.True(units.CheckWatchHasNormalNpc());   // the client-only NormalNpc still lives
             SetDead(guard, 1);
             Assert.False(units.CheckWatchHasNormalNpc());  // the patrol NPC is no NormalNpc
@@ -148,7 +148,7 @@ public class InGameTests
         finally
         {
             SetDead(guard, 0);
-            Push(ObjectProperty(Npc, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20001L) == units.FindUnitObject(Npc));
+            SetDead(units.FindUnitObject(Npc), 0);
             Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
     }
