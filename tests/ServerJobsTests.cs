@@ -61,19 +61,20 @@ public class ServerJobsTests
         Assert.Equal(1f, monster.HudComponent.transform.Find("HpBg/Hp").GetComponent<Image>().fillAmount);
     }
 
-    // J29: a buff_rec row becomes a buff with its time left, layers and value.
+    // J29: a buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
+    // layers and value.
     [Fact]
     public void ABuffRowBecomesABuff()
     {
         BuffComponent buffs = UnitObjectManager.Instance.mRoleObject.BuffComponent;
         int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("buff_rec");
         long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
-        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(ConfigId("buff"), 77, 0, 0, end, 0, 2, 3.7f)));
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(1001, 77, 0, 0, end, 0, 2, 3.7f)));
         try
         {
             Until(() => buffs.GetBuff(77L) != null);
             IBuff buff = buffs.GetBuff(77L);
-            Assert.Equal(long.Parse(ConfigId("buff")), buff.mBuffId);
+            Assert.Equal(1001L, buff.mBuffId);
             Assert.Equal(2, buff.Lay);
             Assert.Equal(3, buff.BuffValue);
             Assert.InRange(buff.ContinueTime, 55f, 60f);
