@@ -125,6 +125,9 @@ public class ConfigGameTests
     {
         IUnitObject role = UnitObjectManager.Instance.mRoleObject;
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
+        string[] props = { "FightingCapacity", "WindAtk", "Def", "WindDef" };
+        int[] roleWas = props.Select(p => role.DataObject.QueryPropInt(p)).ToArray();
+        int[] monsterWas = props.Select(p => monster.DataObject.QueryPropInt(p)).ToArray();
         SetProp(role, "FightingCapacity", 1200);
         SetProp(role, "WindAtk", 40);
         SetProp(monster, "FightingCapacity", 1000);
@@ -133,16 +136,17 @@ public class ConfigGameTests
         try
         {
             int hurt = BattleFormula.GetHurt(role, monster, 1000f, new[] { SkillHurtType.SkillHurtType_1 });
-            // Level 10: 1000 * (1 - 450 / 1000) * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000)
-            // * (1 + (40 - 10) / 100) = 858, returned as a half float.
-            Assert.Equal(858f, Mathf.HalfToFloat((ushort)hurt));
+            // Level 10 with the server's DefAdd 10: 1000 * (1 - 460 / (460 + 50 * 10 + 50))
+            // * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000) * (1 + (40 - 10) / 100) = 849.5,
+            // returned as a half float.
+            Assert.Equal(849.5f, Mathf.HalfToFloat((ushort)hurt));
         }
         finally
         {
-            foreach (string p in new[] { "FightingCapacity", "WindAtk", "Def", "WindDef" })
+            for (int i = 0; i < props.Length; i++)
             {
-                SetProp(role, p, 0);
-                SetProp(monster, p, 0);
+                SetProp(role, props[i], roleWas[i]);
+                SetProp(monster, props[i], monsterWas[i]);
             }
         }
     }
@@ -173,17 +177,26 @@ public class ConfigGameTests
     [Fact]
     public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
-        // Row 1: npc 20001 patrols at its PatrolSpeed from (3, 6), facing ay 1.5708 rad.
+        // Row 1: npc 20001 walks path 1 from its row's (3, 6) at its PatrolSpeed 2: (6, 6) (12, 6)
+        // (12, 12) and round again, resting 0.3 short of each waypoint.
         PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         Assert.Equal("PatrolNpc", patrol.Script);
         Assert.Equal(2f, patrol.MoveComponent.mSpeed);
         Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
-        Assert.Equal(new Vector3(3, patrol.Position.y, 6), patrol.Position);
-        Assert.InRange(patrol.Rotation.eulerAngles.y, 89.9f, 90.1f);
+        Assert.True(GameFixture.TickUntil(() => patrol.Position.x > 5f, 5), "still at " + patrol.Position);
+        Vector3 at = new Vector3(patrol.Position.x, 0f, patrol.Position.z);
+        Vector3[] path = { new Vector3(3, 0, 6), new Vector3(12, 0, 6), new Vector3(12, 0, 12), new Vector3(6, 0, 6) };
+        Assert.True(Enumerable.Range(0, 3).Any(i => OffSegment(at, path[i], path[i + 1]) < 0.01f), "off its path at " + at);
         // Row 2: npc 20002 stands at (-4, 8) as a plain local unit.
         LocalUnitObject guard = UnitObjectManager.Instance.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
         Assert.False(guard is PatrolNpcObject);
         Assert.Equal(new Vector3(-4, guard.Position.y, 8), guard.Position);
+    }
+
+    static float OffSegment(Vector3 p, Vector3 a, Vector3 b)
+    {
+        float t = Mathf.Clamp01(Vector3.Dot(p - a, b - a) / (b - a).sqrMagnitude);
+        return Vector3.Distance(p, a + t * (b - a));
     }
 
     [Fact]

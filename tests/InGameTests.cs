@@ -64,6 +64,8 @@ public class InGameTests
         Assert.True(oldRoot == null);
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
         Assert.Equal(1f, LoadingManager.Instance.Progress);
+        // The server's entry loads the scene's SceneDecData with the level; a level loaded alone drops it.
+        IResManager.Instance.LoadAsset(ResourcesDefine.mScenePath + scene + "/SceneDecData", (o, arg) => DecDataManager.Instance.Init(o), null, ".asset", false);
     }
 
     [Fact]
@@ -128,22 +130,35 @@ public class InGameTests
         }
     }
 
+    // J59: the scene checks skip dead units. The guide scene also holds its client-only NPCs
+    // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8). A dead NPC loses
+    // its plate for good, so the server kills only the task NPC; the others' Dead is set here.
     [Fact]
     public void J59_SceneChecksFollowTheStreamedNpcs()
     {
         UnitObjectManager units = UnitObjectManager.Instance;
-        Assert.Same(units.FindUnitObject(Npc), units.FindNearestUnitObjectByConfigId(20001L));
-        Assert.True(units.CheckWatchHasNormalNpc());
+        LocalUnitObject guard = units.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
+        // The streamed 20002 stands nearer the role than the client-only one.
+        Assert.Same(units.FindUnitObject(Npc2), units.FindNearestUnitObjectByConfigId(20002L));
         try
         {
-            Push(ObjectProperty(Npc, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20001L) == null);
-            Assert.True(units.CheckWatchHasNormalNpc());   // the second NPC still lives
-            Push(ObjectProperty(Npc2, "Dead", 1), () => !units.CheckWatchHasNormalNpc());
+            Push(ObjectProperty(Npc2, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20002L) == guard);
+            SetDead(units.FindUnitObject(Npc), 1);
+            Assert.True(units.CheckWatchHasNormalNpc());   // the client-only NormalNpc still lives
+            SetDead(guard, 1);
+            Assert.False(units.CheckWatchHasNormalNpc());  // the patrol NPC is no NormalNpc
         }
         finally
         {
-            Push(ObjectProperty(Npc, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20001L) != null);
-            Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) != null);
+            SetDead(guard, 0);
+            SetDead(units.FindUnitObject(Npc), 0);
+            Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
+    }
+
+    static void SetDead(IUnitObject unit, int dead)
+    {
+        string name = "Dead";
+        unit.DataObject.UpdateProperty(ref name, new Var(VarType.Int, dead));
     }
 }

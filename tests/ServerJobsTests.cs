@@ -34,26 +34,17 @@ public class ServerJobsTests
 
     static void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 10)); }
 
-    // J18: when the client is ready in the guide scene the server sends the day or night (365);
-    // WeatherManager raises SceneLoaded, the loading panel closes and the delayed panels open.
+    // J18: when the boot's client is ready in the guide scene the server sends the day or night
+    // (365); WeatherManager raises SceneLoaded on the scene's object, the loading panel closes and
+    // the delayed panels open.
     [Fact]
     public void TheDayNightMessageOnReadyClosesTheLoadingPanelAndOpensTheDelayedPanels()
     {
-        // Unity's game scene holds the object with SceneLoaded; until the host builds it (issue 17),
-        // it is put here, and the client is made ready again by a reconnect, as the boot makes it.
-        GameObject sceneObject = UnityEngine.Object.FindObjectOfType<SceneLoaded>() == null ? new GameObject("SceneLoaded", typeof(SceneLoaded)) : null;
-        try
-        {
-            fixture.StandIns.Game.DropClients();
-            Until(() => !GUIManager.Instance.InShow("LoadingPanel") && GUIManager.Instance.HasView("JoyStickPanel"));
-            Assert.Equal(2, NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType"));
-            Assert.True(GUIManager.Instance.HasView("MainPanel"));
-            Until(() => UnitObjectManager.Instance.mRoleObject != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null);
-        }
-        finally
-        {
-            if (sceneObject != null) UnityEngine.Object.Destroy(sceneObject);
-        }
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SceneLoaded>());
+        Until(() => !GUIManager.Instance.InShow("LoadingPanel"));
+        Assert.Equal(2, NetManager.Instance.GameClient.GetCurrentScene().QueryPropInt("SceneType"));
+        Assert.True(GUIManager.Instance.HasView("JoyStickPanel"));
+        Assert.True(GUIManager.Instance.HasView("MainPanel"));
     }
 
     // J22: the monster is of a force hostile to the role's and fighting: the area query finds it;
@@ -70,19 +61,20 @@ public class ServerJobsTests
         Assert.Equal(1f, monster.HudComponent.transform.Find("HpBg/Hp").GetComponent<Image>().fillAmount);
     }
 
-    // J29: a buff_rec row becomes a buff with its time left, layers and value.
+    // J29: a buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
+    // layers and value.
     [Fact]
     public void ABuffRowBecomesABuff()
     {
         BuffComponent buffs = UnitObjectManager.Instance.mRoleObject.BuffComponent;
         int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("buff_rec");
         long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
-        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(ConfigId("buff"), 77, 0, 0, end, 0, 2, 3.7f)));
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(1001, 77, 0, 0, end, 0, 2, 3.7f)));
         try
         {
             Until(() => buffs.GetBuff(77L) != null);
             IBuff buff = buffs.GetBuff(77L);
-            Assert.Equal(long.Parse(ConfigId("buff")), buff.mBuffId);
+            Assert.Equal(1001L, buff.mBuffId);
             Assert.Equal(2, buff.Lay);
             Assert.Equal(3, buff.BuffValue);
             Assert.InRange(buff.ContinueTime, 55f, 60f);
