@@ -137,6 +137,10 @@ public class InGameTests
     public void J59_SceneChecksFollowTheStreamedNpcs()
     {
         UnitObjectManager units = UnitObjectManager.Instance;
+        // A reconnect in the same scene (an earlier test's) drops the client-only NPCs; the scene's
+        // Init makes them again.
+        if (!units.GetComponentsInChildren<LocalUnitObject>().Any(n => n.ConfigId == 20002))
+            ClientCreateNpcManager.Instance.CreateSceneClientCreateNpc(10610000);
         LocalUnitObject guard = units.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
         // The streamed 20002 stands nearer the role than the client-only one.
         Assert.Same(units.FindUnitObject(Npc2), units.FindNearestUnitObjectByConfigId(20002L));

@@ -302,7 +302,12 @@ public class WorldJobsTests
             UnitObjectManager.Instance.SetAutoFight(false);
             // A dead monster loses its plate; it is back, plate and all, once the server adds it
             // again, as it does when the client is ready after a reconnect.
+            int dropped = Mark();
             game.StandIns.Game.DropClients();
+            Assert.True(GameFixture.TickUntil(() =>
+            {
+                lock (game.StandIns.Game.Received) return game.StandIns.Game.Received.Skip(dropped).Contains(GlobalClineMsgId.CLIENT_READY);
+            }, 20));
             Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(Monster) != null
                 && !UnitObjectManager.Instance.FindUnitObject(Monster).IsDead && UnitObjectManager.Instance.FindUnitObject(Monster).HudComponent != null, 20));
             if (Role.DataObject.GetRecordRows("QuestCriteriaRecord") > criteria)
