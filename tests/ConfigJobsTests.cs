@@ -178,25 +178,25 @@ public class ConfigGameTests
     public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
         // Row 1: npc 20001 walks path 1 from its row's (3, 6) at its PatrolSpeed 2: (6, 6) (12, 6)
-        // (12, 12) and round again, resting 0.3 short of each waypoint.
+        // (12, 12) and round again, resting 0.3 short of each waypoint for its ResetTime.
         PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         Assert.Equal("PatrolNpc", patrol.Script);
         Assert.Equal(2f, patrol.MoveComponent.mSpeed);
         Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
-        Assert.True(GameFixture.TickUntil(() => patrol.Position.x > 5f, 5), "still at " + patrol.Position);
-        Vector3 at = new Vector3(patrol.Position.x, 0f, patrol.Position.z);
-        Vector3[] path = { new Vector3(3, 0, 6), new Vector3(12, 0, 6), new Vector3(12, 0, 12), new Vector3(6, 0, 6) };
-        Assert.True(Enumerable.Range(0, 3).Any(i => OffSegment(at, path[i], path[i + 1]) < 0.01f), "off its path at " + at);
+        // From wherever its walk has got to, it reaches a waypoint, then after each rest the next two in turn.
+        Vector3[] loop = { new Vector3(6, 0, 6), new Vector3(12, 0, 6), new Vector3(12, 0, 12) };
+        Func<int, bool> at = i => Vector2.Distance(new Vector2(patrol.Position.x, patrol.Position.z), new Vector2(loop[i].x, loop[i].z)) < 0.4f;
+        Assert.True(GameFixture.TickUntil(() => Enumerable.Range(0, 3).Any(at), 10), "still at " + patrol.Position);
+        int from = Enumerable.Range(0, 3).First(at);
+        for (int k = 1; k <= 2; k++)
+        {
+            int i = (from + k) % 3;
+            Assert.True(GameFixture.TickUntil(() => at(i), 10), "not on to " + loop[i] + ", at " + patrol.Position);
+        }
         // Row 2: npc 20002 stands at (-4, 8) as a plain local unit.
         LocalUnitObject guard = UnitObjectManager.Instance.GetComponentsInChildren<LocalUnitObject>().Single(n => n.ConfigId == 20002);
         Assert.False(guard is PatrolNpcObject);
         Assert.Equal(new Vector3(-4, guard.Position.y, 8), guard.Position);
-    }
-
-    static float OffSegment(Vector3 p, Vector3 a, Vector3 b)
-    {
-        float t = Mathf.Clamp01(Vector3.Dot(p - a, b - a) / (b - a).sqrMagnitude);
-        return Vector3.Distance(p, a + t * (b - a));
     }
 
     [Fact]

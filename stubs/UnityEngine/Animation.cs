@@ -1,6 +1,7 @@
 // Stands in for the Unity engine's animation module: Animator and its state info, controllers,
 // StateMachineBehaviour, AnimationCurve, Keyframe and Gradient. Nothing is posed or blended; the
-// Animator keeps its parameters and the state last played on each layer, whose normalized time
+// Animator keeps its parameters and the state last played on each layer (taking effect at its next
+// update, as the engine's does: an Update call, or the next frame), whose normalized time
 // runs with the clock over a plain length of one second. A controller names its states and their
 // StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
 // state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
@@ -162,7 +163,7 @@ namespace UnityEngine
             s.lastClock = now;
             if (s.time < StateLength || runtimeAnimatorController == null) return;
             foreach (var st in runtimeAnimatorController.states)
-                if (st.exit != null && StringToHash(st.name) == s.hash) { Play(StringToHash(st.exit), layer, 0f); return; }
+                if (st.exit != null && StringToHash(st.name) == s.hash) { Enter(StringToHash(st.exit), layer, 0f, Time.time); return; }
         }
 
         // ---- states ----
@@ -175,18 +176,49 @@ namespace UnityEngine
         public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
 
+        // A state played takes effect at the Animator's next update: an Update call, or the engine's own
+        // once the frame it was played in is over; until then the state info still tells of the old state.
+        class Pending { public int hash; public float normalizedTime; public float clock; public int frame; }
+        readonly Dictionary<int, Pending> pending = new Dictionary<int, Pending>();
+        static readonly List<Animator> playedThisFrame = new List<Animator>();
+
+        static Animator() { EngineLoop.AfterLateUpdate += UpdateAll; }
+
+        static void UpdateAll()
+        {
+            Animator[] list = playedThisFrame.ToArray();
+            playedThisFrame.Clear();
+            foreach (Animator a in list) a.ApplyPending(true);
+        }
+
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
+            pending[layer < 0 ? 0 : layer] = new Pending { hash = stateNameHash, normalizedTime = normalizedTime, clock = Time.time, frame = Time.frameCount };
+            if (!playedThisFrame.Contains(this)) playedThisFrame.Add(this);
+        }
+
+        void ApplyPending(bool now)
+        {
+            foreach (var p in new List<KeyValuePair<int, Pending>>(pending))
+            {
+                if (!now && p.Value.frame == Time.frameCount) continue;
+                pending.Remove(p.Key);
+                Enter(p.Value.hash, p.Key, p.Value.normalizedTime, p.Value.clock);
+            }
+        }
+
+        void Enter(int stateNameHash, int layer, float normalizedTime, float clock)
+        {
             LayerState s = Layer(layer);
-            s.lastClock = Time.time;
+            s.lastClock = clock;
             bool same = s.hash == stateNameHash;
             int index = layer < 0 ? 0 : layer;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, GetCurrentAnimatorStateInfo(index), index);
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, Info(index), index);
             s.hash = stateNameHash;
             s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, GetCurrentAnimatorStateInfo(index), index);
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, Info(index), index);
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
@@ -195,6 +227,12 @@ namespace UnityEngine
         public void CrossFade(int stateHashName, float transitionDuration, int layer, float normalizedTime) { Play(stateHashName, layer, normalizedTime); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            ApplyPending(false);
+            return Info(layerIndex);
+        }
+
+        AnimatorStateInfo Info(int layerIndex)
         {
             LayerState s = Layer(layerIndex);
             Advance(s, layerIndex);
@@ -213,6 +251,7 @@ namespace UnityEngine
         /// <summary>Moves every layer's state on by deltaTime (scaled by speed).</summary>
         public void Update(float deltaTime)
         {
+            ApplyPending(true);
             foreach (var l in new List<KeyValuePair<int, LayerState>>(layers))
             {
                 l.Value.time += deltaTime * speed;
