@@ -129,21 +129,32 @@ public class ContentJobsTests
         List<Vector3> waypoints = NavMeshDataManager.Instance.CalculatePath(role.Position, asked.pos, true);
         Assert.Equal(new[] { role.Position, to }, waypoints);
 
-        // Set on its way there from Lua, the role tells the server it is auto-pathing (custom 406).
+        // Set on its way there from Lua, the role tells the server it is auto-pathing (custom 406), walks
+        // the path and stops within the reach margin (0.3) of the point, where the path-end event fires.
         IGameSender real = NetManager.Instance.GameSender;
         IGameSender sender = DispatchProxy.Create<IGameSender, InGameTests.SenderSpy>();
         InGameTests.SenderSpy spy = (InGameTests.SenderSpy)(object)sender;
         spy.Real = real;
         GameCommand.SetSender(sender);
+        Vector3 from = role.Position;
+        IUnitObject ended = null;
+        UnitPathEndListener onEnd = u => ended = u;
+        role.MoveComponent.unitPathEndListener += onEnd;
         try
         {
             Lua.ExcuteLua(string.Format(System.Globalization.CultureInfo.InvariantCulture, "CS.UnitObjectManager.Instance.mRoleObject:SetFindPathMove(CS.UnityEngine.Vector3({0}, {1}, {2}), 5)", to.x, to.y, to.z));
             Assert.Equal(new[] { "406:1" }, spy.Customs);
+            Assert.True(GameFixture.TickUntil(() => ended != null, 10), "not there, at " + role.Position);
+            Assert.Same(role, ended);
+            Assert.InRange(Vector3.Distance(role.Position, to), 0f, 0.3f);
+            Assert.False(role.IsFindingPath);
         }
         finally
         {
+            role.MoveComponent.unitPathEndListener -= onEnd;
             GameCommand.SetSender(real);
             role.MoveComponent.StopAutoMoveAndClearData(true, false);
+            role.Position = from;
         }
     }
 
