@@ -4,7 +4,8 @@
 // runs with the clock over a plain length of one second. A controller names its states and their
 // StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
 // state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
-// with an exit state goes on to it once played through. Curves
+// with an exit state goes on to it once played through. A state played during the scripts' Update
+// is read from the end of that Update phase on, as Unity's Animator takes it up after Update. Curves
 // and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
@@ -70,6 +71,11 @@ namespace UnityEngine
             public int hash;
             public float time; // seconds played, scaled by speed
             public float lastClock;
+            // The state before the first Play of an Update phase, which that phase still reads.
+            public string shownName;
+            public int shownHash;
+            public float shownTime;
+            public int playPass;
         }
 
         readonly Dictionary<int, AnimatorControllerParameter> parameters = new Dictionary<int, AnimatorControllerParameter>();
@@ -162,7 +168,7 @@ namespace UnityEngine
             s.lastClock = now;
             if (s.time < StateLength || runtimeAnimatorController == null) return;
             foreach (var st in runtimeAnimatorController.states)
-                if (st.exit != null && StringToHash(st.name) == s.hash) { Play(StringToHash(st.exit), layer, 0f); return; }
+                if (st.exit != null && StringToHash(st.name) == s.hash) { Enter(StringToHash(st.exit), layer, 0f); return; }
         }
 
         // ---- states ----
@@ -175,18 +181,32 @@ namespace UnityEngine
         public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
 
+        // As in Unity, a state played while the scripts' Update runs is current from the animator's
+        // evaluation after it: until the Update phase ends, the layer still reads the state it was in.
         public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            LayerState s = Layer(layer);
+            if (EngineLoop.InUpdate && s.playPass != EngineLoop.UpdatePass)
+            {
+                Advance(s, layer < 0 ? 0 : layer);
+                s.shownName = s.name; s.shownHash = s.hash; s.shownTime = s.time;
+                s.playPass = EngineLoop.UpdatePass;
+            }
+            Enter(stateNameHash, layer, normalizedTime);
+        }
+
+        void Enter(int stateNameHash, int layer, float normalizedTime)
         {
             LayerState s = Layer(layer);
             s.lastClock = Time.time;
             bool same = s.hash == stateNameHash;
             int index = layer < 0 ? 0 : layer;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, GetCurrentAnimatorStateInfo(index), index);
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, Info(s, index), index);
             s.hash = stateNameHash;
             s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, GetCurrentAnimatorStateInfo(index), index);
+            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, Info(s, index), index);
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
@@ -197,12 +217,21 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             LayerState s = Layer(layerIndex);
+            if (EngineLoop.InUpdate && s.playPass == EngineLoop.UpdatePass)
+                return Info(s.shownName, s.shownHash, s.shownTime, layerIndex);
             Advance(s, layerIndex);
+            return Info(s, layerIndex);
+        }
+
+        AnimatorStateInfo Info(LayerState s, int layerIndex) { return Info(s.name, s.hash, s.time, layerIndex); }
+
+        static AnimatorStateInfo Info(string name, int hash, float time, int layerIndex)
+        {
             AnimatorStateInfo info = new AnimatorStateInfo();
-            info.stateName = s.name;
-            info.hash = s.hash;
+            info.stateName = name;
+            info.hash = hash;
             info.length = StateLength;
-            info.normalized = s.time / StateLength;
+            info.normalized = time / StateLength;
             info.stateSpeed = 1f;
             info.layerIndex = layerIndex < 0 ? 0 : layerIndex;
             return info;

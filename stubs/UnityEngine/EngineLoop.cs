@@ -27,6 +27,10 @@ namespace UnityEngine
 
         // Hooks for other stand-ins in this assembly that act once a frame.
         internal static event Action BeforeUpdate;
+        // Counts the frames' Update phases (scripts' Update and the coroutines after it); InUpdate while
+        // one runs. The animators are evaluated after it, as Unity evaluates them after Update.
+        internal static int UpdatePass;
+        internal static bool InUpdate;
         internal static event Action AfterLateUpdate;
 
         class InvokeEntry
@@ -58,10 +62,16 @@ namespace UnityEngine
                 foreach (MonoBehaviour mb in list)
                     if (mb.m_Started && Live(mb) && mb.isActiveAndEnabled) mb.SendEngineMessage("FixedUpdate");
             if (BeforeUpdate != null) BeforeUpdate();
-            foreach (MonoBehaviour mb in list)
-                if (mb.m_Started && Live(mb) && mb.isActiveAndEnabled) mb.SendEngineMessage("Update");
-            RunInvokes();
-            RunCoroutines(false);
+            UpdatePass++;
+            InUpdate = true;
+            try
+            {
+                foreach (MonoBehaviour mb in list)
+                    if (mb.m_Started && Live(mb) && mb.isActiveAndEnabled) mb.SendEngineMessage("Update");
+                RunInvokes();
+                RunCoroutines(false);
+            }
+            finally { InUpdate = false; }
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (mb.m_Started && Live(mb) && mb.isActiveAndEnabled) mb.SendEngineMessage("LateUpdate");
             if (AfterLateUpdate != null) AfterLateUpdate();
