@@ -55,6 +55,7 @@ public class ServerCustomMsgManager : MonoBehaviour
     {
         // The new delegates compare equal to the ones registered in Init because they bind the
         // same target and method.
+        CustomSystem.UnRegistCustomCallback(1, new CustomSystem.OnCustom(this.OnSystemInfo));
         CustomSystem.UnRegistCustomCallback(0x2bd, new CustomSystem.OnCustom(this.OnPlayerAction));
         CustomSystem.UnRegistCustomCallback(0x2c1, new CustomSystem.OnCustom(this.OnPlayerSwitchLocation));
         CustomSystem.UnRegistCustomCallback(0x2be, new CustomSystem.OnCustom(this.OnSkillSuccess));

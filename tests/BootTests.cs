@@ -20,13 +20,9 @@ public class BootTests : IDisposable
 
     public void Dispose()
     {
-        // The servers stop first, so that nothing more arrives. The units' record handlers and the
-        // network's custom handlers are static registrations; the game drops them with its units
-        // and its network callbacks.
+        // The servers stop first, so that nothing more arrives.
         if (standIns != null) standIns.Stop();
-        if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
-        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
-        EngineLoop.Reset();
+        GameFixture.EndBoot();
     }
 
     static bool TickUntil(Func<bool> done)

@@ -232,7 +232,7 @@ public class ConfigGameTests
             GoTo(game, 10610000);
         }
         Assert.Equal(SceneDefine.Scene_NewPlayer, LoadingManager.Instance.CurrentSceneName);
-        Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null));
+        Assert.True(GameFixture.TickUntil(GameFixture.InScene));
     }
 
     /// <summary>The server enters the role in another scene: the stand-in does so on the next login.</summary>

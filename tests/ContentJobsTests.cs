@@ -21,9 +21,7 @@ public class LoginSceneTests : System.IDisposable
     public void Dispose()
     {
         GlobalData.LoadSync = true;
-        if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
-        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
-        EngineLoop.Reset();
+        GameFixture.EndBoot();
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
@@ -29,8 +30,21 @@ public class GameFixture : IDisposable
     public void Dispose()
     {
         StandIns.Stop();
+        EndBoot();
+    }
+
+    /// <summary>
+    /// Drops what a boot registered in the game's static systems, so that a later boot in this test
+    /// process is the only one handling the server's messages: the units' record handlers, the
+    /// network's callbacks and custom handlers, and the scene's drop and pickup handlers (what the
+    /// game's scene unload drops); then the engine's objects.
+    /// </summary>
+    public static void EndBoot()
+    {
         if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
         if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
+        DropManager.Instance.UnInit();
+        if (ItemPickUpManager.Instance != null) ItemPickUpManager.Instance.UnInit();
         EngineLoop.Reset();
     }
 
@@ -69,6 +83,31 @@ public class GameFixture : IDisposable
     public static void Tick(int n)
     {
         for (int i = 0; i < n; i++) { EngineLoop.Tick(); System.Threading.Thread.Sleep(1); }
+    }
+
+    /// <summary>
+    /// Breaks the connection with drop (the server's side or the client's) and waits until the client
+    /// has logged in again and is ready in the scene, with the role and the stand-in's NPCs added again.
+    /// </summary>
+    public bool Reconnect(Action drop)
+    {
+        int mark;
+        lock (StandIns.Game.Received) mark = StandIns.Game.Received.Count;
+        drop();
+        return TickUntil(() =>
+        {
+            lock (StandIns.Game.Received)
+                if (!StandIns.Game.Received.Skip(mark).Contains(GlobalClineMsgId.CLIENT_READY)) return false;
+            return InScene();
+        }, 20);
+    }
+
+    /// <summary>The scene loaded, no reconnect waiting, the role and the stand-in's two NPCs there.</summary>
+    public static bool InScene()
+    {
+        return !LoadingManager.Instance.IsLoading && !GUIManager.Instance.HasView("ReconnectionWaitPanel")
+            && UnitObjectManager.Instance.mRoleObject != null && UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) != null
+            && UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(3, 1)) != null;
     }
 
     /// <summary>Whether the client has sent message id to the game server stand-in.</summary>

@@ -49,8 +49,7 @@ public class EqualResVersionBootTests : IDisposable
 
     public void Dispose()
     {
-        if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
-        EngineLoop.Reset();
+        GameFixture.EndBoot();
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + GameFixture.ResPort + "/");
         server.Kill();
         server.WaitForExit();

@@ -97,17 +97,7 @@ public class WorldJobsTests
             ClientEventManager.Instance.RemoveEventListener("Server_Reconnect_Failed", onFailed);
             ClientEventManager.Instance.RemoveEventListener("Server_Kick_Out", onKicked);
             ClientEventManager.Instance.RemoveEventListener("OnLoginQueue", onQueue);
-            if (net.mIsBreakNet)
-            {
-                int mark = Mark();
-                net.ReConnect();
-                Assert.True(GameFixture.TickUntil(() =>
-                {
-                    lock (game.StandIns.Game.Received) return game.StandIns.Game.Received.Skip(mark).Contains(GlobalClineMsgId.CLIENT_READY);
-                }, 20));
-                Assert.True(GameFixture.TickUntil(() => Role != null && UnitObjectManager.Instance.FindUnitObject(Monster) != null
-                    && !GUIManager.Instance.HasView("ReconnectionWaitPanel"), 20));
-            }
+            if (net.mIsBreakNet) Assert.True(game.Reconnect(net.ReConnect));
             // Back in the scene without a login success, the beat is armed again as it was.
             if (beat >= 0) net.BeatDuration = 0;
         }
@@ -302,14 +292,9 @@ public class WorldJobsTests
             UnitObjectManager.Instance.SetAutoFight(false);
             // A dead monster loses its plate; it is back, plate and all, once the server adds it
             // again, as it does when the client is ready after a reconnect.
-            int dropped = Mark();
-            game.StandIns.Game.DropClients();
-            Assert.True(GameFixture.TickUntil(() =>
-            {
-                lock (game.StandIns.Game.Received) return game.StandIns.Game.Received.Skip(dropped).Contains(GlobalClineMsgId.CLIENT_READY);
-            }, 20));
-            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(Monster) != null
-                && !UnitObjectManager.Instance.FindUnitObject(Monster).IsDead && UnitObjectManager.Instance.FindUnitObject(Monster).HudComponent != null, 20));
+            Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+            Assert.True(GameFixture.TickUntil(() => !UnitObjectManager.Instance.FindUnitObject(Monster).IsDead
+                && UnitObjectManager.Instance.FindUnitObject(Monster).HudComponent != null, 20));
             if (Role.DataObject.GetRecordRows("QuestCriteriaRecord") > criteria)
                 Push(RecordRemoveRow(PlayerId, "QuestCriteriaRecord", criteria), () => Role.DataObject.GetRecordRows("QuestCriteriaRecord") == criteria);
             if (Role.DataObject.GetRecordRows("QuestRecord") > quests)
