@@ -35,12 +35,14 @@ public class GameFixture : IDisposable
 
     /// <summary>
     /// Drops what a boot registered in the game's static systems, so that a later boot in this test
-    /// process is the only one handling the server's messages: the units' record handlers, the
-    /// network's callbacks and custom handlers, and the scene's drop and pickup handlers (what the
-    /// game's scene unload drops); then the engine's objects.
+    /// process is the only one handling the server's messages: the panels' handlers (closed as the
+    /// game closes them, which hides them first), the units' record handlers, the network's callbacks
+    /// and custom handlers, and the scene's drop and pickup handlers (what the game's scene unload
+    /// drops); then the engine's objects.
     /// </summary>
     public static void EndBoot()
     {
+        if (GUIManager.Instance != null) GUIManager.Instance.DestroyAllView();
         if (UnitObjectManager.Instance != null) UnitObjectManager.Instance.ClearAllUnit();
         if (NetManager.Instance != null) NetManager.Instance.UnregisterCallback();
         DropManager.Instance.UnInit();
