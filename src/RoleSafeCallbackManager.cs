@@ -276,8 +276,7 @@ public class RoleSafeCallbackManager : MonoBehaviour
 			foreach (RegisterRecordInfo item2 in mRegisterRecord.Value)
 			{
 				RecordSystem.UnRegistRecordCallback(item2.strRecordName, item2.record, mOldObjectIndent.ToString());
-				// Re-registers under "self_flag" rather than the new id string.
-				RecordSystem.RegistRecordCallback(item2.strRecordName, item2.record, "self_flag");
+				RecordSystem.RegistRecordCallback(item2.strRecordName, item2.record, UnitObjectManager.Instance.mRoleObject.Ident.ToString());
 			}
 		}
 		mOldObjectIndent = UnitObjectManager.Instance.mRoleObject.Ident;
