@@ -5,7 +5,8 @@
 // runs with the clock over a plain length of one second. A controller names its states and their
 // StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
 // state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
-// with an exit state goes on to it once played through. Curves
+// with an exit state goes on to it once played through, one with a bool's state to that state while
+// the bool is set. Curves
 // and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace UnityEngine
             public string name;
             public Type[] behaviours;
             public string exit; // the state it goes on to when it has played once, or null
+            public List<KeyValuePair<string, string>> onBool = new List<KeyValuePair<string, string>>(); // (bool, state): goes on to the state while the bool is set
         }
         // The states in order (the first is the default).
         internal readonly List<State> states = new List<State>();
@@ -155,13 +157,18 @@ namespace UnityEngine
         }
 
         // The clock moves each layer's state on by the time passed since it was last looked at; a state
-        // played through goes on to its exit state.
+        // goes on to the state of a bool of its that is set, and one played through to its exit state.
         void Advance(LayerState s, int layer)
         {
             float now = Time.time;
             if (isActiveAndEnabled) s.time += (now - s.lastClock) * speed;
             s.lastClock = now;
-            if (s.time < StateLength || runtimeAnimatorController == null) return;
+            if (runtimeAnimatorController == null || entering) return;
+            foreach (var st in runtimeAnimatorController.states)
+                if (StringToHash(st.name) == s.hash)
+                    foreach (var t in st.onBool)
+                        if (GetBool(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
+            if (s.time < StateLength) return;
             foreach (var st in runtimeAnimatorController.states)
                 if (st.exit != null && StringToHash(st.name) == s.hash) { Enter(StringToHash(st.exit), layer, 0f, Time.time); return; }
         }
@@ -207,7 +214,17 @@ namespace UnityEngine
             }
         }
 
+        bool entering; // while the state left and the state entered are told
+
         void Enter(int stateNameHash, int layer, float normalizedTime, float clock)
+        {
+            bool was = entering;
+            entering = true;
+            try { EnterState(stateNameHash, layer, normalizedTime, clock); }
+            finally { entering = was; }
+        }
+
+        void EnterState(int stateNameHash, int layer, float normalizedTime, float clock)
         {
             LayerState s = Layer(layer);
             s.lastClock = clock;

@@ -27,7 +27,8 @@
 //     DecDataList=0,1;0,0
 // A .controller file is an animator controller (RuntimeAnimatorController): one line a state, its name
 // then the StateMachineBehaviour types on it and `exit=STATE` for the state it goes on to once played
-// through (the first state is the default), e.g.
+// through and `BOOL>STATE` for the state it goes on to while the bool parameter is set (the first
+// state is the default), e.g.
 //     Idle IdleController
 //     JumpEnd exit=Idle
 // Other asset types (textures, sounds) are not stored: they load as null.
@@ -238,6 +239,8 @@ namespace UnityEngine
                 var types = new List<Type>();
                 for (int i = 1; i < parts.Count; i++)
                 {
+                    int to = parts[i].IndexOf('>');
+                    if (to > 0) { state.onBool.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
                     Type t = parts[i].StartsWith("exit=", StringComparison.Ordinal) ? null : ComponentType(parts[i]);
                     if (t != null) types.Add(t);
                     else if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) state.exit = parts[i].Substring(5);
