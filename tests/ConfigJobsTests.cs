@@ -220,30 +220,17 @@ public class ConfigGameTests
     [Fact]
     public void J17_AServerOrderTakesTheClientToTheVillageAndBack()
     {
-        GameServerStandIn game = fixture.StandIns.Game;
         try
         {
-            GoTo(game, 10600001);
+            fixture.GoTo(10600001);
             Assert.Equal("10600001", LoadingManager.Instance.CurrentSceneName);
             Assert.Equal("Village", GameSceneManager.Instance.SceneName);
         }
         finally
         {
-            GoTo(game, 10610000);
+            fixture.GoTo(10610000);
         }
         Assert.Equal(SceneDefine.Scene_NewPlayer, LoadingManager.Instance.CurrentSceneName);
         Assert.True(GameFixture.TickUntil(GameFixture.InScene));
-    }
-
-    /// <summary>The server enters the role in another scene: the stand-in does so on the next login.</summary>
-    void GoTo(GameServerStandIn game, int sceneId)
-    {
-        game.SceneId = sceneId;
-        game.SceneResource = sceneId.ToString();
-        lock (game.Received) game.Received.Clear();
-        game.DropClients();
-        Assert.True(GameFixture.TickUntil(() => fixture.Sent(GlobalClineMsgId.CLIENT_READY) && GameSceneManager.Instance.SceneId == sceneId
-            && LoadingManager.Instance.CurrentSceneName == sceneId.ToString() && !LoadingManager.Instance.IsLoading
-            && UnitObjectManager.Instance.mRoleObject != null, 40), "scene " + sceneId);
     }
 }

@@ -112,6 +112,18 @@ public class GameFixture : IDisposable
             && UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(3, 1)) != null;
     }
 
+    /// <summary>The server enters the role in another scene: the stand-in does so on the next login.</summary>
+    public void GoTo(int sceneId)
+    {
+        StandIns.Game.SceneId = sceneId;
+        StandIns.Game.SceneResource = sceneId.ToString();
+        lock (StandIns.Game.Received) StandIns.Game.Received.Clear();
+        StandIns.Game.DropClients();
+        Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY) && GameSceneManager.Instance.SceneId == sceneId
+            && LoadingManager.Instance.CurrentSceneName == sceneId.ToString() && !LoadingManager.Instance.IsLoading
+            && UnitObjectManager.Instance.mRoleObject != null, 40), "scene " + sceneId);
+    }
+
     /// <summary>Whether the client has sent message id to the game server stand-in.</summary>
     public bool Sent(int id)
     {

@@ -302,4 +302,40 @@ public class WorldJobsTests
             Role.Position = at;
         }
     }
+
+    // J31's guide: in a normal scene (the Village), once the role has stood idle after a walk for
+    // AutoQuestGuideTime with only the scene's own panels open, QuestManager raises GuideDoMainTask
+    // and starts the client guide AutoQuestGuideID, once.
+    [Fact]
+    public void J31_TheIdleRoleInTheVillageIsGuidedToItsQuest()
+    {
+        object guide = null;
+        int main = 0;
+        ObjectDelegate onGuide = o => guide = o, onMain = o => main++;
+        ClientEventManager.Instance.AddEventListener("StartClientGuideEvent", onGuide);
+        ClientEventManager.Instance.AddEventListener("GuideDoMainTask", onMain);
+        try
+        {
+            game.GoTo(10600001);
+            Assert.True(GameFixture.TickUntil(GameFixture.InScene));
+            // The chapter scene's panel, which the normal scene does not open.
+            GUIManager.Instance.DestroyView("CopySceneMainPanel");
+            Vector3 to = Role.Position + new Vector3(2, 0, 0);
+            LuaManager.Instance.ExcuteLua(string.Format(System.Globalization.CultureInfo.InvariantCulture, "CS.UnitObjectManager.Instance.mRoleObject:SetFindPathMove(CS.UnityEngine.Vector3({0}, {1}, {2}), 5)", to.x, to.y, to.z));
+            Assert.True(GameFixture.TickUntil(() => !Role.IsFindingPath && Role.AnimatorComponent.isNormalIdle, 10));
+            Assert.Null(guide);
+            Assert.True(GameFixture.TickUntil(() => guide != null, 10));
+            Assert.Equal(1, guide);
+            Assert.Equal(1, main);
+            Assert.True(QuestManager.mAlreadyGuideToDoTask);
+        }
+        finally
+        {
+            ClientEventManager.Instance.RemoveEventListener("StartClientGuideEvent", onGuide);
+            ClientEventManager.Instance.RemoveEventListener("GuideDoMainTask", onMain);
+            QuestManager.mAlreadyGuideToDoTask = false;
+            game.GoTo(10610000);
+            Assert.True(GameFixture.TickUntil(GameFixture.InScene));
+        }
+    }
 }
