@@ -128,11 +128,11 @@ public class ConfigGameTests
         string[] props = { "FightingCapacity", "WindAtk", "Def", "WindDef" };
         int[] roleWas = props.Select(p => role.DataObject.QueryPropInt(p)).ToArray();
         int[] monsterWas = props.Select(p => monster.DataObject.QueryPropInt(p)).ToArray();
-        SetProp(role, "FightingCapacity", 1200);
-        SetProp(role, "WindAtk", 40);
-        SetProp(monster, "FightingCapacity", 1000);
-        SetProp(monster, "Def", 450);
-        SetProp(monster, "WindDef", 10);
+        GameFixture.SetProp(role, "FightingCapacity", 1200);
+        GameFixture.SetProp(role, "WindAtk", 40);
+        GameFixture.SetProp(monster, "FightingCapacity", 1000);
+        GameFixture.SetProp(monster, "Def", 450);
+        GameFixture.SetProp(monster, "WindDef", 10);
         try
         {
             int hurt = BattleFormula.GetHurt(role, monster, 1000f, new[] { SkillHurtType.SkillHurtType_1 });
@@ -145,8 +145,8 @@ public class ConfigGameTests
         {
             for (int i = 0; i < props.Length; i++)
             {
-                SetProp(role, props[i], roleWas[i]);
-                SetProp(monster, props[i], monsterWas[i]);
+                GameFixture.SetProp(role, props[i], roleWas[i]);
+                GameFixture.SetProp(monster, props[i], monsterWas[i]);
             }
         }
     }
@@ -168,10 +168,6 @@ public class ConfigGameTests
         }
         else
             Assert.Null(daily);
-    }
-    static void SetProp(IUnitObject unit, string name, int value)
-    {
-        unit.DataObject.UpdateProperty(ref name, new SysUtils.Var(SysUtils.VarType.Int, value));
     }
 
     [Fact]

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 using BrilaNo;
@@ -122,6 +123,30 @@ public class GameFixture : IDisposable
         Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY) && GameSceneManager.Instance.SceneId == sceneId
             && LoadingManager.Instance.CurrentSceneName == sceneId.ToString() && !LoadingManager.Instance.IsLoading
             && UnitObjectManager.Instance.mRoleObject != null, 40), "scene " + sceneId);
+    }
+
+    /// <summary>A record row as the server sends it: strings, floats, and whole numbers (the stand-in gives
+    /// each value its column's type).</summary>
+    public static SysUtils.VarList Row(params object[] values)
+    {
+        SysUtils.VarList row = new SysUtils.VarList();
+        foreach (object v in values)
+            if (v is string) row.AddString((string)v);
+            else if (v is float) row.AddFloat((float)v);
+            else row.AddInt64(Convert.ToInt64(v));
+        return row;
+    }
+
+    /// <summary>The attribute of a shipped config table's first row.</summary>
+    public static string ConfigFirst(string table, string attribute)
+    {
+        return (string)XDocument.Load(Path.Combine(Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements().First().Attribute(attribute);
+    }
+
+    /// <summary>Sets an Int property of a unit on the client, as a property change from the server does.</summary>
+    public static void SetProp(IUnitObject unit, string name, int value)
+    {
+        unit.DataObject.UpdateProperty(ref name, new SysUtils.Var(SysUtils.VarType.Int, value));
     }
 
     /// <summary>Whether the client has sent message id to the game server stand-in.</summary>

@@ -34,10 +34,7 @@ public class InGameTests
         {
             Push(ObjectProperty(Npc, "RGuid", 77L), () => npc.RGuid == 77L);
             Push(Custom(0x2d4, 3), () => PlayerPrefs.GetInt("ScreenPlayer") == 3);
-            VarList quest = new VarList();
-            quest.AddInt64(200); quest.AddInt(2); quest.AddInt(0); quest.AddInt64(0); quest.AddInt64(0); quest.AddInt64(0);
-            quest.AddInt(10610000); quest.AddFloat(0f); quest.AddFloat(0f); quest.AddFloat(0f);
-            Push(RecordAddRow(PlayerId, "QuestRecord", quest), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int64, 200L)) >= 0);
+            Push(RecordAddRow(PlayerId, "QuestRecord", GameFixture.Row(200, 2, 0, 0, 0, 0, 10610000, 0f, 0f, 0f)), () => UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new Var(VarType.Int64, 200L)) >= 0);
         }
         finally
         {
@@ -147,22 +144,16 @@ public class InGameTests
         try
         {
             Push(ObjectProperty(Npc2, "Dead", 1), () => units.FindNearestUnitObjectByConfigId(20002L) == guard);
-            SetDead(units.FindUnitObject(Npc), 1);
+            GameFixture.SetProp(units.FindUnitObject(Npc), "Dead", 1);
             Assert.True(units.CheckWatchHasNormalNpc());   // the client-only NormalNpc still lives
-            SetDead(guard, 1);
+            GameFixture.SetProp(guard, "Dead", 1);
             Assert.False(units.CheckWatchHasNormalNpc());  // the patrol NPC is no NormalNpc
         }
         finally
         {
-            SetDead(guard, 0);
-            SetDead(units.FindUnitObject(Npc), 0);
+            GameFixture.SetProp(guard, "Dead", 0);
+            GameFixture.SetProp(units.FindUnitObject(Npc), "Dead", 0);
             Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
-    }
-
-    static void SetDead(IUnitObject unit, int dead)
-    {
-        string name = "Dead";
-        unit.DataObject.UpdateProperty(ref name, new Var(VarType.Int, dead));
     }
 }

@@ -52,10 +52,8 @@ public class PanelsAndResourcesTests
             CustomList list = panel.transform.Find("content/LT/ShortCut/SCRight/Task/TaskView/_Viewport/Content").GetComponent<CustomList>();
             // The server adds quest 4 to the role's quest record: the guide scene is a chapter
             // scene, whose tracker lists activity quests (quest 4's type), and it lists it in a row.
-            SysUtils.VarList row = new SysUtils.VarList();
-            row.AddInt64(4); row.AddInt(1); row.AddInt(0); row.AddInt64(0); row.AddInt64(0); row.AddInt64(0);
-            row.AddInt(10610000); row.AddFloat(0f); row.AddFloat(0f); row.AddFloat(0f);
-            fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordAddRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", row));
+            fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordAddRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord",
+                GameFixture.Row(4, 1, 0, 0, 0, 0, 10610000, 0f, 0f, 0f)));
             Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(4) != null, 5));
             Assert.Same(list.transform, list.GetCellByDataID(4).transform.parent);
         }

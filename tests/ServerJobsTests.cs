@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using GameServerStandIns;
 using SysUtils;
 using UnityEngine;
@@ -17,20 +15,6 @@ public class ServerJobsTests
     readonly GameFixture fixture;
 
     public ServerJobsTests(GameFixture fixture) { this.fixture = fixture; }
-
-    static string ConfigId(string table)
-    {
-        return XDocument.Load(Path.Combine(Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements().First().Attribute("ID").Value;
-    }
-
-    static VarList Row(params object[] values)
-    {
-        VarList row = new VarList();
-        foreach (object v in values)
-            if (v is float) row.AddFloat((float)v);
-            else row.AddInt64(Convert.ToInt64(v));
-        return row;
-    }
 
     static void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 10)); }
 
@@ -69,7 +53,7 @@ public class ServerJobsTests
         BuffComponent buffs = UnitObjectManager.Instance.mRoleObject.BuffComponent;
         int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("buff_rec");
         long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
-        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", Row(1001, 77, 0, 0, end, 0, 2, 3.7f)));
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", GameFixture.Row(1001, 77, 0, 0, end, 0, 2, 3.7f)));
         try
         {
             Until(() => buffs.GetBuff(77L) != null);
@@ -90,10 +74,10 @@ public class ServerJobsTests
     [Fact]
     public void AQuestRowBecomesAQuest()
     {
-        long questId = long.Parse(ConfigId("quest"));
+        long questId = long.Parse(GameFixture.ConfigFirst("quest", "ID"));
         int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("QuestRecord");
         fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "QuestRecord",
-            Row(questId, (int)Quest.STATE.QUEST_STATE_DOING, 0, 5, 0, 0, 10610000, 1.5f, 0f, -2.5f)));
+            GameFixture.Row(questId, (int)Quest.STATE.QUEST_STATE_DOING, 0, 5, 0, 0, 10610000, 1.5f, 0f, -2.5f)));
         try
         {
             Until(() => QuestData.GetOneServerData(questId) != null);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using BrilaNo;
 using SysUtils;
 using UnityEngine;
@@ -38,21 +36,6 @@ public class WorldJobsTests
         lock (game.StandIns.Game.Received)
             return game.StandIns.Game.ReceivedArgs.Skip(mark)
                 .Where(m => m.Key == GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == id).Select(m => m.Value).ToList();
-    }
-
-    static VarList Row(params object[] values)
-    {
-        VarList row = new VarList();
-        foreach (object v in values)
-            if (v is string) row.AddString((string)v);
-            else if (v is float) row.AddFloat((float)v);
-            else row.AddInt64(Convert.ToInt64(v));
-        return row;
-    }
-
-    static string ConfigValue(string table, string attribute)
-    {
-        return (string)XDocument.Load(Path.Combine(Application.dataPath, "Resources", "Config", table + ".xml")).Root.Elements().First().Attribute(attribute);
     }
 
     // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
@@ -108,8 +91,8 @@ public class WorldJobsTests
     [Fact]
     public void J41_TheBagCountsTheServersItemsAndItsFreeSlots()
     {
-        long item = long.Parse(ConfigValue("item", "ID"));
-        string script = ConfigValue("item", "Script");
+        long item = long.Parse(GameFixture.ConfigFirst("item", "ID"));
+        string script = GameFixture.ConfigFirst("item", "Script");
         ViewPortManager bag = ViewPortManager.Instance;
         List<ViewEventType> events = new List<ViewEventType>();
         ViewPortManager.OnViewCallBack onView = (e, slot, name, view) => events.Add(e);
@@ -143,14 +126,14 @@ public class WorldJobsTests
     [Fact]
     public void J42_ADropJumpsOutNearTheMonsterAndIsPickedUpAtTheBattlesEnd()
     {
-        long item = long.Parse(ConfigValue("item", "ID"));
-        string colour = ConfigValue("item", "ColorLevel");
+        long item = long.Parse(GameFixture.ConfigFirst("item", "ID"));
+        string colour = GameFixture.ConfigFirst("item", "ColorLevel");
         int rows = Role.DataObject.GetRecordRows("item_drop_record");
         int dropped = DropManager.Instance.RecordList.Count;
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
         try
         {
-            Push(RecordAddRow(PlayerId, "item_drop_record", Row(item, 4)), () => DropManager.Instance.RecordList.Count == dropped + 1);
+            Push(RecordAddRow(PlayerId, "item_drop_record", GameFixture.Row(item, 4)), () => DropManager.Instance.RecordList.Count == dropped + 1);
             Assert.Equal(new[] { item, 4L }, new[] { DropManager.Instance.RecordList[dropped].itemId, DropManager.Instance.RecordList[dropped].num });
 
             int mark = Mark();
@@ -224,8 +207,8 @@ public class WorldJobsTests
         try
         {
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("MainLeftPanel") != null, 10));
-            Push(RecordAddRow(PlayerId, "team_rec", Row(Role.RGuid, "StandInRole", 1, 10, 100, 1, 10610000, 1, 0, 10610000, 0, 0, 1, "")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 1);
-            Push(RecordAddRow(PlayerId, "team_rec", Row(55, "Mate", 2, 12, 300, 1, 10610000, 2, 3, 10610000, 0, 55, 2, "f1")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 2);
+            Push(RecordAddRow(PlayerId, "team_rec", GameFixture.Row(Role.RGuid, "StandInRole", 1, 10, 100, 1, 10610000, 1, 0, 10610000, 0, 0, 1, "")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 1);
+            Push(RecordAddRow(PlayerId, "team_rec", GameFixture.Row(55, "Mate", 2, 12, 300, 1, 10610000, 2, 3, 10610000, 0, 55, 2, "f1")), () => Role.DataObject.GetRecordRows("team_rec") == rows + 2);
             List<TeamDataInfo> team = new List<TeamDataInfo>();
             TeamDataProvider.GetTeamDataList(ref team, true);
             TeamDataInfo mate = team.Single(m => m.rguid == 55);
@@ -278,9 +261,9 @@ public class WorldJobsTests
             Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
             Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
 
-            Push(RecordAddRow(PlayerId, "QuestRecord", Row(3, (int)Quest.STATE.QUEST_STATE_DOING, 0, 1, 0, 0, 10610000, 0f, 0f, 0f)),
+            Push(RecordAddRow(PlayerId, "QuestRecord", GameFixture.Row(3, (int)Quest.STATE.QUEST_STATE_DOING, 0, 1, 0, 0, 10610000, 0f, 0f, 0f)),
                 () => Role.DataObject.GetRecordRows("QuestRecord") == quests + 1);
-            Push(RecordAddRow(PlayerId, "QuestCriteriaRecord", Row(1, 1, 0, 1, 3, 0, "")), () => Role.DataObject.GetRecordRows("QuestCriteriaRecord") == criteria + 1);
+            Push(RecordAddRow(PlayerId, "QuestCriteriaRecord", GameFixture.Row(1, 1, 0, 1, 3, 0, "")), () => Role.DataObject.GetRecordRows("QuestCriteriaRecord") == criteria + 1);
             Assert.Null(quest);
             Push(ObjectProperty(Monster, "Dead", 1), () => quest != null);
             Assert.Equal(3L, ((QuestDataItem)quest).taskId);
