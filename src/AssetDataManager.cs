@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Xml;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -130,16 +129,9 @@ public class AssetDataManager
         string online = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.ServerOnlineRVL);
         if (File.Exists(online))
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(online);
-            foreach (XmlElement e in doc.SelectNodes("root/as"))
-            {
-                OnlineAssetData data = new OnlineAssetData();
-                data.name = e.GetAttribute("n");
-                data.md5 = e.GetAttribute("m");
-                data.path = e.GetAttribute("p");
+            string version = null;
+            foreach (OnlineAssetData data in OnlineUpdaterManager.ParserResVersionList(File.ReadAllText(online), ref version).Values)
                 mConfigFiles[StripExtension(data.name)] = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.GetLoadFileName(data));
-            }
         }
         string folder = ResourcesDefine.mConfigPath.TrimEnd('/');
         string[] roots = FileRoots;

@@ -379,7 +379,7 @@ public class OnlineUpdaterManager : MonoBehaviour
         }
     }
 	
-    string GetAssetName(string name)
+    static string GetAssetName(string name)
     {
         name.ToLower();
         name.Replace(" ", string.Empty);
@@ -464,7 +464,7 @@ public class OnlineUpdaterManager : MonoBehaviour
     /// </summary>
     /// <param name="xml"></param>
     /// <returns></returns>
-    Dictionary<string, OnlineAssetData> ParserResVersionList(string xml, ref string version)
+    public static Dictionary<string, OnlineAssetData> ParserResVersionList(string xml, ref string version)
     {
         XmlDocument root = new XmlDocument();
         // With no resolver, external DTDs and entities are not fetched.
