@@ -395,7 +395,7 @@ namespace GameServerStandIns
                 w.WriteUInt16((uint)RecIndex(rec));
                 w.WriteInt32(-1);
                 w.WriteUInt16(1);
-                int[] cols = (int[])RecTable[RecIndex(rec)][1];
+                int[] cols = Columns(rec);
                 for (int i = 0; i < row.GetCount(); ++i) w.WriteValue(TypedVar(cols[i], row.GetVar(i).Data));
             });
         }
@@ -414,7 +414,7 @@ namespace GameServerStandIns
                 w.WriteUInt16(1);
                 w.WriteInt32(row);
                 w.WriteUInt8((uint)col);
-                w.WriteValue(TypedVar(((int[])RecTable[RecIndex(rec)][1])[col], value.Data));
+                w.WriteValue(TypedVar(Columns(rec)[col], value.Data));
             });
         }
 
@@ -490,6 +490,12 @@ namespace GameServerStandIns
         {
             for (int i = 0; i < RecTable.Length; ++i) if ((string)RecTable[i][0] == rec) return i;
             throw new ArgumentException("no record " + rec);
+        }
+
+        /// <summary>The record's column types.</summary>
+        private static int[] Columns(string rec)
+        {
+            return (int[])RecTable[RecIndex(rec)][1];
         }
 
         /// <summary>Writes props from (name, value) pairs, typed by the property table.</summary>

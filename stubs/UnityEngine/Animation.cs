@@ -6,8 +6,7 @@
 // StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
 // state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
 // with an exit state goes on to it once played through, one with a bool's state to that state while
-// the bool is set. Curves
-// and gradients evaluate for real.
+// the bool is set. Curves and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Animations;
@@ -142,16 +141,22 @@ namespace UnityEngine
 
         readonly Dictionary<int, StateMachineBehaviour[]> behaviours = new Dictionary<int, StateMachineBehaviour[]>();
 
+        // The controller's state of that hash, or null.
+        RuntimeAnimatorController.State StateOf(int hash)
+        {
+            if (runtimeAnimatorController != null)
+                foreach (var st in runtimeAnimatorController.states)
+                    if (StringToHash(st.name) == hash) return st;
+            return null;
+        }
+
         // The behaviours on the controller's state of that hash, made once for this Animator.
         StateMachineBehaviour[] Behaviours(int hash)
         {
             StateMachineBehaviour[] list;
             if (behaviours.TryGetValue(hash, out list)) return list;
-            list = new StateMachineBehaviour[0];
-            if (runtimeAnimatorController != null)
-                foreach (var st in runtimeAnimatorController.states)
-                    if (StringToHash(st.name) == hash)
-                        list = Array.ConvertAll(st.behaviours, t => (StateMachineBehaviour)ScriptableObject.CreateInstance(t));
+            RuntimeAnimatorController.State st = StateOf(hash);
+            list = st == null ? new StateMachineBehaviour[0] : Array.ConvertAll(st.behaviours, t => (StateMachineBehaviour)ScriptableObject.CreateInstance(t));
             behaviours[hash] = list;
             return list;
         }
@@ -163,14 +168,11 @@ namespace UnityEngine
             float now = Time.time;
             if (isActiveAndEnabled) s.time += (now - s.lastClock) * speed;
             s.lastClock = now;
-            if (runtimeAnimatorController == null || entering) return;
-            foreach (var st in runtimeAnimatorController.states)
-                if (StringToHash(st.name) == s.hash)
-                    foreach (var t in st.onBool)
-                        if (GetBool(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
-            if (s.time < StateLength) return;
-            foreach (var st in runtimeAnimatorController.states)
-                if (st.exit != null && StringToHash(st.name) == s.hash) { Enter(StringToHash(st.exit), layer, 0f, Time.time); return; }
+            RuntimeAnimatorController.State state = entering ? null : StateOf(s.hash);
+            if (state == null) return;
+            foreach (var t in state.onBool)
+                if (GetBool(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
+            if (s.time >= StateLength && state.exit != null) Enter(StringToHash(state.exit), layer, 0f, Time.time);
         }
 
         // ---- states ----

@@ -241,9 +241,9 @@ namespace UnityEngine
                 {
                     int to = parts[i].IndexOf('>');
                     if (to > 0) { state.onBool.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
-                    Type t = parts[i].StartsWith("exit=", StringComparison.Ordinal) ? null : ComponentType(parts[i]);
+                    if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) { state.exit = parts[i].Substring(5); continue; }
+                    Type t = ComponentType(parts[i]);
                     if (t != null) types.Add(t);
-                    else if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) state.exit = parts[i].Substring(5);
                     else Debug.LogError("Controller " + file + ": no behaviour type " + parts[i]);
                 }
                 state.behaviours = types.ToArray();
