@@ -760,7 +760,7 @@ public partial class ResourcesUpdater : MonoBehaviour
             LoadNextRes();
         }
 
-        using (UnityWebRequest webRequest = UnityWebRequest.Get(remoteFilesUrl))
+        using (UnityWebRequest webRequest = UnityWebRequest.Get(GameConfig.ServerRes + url))
         {
             wwws.Add(new object[] { currentRate, url, webRequest });
 

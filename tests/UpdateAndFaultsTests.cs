@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
@@ -65,6 +66,20 @@ public class EqualResVersionBootTests : IDisposable
         Assert.True(GameFixture.TickUntil(() => launch.GetComponent<Main>() != null && GUIManager.Instance.InShow("LoginRolePanel")));
         // The equal versions' branch downloads the list from the server the remote ResVersion names.
         Assert.Equal("http://127.0.0.1:" + Port + "/", GameConfig.AppServer);
+
+        // J3 (code): a list of two files, downloaded at once, saves each with its own contents (the
+        // list seeded as the Android branch fills it from files.xml).
+        string[] files = { "res/j3a.rvl", "res/j3b.rvl" };
+        foreach (string f in files) File.WriteAllText(Path.Combine(dir, f), f);
+        ResourcesUpdater updater = new GameObject("J3").AddComponent<ResourcesUpdater>();
+        typeof(ResourcesUpdater).GetField("list", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(updater, files.Select(f => new RVL.RVLXmlFile(f)).ToList());
+        bool done = false;
+        updater.CheckUpdateEvent = need => done = true;
+        updater.SetResServerUrl(GlobalData.mResourceServer);
+        updater.CheckUpdater();
+        Assert.True(GameFixture.TickUntil(() => done));
+        foreach (string f in files)
+            Assert.Equal(f, File.ReadAllText(Path.Combine(Application.persistentDataPath, f)));
     }
 }
 
