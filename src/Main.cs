@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The game's root. Updater adds it once resources are prepared; it creates the managers that nothing
-/// else creates, in the order their Awake methods depend on, starts Lua, loads the HUD prefabs,
-/// initialises the network, loads the login scene, and drives the managers' per-frame updates.
+/// else creates, in the order their Awake methods depend on, starts Lua and the online resource check,
+/// loads the HUD prefabs, initialises the network, loads the login scene, and drives the managers'
+/// per-frame updates.
 /// </summary>
 public class Main : MonoBehaviour
 {
@@ -83,6 +84,7 @@ public class Main : MonoBehaviour
         BuglyManager.Instance.Init();
         gameObject.AddComponent<NotificationManager>();
         gameObject.AddComponent<OnlineUpdaterManager>();
+        OnlineUpdaterManager.Instance.PrepareResource(GlobalData.mOnlineResServer);
     }
 
     void Start()

@@ -169,7 +169,8 @@ public class InGameFaultsTests
         }
     }
 
-    // J4
+    // J4: the launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
+    // starts the download and the list's write (on threads), then the manifest is combined.
     [Fact]
     public void AnOnlineResourceDownloadedIsTheOneTheGameThenLoads()
     {
@@ -179,31 +180,25 @@ public class InGameFaultsTests
         XmlElement entry = (XmlElement)list.SelectSingleNode("root/as");
         string localList = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.ServerOnlineRVL);
         string stored = Path.Combine(Application.persistentDataPath, entry.GetAttribute("p"), entry.GetAttribute("m"));
-        File.Delete(localList);
+        string expected = File.ReadAllText(Path.Combine(served, entry.GetAttribute("p"), entry.GetAttribute("m")));
         try
         {
-            OnlineUpdaterManager online = OnlineUpdaterManager.Instance;
-            bool compared = false;
-            online.OnConnectResServerSuccessEvent = () => compared = true;
-            online.PrepareResource(GlobalData.mOnlineResServer);
-            Assert.True(GameFixture.TickUntil(() => compared, 10));
-            Assert.True(online.NeedOnlineLoad);
-            // As its Update starts it on Wi-Fi in the main city; the download and the list's write
-            // run on threads, then the manifest is combined.
-            online.StartLoadOnline();
-            Assert.True(SpinWait.SpinUntil(() => !online.NeedOnlineLoad, 10000));
-            Thread.Sleep(300);
-
+            fixture.GoTo(10600001);
             string text = null;
-            IResManager.Instance.LoadAssetSync(ResourcesDefine.mConfigPath + "losejump", (o, obj) => text = ((TextAsset)o).text, null, ".bytes", false);
-            Assert.Equal(File.ReadAllText(Path.Combine(served, entry.GetAttribute("p"), entry.GetAttribute("m"))), text);
+            Assert.True(GameFixture.TickUntil(() =>
+            {
+                IResManager.Instance.LoadAssetSync(ResourcesDefine.mConfigPath + "losejump", (o, obj) => text = ((TextAsset)o).text, null, ".bytes", false);
+                return text == expected;
+            }, 10));
+            Assert.False(OnlineUpdaterManager.Instance.NeedOnlineLoad);
+            Assert.True(File.Exists(localList));
         }
         finally
         {
+            fixture.GoTo(10610000);
             File.Delete(localList);
             File.Delete(stored);
             IResManager.Instance.CombineOnlineManifest();
-            OnlineUpdaterManager.Instance.OnConnectResServerSuccessEvent = null;
         }
     }
 
