@@ -203,6 +203,7 @@ public partial class UnitObjectManager : MonoBehaviour
         item.IsCopy = true;
         item.CopyMovePos = pos;
         item.Ident = unit.Ident;
+        item.ConfigId = unit.ConfigId;
         item.shader = unit.shader;
         item.Position = unit.Position;
         item.CreateObject();

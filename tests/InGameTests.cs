@@ -156,4 +156,22 @@ public class InGameTests
             Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
     }
+
+    // J21: a story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model; the
+    // reconnect's unit clearing ends it.
+    [Fact]
+    public void J21_ACopyOfAnNpcIsMadeWithItsModel()
+    {
+        IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(Npc);
+        IUnitObject copy = UnitObjectManager.Instance.CopyANpcAndMoveHide(npc, Vector3.zero);
+        try
+        {
+            Assert.Equal(npc.ConfigId, copy.ConfigId);
+            Assert.Equal(npc.ModelObject.name, copy.ModelObject.name);
+        }
+        finally
+        {
+            Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+        }
+    }
 }
