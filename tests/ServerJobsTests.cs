@@ -46,13 +46,18 @@ public class ServerJobsTests
     }
 
     // J29: a buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
-    // layers and value.
+    // layers, value and shipped icon. A cool_down_rec row of skill 1002's group (in 20000000-30000000)
+    // goes on to the skill buttons (Role_SkillCD) and puts the group in cool-down.
     [Fact]
     public void ABuffRowBecomesABuff()
     {
         BuffComponent buffs = UnitObjectManager.Instance.mRoleObject.BuffComponent;
         int rows = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("buff_rec");
-        long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
+        int cds = UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("cool_down_rec");
+        long now = TimeSyncManager.Instance.ServerNowTicks(), end = now + 60000, group = SkillData.GetCoolDownTypeBySkillId(1002);
+        System.Collections.ArrayList cd = null;
+        ObjectDelegate onCD = o => cd = o as System.Collections.ArrayList ?? cd;
+        ClientEventManager.Instance.AddEventListener("Role_SkillCD", onCD);
         fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", GameFixture.Row(1001, 77, 0, 0, end, 0, 2, 3.7f)));
         try
         {
@@ -62,11 +67,22 @@ public class ServerJobsTests
             Assert.Equal(2, buff.Lay);
             Assert.Equal(3, buff.BuffValue);
             Assert.InRange(buff.ContinueTime, 55f, 60f);
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Application.dataPath, "Resources", ResourcesDefine.mBuffIconPath + buff.mIcon + ".png")));
+
+            fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "cool_down_rec", GameFixture.Row(group, now, now + 8000, 8000)));
+            Until(() => cd != null);
+            Assert.Equal(group, cd[0]);
+            Assert.Contains(1002L, SkillData.GetSkillByCoolDownType(group));
+            Assert.True(buffs.InSkillCD(group));
         }
         finally
         {
+            ClientEventManager.Instance.RemoveEventListener("Role_SkillCD", onCD);
             fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "buff_rec", rows));
             Until(() => buffs.GetBuff(77L) == null);
+            if (UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("cool_down_rec") > cds)
+                fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "cool_down_rec", cds));
+            Until(() => UnitObjectManager.Instance.mRoleObject.DataObject.GetRecordRows("cool_down_rec") == cds);
         }
     }
 
