@@ -321,4 +321,41 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(GameFixture.InScene));
         }
     }
+
+    // J32: with the 2.5D view and the lock-boss option on, the camera enters mode 4 on the guide
+    // scene's boss, the monster (npc 20001: BossCameraId 1, its model's CameraPoint): 4 m away, outside
+    // BossCamera_Param_1's radius, it stands behind the role on the line from the CameraPoint to the
+    // role's point (1.2 up) at a third of their distance (weight 1.5). A skill camera animation
+    // rides its rig at the row's field of view.
+    [Fact]
+    public void J32_TheCameraLocksOntoTheBossAndASkillAnimationHasItsFieldOfView()
+    {
+        CameraManager cm = CameraManager.Instance;
+        CameraMode mode = cm.mCameraMode;
+        Vector3 at = Role.Position;
+        // The monster's model set up last names the boss (a reconnect adds it again).
+        Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+        NpcObject boss = (NpcObject)UnitObjectManager.Instance.FindUnitObject(Monster);
+        Assert.Same(boss, cm.mBoss);
+        try
+        {
+            Role.Position = boss.Position + new Vector3(-4, 0, 0);
+            cm.SetLockBoss = true;
+            cm.ChangeCameraMode(CameraMode.CameraMode_25);
+            Assert.True(GameFixture.TickUntil(() => cm.mCameraMode == CameraMode.CameraMode_LockTarget, 5));
+            Vector3 p1 = Role.Position + Vector3.up * 1.2f, p2 = boss.CameraPoint.position;
+            Vector3 expected = p1 + (p1 - p2).normalized * (Vector3.Distance(p1, p2) / 1.5f);
+            Assert.True(GameFixture.TickUntil(() => Vector3.Distance(cm.mCurrentCamera.transform.position, expected) < 0.01f, 5));
+        }
+        finally
+        {
+            cm.SetLockBoss = false;
+            cm.ChangeCameraMode(mode);
+            Role.Position = at;
+        }
+        cm.StartCameraAnimation("1,30", Role);
+        Assert.True(GameFixture.TickUntil(() => cm.mCurrentCamera.transform.parent != null, 5));
+        Assert.Equal(45f, cm.mCurrentCamera.fieldOfView);
+        Assert.True(GameFixture.TickUntil(() => !cm.IsCameraAnimation, 10));
+    }
 }
