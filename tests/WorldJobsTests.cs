@@ -195,7 +195,7 @@ public class WorldJobsTests
     }
 
     // J44: the team panel (MainLeftPanel, as a scene other than the guide's opens it) reads the
-    // team's rows, keeps a member's synced position (731) and, following a leader out of sight,
+    // team's rows, lists them in its team tab (a member's HP fill following 730), keeps a member's synced position (731) and, following a leader out of sight,
     // asks the server to follow again (team command 28).
     [Fact]
     public void J44_TheTeamPanelReadsTheTeamSyncsAPositionAndFollowsTheLeader()
@@ -213,6 +213,10 @@ public class WorldJobsTests
             TeamDataProvider.GetTeamDataList(ref team, true);
             TeamDataInfo mate = team.Single(m => m.rguid == 55);
             Assert.Equal(new object[] { "Mate", 12, 2, 3, rows + 2 }, new object[] { mate.memName, mate.level, mate.job, mate.vipLv, mate.index });
+            Transform grid = GUIManager.Instance.GetView("MainLeftPanel").transform.Find("content/LT/ShortCut/SCRight/Team/Tab_TeamMember/Scrv_Team/Viewport/Content");
+            Func<string, Transform> item = n => grid.Cast<Transform>().FirstOrDefault(t => t.Find("Frm_Member/Txt_Name").GetComponent<UnityEngine.UI.Text>().text == n);
+            Push(ObjectProperty(PlayerId, "TeamID", 7), () => item("Mate") != null);
+            Push(Custom((int)ACTION.T_UPDATE_ROLE_POSITION_HP_MP, 55L, "Hp", 300L, 1200L), () => item("Mate").Find("Frm_Member/Img_ProgHpBg/Img_ProgHp").GetComponent<UnityEngine.UI.Image>().fillAmount == 0.25f);
 
             Push(Custom((int)ACTION.MSG_SyncPosition, (int)TeamDataProvider.SyncPositionType.Init, TEAM_SYNC_TYPE.TEAM, 55L, "Mate", 3f, 0f, 4f),
                 () => DataProviderManager.Instance.teamPosSync.GetMemberPosition(55) != null);
@@ -228,7 +232,7 @@ public class WorldJobsTests
         }
         finally
         {
-            Push(ObjectProperty(PlayerId, "LeaderID", 0L, "TeamFollowRGUID", 0L), () => Role.DataObject.QueryPropInt64("TeamFollowRGUID") == 0);
+            Push(ObjectProperty(PlayerId, "LeaderID", 0L, "TeamFollowRGUID", 0L, "TeamID", 0), () => Role.DataObject.QueryPropInt64("TeamFollowRGUID") == 0);
             while (Role.DataObject.GetRecordRows("team_rec") > rows)
             {
                 int n = Role.DataObject.GetRecordRows("team_rec");
