@@ -47,7 +47,13 @@ public class LoginSceneTests : System.IDisposable
         Assert.Equal(9, loadsAtPanel);
         Assert.Equal(6, GameObject.Find("Root/Role911").transform.childCount);
         Assert.Equal(2, GameObject.Find("Root/Camera911").transform.childCount);
-        Assert.NotNull(GameObject.Find("10010002WQ(Clone)"));
+        Assert.Equal("Bone_Weapon00", GameObject.Find("10010002WQ(Clone)").transform.parent.name);
+        // The create camera moves along its DOTweenPath to the target.
+        GameObject camera = GameObject.Find("CameraCreate(Clone)");
+        bool moved = false;
+        CameraManager.Instance.MoveCreateCamera(camera, new Vector3(1f, 2f, 3f), Vector3.zero, 0.2f, () => moved = true);
+        Assert.True(GameFixture.TickUntil(() => moved));
+        Assert.True(Vector3.Distance(new Vector3(1f, 2f, 3f), camera.transform.position) < 0.001f);
 
         // The intro played, paused the heart beat while it did and set the pref; a second Init does
         // not play it again.

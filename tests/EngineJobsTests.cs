@@ -72,16 +72,29 @@ public class EngineJobsTests
     }
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
-    // CameraFar of Quality.json's level (Mid 120, High 150).
+    // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
+    // be switched on; the role's circle shadow shows only while real shadows are off; an NPC has its shadow.
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {
         Camera main = Camera.main;
+        string shadow = PlayerPrefsManager.Instance.ShadowPrecision;
         Assert.Same(CameraManager.Instance.mCurrentCamera, main);
+        PlayerPrefsManager.Instance.SceneProcess = true;
+        Assert.True(PlayerPrefsManager.Instance.SceneProcess);
         QualityManager.Instance.SetDeviceQuality("Mid");
         Assert.Equal(120f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality("High");
         Assert.Equal(150f, main.farClipPlane);
+        PlayerPrefsManager.Instance.SceneProcess = false;
+        PlayerPrefsManager.Instance.ShadowPrecision = "High";
+        QualityManager.Instance.SettingDetails();
+        Assert.False(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
+        PlayerPrefsManager.Instance.ShadowPrecision = "Off";
+        QualityManager.Instance.SettingDetails();
+        Assert.True(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
+        Assert.NotNull(((NpcObject)UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1))).CircleShadow);
+        PlayerPrefsManager.Instance.ShadowPrecision = shadow;
         QualityManager.Instance.SetDeviceQuality();
     }
 
