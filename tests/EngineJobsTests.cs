@@ -98,13 +98,21 @@ public class EngineJobsTests
         QualityManager.Instance.SetDeviceQuality();
     }
 
-    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell.
+    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
+    // Village's, loaded as a scene entry loads it.
     [Fact]
     public void SceneDecDataAnswersPerCell()
     {
         Assert.Equal(2, DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)));
         Assert.Equal(1, DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)));
         Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
+        foreach (string scene in new[] { "10600001", GameSceneManager.Instance.SceneRes })
+        {
+            IResManager.Instance.LoadAsset("Scene/" + scene + "/SceneDecData", (o, x) => DecDataManager.Instance.Init(o), null, ".asset", false);
+            if (scene == "10600001")
+                Assert.Equal(new[] { 4, 0, 2 }, new[] { DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)),
+                    DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)), DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)) });
+        }
     }
 
     // J48: the voice engine starts on the first Init.
