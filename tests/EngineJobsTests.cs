@@ -72,26 +72,47 @@ public class EngineJobsTests
     }
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
-    // CameraFar of Quality.json's level (Mid 120, High 150).
+    // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
+    // be switched on; the role's circle shadow shows only while real shadows are off; an NPC has its shadow.
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {
         Camera main = Camera.main;
+        string shadow = PlayerPrefsManager.Instance.ShadowPrecision;
         Assert.Same(CameraManager.Instance.mCurrentCamera, main);
+        PlayerPrefsManager.Instance.SceneProcess = true;
+        Assert.True(PlayerPrefsManager.Instance.SceneProcess);
         QualityManager.Instance.SetDeviceQuality("Mid");
         Assert.Equal(120f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality("High");
         Assert.Equal(150f, main.farClipPlane);
+        PlayerPrefsManager.Instance.SceneProcess = false;
+        PlayerPrefsManager.Instance.ShadowPrecision = "High";
+        QualityManager.Instance.SettingDetails();
+        Assert.False(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
+        PlayerPrefsManager.Instance.ShadowPrecision = "Off";
+        QualityManager.Instance.SettingDetails();
+        Assert.True(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
+        Assert.NotNull(((NpcObject)UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1))).CircleShadow);
+        PlayerPrefsManager.Instance.ShadowPrecision = shadow;
         QualityManager.Instance.SetDeviceQuality();
     }
 
-    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell.
+    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
+    // Village's, loaded as a scene entry loads it.
     [Fact]
     public void SceneDecDataAnswersPerCell()
     {
         Assert.Equal(2, DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)));
         Assert.Equal(1, DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)));
         Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
+        foreach (string scene in new[] { "10600001", GameSceneManager.Instance.SceneRes })
+        {
+            IResManager.Instance.LoadAsset("Scene/" + scene + "/SceneDecData", (o, x) => DecDataManager.Instance.Init(o), null, ".asset", false);
+            if (scene == "10600001")
+                Assert.Equal(new[] { 4, 0, 2 }, new[] { DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)),
+                    DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)), DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)) });
+        }
     }
 
     // J48: the voice engine starts on the first Init.
