@@ -3,10 +3,12 @@
 // Animator keeps its parameters and the state last played on each layer (taking effect at its next
 // update, as the engine's does: an Update call, or the next frame), whose normalized time
 // runs with the clock over a plain length of one second. A controller names its states and their
-// StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, a
-// state played calls OnStateExit of the state left and OnStateEnter of the state entered, and a state
-// with an exit state goes on to it once played through, one with a bool's state to that state while
-// the bool is set. Curves and gradients evaluate for real.
+// StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, entered
+// through its behaviours at the Animator's first update, a state played calls OnStateExit of the state
+// left and OnStateEnter of the state entered, and a state with an exit state goes on to it once played
+// through, one with a bool's (or an int's value's) state to that state while the bool is set (the int
+// has that value). A state's clip events call their method by name on the Animator's object as its
+// normalized time passes theirs. Curves and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Animations;
@@ -22,8 +24,11 @@ namespace UnityEngine
             public string name;
             public Type[] behaviours;
             public string exit; // the state it goes on to when it has played once, or null
-            public List<KeyValuePair<string, string>> onBool = new List<KeyValuePair<string, string>>(); // (bool, state): goes on to the state while the bool is set
+            public List<KeyValuePair<string, string>> on = new List<KeyValuePair<string, string>>(); // (BOOL or Int=value, state): goes on to the state while the bool is set or the int has that value
+            public List<Event> events = new List<Event>();
         }
+        // A clip event: the method called with its argument (or none) at a normalized time.
+        internal class Event { public float time; public string method; public object arg; }
         // The states in order (the first is the default).
         internal readonly List<State> states = new List<State>();
     }
@@ -72,6 +77,7 @@ namespace UnityEngine
             public int hash;
             public float time; // seconds played, scaled by speed
             public float lastClock;
+            public float fired; // the time up to which the state's clip events have been called
         }
 
         readonly Dictionary<int, AnimatorControllerParameter> parameters = new Dictionary<int, AnimatorControllerParameter>();
@@ -134,6 +140,7 @@ namespace UnityEngine
                 {
                     s.name = runtimeAnimatorController.states[0].name;
                     s.hash = StringToHash(s.name);
+                    if (!dueThisFrame.Contains(this)) dueThisFrame.Add(this);
                 }
             }
             return s;
@@ -161,8 +168,9 @@ namespace UnityEngine
             return list;
         }
 
-        // The clock moves each layer's state on by the time passed since it was last looked at; a state
-        // goes on to the state of a bool of its that is set, and one played through to its exit state.
+        // The clock moves each layer's state on by the time passed since it was last looked at, calling the
+        // clip events passed (each loop); a state goes on to the state of a bool of its that is set (an int
+        // at its value), and one played through to its exit state.
         void Advance(LayerState s, int layer)
         {
             float now = Time.time;
@@ -170,9 +178,22 @@ namespace UnityEngine
             s.lastClock = now;
             RuntimeAnimatorController.State state = entering ? null : StateOf(s.hash);
             if (state == null) return;
-            foreach (var t in state.onBool)
-                if (GetBool(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
+            foreach (RuntimeAnimatorController.Event e in state.events)
+            {
+                float at = e.time * StateLength;
+                if (s.time > at) at += (float)Math.Ceiling((s.time - at) / StateLength - 1f) * StateLength; // its last pass before now
+                if (at >= s.fired && at < s.time) gameObject.SendMessage(e.method, e.arg, SendMessageOptions.RequireReceiver);
+            }
+            s.fired = s.time;
+            foreach (var t in state.on)
+                if (Holds(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
             if (s.time >= StateLength && state.exit != null) Enter(StringToHash(state.exit), layer, 0f, Time.time);
+        }
+
+        bool Holds(string condition)
+        {
+            int eq = condition.IndexOf('=');
+            return eq < 0 ? GetBool(condition) : GetInteger(condition.Substring(0, eq)) == int.Parse(condition.Substring(eq + 1));
         }
 
         // ---- states ----
@@ -189,25 +210,35 @@ namespace UnityEngine
         // once the frame it was played in is over; until then the state info still tells of the old state.
         class Pending { public int hash; public float normalizedTime; public float clock; public int frame; }
         readonly Dictionary<int, Pending> pending = new Dictionary<int, Pending>();
-        static readonly List<Animator> playedThisFrame = new List<Animator>();
+        static readonly List<Animator> dueThisFrame = new List<Animator>();
 
         static Animator() { EngineLoop.AfterLateUpdate += UpdateAll; }
 
+        // Animators to update at the frame's end: played in it, or started (their default state entered).
         static void UpdateAll()
         {
-            Animator[] list = playedThisFrame.ToArray();
-            playedThisFrame.Clear();
+            Animator[] list = dueThisFrame.ToArray();
+            dueThisFrame.Clear();
             foreach (Animator a in list) a.ApplyPending(true);
         }
 
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             pending[layer < 0 ? 0 : layer] = new Pending { hash = stateNameHash, normalizedTime = normalizedTime, clock = Time.time, frame = Time.frameCount };
-            if (!playedThisFrame.Contains(this)) playedThisFrame.Add(this);
+            if (!dueThisFrame.Contains(this)) dueThisFrame.Add(this);
         }
+
+        bool started;
 
         void ApplyPending(bool now)
         {
+            if (now && !started && runtimeAnimatorController != null && runtimeAnimatorController.states.Count > 0)
+            {
+                started = true;
+                entering = true;
+                try { foreach (StateMachineBehaviour b in Behaviours(Layer(0).hash)) b.OnStateEnter(this, Info(0), 0); }
+                finally { entering = false; }
+            }
             foreach (var p in new List<KeyValuePair<int, Pending>>(pending))
             {
                 if (!now && p.Value.frame == Time.frameCount) continue;
@@ -237,6 +268,7 @@ namespace UnityEngine
             s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
+            s.fired = s.time;
             if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, Info(index), index);
         }
 

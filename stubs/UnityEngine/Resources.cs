@@ -26,11 +26,14 @@
 //     SceneWidth=4
 //     DecDataList=0,1;0,0
 // A .controller file is an animator controller (RuntimeAnimatorController): one line a state, its name
-// then the StateMachineBehaviour types on it and `exit=STATE` for the state it goes on to once played
-// through and `BOOL>STATE` for the state it goes on to while the bool parameter is set (the first
-// state is the default), e.g.
-//     Idle IdleController
+// then the StateMachineBehaviour types on it, `exit=STATE` for the state it goes on to once played
+// through, `BOOL>STATE` for the state it goes on to while the bool parameter is set, `INT=N>STATE` for
+// the state it goes on to while the int parameter is N, and `@T=Method(arg)` for a clip event: at
+// normalized time T the method is called by name, with the argument (an int, float or string; none if
+// empty), on the Animator's object's scripts, as SendMessage does (the first state is the default), e.g.
+//     Idle IdleController Run>Run Attack=1>attack1
 //     JumpEnd exit=Idle
+//     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
 // Other asset types (textures, sounds) are not stored: they load as null.
 using System;
 using System.Collections;
@@ -239,8 +242,9 @@ namespace UnityEngine
                 var types = new List<Type>();
                 for (int i = 1; i < parts.Count; i++)
                 {
+                    if (parts[i].StartsWith("@", StringComparison.Ordinal)) { state.events.Add(ClipEvent(parts[i])); continue; }
                     int to = parts[i].IndexOf('>');
-                    if (to > 0) { state.onBool.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
+                    if (to > 0) { state.on.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
                     if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) { state.exit = parts[i].Substring(5); continue; }
                     Type t = ComponentType(parts[i]);
                     if (t != null) types.Add(t);
@@ -250,6 +254,21 @@ namespace UnityEngine
                 c.states.Add(state);
             }
             return c;
+        }
+
+        // A clip event from its `@T=Method(arg)` token.
+        static RuntimeAnimatorController.Event ClipEvent(string token)
+        {
+            int eq = token.IndexOf('='), open = token.IndexOf('(', eq);
+            string arg = open < 0 ? "" : token.Substring(open + 1).TrimEnd(')');
+            int i;
+            float f;
+            var e = new RuntimeAnimatorController.Event { time = float.Parse(token.Substring(1, eq - 1), CultureInfo.InvariantCulture) };
+            e.method = open < 0 ? token.Substring(eq + 1) : token.Substring(eq + 1, open - eq - 1);
+            if (int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) e.arg = i;
+            else if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) e.arg = f;
+            else if (arg.Length > 0) e.arg = arg;
+            return e;
         }
 
         // A ScriptableObject from a .asset file (format in the header comment).
