@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -8,6 +9,9 @@ using Xunit;
 [Collection("Game")]
 public class EngineJobsTests
 {
+    readonly GameFixture game;
+    public EngineJobsTests(GameFixture fixture) { game = fixture; }
+
     // The stick dragged by (dx, dy) pixels, as the JoyStickPanel's joystick is dragged; the frame rate the
     // game's settings apply (PlayerPrefsManager.TargetFrameRate) is applied.
     static ETCJoystick Drag(float dx, float dy)
@@ -38,21 +42,57 @@ public class EngineJobsTests
         Assert.Equal(0f, UnitObjectManager.Instance.mRoleObject.Position.y, 3);
     }
 
-    // J23/J24: held to one side, the stick runs the role and turns it toward the stick's side of the view.
+    // J23/J24: the role has its fashion colour's material and its state machine idle (the controller's
+    // default state entered from boot); held to one side, the stick runs the role and turns it toward the
+    // stick's side of the view; let go, the role stops running at once.
     [Fact]
     public void TheJoystickTurnsTheRole()
     {
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        Assert.NotNull(role.matFashionColor);
+        Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
         Vector3 was = role.Position;
         Quaternion facing = role.Rotation;
         ETCJoystick stick = Drag(80f, 0f);
-        bool running = GameFixture.TickUntil(() => role.AnimatorComponent.isRun, 5);
+        bool running = GameFixture.TickUntil(() => role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_RUN), 5);
         GameFixture.Tick(10);
         Vector3 right = CameraManager.Instance.mCurrentCamera.transform.right;
         float off = Vector3.Angle(new Vector3(right.x, 0f, right.z), role.Transform.forward);
         Release(stick, was, facing);
         Assert.True(running);
         Assert.True(off < 70f, "off the stick's side by " + off);
+        Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
+    }
+
+    // J27: the joystick panel's Attack button plays attack1, whose clip event (at 0.3 of the clip) sends
+    // the role's first attack skill to the server (custom 200); the attack plays back to idle.
+    [Fact]
+    public void J27_TheAttackButtonPlaysAnAttackWhoseClipEventSendsItToTheServer()
+    {
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        Animator animator = role.AnimatorComponent.mAnimator;
+        GUIManager.Instance.CreateView("JoyStickPanel");
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 5));
+            ETCButton attack = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Attack").GetComponent<ETCButton>();
+            int mark;
+            lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
+            System.Func<SysUtils.VarList> sent = () =>
+            {
+                lock (game.StandIns.Game.Received)
+                    return game.StandIns.Game.ReceivedArgs.Skip(mark).Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200).Select(m => m.Value).FirstOrDefault();
+            };
+            attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
+            attack.OnPointerUp(new PointerEventData(EventSystem.current));
+            Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName("attack1"), 2));
+            Assert.Null(sent());
+            Assert.True(GameFixture.TickUntil(() => sent() != null, 2));
+            Assert.InRange(animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 0.3f, 0.4f);
+            Assert.Equal(role.SkillComponent.GetAttackSkillByIndex(0), sent().GetInt64(1));
+            Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
+        }
+        finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }
     }
 
     // J36: a name plate follows its unit across the screen.

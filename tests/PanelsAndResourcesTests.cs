@@ -159,14 +159,23 @@ public class PanelsAndResourcesTests
         finally { StoryPlayManager.Instance.onPlayStoryFinish -= finish; }
     }
 
+    // J47: a skill sound plays its prefab's clip for the clip's length, then goes back to its pool,
+    // from which the next play takes it.
     [Fact]
     public void SkillSoundPlays()
     {
         GameObject sound = null;
         GameSoundManager.Instance.PlayAudio(1, null, false, go => sound = go);
         Assert.True(GameFixture.TickUntil(() => sound != null, 5));
-        Assert.True(sound.GetComponent<AudioSource>().isPlaying);
+        AudioSource source = sound.GetComponent<AudioSource>();
+        Assert.True(source.isPlaying);
         Assert.Equal("Sound/Skill/1", sound.GetComponent<SoundCheck>().Path);
+        float start = Time.time;
+        Assert.True(GameFixture.TickUntil(() => !sound.activeSelf, 5));
+        Assert.InRange(Time.time - start, source.clip.length, source.clip.length + 0.1f);
+        GameObject again = null;
+        GameSoundManager.Instance.PlayAudio(1, null, false, go => again = go);
+        Assert.Same(sound, again);
     }
 
     [Fact]

@@ -34,7 +34,9 @@
 //     Idle IdleController Run>Run Attack=1>attack1
 //     JumpEnd exit=Idle
 //     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
-// Other asset types (textures, sounds) are not stored: they load as null.
+// A .mat file is a material placeholder: it loads as a blank Material (no shader). A .wav file loads as an
+// AudioClip whose length its header gives (the data's size over the byte rate); nothing is played.
+// Other asset types (textures) are not stored: they load as null.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -131,6 +133,11 @@ namespace UnityEngine
                 string controller = Resolve(baseDir, name + ".controller", false);
                 if (controller != null) return LoadController(controller);
             }
+            foreach (string ext in new[] { ".mat", ".wav" })
+            {
+                string f = Resolve(baseDir, name + ext, false);
+                if (f != null && Wants(type, ext == ".mat" ? typeof(Material) : typeof(AudioClip))) return LoadFile(f, type);
+            }
             if (Wants(type, typeof(TextAsset)))
             {
                 string f = Resolve(baseDir, name, false);
@@ -155,7 +162,25 @@ namespace UnityEngine
                 return Wants(type, typeof(GameObject)) ? LoadPrefab(file) : null;
             if (file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(ScriptableObject)) ? LoadScriptable(file) : null;
+            if (file.EndsWith(".mat", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(Material)) ? new Material((Shader)null) { name = Path.GetFileNameWithoutExtension(file) } : null;
+            if (file.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(AudioClip)) ? LoadClip(file) : null;
             return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
+        }
+
+        // A clip from a .wav file: its length from the "fmt " chunk's byte rate and the "data" chunk's size.
+        static AudioClip LoadClip(string file)
+        {
+            byte[] b = File.ReadAllBytes(file);
+            int byteRate = 0, data = 0;
+            for (int at = 12; at + 8 <= b.Length; at += 8 + ((BitConverter.ToInt32(b, at + 4) + 1) & ~1))
+            {
+                string id = Encoding.ASCII.GetString(b, at, 4);
+                if (id == "fmt " && at + 20 <= b.Length) byteRate = BitConverter.ToInt32(b, at + 16);
+                else if (id == "data") data = BitConverter.ToInt32(b, at + 4);
+            }
+            return new AudioClip { name = Path.GetFileNameWithoutExtension(file), length = byteRate > 0 ? (float)data / byteRate : 0f };
         }
 
         // The prefab a .prefab file describes (format in the header comment).
