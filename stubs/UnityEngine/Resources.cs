@@ -26,12 +26,17 @@
 //     SceneWidth=4
 //     DecDataList=0,1;0,0
 // A .controller file is an animator controller (RuntimeAnimatorController): one line a state, its name
-// then the StateMachineBehaviour types on it and `exit=STATE` for the state it goes on to once played
-// through and `BOOL>STATE` for the state it goes on to while the bool parameter is set (the first
-// state is the default), e.g.
-//     Idle IdleController
+// then the StateMachineBehaviour types on it, `exit=STATE` for the state it goes on to once played
+// through, `BOOL>STATE` for the state it goes on to while the bool parameter is set, `INT=N>STATE` for
+// the state it goes on to while the int parameter is N, and `@T=Method(arg)` for a clip event: at
+// normalized time T the method is called by name, with the argument (an int, float or string; none if
+// empty), on the Animator's object's scripts, as SendMessage does (the first state is the default), e.g.
+//     Idle IdleController Run>Run Attack=1>attack1
 //     JumpEnd exit=Idle
-// Other asset types (textures, sounds) are not stored: they load as null.
+//     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
+// A .mat file is a material placeholder: it loads as a blank Material (no shader). A .wav file loads as an
+// AudioClip whose length its header gives (the data's size over the byte rate); nothing is played.
+// Other asset types (textures) are not stored: they load as null.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -128,6 +133,11 @@ namespace UnityEngine
                 string controller = Resolve(baseDir, name + ".controller", false);
                 if (controller != null) return LoadController(controller);
             }
+            foreach (string ext in new[] { ".mat", ".wav" })
+            {
+                string f = Resolve(baseDir, name + ext, false);
+                if (f != null && Wants(type, ext == ".mat" ? typeof(Material) : typeof(AudioClip))) return LoadFile(f, type);
+            }
             if (Wants(type, typeof(TextAsset)))
             {
                 string f = Resolve(baseDir, name, false);
@@ -152,7 +162,25 @@ namespace UnityEngine
                 return Wants(type, typeof(GameObject)) ? LoadPrefab(file) : null;
             if (file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(ScriptableObject)) ? LoadScriptable(file) : null;
+            if (file.EndsWith(".mat", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(Material)) ? new Material((Shader)null) { name = Path.GetFileNameWithoutExtension(file) } : null;
+            if (file.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
+                return Wants(type, typeof(AudioClip)) ? LoadClip(file) : null;
             return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
+        }
+
+        // A clip from a .wav file: its length from the "fmt " chunk's byte rate and the "data" chunk's size.
+        static AudioClip LoadClip(string file)
+        {
+            byte[] b = File.ReadAllBytes(file);
+            int byteRate = 0, data = 0;
+            for (int at = 12; at + 8 <= b.Length; at += 8 + ((BitConverter.ToInt32(b, at + 4) + 1) & ~1))
+            {
+                string id = Encoding.ASCII.GetString(b, at, 4);
+                if (id == "fmt " && at + 20 <= b.Length) byteRate = BitConverter.ToInt32(b, at + 16);
+                else if (id == "data") data = BitConverter.ToInt32(b, at + 4);
+            }
+            return new AudioClip { name = Path.GetFileNameWithoutExtension(file), length = byteRate > 0 ? (float)data / byteRate : 0f };
         }
 
         // The prefab a .prefab file describes (format in the header comment).
@@ -239,8 +267,9 @@ namespace UnityEngine
                 var types = new List<Type>();
                 for (int i = 1; i < parts.Count; i++)
                 {
+                    if (parts[i].StartsWith("@", StringComparison.Ordinal)) { state.events.Add(ClipEvent(parts[i])); continue; }
                     int to = parts[i].IndexOf('>');
-                    if (to > 0) { state.onBool.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
+                    if (to > 0) { state.on.Add(new KeyValuePair<string, string>(parts[i].Substring(0, to), parts[i].Substring(to + 1))); continue; }
                     if (parts[i].StartsWith("exit=", StringComparison.Ordinal)) { state.exit = parts[i].Substring(5); continue; }
                     Type t = ComponentType(parts[i]);
                     if (t != null) types.Add(t);
@@ -250,6 +279,21 @@ namespace UnityEngine
                 c.states.Add(state);
             }
             return c;
+        }
+
+        // A clip event from its `@T=Method(arg)` token.
+        static RuntimeAnimatorController.Event ClipEvent(string token)
+        {
+            int eq = token.IndexOf('='), open = token.IndexOf('(', eq);
+            string arg = open < 0 ? "" : token.Substring(open + 1).TrimEnd(')');
+            int i;
+            float f;
+            var e = new RuntimeAnimatorController.Event { time = float.Parse(token.Substring(1, eq - 1), CultureInfo.InvariantCulture) };
+            e.method = open < 0 ? token.Substring(eq + 1) : token.Substring(eq + 1, open - eq - 1);
+            if (int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) e.arg = i;
+            else if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) e.arg = f;
+            else if (arg.Length > 0) e.arg = arg;
+            return e;
         }
 
         // A ScriptableObject from a .asset file (format in the header comment).
