@@ -3,6 +3,7 @@ using System.Linq;
 using GameServerStandIns;
 using SysUtils;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -109,6 +110,40 @@ public class ServerJobsTests
         {
             monster.Rotation = before;
         }
+    }
+
+    // J27: the joystick panel's first skill button holds the first skill of the role's skill bar
+    // (SkillColumnRecord); a press and release casts it (custom 200) and the server's success (702)
+    // plays its step for the role.
+    [Fact]
+    public void J27_ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
+    {
+        if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
+        Until(() => GUIManager.Instance.GetView("JoyStickPanel") != null);
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        Quaternion facing = role.Rotation;
+        long skill = role.DataObject.QueryRecordInt64("SkillColumnRecord", 0, 1);
+        Assert.Equal(1002L, skill);
+        ETCButton button = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Skill1/mask1/imgSkill1").GetComponent<ETCButton>();
+        int mark;
+        lock (fixture.StandIns.Game.Received) mark = fixture.StandIns.Game.ReceivedArgs.Count;
+        PointerEventData press = new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = button.gameObject } };
+        button.OnPointerDown(press);
+        button.OnPointerUp(press);
+        VarList cast = null;
+        Until(() =>
+        {
+            lock (fixture.StandIns.Game.Received)
+                cast = fixture.StandIns.Game.ReceivedArgs.Skip(mark).Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200).Select(m => m.Value).FirstOrDefault();
+            return cast != null;
+        });
+        Assert.Equal(skill, cast.GetInt64(1));
+        Until(() => EffectManager.Instance.GetRoleCurrentSkill() != null);
+        Assert.IsType<Common_Skill_AOE1>(EffectManager.Instance.GetRoleCurrentSkill());   // 1002's step type, Skill_AOE1
+        Until(() => EffectManager.Instance.GetRoleCurrentSkill() == null);
+        // Until the role's controller holds the step's state (skill1), the role is put back to idle here.
+        role.AnimatorComponent.ForcePlayAction("Idle");
+        role.Rotation = facing;
     }
 
     // J14: a command carries its arguments to the server, typed.

@@ -3,8 +3,9 @@
 // lists, written and read with SysUtils.StreamByteWriter/Reader), and a text gateway that answers
 // "svrlist" with the game server's address (what TextSock asks for). It answers enough for
 // NetManager's connect, login, role choice, enter-scene and reconnect paths: one role, one scene, three
-// objects with the properties and records the client reads, custom message 212 (server ready), 11
-// (heartbeat reply) and 365 (day or night, when the client is ready). The scene's type, the NPCs'
+// objects with the properties and records the client reads (the role's skill bar among them), custom
+// message 212 (server ready), 11 (heartbeat reply), 365 (day or night, when the client is ready) and
+// 702 (a cast of a skill in the bar succeeds). The scene's type, the NPCs'
 // levels and the forces come from the config tables (assets/Resources/Config).
 // A role stays in its scene when its connection drops: the account's next login puts it back there.
 // What a test pushes as the server would (properties, record rows, custom messages, the login queue,
@@ -50,7 +51,14 @@ namespace GameServerStandIns
             // Items and views (containers).
             new object[] { "Amount", VarType.Int }, new object[] { "UniqueID", VarType.String },
             new object[] { "BindStatus", VarType.Int }, new object[] { "LockedSize", VarType.Int },
-            new object[] { "ActionState", VarType.Int },
+            new object[] { "ActionState", VarType.Int }, new object[] { "TabType", VarType.Int },
+            new object[] { "SortPriority", VarType.Int }, new object[] { "ColorLevel", VarType.Int },
+            new object[] { "LimitLevel", VarType.Int }, new object[] { "EquipStar", VarType.Int },
+            new object[] { "EquipPower", VarType.Int },
+            // An event NPC's handling bits and the object it carries; a unit's jump speeds.
+            new object[] { "HandleType", VarType.Int }, new object[] { "CarryObject", VarType.Object },
+            new object[] { "JumpStep1Speed", VarType.Float }, new object[] { "JumpStep2Speed", VarType.Float },
+            new object[] { "JumpSpeed", VarType.Float },
             // The team leader and the member the role follows.
             new object[] { "LeaderID", VarType.Int64 }, new object[] { "TeamFollowRGUID", VarType.Int64 },
         }.Concat(BattleStats.Select(stat => new object[] { stat, VarType.Int })).ToArray();
@@ -76,6 +84,10 @@ namespace GameServerStandIns
             new object[] { "team_rec", new[] { VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int, VarType.Int64, VarType.Int64, VarType.Int, VarType.String } },
             // Item id, count.
             new object[] { "item_drop_record", new[] { VarType.Int64, VarType.Int64 } },
+            // Skill genre * 10 + tricks, the four skill bar slots, the rage skill.
+            new object[] { "SkillColumnRecord", new[] { VarType.Int, VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int64, VarType.Int64 } },
+            // A skill auto-combat may cast.
+            new object[] { "automatic_combat_skills", new[] { VarType.Int64 } },
         };
 
         public static readonly ObjID PlayerId = new ObjID(1, 1);
@@ -97,6 +109,7 @@ namespace GameServerStandIns
         private readonly List<NetworkStream> m_clients = new List<NetworkStream>();
         /// <summary>The role each account has in the scene.</summary>
         private readonly Dictionary<string, string> m_inWorld = new Dictionary<string, string>();
+        private long m_casts;
 
         public int Port { get; private set; }
         public int GatewayPort { get; private set; }
@@ -227,6 +240,7 @@ namespace GameServerStandIns
                             break;
                         case GlobalClineMsgId.CLIENT_CUSTOM:
                             if (args.GetCount() > 0 && args.GetInt(0) == 4) Send(stream, Custom(11));
+                            else if (args.GetCount() > 9 && args.GetInt(0) == 200 && BarSkills().Contains(args.GetInt64(1))) Cast(stream, args);
                             break;
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
                         // The scene's other objects come once the client has loaded the scene: a monster
@@ -319,7 +333,43 @@ namespace GameServerStandIns
             quest.AddInt64(100); quest.AddInt((int)Quest.STATE.QUEST_STATE_DOING); quest.AddInt(0); quest.AddInt64(0); quest.AddInt64(0);
             quest.AddInt64(0); quest.AddInt(SceneId); quest.AddFloat(0f); quest.AddFloat(0f); quest.AddFloat(0f);
             Send(stream, RecordAddRow(PlayerId, "QuestRecord", quest));
+            // The skill bar (the row of genre 1, tricks 0: the role's defaults), each of its skills
+            // marked for auto-combat.
+            long[] skills = BarSkills();
+            VarList bar = new VarList();
+            bar.AddInt(10);
+            for (int i = 0; i < 5; ++i) bar.AddInt64(i < skills.Length ? skills[i] : 0L);
+            Send(stream, RecordAddRow(PlayerId, "SkillColumnRecord", bar));
+            foreach (long skill in skills)
+            {
+                VarList mark = new VarList();
+                mark.AddInt64(skill);
+                Send(stream, RecordAddRow(PlayerId, "automatic_combat_skills", mark));
+            }
             Send(stream, Custom(212));
+        }
+
+        /// <summary>
+        /// The role's skills (job 1): the skill_info rows of its job but the normal attacks (SkillType 1),
+        /// the first four for the bar.
+        /// </summary>
+        private static long[] BarSkills()
+        {
+            return ConfigTable("skill_info").Where(e => (string)e.Attribute("Job") == "1" && (string)e.Attribute("SkillType") != "1")
+                .Select(e => Convert.ToInt64(e.Attribute("ID").Value)).Take(4).ToArray();
+        }
+
+        /// <summary>
+        /// A cast's success (702) for a cast (custom 200: skill, position, angle, target point, target
+        /// object) to its caster: a new cast id, the skill, the role, then the target object (mode 1)
+        /// or, without one, the target point (mode 2).
+        /// </summary>
+        private void Cast(NetworkStream stream, VarList cast)
+        {
+            long id = Interlocked.Increment(ref m_casts);
+            ObjID target = cast.GetObject(9);
+            Send(stream, target.IsNull() ? Custom(702, id, cast.GetInt64(1), PlayerId, 2, cast.GetFloat(6), cast.GetFloat(7), cast.GetFloat(8))
+                : Custom(702, id, cast.GetInt64(1), PlayerId, 1, target));
         }
 
         /// <summary>
@@ -336,6 +386,7 @@ namespace GameServerStandIns
                 "Hp", level * 100L, "MaxHp", level * 100L, "CurState", npcType > 0 ? (int)GameDefine.WarkLogicState.ATTACK : 0, "Force", force,
                 "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
+            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f });
             Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
@@ -518,6 +569,7 @@ namespace GameServerStandIns
             if (type == VarType.Float) return new Var(type, Convert.ToSingle(value));
             if (type == VarType.Byte) return new Var(type, Convert.ToByte(value));
             if (type == VarType.Word) return new Var(type, Convert.ToInt16(value));
+            if (type == VarType.Object) return new Var(type, (ObjID)value);
             return new Var(type, value.ToString());
         }
 
