@@ -73,7 +73,7 @@ public class EngineJobsTests
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
     // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
-    // be switched on; the role's circle shadow shows only while real shadows are off; an NPC has its shadow.
+    // be switched on; the role's circle shadow shows only while real shadows are off; an NPC has one.
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {

@@ -195,8 +195,9 @@ public class WorldJobsTests
     }
 
     // J44: the team panel (MainLeftPanel, as a scene other than the guide's opens it) reads the
-    // team's rows, lists them in its team tab (a member's HP fill following 730), keeps a member's synced position (731) and, following a leader out of sight,
-    // asks the server to follow again (team command 28).
+    // team's rows, lists the mate in its team tab (its HP fill following 730), keeps a member's
+    // synced position (731) and, following a leader out of sight, asks the server to follow again
+    // (team command 28).
     [Fact]
     public void J44_TheTeamPanelReadsTheTeamSyncsAPositionAndFollowsTheLeader()
     {
