@@ -40,7 +40,7 @@ public class WorldJobsTests
 
     // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
     // the connection past HeartBeat + TimeoutBeat; the login queue opens and closes its panel; a
-    // kick breaks the connection.
+    // return to login logs in again once; a kick breaks the connection.
     [Fact]
     public void J13_TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
     {
@@ -68,6 +68,18 @@ public class WorldJobsTests
             Assert.Equal(3, place);
             Assert.True(GUIManager.Instance.HasView("QueuePanel"));
             Push(Queue(1, 0), () => !GUIManager.Instance.HasView("QueuePanel"));
+            // Back to login, to its role login (the Lua setting GlobalSettings.RoleLogin, which
+            // Back2LoginPanel clears): the login panel logs the account in again and connects once.
+            mark = Mark();
+            net.Back2LoginPanel();
+            LoginSceneManager.openRoleLogin = true;
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.HasView("LoginRolePanel"), 20));
+            var listeners = (Dictionary<string, List<ObjectDelegate>>)typeof(ClientEventManager).GetField("mListeners",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ClientEventManager.Instance);
+            Assert.Single(listeners["Login_Account_Succeed"]);
+            Func<int, int> since = id => { lock (game.StandIns.Game.Received) return game.StandIns.Game.ReceivedArgs.Skip(mark).Count(m => m.Key == id); };
+            Assert.True(GameFixture.TickUntil(() => since(GlobalClineMsgId.CLIENT_READY) > 0 && GameFixture.InScene(), 40));
+            Assert.Equal(1, since(GlobalClineMsgId.CLIENT_LOGIN));
 
             Push(ErrorCode(ErrCode.MGS_ERR_KICK_OUT), () => kicked);
             Assert.True(net.mIsBreakNet);
