@@ -68,28 +68,42 @@ public static class FirstScene
         uiCamera.orthographic = true;
         uiCamera.orthographicSize = Screen.height / 2f;
         Child(canvasExtend, "HUDNum").AddComponent<Canvas>();
-        GameObject status = Child(canvasExtend, "Status");
-        status.AddComponent<Text>();
-        status.AddComponent<Status>();
 
         GameObject launch = new GameObject("Launch");
         launch.AddComponent<Updater>();
         return launch;
     }
 
-    // The login scene: the role and camera nodes and the LoginLoaded script that fills them. A game
-    // scene: its object with DayNight and SceneLoaded, and its ground (a box whose top is y = 0), there
-    // when SceneLoaded.Start switches gravity on, before GameSceneManager loads the scene's colliders.
+    // The login scene: the role and camera nodes and the LoginLoaded script that fills them, and the
+    // FPS label (once). A game scene: its object with DayNight and SceneLoaded, holding its weather (the
+    // rain box with its particles, off until it rains, and the snow), and its ground (a box whose top is
+    // y = 0), there when SceneLoaded.Start switches gravity on, before GameSceneManager loads the
+    // scene's colliders.
     static void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
     {
         if (scene.name == SceneDefine.Scene_Loading) return;
         if (scene.name != SceneDefine.Scene_Login)
         {
-            new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
+            GameObject loaded = new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
+            GameObject rain = new GameObject("BoxRain");
+            rain.SetActive(false);
+            new GameObject("Rain", typeof(ParticleSystem), typeof(ParticleSystemRenderer)).transform.SetParent(rain.transform, false);
+            rain.AddComponent<BoxRain>().enabled = false;
+            rain.transform.SetParent(loaded.transform, false);
+            rain.SetActive(true);
+            new GameObject("SnowEffect", typeof(SnowEffect)).transform.SetParent(loaded.transform, false);
             BoxCollider ground = new GameObject("Ground").AddComponent<BoxCollider>();
             ground.size = new Vector3(1000f, 1f, 1000f);
             ground.center = new Vector3(0f, -0.5f, 0f);
             return;
+        }
+        // The FPS label, kept under the UIRoot, starts after the web config has set whether it shows.
+        GameObject canvasExtend = GameObject.Find("UIRoot").transform.Find("CanvasExtend").gameObject;
+        if (canvasExtend.transform.Find("Status") == null)
+        {
+            GameObject status = Child(canvasExtend, "Status");
+            status.AddComponent<Text>();
+            status.AddComponent<Status>();
         }
         GameObject root = new GameObject("Root");
         Child(root, "Role911");

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -164,11 +165,50 @@ public class EngineJobsTests
         File.Delete(file);
     }
 
-    // J58: the first scene's FPS label has started.
+    // J58: the FPS label, under the UIRoot, has started after the web config, whose fps "false" hides it.
     [Fact]
     public void TheFpsLabelIsOnTheFirstScene()
     {
         Assert.NotNull(Status.Instance);
         Assert.NotNull(Status.Instance.GetComponent<Text>());
+        Assert.Equal("UIRoot/CanvasExtend", Status.Instance.transform.parent.parent.name + "/" + Status.Instance.transform.parent.name);
+        Assert.False(Status.Instance.gameObject.activeSelf);
+    }
+}
+
+// J58: with the web config's fps "true" (a copy of the resource server's files, served on port 8785)
+// the boot shows the FPS label with its readings.
+public class FpsLabelTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "engine-fps-res");
+    System.Diagnostics.Process server;
+
+    public void Dispose()
+    {
+        GameFixture.EndBoot();
+        server.Kill();
+        server.WaitForExit();
+        Directory.Delete(dir, true);
+        GameFixture.StartResServer();
+    }
+
+    [Fact]
+    public void WithFpsTrueTheLabelShowsFramesPerSecond()
+    {
+        EngineLoop.Reset();
+        string from = Path.Combine(Application.dataPath, "ResServer");
+        foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(dir, Path.GetRelativePath(from, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            if (Path.GetFileName(f) == "Config.json") File.WriteAllText(to, File.ReadAllText(f).Replace("\"fps\": \"false\"", "\"fps\": \"true\""));
+            else File.Copy(f, to, true);
+        }
+        server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "-m http.server 8785 --bind 127.0.0.1 --directory " + dir) { RedirectStandardError = true });
+        for (int i = 0; i < 100 && !GameFixture.Listening(8785); i++) System.Threading.Thread.Sleep(100);
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8785/");
+        FirstScene.Load();
+        Assert.True(GameFixture.TickUntil(() => Status.Instance != null && Status.Instance.GetComponent<Text>().text.EndsWith("FPS"), 40));
+        Assert.True(Status.Instance.gameObject.activeInHierarchy);
     }
 }

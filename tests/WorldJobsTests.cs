@@ -160,7 +160,8 @@ public class WorldJobsTests
 
     // J35: the server's night (365, no change) sets the scene's DayNight to night at once and
     // raises SceneLoaded; a change back to day fades over DayNightDuringTime seconds; under the
-    // unlock level (Function_UnLock 28) the scene stays day.
+    // unlock level (Function_UnLock 28) the scene stays day. The server's rain (366) turns the
+    // scene's rain box on; its snow (no fade) turns it off and the snow full on.
     [Fact]
     public void J35_TheServersNightDarkensTheSceneAndItsDayFadesBack()
     {
@@ -185,9 +186,17 @@ public class WorldJobsTests
             loaded = false;
             Push(Custom(365, 2, (int)DayNightType.DayNightType_Night, 0), () => loaded);
             Assert.Equal(0f, dayNight.blend);
+
+            int rain = (int)WEATHER_TYPE.WEATHER_TYPE_RAIN, snow = (int)WEATHER_TYPE.WEATHER_TYPE_SNOW;
+            Push(Custom(366, 0, rain, 0, 0, rain, 0), () => BoxRain.Instance.Enabled);
+            Assert.Equal(WEATHER_TYPE.WEATHER_TYPE_RAIN, WeatherManager.Instance.WeatherType);
+            Push(Custom(366, 0, snow, 0, 0, snow, 0), () => WeatherManager.Instance.WeatherType == WEATHER_TYPE.WEATHER_TYPE_SNOW);
+            Assert.False(BoxRain.Instance.Enabled);
+            Assert.Equal(1f, SnowEffect.Instance.blend);
         }
         finally
         {
+            Push(Custom(366, 0, 0, 0, 0, 0, 0), () => WeatherManager.Instance.WeatherType == WEATHER_TYPE.WEATHER_TYPE_NONE);
             ClientEventManager.Instance.RemoveEventListener("SceneLoaded", onLoaded);
             Push(ObjectProperty(PlayerId, "Level", level), () => Role.DataObject.QueryPropInt("Level") == level);
             Push(Custom(365, 2, (int)DayNightType.DayNightType_Day, 0), () => dayNight.blend == 0f);
