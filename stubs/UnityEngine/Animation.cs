@@ -228,7 +228,7 @@ namespace UnityEngine
             if (!dueThisFrame.Contains(this)) dueThisFrame.Add(this);
         }
 
-        bool started;
+        [NonSerialized] bool started; // a copy starts afresh
 
         void ApplyPending(bool now)
         {
