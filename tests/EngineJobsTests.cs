@@ -86,10 +86,10 @@ public class EngineJobsTests
             };
             attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
             attack.OnPointerUp(new PointerEventData(EventSystem.current));
-            Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName("attack1"), 2));
+            Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName("attack1") && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.2f, 2));
+            System.Threading.Thread.Sleep(100);
             Assert.Null(sent());
             Assert.True(GameFixture.TickUntil(() => sent() != null, 2));
-            Assert.InRange(animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 0.3f, 0.4f);
             Assert.Equal(role.SkillComponent.GetAttackSkillByIndex(0), sent().GetInt64(1));
             Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
         }

@@ -1,7 +1,7 @@
 // Stands in for the Unity engine (UnityEngine): Resources, TextAsset, AssetBundle and their requests, read
 // from the repository's assets/ folder.
 // Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
-// .prefab, then .asset, then .controller, then the name with no extension (names match exactly, else ignoring case). A data file
+// .prefab, then .asset, then .controller, then .mat, then .wav, then the name with no extension (names match exactly, else ignoring case). A data file
 // loads as a TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
 // GameObject of that name, outside the scene, for Instantiate to copy. An empty .prefab file (or a folder) is
 // an empty GameObject. Otherwise each line of the file names one object and what to put on it, in tokens
