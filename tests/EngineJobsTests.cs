@@ -167,7 +167,7 @@ public class EngineJobsTests
 
     // J58: the FPS label, under the UIRoot, has started after the web config, whose fps "false" hides it.
     [Fact]
-    public void TheFpsLabelIsOnTheFirstScene()
+    public void TheFpsLabelIsUnderTheUIRootAndHiddenByTheWebConfig()
     {
         Assert.NotNull(Status.Instance);
         Assert.NotNull(Status.Instance.GetComponent<Text>());
