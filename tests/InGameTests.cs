@@ -156,4 +156,29 @@ public class InGameTests
             Push(ObjectProperty(Npc2, "Dead", 0), () => units.FindNearestUnitObjectByConfigId(20002L) == units.FindUnitObject(Npc2));
         }
     }
+
+    // J59: an event NPC that can be carried (HandleType 1, carrying nothing), in front of the role within
+    // its npc row's range (20002's), is the one found.
+    [Fact]
+    public void J59_AnEventNpcInRangeIsFound()
+    {
+        ObjID eventNpc = new ObjID(4, 1);
+        NpcItem row = NpcData.GetNpcItem(20002);
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        Vector3 at = role.Position + role.Transform.forward * (row.SpringRange + row.DoubleTestRange) / 2f;
+        object found = null;
+        ObjectDelegate onFind = o => found = o;
+        ClientEventManager.Instance.AddEventListener("FindEventNpcEvent", onFind);
+        try
+        {
+            Push(ObjectAdd(eventNpc, at.x, at.z, "Type", 4, "ConfigID", 20002L, "Resource", "20002", "Name", "EventNpc", "Script", "EventNpc",
+                "NpcType", 0, "HandleType", 1, "CarryObject", ObjID.zero), () => found is EventNpcObject);
+            Assert.Equal(eventNpc, ((EventNpcObject)found).Ident);
+        }
+        finally
+        {
+            ClientEventManager.Instance.RemoveEventListener("FindEventNpcEvent", onFind);
+            Push(ObjectRemove(eventNpc), () => UnitObjectManager.Instance.FindUnitObject(eventNpc) == null);
+        }
+    }
 }

@@ -152,6 +152,13 @@ public class InGameFaultsTests
             fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
+        // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground.
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        float top = 0f;
+        role.MoveComponent.StartJump();
+        Assert.True(GameFixture.TickUntil(() => (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
+        Assert.InRange(top, 2f, 2.6f);
+        Assert.Equal(0f, role.Position.y, 1);
     }
 
     // J4

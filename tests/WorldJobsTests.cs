@@ -87,7 +87,8 @@ public class WorldJobsTests
     }
 
     // J41: the bag (view 2) as the server fills it: counts by item id over stacks, bound stacks
-    // first, free slots less the locked ones, a changed amount and a removed stack.
+    // first, free slots less the locked ones, a stack's and an equipment's properties, a changed amount and a
+    // removed stack.
     [Fact]
     public void J41_TheBagCountsTheServersItemsAndItsFreeSlots()
     {
@@ -101,18 +102,25 @@ public class WorldJobsTests
         {
             Push(CreateView(2, 50), () => events.Contains(ViewEventType.CREATE));
             Push(ViewProperty(2, "LockedSize", 10), () => events.Contains(ViewEventType.PROPERTY));
-            Push(ViewAdd(2, 4, "ConfigID", item, "Script", script, "UniqueID", "u-4", "Amount", 5, "BindStatus", 0), () => bag.GetViewItemCount("2") == 1);
+            Push(ViewAdd(2, 4, "ConfigID", item, "Script", script, "UniqueID", "u-4", "Amount", 5, "BindStatus", 0,
+                "TabType", 3, "SortPriority", 2, "ColorLevel", 4, "LimitLevel", 20), () => bag.GetViewItemCount("2") == 1);
             Push(ViewAdd(2, 7, "ConfigID", item, "Script", script, "UniqueID", "u-7", "Amount", 3, "BindStatus", 1), () => bag.GetViewItemCount("2") == 2);
             Assert.Equal(8, bag.GetItemCountByItemId("2", item));
             Assert.Equal(3, bag.GetItemCountByItemIdWithBindStatus("2", item, true));
             Assert.Equal("u-7", bag.GetItemByIdPriorityBind("2", item).uniqueId);
             Assert.Equal(50 - 10 - 2, bag.GetViewPortData("2").mFreeBoxNum);
-            Assert.IsType<ItemInfo>(bag.GetItemByUniqueId("2", "u-4"));
+            ItemInfo info = Assert.IsType<ItemInfo>(bag.GetItemByUniqueId("2", "u-4"));
+            Assert.Equal(new[] { 3, 2, 4, 20 }, new[] { info.tabType, info.sortPriority, info.colorLevel, info.limitLevel });
 
             Push(ViewChange(2, 4, "Amount", 1), () => bag.GetItemCountByItemId("2", item) == 4);
             Assert.Contains(ViewEventType.CHANGE_COUNT_AFTER, events);
             Push(ViewRemove(2, 7), () => bag.GetViewItemCount("2") == 1);
             Assert.Equal(1, bag.GetItemCountByItemId("2", item));
+            // An equipment stack has its star and power.
+            Push(ViewAdd(2, 9, "ConfigID", long.Parse(GameFixture.ConfigFirst("equipment", "ID")), "Script", "Equipment", "UniqueID", "u-9", "Amount", 1,
+                "EquipStar", 3, "EquipPower", 150), () => bag.GetViewItemCount("2") == 2);
+            EquipmentInfo equipment = Assert.IsType<EquipmentInfo>(bag.GetItemByUniqueId("2", "u-9"));
+            Assert.Equal(new[] { 3, 150 }, new[] { equipment.equipStar, equipment.equipPower });
         }
         finally
         {

@@ -387,12 +387,7 @@ namespace GameServerStandIns
                 "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
             if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f });
-            Send(stream, Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
-            {
-                w.WriteObject(ident);
-                w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f); w.WriteFloat(ident.m_nIdent * 2f); w.WriteFloat(0f);
-                Props(w, props.ToArray());
-            }));
+            Send(stream, ObjectAdd(ident, ident.m_nIdent * 2f, ident.m_nIdent * 2f, props.ToArray()));
         }
 
         /// <summary>The role's force: the force table's first.</summary>
@@ -431,6 +426,22 @@ namespace GameServerStandIns
             {
                 try { Send(s, body); } catch (Exception) { }
             }
+        }
+
+        /// <summary>An object coming into the scene at (x, 0, z), with its properties.</summary>
+        public static byte[] ObjectAdd(ObjID ident, float x, float z, params object[] nameValues)
+        {
+            return Body(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
+            {
+                w.WriteObject(ident);
+                w.WriteFloat(x); w.WriteFloat(0f); w.WriteFloat(z); w.WriteFloat(0f);
+                Props(w, nameValues);
+            });
+        }
+
+        public static byte[] ObjectRemove(ObjID ident)
+        {
+            return Body(GlobalServerMsg.SERVER_REMOVE_OBJECT, w => w.WriteObject(ident));
         }
 
         public static byte[] ObjectProperty(ObjID ident, params object[] nameValues)
