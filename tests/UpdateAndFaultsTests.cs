@@ -225,33 +225,19 @@ public class InGameFaultsTests
         Assert.False(effect.gameObject.activeSelf);
     }
 
-    // J53: a gift code as a Lua panel posts it.
+    // J53: a gift code as a Lua panel posts it, to the address the web config names (the account
+    // stand-in's /cdk).
     [Fact]
     public void AGiftCodesPostReachesTheServer()
     {
-        const string url = "http://127.0.0.1:8793/cdk/";
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add(url);
-        listener.Start();
-        string body = null;
-        Task serve = Task.Run(() =>
-        {
-            HttpListenerContext context = listener.GetContext();
-            body = new StreamReader(context.Request.InputStream).ReadToEnd();
-            context.Response.Close();
-        });
-        try
-        {
-            LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
-                "go:AddComponent(typeof(CS.HttpGetIma)):Post('" + url + "', '1,2,1,10,5,StandInRole,GIFT2026') " +
-                "CS.UnityEngine.Object.Destroy(go)");
-            Assert.True(serve.Wait(5000));
-            Assert.Equal("{\"game_id\":1,\"server_id\":2,\"sex\":1,\"level\":10,\"RGuid\":5,\"role_name\":\"StandInRole\",\"cdk\":\"GIFT2026\"}", body);
-        }
-        finally
-        {
-            listener.Stop();
-        }
+        Assert.Equal(fixture.StandIns.Accounts.Url + "cdk", GlobalData.CDKUrl);
+        LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
+            "go:AddComponent(typeof(CS.HttpGetIma)):Post(CS.GlobalData.CDKUrl, '1,2,1,10,5,StandInRole,GIFT2026') " +
+            "CS.UnityEngine.Object.Destroy(go)");
+        Dictionary<string, string> posted;
+        lock (fixture.StandIns.Accounts.GiftCodePosts) posted = fixture.StandIns.Accounts.GiftCodePosts.Last();
+        Assert.Equal(new[] { "1", "2", "1", "10", "5", "StandInRole", "GIFT2026" },
+            new[] { "game_id", "server_id", "sex", "level", "RGuid", "role_name", "cdk" }.Select(k => posted[k]));
     }
 }
 

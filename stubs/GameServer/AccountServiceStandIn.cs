@@ -2,15 +2,18 @@
 // be had: an HttpListener on 127.0.0.1 answering the form POSTs and GETs with LoginManager's JSON
 // {"ErrCode":..,"Data":{"Prefix","Account","Password","Code"}}. Paths: /login (user, pass),
 // /register (name, pass, email), /retrieve (name), /visitors, /facebook?token= (the Facebook
-// stand-in's local user), /activate (user, cdkey). An account it holds logs in; a wrong password answers
-// CAS_ERR_ACCOUNT_PSWD, an account not yet activated CAS_ERR_ACCOUNT_FORBID. Data.Code is the
-// login string the game server stand-in then accepts.
+// stand-in's local user), /activate (user, cdkey), and the gift-code address /cdk (HttpGetIma.Post's
+// JSON: game_id, server_id, sex, level, RGuid, role_name, cdk; kept in GiftCodePosts, answered
+// {"ErrCode":200} for the gift code it knows, else CAS_ERR_CDKEY_INVALID). An account it holds logs in;
+// a wrong password answers CAS_ERR_ACCOUNT_PSWD, an account not yet activated CAS_ERR_ACCOUNT_FORBID.
+// Data.Code is the login string the game server stand-in then accepts.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 using BrilaNo;
 
@@ -25,6 +28,9 @@ namespace GameServerStandIns
         }
 
         public const string CdKey = "STANDIN-CDKEY";
+        public const string GiftCode = "STANDIN-GIFT";
+        /// <summary>The fields of each gift-code post, in order.</summary>
+        public readonly List<Dictionary<string, string>> GiftCodePosts = new List<Dictionary<string, string>>();
         private static readonly Dictionary<string, Account> s_accounts = new Dictionary<string, Account>
         {
             { "standin", new Account { Password = "standin", Activated = true } },
@@ -95,7 +101,13 @@ namespace GameServerStandIns
                         Parse(ctx.Request.Url.Query.TrimStart('?'), fields);
                         if (ctx.Request.HasEntityBody)
                         {
-                            using (StreamReader reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) Parse(reader.ReadToEnd(), fields);
+                            using (StreamReader reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
+                            {
+                                string body = reader.ReadToEnd();
+                                if (body.TrimStart().StartsWith("{"))
+                                    foreach (JsonProperty p in JsonDocument.Parse(body).RootElement.EnumerateObject()) fields[p.Name] = p.Value.ToString();
+                                else Parse(body, fields);
+                            }
                         }
                         string json = answer(ctx.Request.Url.AbsolutePath, fields);
                         byte[] bytes = Encoding.UTF8.GetBytes(json ?? string.Empty);
@@ -173,6 +185,9 @@ namespace GameServerStandIns
                         if (acc.Activated) return Result(ErrCode.CAS_ERR_ACCOUNT_ACTIVED);
                         acc.Activated = true;
                         return Result(0, Field(f, "user"), acc.Password);
+                    case "/cdk":
+                        lock (GiftCodePosts) GiftCodePosts.Add(f);
+                        return "{\"ErrCode\":" + (Field(f, "cdk") == GiftCode ? 200 : (int)ErrCode.CAS_ERR_CDKEY_INVALID) + "}";
                     default:
                         return null;
                 }
