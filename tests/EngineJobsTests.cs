@@ -94,16 +94,39 @@ public class EngineJobsTests
         Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
     }
 
-    // J48: the voice engine starts on the first Init.
+    // J48: the voice engine starts on the first Init and applies the message key; a team room is joined and
+    // quit; a recorded message goes up, comes back by its file id and plays (completions come with the frames).
     [Fact]
     public void VoiceManagerInitSucceedsTheFirstTime()
     {
         VoiceManager voice = VoiceManager.Instance ?? new GameObject("Voice").AddComponent<VoiceManager>();
+        int key = 0, joined = 0, member = 0, quit = 0, up = 0, down = 0, played = 0;
+        string fileId = null;
         voice.Init("app", "key", "StandInRole");
         bool made = Directory.Exists(voice.MessagePath);
-        Directory.Delete(voice.MessagePath, true);
+        try
+        {
+            voice.ApplyMessageKey(c => key = c);
+            voice.JoinTeamRoom("team", (c, room, m) => { joined = c; member = m; });
+            Assert.True(GameFixture.TickUntil(() => key != 0 && joined != 0, 5));
+            voice.StartRecording("said.dat");
+            voice.StopRecording();
+            voice.UploadRecordingFile("said.dat", (c, path, id) => { up = c; fileId = id; });
+            Assert.True(GameFixture.TickUntil(() => up != 0, 5));
+            voice.DownloadReocrdedFile(fileId, "heard.dat", (c, path, id) => down = c);
+            Assert.True(GameFixture.TickUntil(() => down != 0, 5));
+            voice.PlayRecordedFile(voice.MessagePath + "heard.dat", (c, path) => played = c);
+            voice.QuitRoom("team", (c, room, m) => quit = m);
+            Assert.True(GameFixture.TickUntil(() => played != 0 && quit != 0, 5));
+            Assert.True(File.Exists(voice.MessagePath + "heard.dat"));
+        }
+        finally { Directory.Delete(voice.MessagePath, true); }
         Assert.EndsWith("/Res/VoiceMessage/", voice.MessagePath);
         Assert.True(made);
+        // Key applied, joined, uploaded, downloaded, played.
+        Assert.Equal(new[] { 7, 1, 11, 13, 21 }, new[] { key, joined, up, down, played });
+        Assert.True(member > 0);
+        Assert.Equal(member, quit);
     }
 
     // J53: a downloaded 64x48 picture becomes a 64x48 sprite in the Image.

@@ -1,10 +1,15 @@
 // Stands in for the Tencent GCloud Voice (GVoice) SDK (namespace gcloud_voice): IGCloudVoice,
 // its completion callbacks and code enum, GCloudVoiceMode, GCloudVoiceRole and GCloudVoiceEngine.
-// No voice service is reached: settings and the local microphone/speaker calls answer 0 (done);
-// requests that need the service are accepted and, on the next Poll, complete with a failure code
-// (quitting a room and playing a recorded file complete as done).
+// No voice service is reached; what can be done on this machine is done, and each request completes on
+// the next Poll: joining a room succeeds with a new member id (quitting it gives that id back), the
+// message key is applied, a recording (no microphone: a blank file at the path given, written when
+// it stops) uploads under a new file id into a local folder (persistentDataPath/GCloudVoice), a
+// download by that id copies it to the path asked for, and playing a file completes. An upload or
+// download of a file it lacks completes with the error code. Speech-to-text needs the service, so it
+// answers its error code. Settings and the microphone/speaker calls answer 0 (done).
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace gcloud_voice
 {
@@ -70,11 +75,20 @@ namespace gcloud_voice
     public delegate void PlayRecordFilCompleteHandler(IGCloudVoice.GCloudVoiceCompleteCode code, string filepath);
     public delegate void SpeechToTextHandler(IGCloudVoice.GCloudVoiceCompleteCode code, string fileID, string result);
 
-    /// <summary>The engine with no voice service behind it.</summary>
+    /// <summary>The engine with no voice service behind it, working on local files.</summary>
     public class GCloudVoiceEngine : IGCloudVoice
     {
         readonly Queue<Action> mPending = new Queue<Action>();
+        readonly Dictionary<string, int> mRooms = new Dictionary<string, int>();
         bool mPaused;
+        int mMembers;
+        string mRecording;
+
+        /// <summary>The folder the uploaded files are kept in, by file id.</summary>
+        static string Store
+        {
+            get { return Path.Combine(UnityEngine.Application.persistentDataPath, "GCloudVoice"); }
+        }
 
         public override event JoinRoomCompleteHandler OnJoinRoomComplete;
         public override event QuitRoomCompleteHandler OnQuitRoomComplete;
@@ -108,7 +122,8 @@ namespace gcloud_voice
 
         int Join(string roomName)
         {
-            mPending.Enqueue(() => { if (OnJoinRoomComplete != null) OnJoinRoomComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_JOINROOM_SVR_ERR, roomName, 0); });
+            int member = mRooms[roomName] = ++mMembers;
+            mPending.Enqueue(() => { if (OnJoinRoomComplete != null) OnJoinRoomComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_JOINROOM_SUCC, roomName, member); });
             return 0;
         }
 
@@ -118,7 +133,10 @@ namespace gcloud_voice
 
         public override int QuitRoom(string roomName, int msTimeout)
         {
-            mPending.Enqueue(() => { if (OnQuitRoomComplete != null) OnQuitRoomComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_QUITROOM_SUCC, roomName, 0); });
+            int member;
+            mRooms.TryGetValue(roomName, out member);
+            mRooms.Remove(roomName);
+            mPending.Enqueue(() => { if (OnQuitRoomComplete != null) OnQuitRoomComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_QUITROOM_SUCC, roomName, member); });
             return 0;
         }
 
@@ -129,23 +147,40 @@ namespace gcloud_voice
 
         public override int ApplyMessageKey(int msTimeout)
         {
-            mPending.Enqueue(() => { if (OnApplyMessageKeyComplete != null) OnApplyMessageKeyComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_MESSAGE_KEY_APPLIED_SVR_ERR); });
+            mPending.Enqueue(() => { if (OnApplyMessageKeyComplete != null) OnApplyMessageKeyComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_MESSAGE_KEY_APPLIED_SUCC); });
             return 0;
         }
 
         public override int SetMaxMessageLength(int msTime) { return 0; }
-        public override int StartRecording(string filePath) { return 0; }
-        public override int StopRecording() { return 0; }
+        public override int StartRecording(string filePath) { mRecording = filePath; return 0; }
+
+        public override int StopRecording()
+        {
+            if (mRecording != null) File.WriteAllBytes(mRecording, new byte[0]);
+            mRecording = null;
+            return 0;
+        }
 
         public override int UploadRecordedFile(string filePath, int msTimeout)
         {
-            mPending.Enqueue(() => { if (OnUploadReccordFileComplete != null) OnUploadReccordFileComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_UPLOAD_RECORD_ERROR, filePath, string.Empty); });
+            mPending.Enqueue(() =>
+            {
+                string fileID = File.Exists(filePath) ? Guid.NewGuid().ToString("N") : string.Empty;
+                if (fileID.Length > 0) File.Copy(filePath, Path.Combine(Directory.CreateDirectory(Store).FullName, fileID));
+                if (OnUploadReccordFileComplete != null) OnUploadReccordFileComplete(fileID.Length > 0 ? IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_UPLOAD_RECORD_DONE : IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_UPLOAD_RECORD_ERROR, filePath, fileID);
+            });
             return 0;
         }
 
         public override int DownloadRecordedFile(string fileID, string downloadFilePath, int msTimeout)
         {
-            mPending.Enqueue(() => { if (OnDownloadRecordFileComplete != null) OnDownloadRecordFileComplete(IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_ERROR, downloadFilePath, fileID); });
+            mPending.Enqueue(() =>
+            {
+                string kept = Path.Combine(Store, fileID);
+                bool found = fileID.Length > 0 && File.Exists(kept);
+                if (found) File.Copy(kept, downloadFilePath, true);
+                if (OnDownloadRecordFileComplete != null) OnDownloadRecordFileComplete(found ? IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_DONE : IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_ERROR, downloadFilePath, fileID);
+            });
             return 0;
         }
 
