@@ -386,6 +386,7 @@ namespace GameServerStandIns
                 "Hp", level * 100L, "MaxHp", level * 100L, "CurState", npcType > 0 ? (int)GameDefine.WarkLogicState.ATTACK : 0, "Force", force,
                 "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
+            // The role's jump speeds, which no table gives (own rule): up 10 and 8 a second, 5 ahead.
             if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f });
             Send(stream, ObjectAdd(ident, ident.m_nIdent * 2f, ident.m_nIdent * 2f, props.ToArray()));
         }
