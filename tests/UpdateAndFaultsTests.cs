@@ -167,6 +167,13 @@ public class InGameFaultsTests
             fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
+        // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground.
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        float top = 0f;
+        role.MoveComponent.StartJump();
+        Assert.True(GameFixture.TickUntil(() => (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
+        Assert.InRange(top, 2f, 2.6f);
+        Assert.Equal(0f, role.Position.y, 1);
     }
 
     // J4: the launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
@@ -228,33 +235,19 @@ public class InGameFaultsTests
         Assert.False(effect.gameObject.activeSelf);
     }
 
-    // J53: a gift code as a Lua panel posts it.
+    // J53: a gift code as a Lua panel posts it, to the address the web config names (the account
+    // stand-in's /cdk).
     [Fact]
     public void AGiftCodesPostReachesTheServer()
     {
-        const string url = "http://127.0.0.1:8793/cdk/";
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add(url);
-        listener.Start();
-        string body = null;
-        Task serve = Task.Run(() =>
-        {
-            HttpListenerContext context = listener.GetContext();
-            body = new StreamReader(context.Request.InputStream).ReadToEnd();
-            context.Response.Close();
-        });
-        try
-        {
-            LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
-                "go:AddComponent(typeof(CS.HttpGetIma)):Post('" + url + "', '1,2,1,10,5,StandInRole,GIFT2026') " +
-                "CS.UnityEngine.Object.Destroy(go)");
-            Assert.True(serve.Wait(5000));
-            Assert.Equal("{\"game_id\":1,\"server_id\":2,\"sex\":1,\"level\":10,\"RGuid\":5,\"role_name\":\"StandInRole\",\"cdk\":\"GIFT2026\"}", body);
-        }
-        finally
-        {
-            listener.Stop();
-        }
+        Assert.Equal(fixture.StandIns.Accounts.Url + "cdk", GlobalData.CDKUrl);
+        LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
+            "go:AddComponent(typeof(CS.HttpGetIma)):Post(CS.GlobalData.CDKUrl, '1,2,1,10,5,StandInRole,GIFT2026') " +
+            "CS.UnityEngine.Object.Destroy(go)");
+        Dictionary<string, string> posted;
+        lock (fixture.StandIns.Accounts.GiftCodePosts) posted = fixture.StandIns.Accounts.GiftCodePosts.Last();
+        Assert.Equal(new[] { "1", "2", "1", "10", "5", "StandInRole", "GIFT2026" },
+            new[] { "game_id", "server_id", "sex", "level", "RGuid", "role_name", "cdk" }.Select(k => posted[k]));
     }
 }
 
