@@ -296,6 +296,7 @@ public partial class ResourcesUpdater : MonoBehaviour
             {
                 LogUtils.Log("platform is ios");
                 WWW loaderio = new WWW(StreamingAssetPath + "/" + "files.xml");
+                while (!loaderio.isDone) { }
                 if (OnMovingResEvent != null)
                 {
                     OnMovingResEvent(this,  0.8f);

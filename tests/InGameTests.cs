@@ -176,7 +176,7 @@ public class InGameTests
     }
 
     // J59: an event NPC that can be carried (HandleType 1, carrying nothing), in front of the role within
-    // its npc row's range (20002's), is the one found.
+    // its npc row's range (20002's), is the one found. Its model (20003) is a blank one, with no animator.
     [Fact]
     public void J59_AnEventNpcInRangeIsFound()
     {
@@ -189,7 +189,7 @@ public class InGameTests
         ClientEventManager.Instance.AddEventListener("FindEventNpcEvent", onFind);
         try
         {
-            Push(ObjectAdd(eventNpc, at.x, at.z, "Type", 4, "ConfigID", 20002L, "Resource", "20002", "Name", "EventNpc", "Script", "EventNpc",
+            Push(ObjectAdd(eventNpc, at.x, at.z, "Type", 4, "ConfigID", 20002L, "Resource", "20003", "Name", "EventNpc", "Script", "EventNpc",
                 "NpcType", 0, "HandleType", 1, "CarryObject", ObjID.zero), () => found is EventNpcObject);
             Assert.Equal(eventNpc, ((EventNpcObject)found).Ident);
         }

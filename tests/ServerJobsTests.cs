@@ -135,7 +135,7 @@ public class ServerJobsTests
     public void J27_ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
     {
         if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
-        Until(() => GUIManager.Instance.GetView("JoyStickPanel") != null);
+        Until(() => GUIManager.Instance.GetView("JoyStickPanel") != null && !((JoyStickPanel)GUIManager.Instance.GetView("JoyStickPanel")).CheckSkillInCD(0));
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         Quaternion facing = role.Rotation;
         long skill = role.DataObject.QueryRecordInt64("SkillColumnRecord", 0, 1);
@@ -157,8 +157,7 @@ public class ServerJobsTests
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() != null);
         Assert.IsType<Common_Skill_AOE1>(EffectManager.Instance.GetRoleCurrentSkill());   // 1002's step type, Skill_AOE1
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() == null);
-        // Until the role's controller holds the step's state (skill1), the role is put back to idle here.
-        role.AnimatorComponent.ForcePlayAction("Idle");
+        Until(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE));   // skill1 played, back to Idle
         role.Rotation = facing;
     }
 

@@ -103,6 +103,13 @@ namespace UnityEngine
         }
 
         static bool Wants(Type type, Type asset) { return type == null || type.IsAssignableFrom(asset); }
+        // A typed ScriptableObject load (e.g. a profile class) reads the .asset, whose first line names the type.
+        static ScriptableObject Scriptable(Type type, string file)
+        {
+            if (file == null || !(Wants(type, typeof(ScriptableObject)) || typeof(ScriptableObject).IsAssignableFrom(type))) return null;
+            ScriptableObject so = LoadScriptable(file);
+            return so != null && (type == null || type.IsInstanceOfType(so)) ? so : null;
+        }
 
         // Loads the asset at baseDir/name as the type asks (null type: any).
         internal static Object Load(string baseDir, string name, Type type)
@@ -123,11 +130,8 @@ namespace UnityEngine
                 if (Resolve(baseDir, name, true) != null)
                     return GameObject.NewAsset(Path.GetFileName(name.TrimEnd('/')));
             }
-            if (Wants(type, typeof(ScriptableObject)))
-            {
-                string asset = Resolve(baseDir, name + ".asset", false);
-                if (asset != null) return LoadScriptable(asset);
-            }
+            ScriptableObject so = Scriptable(type, Resolve(baseDir, name + ".asset", false));
+            if (so != null) return so;
             if (Wants(type, typeof(RuntimeAnimatorController)))
             {
                 string controller = Resolve(baseDir, name + ".controller", false);
@@ -161,7 +165,7 @@ namespace UnityEngine
             if (file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(GameObject)) ? LoadPrefab(file) : null;
             if (file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
-                return Wants(type, typeof(ScriptableObject)) ? LoadScriptable(file) : null;
+                return Scriptable(type, file);
             if (file.EndsWith(".mat", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(Material)) ? new Material((Shader)null) { name = Path.GetFileNameWithoutExtension(file) } : null;
             if (file.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
