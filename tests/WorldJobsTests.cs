@@ -323,10 +323,10 @@ public class WorldJobsTests
     }
 
     // J32: with the 2.5D view and the lock-boss option on, the camera enters mode 4 on the guide
-    // scene's boss, the monster (npc 20001: BossCameraId 1, its model's CameraPoint): 4 m away, outside
-    // BossCamera_Param_1's radius, it stands behind the role on the line from the CameraPoint to the
-    // role's point (1.2 up) at a third of their distance (weight 1.5). A skill camera animation
-    // rides its rig at the row's field of view.
+    // scene's boss, the monster (npc 20001: BossCameraId 1, its model's CameraPoint). 4 m away, outside
+    // BossCamera_Param_1's radius (3), it stands behind the role's point (1.2 up) on the line from the
+    // CameraPoint, at their distance over the weight (1.5). A skill camera animation rides its rig at
+    // the row's field of view.
     [Fact]
     public void J32_TheCameraLocksOntoTheBossAndASkillAnimationHasItsFieldOfView()
     {
