@@ -250,6 +250,7 @@ public class FpsLabelTests : IDisposable
         }
         server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "-m http.server 8785 --bind 127.0.0.1 --directory " + dir) { RedirectStandardError = true });
         for (int i = 0; i < 100 && !GameFixture.Listening(8785); i++) System.Threading.Thread.Sleep(100);
+        GameFixture.StartResServer();   // the resources Config.json names stay on 8780
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8785/");
         FirstScene.Load();
         Assert.True(GameFixture.TickUntil(() => Status.Instance != null && Status.Instance.GetComponent<Text>().text.EndsWith("FPS"), 40));
