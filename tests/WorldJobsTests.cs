@@ -333,8 +333,10 @@ public class WorldJobsTests
         CameraManager cm = CameraManager.Instance;
         CameraMode mode = cm.mCameraMode;
         Vector3 at = Role.Position;
-        // The monster's model set up last names the boss (a reconnect adds it again).
-        Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+        // The last model of npc 20001 set up names the boss: the monster's, unless the client-only
+        // patrol NPC's came later (a reconnect drops that one and adds the monster again).
+        if (cm.mBoss != UnitObjectManager.Instance.FindUnitObject(Monster))
+            Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
         NpcObject boss = (NpcObject)UnitObjectManager.Instance.FindUnitObject(Monster);
         Assert.Same(boss, cm.mBoss);
         try
