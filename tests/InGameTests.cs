@@ -182,6 +182,7 @@ public class InGameTests
     {
         ObjID eventNpc = new ObjID(4, 1);
         NpcItem row = NpcData.GetNpcItem(20002);
+        Assert.Equal("NormalNpc", NpcData.GetNpcItem(1).Script);   // world_npc's rows keep their own ids
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         Vector3 at = role.Position + role.Transform.forward * (row.SpringRange + row.DoubleTestRange) / 2f;
         object found = null;

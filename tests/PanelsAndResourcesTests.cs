@@ -168,7 +168,7 @@ public class PanelsAndResourcesTests
         GameSoundManager.Instance.PlayAudio(1, null, false, go => sound = go);
         Assert.True(GameFixture.TickUntil(() => sound != null, 5));
         AudioSource source = sound.GetComponent<AudioSource>();
-        Assert.True(source.isPlaying);
+        Assert.True(source.isPlaying && source.volume > 0);
         Assert.Equal("Sound/Skill/1", sound.GetComponent<SoundCheck>().Path);
         float start = Time.time;
         Assert.True(GameFixture.TickUntil(() => !sound.activeSelf, 5));

@@ -75,6 +75,8 @@ public class ServerJobsTests
             Assert.Equal(group, cd[0]);
             Assert.Contains(1002L, SkillData.GetSkillByCoolDownType(group));
             Assert.True(buffs.InSkillCD(group));
+            if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
+            Until(() => GUIManager.Instance.GetView("JoyStickPanel") != null && ((JoyStickPanel)GUIManager.Instance.GetView("JoyStickPanel")).CheckSkillInCD(0));
         }
         finally
         {
@@ -156,6 +158,9 @@ public class ServerJobsTests
         Assert.Equal(skill, cast.GetInt64(1));
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() != null);
         Assert.IsType<Common_Skill_AOE1>(EffectManager.Instance.GetRoleCurrentSkill());   // 1002's step type, Skill_AOE1
+        GameFixture.Tick(2);   // the step's sound and skill_cg effect
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<SoundCheck>(), s => s.Path == "Sound/Skill/1" && s.AUS.isPlaying && s.AUS.volume > 0);
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<ISkillEffect>(), e => e.name == "Effect/Skill/Low/2" && e.gameObject.activeSelf);
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() == null);
         Until(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE));   // skill1 played, back to Idle
         role.Rotation = facing;

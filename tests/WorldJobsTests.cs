@@ -292,6 +292,7 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 10));
             UnitObjectManager.Instance.SetAutoFight(true);
             Assert.True(GameFixture.TickUntil(() => skill != null, 10));
+            Assert.True(GameFixture.TickUntil(() => Equals(skill, 0), 10));   // slot 0, skill 1002, whose cost auto fight accepts
             Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
             Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
 

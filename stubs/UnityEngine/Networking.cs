@@ -424,7 +424,7 @@ namespace UnityEngine
         }
 
         // PNG: the IHDR chunk's width and height; JPEG: the first start-of-frame segment's.
-        static void ImageSize(byte[] d, ref int w, ref int h)
+        internal static void ImageSize(byte[] d, ref int w, ref int h)
         {
             if (d.Length >= 24 && d[0] == 0x89 && d[1] == 'P' && d[2] == 'N' && d[3] == 'G')
             {
