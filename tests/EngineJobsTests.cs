@@ -114,19 +114,23 @@ public class EngineJobsTests
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
     // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
-    // be switched on; the role's circle shadow shows only while real shadows are off; an NPC has one.
+    // be switched on, off at Low and on at High with its profile's bloom; the role's circle shadow shows only while real shadows are off; an NPC has one.
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {
         Camera main = Camera.main;
         string shadow = PlayerPrefsManager.Instance.ShadowPrecision;
         Assert.Same(CameraManager.Instance.mCurrentCamera, main);
+        Naruto.ImageEffect.ImageEffectBehaviour effect = main.GetComponent<Naruto.ImageEffect.ImageEffectBehaviour>();
         PlayerPrefsManager.Instance.SceneProcess = true;
         Assert.True(PlayerPrefsManager.Instance.SceneProcess);
+        QualityManager.Instance.SetDeviceQuality("Low");
+        Assert.False(effect.enabled);
         QualityManager.Instance.SetDeviceQuality("Mid");
         Assert.Equal(120f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality("High");
         Assert.Equal(150f, main.farClipPlane);
+        Assert.True(effect.enabled && effect.profile.bloomPro.enabled);
         PlayerPrefsManager.Instance.SceneProcess = false;
         PlayerPrefsManager.Instance.ShadowPrecision = "High";
         QualityManager.Instance.SettingDetails();

@@ -61,9 +61,16 @@ public class EqualResVersionBootTests : IDisposable
     public void AResourceServerHoldingTheClientsVersionBootsToMainAndTheLogin()
     {
         GameConfig.AppServer = string.Empty;
+        // J3: the boot copies the package's res/resources0.rvl (its files.xml), then downloads the
+        // server's copy (marked here) over it.
+        string rvl = Path.Combine(Application.persistentDataPath, "res", "resources0.rvl"), served = Path.Combine(dir, "res", "resources0.rvl");
+        if (File.Exists(rvl)) File.Delete(rvl);
+        File.AppendAllText(served, "<!-- served -->");
         GameObject launch = FirstScene.Load();
+        Assert.True(GameFixture.TickUntil(() => File.Exists(rvl) && File.ReadAllText(rvl) == File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "res", "resources0.rvl"))));
 
         Assert.True(GameFixture.TickUntil(() => launch.GetComponent<Main>() != null && GUIManager.Instance.InShow("LoginRolePanel")));
+        Assert.Equal(File.ReadAllText(served), File.ReadAllText(rvl));
         // The equal versions' branch downloads the list from the server the remote ResVersion names.
         Assert.Equal("http://127.0.0.1:" + Port + "/", GameConfig.AppServer);
 
