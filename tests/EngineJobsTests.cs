@@ -244,16 +244,7 @@ public class FpsLabelTests : IDisposable
     public void WithFpsTrueTheLabelShowsFramesPerSecond()
     {
         EngineLoop.Reset();
-        string from = Path.Combine(Application.dataPath, "ResServer");
-        foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-        {
-            string to = Path.Combine(dir, Path.GetRelativePath(from, f));
-            Directory.CreateDirectory(Path.GetDirectoryName(to));
-            if (Path.GetFileName(f) == "Config.json") File.WriteAllText(to, File.ReadAllText(f).Replace("\"fps\": \"false\"", "\"fps\": \"true\""));
-            else File.Copy(f, to, true);
-        }
-        server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "-m http.server 8785 --bind 127.0.0.1 --directory " + dir) { RedirectStandardError = true });
-        for (int i = 0; i < 100 && !GameFixture.Listening(8785); i++) System.Threading.Thread.Sleep(100);
+        server = GameFixture.ServeResServerCopy(dir, 8785, text => text.Replace("\"fps\": \"false\"", "\"fps\": \"true\""));   // Config.json's
         GameFixture.StartResServer();   // the resources Config.json names stay on 8780
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:8785/");
         FirstScene.Load();

@@ -56,12 +56,32 @@ public class GameFixture : IDisposable
     {
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + ResPort + "/");
         if (resServer != null || Listening(ResPort)) return;
-        resServer = Process.Start(new ProcessStartInfo("python3", "-m http.server " + ResPort + " --bind 127.0.0.1 --directory " + Path.Combine(Application.dataPath, "ResServer"))
+        resServer = Serve(Path.Combine(Application.dataPath, "ResServer"), ResPort);
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!resServer.HasExited) resServer.Kill(); };
+    }
+
+    /// <summary>A copy of the resource server's files in dir, each file's text passed through edit, served on port.</summary>
+    public static Process ServeResServerCopy(string dir, int port, Func<string, string> edit)
+    {
+        string shipped = Path.Combine(Application.dataPath, "ResServer");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(dir, Path.GetRelativePath(shipped, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.WriteAllText(copy, edit(File.ReadAllText(file)));
+        }
+        return Serve(dir, port);
+    }
+
+    /// <summary>A folder served over HTTP on 127.0.0.1:port (python3), once it listens.</summary>
+    static Process Serve(string dir, int port)
+    {
+        Process server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + dir)
         {
             UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
         });
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!resServer.HasExited) resServer.Kill(); };
-        for (int i = 0; i < 50 && !Listening(ResPort); i++) System.Threading.Thread.Sleep(100);
+        for (int i = 0; i < 100 && !Listening(port); i++) System.Threading.Thread.Sleep(100);
+        return server;
     }
 
     public static bool Listening(int port)

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 using UnityEngine;
@@ -26,25 +25,13 @@ public class EqualResVersionBootTests : IDisposable
     public EqualResVersionBootTests()
     {
         EngineLoop.Reset();
-        string shipped = Path.Combine(Application.dataPath, "ResServer");
-        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-        {
-            string copy = Path.Combine(dir, Path.GetRelativePath(shipped, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.WriteAllText(copy, File.ReadAllText(file).Replace("127.0.0.1:" + GameFixture.ResPort + "/", "127.0.0.1:" + Port + "/"));
-        }
+        server = GameFixture.ServeResServerCopy(dir, Port, text => text.Replace("127.0.0.1:" + GameFixture.ResPort + "/", "127.0.0.1:" + Port + "/"));
         XmlDocument client = new XmlDocument();
         client.LoadXml(Resources.Load<TextAsset>("ResVersion").text);
         XmlDocument remote = new XmlDocument();
         remote.Load(Path.Combine(dir, "res", ResourcesUpdater.ServerRVL));
         remote.SelectSingleNode("root/Version").InnerText = client.SelectSingleNode("root/Version").InnerText;
         remote.Save(Path.Combine(dir, "res", ResourcesUpdater.ServerRVL));
-
-        server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + Port + " --bind 127.0.0.1 --directory " + dir)
-        {
-            UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
-        });
-        for (int i = 0; i < 50 && !GameFixture.Listening(Port); i++) Thread.Sleep(100);
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + Port + "/");
     }
 

@@ -35,8 +35,8 @@
 //     JumpEnd exit=Idle
 //     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
 // A .mat file is a material placeholder: it loads as a blank Material (no shader). A .wav file loads as an
-// AudioClip whose length its header gives (the data's size over the byte rate); nothing is played.
-// Other asset types (textures) are not stored: they load as null.
+// AudioClip whose length its header gives (the data's size over the byte rate); nothing is played. A .png
+// file loads as a Texture2D of the size in its header (no pixels).
 using System;
 using System.Collections;
 using System.Collections.Generic;
