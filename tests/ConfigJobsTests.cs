@@ -82,7 +82,7 @@ public class ConfigJobsTests
             Assert.True(cp.NearFarPanle.x > 0 && cp.NearFarPanle.y > cp.DefDistance && cp.DefDistance > 0, "camera mode " + mode);
         }
         Assert.Equal(1f, GameTools.FloatParse(GameData.GetGameData("DamageAddRatio2")));
-        Assert.Equal(1001L, SkillData.GetChangeRoleInfo(10010001).Attack01);
+        Assert.Equal(1011L, SkillData.GetChangeRoleInfo(10010001).Attack01);
         Assert.NotNull(UnLockData.GetUnLockItemDataByUnLockId((int)UnLockId.UnLockId_Day_And_Night));
         Assert.Equal("This account does not exist.", TextData.GetSystemText(ErrCode.CAS_ERR_NO_ACCOUNT.ToString()));
         Assert.NotEqual("UI_Login_31", TextData.GetTextByLua("UI_Login_31"));

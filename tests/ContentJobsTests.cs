@@ -163,7 +163,7 @@ public class ContentJobsTests
     }
 
     [Fact]
-    public void PrivateChatKeepsTheLast50InTheRoleFolderAndTheApprenticeTableLooksUp()
+    public void PrivateChatKeepsTheLast50InTheRoleFolderTheApprenticeTableLooksUpAndASocialActionEnds()
     {
         string dir = Path.Combine(Application.persistentDataPath, UnitObjectManager.Instance.mRoleObject.Name);
         string file = Path.Combine(dir, "ContentJobsFriend.txt");
@@ -194,6 +194,16 @@ public class ContentJobsTests
             apprIcon = CS.ApprenticeData.GetApprenticeDaily(2, true).icon");
         Assert.Equal(1000L, Lua.GetGlobalLuaValue<long>("apprCost"));
         Assert.Equal("task_master", Lua.GetGlobalLuaValue<string>("apprIcon"));
+
+        // The server's ActionState 1 plays socialaction row 1's action; its LastTime over, the role is idle again.
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        bool played = false;
+        fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 1));
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => (played |= role.AnimatorComponent.isSocialActions) && role.AnimatorComponent.isNormalIdle && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 5));
+        }
+        finally { fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 0)); }
     }
 
     static string Decode(Color32[] pixels, int width, int height)

@@ -65,8 +65,10 @@ public class EngineJobsTests
         Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
     }
 
-    // J27: the joystick panel's Attack button plays attack1, whose clip event (at 0.3 of the clip) sends
-    // the role's first attack skill to the server (custom 200); the attack plays back to idle.
+    // J27: the joystick panel's Attack button plays the combo's first swing, whose clip event (at 0.3 of
+    // the clip) sends the role's first attack skill to the server (custom 200); a press late in a swing
+    // (past its skill's NormalizedTime, 0.9) goes on to the next swing, which sends its own id (not a bar
+    // skill's, so no skill step plays); the third swing plays back to idle.
     [Fact]
     public void J27_TheAttackButtonPlaysAnAttackWhoseClipEventSendsItToTheServer()
     {
@@ -79,18 +81,25 @@ public class EngineJobsTests
             ETCButton attack = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Attack").GetComponent<ETCButton>();
             int mark;
             lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
-            System.Func<SysUtils.VarList> sent = () =>
+            System.Func<int, SysUtils.VarList> sent = n =>
             {
                 lock (game.StandIns.Game.Received)
-                    return game.StandIns.Game.ReceivedArgs.Skip(mark).Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200).Select(m => m.Value).FirstOrDefault();
+                    return game.StandIns.Game.ReceivedArgs.Skip(mark).Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200).Select(m => m.Value).Skip(n).FirstOrDefault();
             };
-            attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
-            attack.OnPointerUp(new PointerEventData(EventSystem.current));
-            Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName("attack1") && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.2f, 2));
-            System.Threading.Thread.Sleep(100);
-            Assert.Null(sent());
-            Assert.True(GameFixture.TickUntil(() => sent() != null, 2));
-            Assert.Equal(role.SkillComponent.GetAttackSkillByIndex(0), sent().GetInt64(1));
+            string[] swings = { ActionDefine.attack1, ActionDefine.attack2, ActionDefine.attack3 };
+            for (int i = 0; i < swings.Length; i++)
+            {
+                attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
+                attack.OnPointerUp(new PointerEventData(EventSystem.current));
+                Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName(swings[i]) && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.2f, 2), "not at " + swings[i]);
+                Assert.True(role.AnimatorComponent.isAttack);
+                System.Threading.Thread.Sleep(100);
+                Assert.Null(sent(i));
+                Assert.True(GameFixture.TickUntil(() => sent(i) != null, 2));
+                Assert.Equal(role.SkillComponent.GetAttackSkillByIndex(i), sent(i).GetInt64(1));
+                Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f, 2));
+                Assert.Null(EffectManager.Instance.GetRoleCurrentSkill());   // no bar skill's answer mid-combo
+            }
             Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
         }
         finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }

@@ -132,7 +132,7 @@ public class ServerJobsTests
 
     // J27: the joystick panel's first skill button holds the first skill of the role's skill bar
     // (SkillColumnRecord); a press and release casts it (custom 200) and the server's success (702)
-    // plays its step for the role.
+    // plays its step for the role, whose action is the controller's Skill1.
     [Fact]
     public void J27_ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
     {
@@ -158,6 +158,7 @@ public class ServerJobsTests
         Assert.Equal(skill, cast.GetInt64(1));
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() != null);
         Assert.IsType<Common_Skill_AOE1>(EffectManager.Instance.GetRoleCurrentSkill());   // 1002's step type, Skill_AOE1
+        Until(() => role.AnimatorComponent.mAnimator.GetCurrentAnimatorStateInfo(0).IsName("Skill1") && role.AnimatorComponent.isSkill);   // the step's action
         GameFixture.Tick(2);   // the step's sound and skill_cg effect
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<SoundCheck>(), s => s.Path == "Sound/Skill/1" && s.AUS.isPlaying && s.AUS.volume > 0);
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<ISkillEffect>(), e => e.name == "Effect/Skill/Low/2" && e.gameObject.activeSelf);

@@ -161,13 +161,24 @@ public class InGameFaultsTests
             fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
-        // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground.
+        // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground,
+        // through the controller's jump states (standing, the in-place start), and lands back in idle.
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         float top = 0f;
+        List<string> states = new List<string>();
+        Func<bool> seen = () =>
+        {
+            AnimatorStateInfo info = role.AnimatorComponent.mAnimator.GetCurrentAnimatorStateInfo(0);
+            foreach (string name in new[] { "JumpStartLocal", "JumpDown", "JumpEnd" })
+                if (info.IsName(name) && !states.Contains(name)) states.Add(name);
+            return true;
+        };
         role.MoveComponent.StartJump();
-        Assert.True(GameFixture.TickUntil(() => (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
+        Assert.True(GameFixture.TickUntil(() => seen() && (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
         Assert.InRange(top, 2f, 2.6f);
         Assert.Equal(0f, role.Position.y, 1);
+        Assert.True(GameFixture.TickUntil(() => seen() && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE) && role.AnimatorComponent.isIdle, 2));
+        Assert.Equal(new[] { "JumpStartLocal", "JumpDown", "JumpEnd" }, states);
     }
 
     // J4: the launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
