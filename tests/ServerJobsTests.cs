@@ -132,7 +132,8 @@ public class ServerJobsTests
 
     // J27: the joystick panel's first skill button holds the first skill of the role's skill bar
     // (SkillColumnRecord); a press and release casts it (custom 200) and the server's success (702)
-    // plays its step for the role.
+    // plays its step for the role. The server's cool-down row (the skill's CoolDownType, for its
+    // CoolDownValue) keeps the button cooling after the step, and a second press inside it sends nothing.
     [Fact]
     public void J27_ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
     {
@@ -164,6 +165,21 @@ public class ServerJobsTests
         Until(() => EffectManager.Instance.GetRoleCurrentSkill() == null);
         Until(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE));   // skill1 played, back to Idle
         role.Rotation = facing;
+        long group = SkillData.GetCoolDownTypeBySkillId(skill);
+        Until(() => role.BuffComponent.InSkillCD(group));
+        int row = role.DataObject.FindRecordRow("cool_down_rec", 0, new Var(VarType.Int64, group));
+        Assert.Equal((long)(SkillData.GetSkillInfo(skill).mCoolDownTime * 1000), role.DataObject.QueryRecordInt64("cool_down_rec", row, 2) - role.DataObject.QueryRecordInt64("cool_down_rec", row, 1));
+        lock (fixture.StandIns.Game.Received) mark = fixture.StandIns.Game.ReceivedArgs.Count;
+        button.OnPointerDown(press);
+        button.OnPointerUp(press);
+        GameFixture.Tick(30);
+        lock (fixture.StandIns.Game.Received)
+            Assert.DoesNotContain(fixture.StandIns.Game.ReceivedArgs.Skip(mark), m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200);
+        JoyStickPanel joy = (JoyStickPanel)GUIManager.Instance.GetView("JoyStickPanel");
+        Assert.True(joy.CheckSkillInCD(0));
+        // The server ends the cool-down.
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordGrid(GameServerStandIn.PlayerId, "cool_down_rec", row, 2, new Var(VarType.Int64, TimeSyncManager.Instance.ServerNowTicks())));
+        Until(() => !joy.CheckSkillInCD(0));
     }
 
     // J14: a command carries its arguments to the server, typed.

@@ -112,7 +112,7 @@ public class InGameFaultsTests
     }
 
     // J20, J22: the stand-in adds each NPC at twice its ident on x and z; another player comes in
-    // where the server puts it.
+    // where the server puts it. J24: at its jump step 1, the server's jump for it rises and lands.
     [Fact]
     public void UnitsAppearWhereTheServerPutThem()
     {
@@ -122,13 +122,19 @@ public class InGameFaultsTests
         ObjID other = new ObjID(9, 1);
         fixture.StandIns.Game.Push(AddObject(other, new Vector3(8f, 0f, 6f), "Type", 2, "ConfigID", 10001L,
             "Resource", fixture.StandIns.Game.PlayerResource, "Name", "Other", "Level", 10, "Sex", 1, "Job", 1,
-            "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 9L, "Account", "other"));
+            "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 9L, "Account", "other", "JumpStep1Speed", 10f));
         try
         {
             Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) != null, 5));
             GameFixture.Tick(5);
-            Vector3 pos = UnitObjectManager.Instance.FindUnitObject(other).Position;
+            IUnitObject player = UnitObjectManager.Instance.FindUnitObject(other);
+            Vector3 pos = player.Position;
             Assert.Equal(new Vector2(8f, 6f), new Vector2(pos.x, pos.z));
+            fixture.StandIns.Game.Push(GameServerStandIn.ObjectProperty(other, "JumpStep", 1));
+            fixture.StandIns.Game.Push(Moving(other, ClientConstDefine.MOTION_MODE.MMODE_JUMP, 5f, pos, pos));
+            float top = 0f;
+            Assert.True(GameFixture.TickUntil(() => (top = Mathf.Max(top, player.Position.y)) > 1f && !player.MoveComponent.mIsFly, 5));
+            Assert.Equal(0f, player.Position.y, 1);
         }
         finally
         {
@@ -230,11 +236,16 @@ public class InGameFaultsTests
     }
 
     // J53: a gift code as a Lua panel posts it, to the address the web config names (the account
-    // stand-in's /cdk).
+    // stand-in's /cdk). A post whose level is no number (its JSON is built by hand) is a bad request,
+    // and the service still takes the next.
     [Fact]
     public void AGiftCodesPostReachesTheServer()
     {
         Assert.Equal(fixture.StandIns.Accounts.Url + "cdk", GlobalData.CDKUrl);
+        HttpGetIma ima = new GameObject("BadGiftCode").AddComponent<HttpGetIma>();
+        WebException bad = Assert.Throws<WebException>(() => ima.Post(GlobalData.CDKUrl, "1,2,1,ten,5,StandInRole,GIFT2026"));
+        Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)bad.Response).StatusCode);
+        UnityEngine.Object.Destroy(ima.gameObject);
         LuaManager.Instance.ExcuteLua("local go = CS.UnityEngine.GameObject('GiftCode') " +
             "go:AddComponent(typeof(CS.HttpGetIma)):Post(CS.GlobalData.CDKUrl, '1,2,1,10,5,StandInRole,GIFT2026') " +
             "CS.UnityEngine.Object.Destroy(go)");

@@ -4,7 +4,8 @@
 // /register (name, pass, email), /retrieve (name), /visitors, /facebook?token= (the Facebook
 // stand-in's local user), /activate (user, cdkey), and the gift-code address /cdk (HttpGetIma.Post's
 // JSON: game_id, server_id, sex, level, RGuid, role_name, cdk; kept in GiftCodePosts, answered
-// {"ErrCode":200} for the gift code it knows, else CAS_ERR_CDKEY_INVALID). An account it holds logs in;
+// {"ErrCode":200} for the gift code it knows, else CAS_ERR_CDKEY_INVALID). A body that is malformed
+// JSON is answered 400. An account it holds logs in;
 // a wrong password answers CAS_ERR_ACCOUNT_PSWD, an account not yet activated CAS_ERR_ACCOUNT_FORBID.
 // Data.Code is the login string the game server stand-in then accepts.
 using System;
@@ -99,19 +100,23 @@ namespace GameServerStandIns
                         HttpListenerContext ctx = listener.GetContext();
                         Dictionary<string, string> fields = new Dictionary<string, string>();
                         Parse(ctx.Request.Url.Query.TrimStart('?'), fields);
+                        bool bad = false;
                         if (ctx.Request.HasEntityBody)
                         {
                             using (StreamReader reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                             {
                                 string body = reader.ReadToEnd();
                                 if (body.TrimStart().StartsWith("{"))
-                                    foreach (JsonProperty p in JsonDocument.Parse(body).RootElement.EnumerateObject()) fields[p.Name] = p.Value.ToString();
+                                {
+                                    try { foreach (JsonProperty p in JsonDocument.Parse(body).RootElement.EnumerateObject()) fields[p.Name] = p.Value.ToString(); }
+                                    catch (JsonException) { bad = true; }
+                                }
                                 else Parse(body, fields);
                             }
                         }
-                        string json = answer(ctx.Request.Url.AbsolutePath, fields);
+                        string json = bad ? null : answer(ctx.Request.Url.AbsolutePath, fields);
                         byte[] bytes = Encoding.UTF8.GetBytes(json ?? string.Empty);
-                        ctx.Response.StatusCode = json == null ? 404 : 200;
+                        ctx.Response.StatusCode = bad ? 400 : json == null ? 404 : 200;
                         ctx.Response.ContentType = "application/json";
                         ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                         ctx.Response.Close();

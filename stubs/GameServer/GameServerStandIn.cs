@@ -5,7 +5,7 @@
 // NetManager's connect, login, role choice, enter-scene and reconnect paths: one role, one scene, three
 // objects with the properties and records the client reads (the role's skill bar among them), custom
 // message 212 (server ready), 11 (heartbeat reply), 365 (day or night, when the client is ready) and
-// 702 (a cast of a skill in the bar succeeds). The scene's type, the NPCs'
+// 702 (a cast of a skill in the bar succeeds, its cool-down then in cool_down_rec). The scene's type, the NPCs'
 // levels and the forces come from the config tables (assets/Resources/Config).
 // A role stays in its scene when its connection drops: the account's next login puts it back there.
 // What a test pushes as the server would (properties, record rows, custom messages, the login queue,
@@ -58,7 +58,7 @@ namespace GameServerStandIns
             // An event NPC's handling bits and the object it carries; a unit's jump speeds.
             new object[] { "HandleType", VarType.Int }, new object[] { "CarryObject", VarType.Object },
             new object[] { "JumpStep1Speed", VarType.Float }, new object[] { "JumpStep2Speed", VarType.Float },
-            new object[] { "JumpSpeed", VarType.Float },
+            new object[] { "JumpSpeed", VarType.Float }, new object[] { "JumpStep", VarType.Int },
             // The team leader and the member the role follows.
             new object[] { "LeaderID", VarType.Int64 }, new object[] { "TeamFollowRGUID", VarType.Int64 },
         }.Concat(BattleStats.Select(stat => new object[] { stat, VarType.Int })).ToArray();
@@ -203,6 +203,9 @@ namespace GameServerStandIns
         private void Serve(NetworkStream stream)
         {
             string account = string.Empty;
+            // The cool-down types in the role's cool_down_rec, in row order (empty in a scene entered
+            // on login or role choice).
+            List<long> cooling = new List<long>();
             try
             {
                 Send(stream, Body(GlobalServerMsg.SERVER_SET_ENCODE));
@@ -226,8 +229,8 @@ namespace GameServerStandIns
                     }
                     switch (id)
                     {
-                        case GlobalClineMsgId.CLIENT_LOGIN: account = Login(stream, r); break;
-                        case GlobalClineMsgId.CLIENT_CHOOSE_ROLE: EnterScene(stream, r.ReadString(), account); break;
+                        case GlobalClineMsgId.CLIENT_LOGIN: cooling.Clear(); account = Login(stream, r); break;
+                        case GlobalClineMsgId.CLIENT_CHOOSE_ROLE: cooling.Clear(); EnterScene(stream, r.ReadString(), account); break;
                         case GlobalClineMsgId.CLIENT_CREATE_ROLE:
                             r.ReadInt32(); r.ReadInt8();
                             string name = r.ReadString();
@@ -240,7 +243,7 @@ namespace GameServerStandIns
                             break;
                         case GlobalClineMsgId.CLIENT_CUSTOM:
                             if (args.GetCount() > 0 && args.GetInt(0) == 4) Send(stream, Custom(11));
-                            else if (args.GetCount() > 9 && args.GetInt(0) == 200 && BarSkills().Contains(args.GetInt64(1))) Cast(stream, args);
+                            else if (args.GetCount() > 9 && args.GetInt(0) == 200 && BarSkills().Contains(args.GetInt64(1))) Cast(stream, args, cooling);
                             break;
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
                         // The scene's other objects come once the client has loaded the scene: a monster
@@ -362,14 +365,28 @@ namespace GameServerStandIns
         /// <summary>
         /// A cast's success (702) for a cast (custom 200: skill, position, angle, target point, target
         /// object) to its caster: a new cast id, the skill, the role, then the target object (mode 1)
-        /// or, without one, the target point (mode 2).
+        /// or, without one, the target point (mode 2). Then the skill's cool-down (its skill_main row's
+        /// CoolDownType, from now for its CoolDownValue ms): a new cool_down_rec row for a type not in
+        /// the record yet, else new times in that type's row.
         /// </summary>
-        private void Cast(NetworkStream stream, VarList cast)
+        private void Cast(NetworkStream stream, VarList cast, List<long> cooling)
         {
-            long id = Interlocked.Increment(ref m_casts);
+            long id = Interlocked.Increment(ref m_casts), skill = cast.GetInt64(1);
             ObjID target = cast.GetObject(9);
-            Send(stream, target.IsNull() ? Custom(702, id, cast.GetInt64(1), PlayerId, 2, cast.GetFloat(6), cast.GetFloat(7), cast.GetFloat(8))
-                : Custom(702, id, cast.GetInt64(1), PlayerId, 1, target));
+            Send(stream, target.IsNull() ? Custom(702, id, skill, PlayerId, 2, cast.GetFloat(6), cast.GetFloat(7), cast.GetFloat(8))
+                : Custom(702, id, skill, PlayerId, 1, target));
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), total = Convert.ToInt64(ConfigValue("skill_main", skill, "CoolDownValue"));
+            long[] cd = { Convert.ToInt64(ConfigValue("skill_main", skill, "CoolDownType")), now, now + total, total };
+            int row = cooling.IndexOf(cd[0]);
+            if (row >= 0)
+            {
+                for (int col = 1; col < cd.Length; ++col) Send(stream, RecordGrid(PlayerId, "cool_down_rec", row, col, new Var(VarType.Int64, cd[col])));
+                return;
+            }
+            cooling.Add(cd[0]);
+            VarList added = new VarList();
+            foreach (long value in cd) added.AddInt64(value);
+            Send(stream, RecordAddRow(PlayerId, "cool_down_rec", added));
         }
 
         /// <summary>
@@ -386,8 +403,9 @@ namespace GameServerStandIns
                 "Hp", level * 100L, "MaxHp", level * 100L, "CurState", npcType > 0 ? (int)GameDefine.WarkLogicState.ATTACK : 0, "Force", force,
                 "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
-            // The role's jump speeds, which no table gives (own rule): up 10 and 8 a second, 5 ahead.
-            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f });
+            // The role's jump speeds, which no table gives (own rule): up 10 and 8 a second, 5 ahead;
+            // its jump step (0: on the ground).
+            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f, "JumpStep", 0 });
             Send(stream, ObjectAdd(ident, ident.m_nIdent * 2f, ident.m_nIdent * 2f, props.ToArray()));
         }
 
