@@ -5,8 +5,8 @@
 // NetManager's connect, login, role choice, enter-scene and reconnect paths: one role, one scene, three
 // objects with the properties and records the client reads (the role's skill bar among them), custom
 // message 212 (server ready), 11 (heartbeat reply), 365 (day or night, when the client is ready) and
-// 702 (a cast of a skill in the bar succeeds, its cool-down then in cool_down_rec). The scene's type, the NPCs'
-// levels and the forces come from the config tables (assets/Resources/Config).
+// 702 (a cast of a skill in the bar succeeds, its cool-down then in cool_down_rec). The scene's
+// type, the NPCs' levels and the forces come from the config tables (assets/Resources/Config).
 // A role stays in its scene when its connection drops: the account's next login puts it back there.
 // What a test pushes as the server would (properties, record rows, custom messages, the login queue,
 // an error code, views and the items in them) is built by the public helpers at the end, from the
