@@ -913,8 +913,8 @@ public class CameraManager : MonoBehaviour
             return;
         if (mCurrentCamera == null) return;
         // Radial blur is refused while grey or revert is active; those effects take priority.
-        if (mColorGray != null) return;
-        if (mColorRevert != null) return;
+        if (mColorGray != null && mColorGray.enabled) return;
+        if (mColorRevert != null && mColorRevert.enabled) return;
         if (mRadioBlur == null)
         {
             mRadioBlur = mCurrentCamera.gameObject.AddComponent<SWGRadioBlur>();
@@ -936,7 +936,7 @@ public class CameraManager : MonoBehaviour
         if ("High" != PlayerPrefsManager.Instance.GameOptions_Quality)
             return;
         if (mCurrentCamera == null) return;
-        if (mColorGray != null) return;
+        if (mColorGray != null && mColorGray.enabled) return;
         if (mColorRevert == null)
         {
             mColorRevert = mCurrentCamera.gameObject.AddComponent<SWGColorRevert>();

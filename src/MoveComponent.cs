@@ -1875,7 +1875,8 @@ public class MoveComponent : MonoBehaviour
 						else if (UnitObject is NpcObject)
 						{
 							pathEndListener();
-							UnitObject.Stop();
+							// The listener destroys a story copy of an NPC, which clears UnitObject.
+							if (UnitObject != null) UnitObject.Stop();
 						}
 					}
 				}

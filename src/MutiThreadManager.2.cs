@@ -61,10 +61,11 @@ public class ThreadDownload
 			if( readStream != null )
 				readStream.Close();
 			instance.HttpResponseError();
-			
+			// A failed file is dropped and not reported complete, so it stays pending.
+			File.Delete(path);
+			instance.LoadStatus = TreadStatus.DONE;
+			return;
 		}
-		// This line is reached after a failure too, so the status always returns to DONE and
-		// LoadComplete always fires.
 		instance.LoadStatus = TreadStatus.DONE;
 		instance.LoadComplete();
 	}

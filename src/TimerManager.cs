@@ -134,6 +134,7 @@ public class TimerManager : MonoBehaviour
 
     public void AddCountDownTimer(string timerKey, float timerDuring,int repeatCount,TimerCallback cb, object[] args = null)
     {
+        AddRepeatTimer(timerKey, timerDuring, repeatCount, cb, args);
     }
 
     public void AddRepeatTimer( string timerKey, float timerDuring,int count,TimerCallback cb, params object[] args)

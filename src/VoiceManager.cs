@@ -401,9 +401,10 @@ public class VoiceManager : MonoBehaviour
     {
         if (voice == null) return -1;
         filepath = GameTools.StringBuilder(MessagePath, filepath);
-        // If the file already exists locally, no download is made. Only a callback left over from
-        // an earlier request is told the download is done, and the cb passed in now is never
-        // called or stored.
+        // Callbacks are combined with +=, so overlapping downloads stack their callbacks and all
+        // of them fire on the first completion, which then clears the rest.
+        mOnDownloadRecordFileCallback += cb;
+        // If the file already exists locally, no download is made; the callbacks are told at once.
         if (File.Exists(filepath))
         {
             if (mOnDownloadRecordFileCallback != null)
@@ -415,9 +416,6 @@ public class VoiceManager : MonoBehaviour
             }
             return 0;
         }
-        // Callbacks are combined with +=, so overlapping downloads stack their callbacks and all
-        // of them fire on the first completion, which then clears the rest.
-        mOnDownloadRecordFileCallback += cb;
 
         var iRet = voice.DownloadRecordedFile(fileid, filepath, DefaultTimeout);
         CheckVoiceBehaviorSuc(iRet);

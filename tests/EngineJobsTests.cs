@@ -140,6 +140,20 @@ public class EngineJobsTests
         Assert.True(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
         Assert.NotNull(((NpcObject)UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1))).CircleShadow);
         PlayerPrefsManager.Instance.ShadowPrecision = shadow;
+        // At High, after the role's death and revival (its grey screen on, then off), a shake blurs again.
+        string quality = PlayerPrefsManager.Instance.GameOptions_Quality;
+        PlayerPrefsManager.Instance.GameOptions_Quality = "High";
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        foreach (int dead in new[] { 1, 0 })
+        {
+            game.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "Dead", dead));
+            Assert.True(GameFixture.TickUntil(() => role.IsDead == (dead == 1), 5));
+        }
+        Assert.False(main.GetComponent<SWGColorGray>().enabled);
+        role.SkillComponent.OnCameraShakeEvent(1);
+        SWGRadioBlur blur = main.GetComponent<SWGRadioBlur>();
+        PlayerPrefsManager.Instance.GameOptions_Quality = quality;
+        Assert.True(blur != null && blur.enabled && blur.blurFactor > 0);
         QualityManager.Instance.SetDeviceQuality();
     }
 
@@ -161,7 +175,7 @@ public class EngineJobsTests
     }
 
     // J48: the voice engine starts on the first Init and applies the message key; a team room is joined and
-    // quit; a recorded message goes up, comes back by its file id and plays (completions come with the frames).
+    // quit; a recorded message goes up, comes back by its file id (again from disk) and plays (completions come with the frames).
     [Fact]
     public void VoiceManagerInitSucceedsTheFirstTime()
     {
@@ -181,6 +195,9 @@ public class EngineJobsTests
             Assert.True(GameFixture.TickUntil(() => up != 0, 5));
             voice.DownloadReocrdedFile(fileId, "heard.dat", (c, path, id) => down = c);
             Assert.True(GameFixture.TickUntil(() => down != 0, 5));
+            int again = 0;   // a second download of the message, now on disk, calls its own callback
+            voice.DownloadReocrdedFile(fileId, "heard.dat", (c, path, id) => again = c);
+            Assert.Equal(13, again);
             voice.PlayRecordedFile(voice.MessagePath + "heard.dat", (c, path) => played = c);
             voice.QuitRoom("team", (c, room, m) => quit = m);
             Assert.True(GameFixture.TickUntil(() => played != 0 && quit != 0, 5));

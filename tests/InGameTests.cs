@@ -157,21 +157,27 @@ public class InGameTests
         }
     }
 
-    // J21: a story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model; the
-    // reconnect's unit clearing ends it.
+    // J21: a story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model, walks
+    // to its point and is destroyed there, with no exception; else the reconnect's unit clearing ends it.
     [Fact]
     public void J21_ACopyOfAnNpcIsMadeWithItsModel()
     {
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(Npc);
-        IUnitObject copy = UnitObjectManager.Instance.CopyANpcAndMoveHide(npc, Vector3.zero);
+        IUnitObject copy = UnitObjectManager.Instance.CopyANpcAndMoveHide(npc, npc.Position + new Vector3(2f, 0f, 0f));
+        List<string> thrown = new List<string>();
+        Application.LogCallback onLog = (c, st, t) => { if (t == LogType.Exception) thrown.Add(c); };
+        Application.logMessageReceived += onLog;
         try
         {
             Assert.Equal(npc.ConfigId, copy.ConfigId);
             Assert.Equal(npc.ModelObject.name, copy.ModelObject.name);
+            Assert.True(GameFixture.TickUntil(() => copy.IsDestroyed, 5));
+            Assert.Empty(thrown);
         }
         finally
         {
-            Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+            Application.logMessageReceived -= onLog;
+            if (!copy.IsDestroyed) Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
         }
     }
 

@@ -40,6 +40,13 @@ public class InfraTests
         timers.OnUpdate();
         Assert.Equal("stopped", string.Join(",", log.GetRange(5, log.Count - 5)));
 
+        // A count-down fires its count.
+        log.Clear();
+        timers.AddCountDownTimer("count", 0f, 2, a => log.Add("count"));
+        Assert.True(timers.HasTimer("count"));
+        for (int i = 0; i < 3; i++) timers.OnUpdate();
+        Assert.Equal(new[] { "count", "count" }, log);
+
         var got = new List<object>();
         ObjectDelegate first = o => got.Add(o);
         events.AddEventListener("E", first);
