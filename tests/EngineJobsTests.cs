@@ -158,19 +158,24 @@ public class EngineJobsTests
     }
 
     // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
-    // Village's, loaded as a scene entry loads it.
+    // Village's, loaded by its scene entry.
     [Fact]
     public void SceneDecDataAnswersPerCell()
     {
-        Assert.Equal(2, DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)));
-        Assert.Equal(1, DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)));
-        Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
-        foreach (string scene in new[] { "10600001", GameSceneManager.Instance.SceneRes })
+        Vector3[] cells = { new Vector3(-6f, 0f, -6f), new Vector3(2f, 0f, 2f), new Vector3(6f, 0f, 6f) };
+        Assert.Equal(new[] { 0, 1, 2 }, cells.Select(DecDataManager.Instance.GetGridDec));
+        try
         {
-            IResManager.Instance.LoadAsset("Scene/" + scene + "/SceneDecData", (o, x) => DecDataManager.Instance.Init(o), null, ".asset", false);
-            if (scene == "10600001")
-                Assert.Equal(new[] { 4, 0, 2 }, new[] { DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)),
-                    DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)), DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)) });
+            game.GoTo(10600001);
+            Assert.Equal(new[] { 4, 0, 2 }, cells.Select(DecDataManager.Instance.GetGridDec));
+        }
+        finally
+        {
+            game.GoTo(10610000);
+            // Back in the guide scene the delayed panels open, the joystick panel's stick then moving the role.
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.InShow("JoyStickPanel"), 5));
+            GUIManager.Instance.DestroyView("JoyStickPanel");
+            GameFixture.Tick(1);
         }
     }
 

@@ -77,6 +77,63 @@ public class EqualResVersionBootTests : IDisposable
     }
 }
 
+// J4's failure, then the next launch (J1, J5): the online list (a copy of the resource server's, on its
+// own port) names a file the server lacks. Its download fails in the Village and is not recorded, so it
+// stays pending; the next launch reaches the Village again and tries it again.
+public class OnlineDownloadFailureTests : IDisposable
+{
+    const int Port = 8792;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "ResServer" + Guid.NewGuid().ToString("N"));
+    readonly string localList = Path.Combine(Application.persistentDataPath, OnlineUpdaterManager.ServerOnlineRVL);
+    readonly Process server;
+    readonly GameServerStandIns.StandIns standIns;
+
+    public OnlineDownloadFailureTests()
+    {
+        EngineLoop.Reset();
+        GameFixture.StartResServer();
+        server = GameFixture.ServeResServerCopy(dir, Port, text => text.Replace("127.0.0.1:" + GameFixture.ResPort + "/online/", "127.0.0.1:" + Port + "/online/")
+            .Replace("p=\"Config\"/>", "p=\"Config\"/>\n  <as n=\"Config/npc.xml\" m=\"absent\" s=\"1\" p=\"Config\"/>"));
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + Port + "/");
+        standIns = Program.StartStandIns();
+        standIns.Game.SceneId = 10600001;
+        standIns.Game.SceneResource = "10600001";
+        File.Delete(localList);
+    }
+
+    public void Dispose()
+    {
+        standIns.Stop();
+        GameFixture.EndBoot();
+        Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + GameFixture.ResPort + "/");
+        server.Kill();
+        server.WaitForExit();
+        Directory.Delete(dir, true);
+        File.Delete(localList);
+        File.Delete(Path.Combine(Application.persistentDataPath, "Config", "f33be6cc9105ca1cb4aa3de3e195c8dc"));
+    }
+
+    [Fact]
+    public void AFileTheServerLacksStaysPendingAndTheNextLaunchReachesTheVillage()
+    {
+        for (int launch = 1; launch <= 2; launch++)
+        {
+            lock (standIns.Game.Received) standIns.Game.Received.Clear();
+            FirstScene.Load();
+            Assert.True(GameFixture.TickUntil(() =>
+            {
+                lock (standIns.Game.Received) if (!standIns.Game.Received.Contains(GlobalClineMsgId.CLIENT_READY)) return false;
+                return LoadingManager.Instance.CurrentSceneName == "10600001" && MutiThreadManager.Instance.LoadStatus == TreadStatus.DONE
+                    && MutiThreadManager.Instance.Url != null && MutiThreadManager.Instance.Url.EndsWith("/Config/absent");
+            }, 40), "launch " + launch);
+            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "Config", "absent")));
+            Assert.DoesNotContain("absent", File.ReadAllText(localList));
+            Assert.True(OnlineUpdaterManager.Instance.NeedOnlineLoad);
+            GameFixture.EndBoot();
+        }
+    }
+}
+
 // Faults in the game's code on the paths of units, resources, effects and gift codes, in the booted game.
 [Collection("Game")]
 public class InGameFaultsTests
