@@ -149,28 +149,47 @@ public class EngineJobsTests
         Assert.True(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
         Assert.NotNull(((NpcObject)UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1))).CircleShadow);
         PlayerPrefsManager.Instance.ShadowPrecision = shadow;
+        // At High, after the role's death and revival (its grey screen on, then off), a shake blurs again.
+        string quality = PlayerPrefsManager.Instance.GameOptions_Quality;
+        PlayerPrefsManager.Instance.GameOptions_Quality = "High";
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        foreach (int dead in new[] { 1, 0 })
+        {
+            game.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "Dead", dead));
+            Assert.True(GameFixture.TickUntil(() => role.IsDead == (dead == 1), 5));
+        }
+        Assert.False(main.GetComponent<SWGColorGray>().enabled);
+        role.SkillComponent.OnCameraShakeEvent(1);
+        SWGRadioBlur blur = main.GetComponent<SWGRadioBlur>();
+        PlayerPrefsManager.Instance.GameOptions_Quality = quality;
+        Assert.True(blur != null && blur.enabled && blur.blurFactor > 0);
         QualityManager.Instance.SetDeviceQuality();
     }
 
     // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
-    // Village's, loaded as a scene entry loads it.
+    // Village's, loaded by its scene entry.
     [Fact]
     public void SceneDecDataAnswersPerCell()
     {
-        Assert.Equal(2, DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)));
-        Assert.Equal(1, DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)));
-        Assert.Equal(0, DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)));
-        foreach (string scene in new[] { "10600001", GameSceneManager.Instance.SceneRes })
+        Vector3[] cells = { new Vector3(-6f, 0f, -6f), new Vector3(2f, 0f, 2f), new Vector3(6f, 0f, 6f) };
+        Assert.Equal(new[] { 0, 1, 2 }, cells.Select(DecDataManager.Instance.GetGridDec));
+        try
         {
-            IResManager.Instance.LoadAsset("Scene/" + scene + "/SceneDecData", (o, x) => DecDataManager.Instance.Init(o), null, ".asset", false);
-            if (scene == "10600001")
-                Assert.Equal(new[] { 4, 0, 2 }, new[] { DecDataManager.Instance.GetGridDec(new Vector3(-6f, 0f, -6f)),
-                    DecDataManager.Instance.GetGridDec(new Vector3(2f, 0f, 2f)), DecDataManager.Instance.GetGridDec(new Vector3(6f, 0f, 6f)) });
+            game.GoTo(10600001);
+            Assert.Equal(new[] { 4, 0, 2 }, cells.Select(DecDataManager.Instance.GetGridDec));
+        }
+        finally
+        {
+            game.GoTo(10610000);
+            // Back in the guide scene the delayed panels open, the joystick panel's stick then moving the role.
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.InShow("JoyStickPanel"), 5));
+            GUIManager.Instance.DestroyView("JoyStickPanel");
+            GameFixture.Tick(1);
         }
     }
 
     // J48: the voice engine starts on the first Init and applies the message key; a team room is joined and
-    // quit; a recorded message goes up, comes back by its file id and plays (completions come with the frames).
+    // quit; a recorded message goes up, comes back by its file id (again from disk) and plays (completions come with the frames).
     [Fact]
     public void VoiceManagerInitSucceedsTheFirstTime()
     {
@@ -190,6 +209,9 @@ public class EngineJobsTests
             Assert.True(GameFixture.TickUntil(() => up != 0, 5));
             voice.DownloadReocrdedFile(fileId, "heard.dat", (c, path, id) => down = c);
             Assert.True(GameFixture.TickUntil(() => down != 0, 5));
+            int again = 0;   // a second download of the message, now on disk, calls its own callback
+            voice.DownloadReocrdedFile(fileId, "heard.dat", (c, path, id) => again = c);
+            Assert.Equal(13, again);
             voice.PlayRecordedFile(voice.MessagePath + "heard.dat", (c, path) => played = c);
             voice.QuitRoom("team", (c, room, m) => quit = m);
             Assert.True(GameFixture.TickUntil(() => played != 0 && quit != 0, 5));
