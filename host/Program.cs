@@ -74,17 +74,19 @@ public static class FirstScene
         return launch;
     }
 
-    // The login scene: the role and camera nodes and the LoginLoaded script that fills them, and the
-    // FPS label (once). A game scene: its object with DayNight and SceneLoaded, holding its weather (the
-    // rain box with its particles, off until it rains, and the snow), and its ground (a box whose top is
-    // y = 0), there when SceneLoaded.Start switches gravity on, before GameSceneManager loads the
-    // scene's colliders.
+    // Each scene but the loading one: its object with DayNight and SceneLoaded (whose "SceneLoaded"
+    // listener opens the delayed panels). The login scene: the role and camera nodes and the LoginLoaded
+    // script that fills them, and the FPS label (once). A game scene: on its SceneLoaded object the
+    // CurveFog and its weather (the rain box with its particles, off until it rains, and the snow), and
+    // its ground (a box whose top is y = 0), there when SceneLoaded.Start switches gravity on, before
+    // GameSceneManager loads the scene's colliders.
     static void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
     {
         if (scene.name == SceneDefine.Scene_Loading) return;
+        GameObject loaded = new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
         if (scene.name != SceneDefine.Scene_Login)
         {
-            GameObject loaded = new GameObject("SceneLoaded", typeof(DayNight), typeof(SceneLoaded));
+            loaded.AddComponent<CurveFog>();
             GameObject rain = new GameObject("BoxRain");
             rain.SetActive(false);
             new GameObject("Rain", typeof(ParticleSystem), typeof(ParticleSystemRenderer)).transform.SetParent(rain.transform, false);

@@ -228,7 +228,7 @@ public class AssetDataManager
 
         asset = LoadFromFiles(path, extension);
         if (asset == null)
-            asset = Resources.Load(path);
+            asset = Resources.Load(path, AssetType(extension));
         if (asset == null)
         {
             Debug.LogError("IResManager load failed:" + path + extension);
@@ -237,6 +237,14 @@ public class AssetDataManager
         if (is_meta)
             mCache[path] = asset;
         return asset;
+    }
+
+    /// <summary>
+    /// A .png is loaded as its sprite, which is what its callers take.
+    /// </summary>
+    static System.Type AssetType(string extension)
+    {
+        return extension == ".png" ? typeof(Sprite) : typeof(UnityEngine.Object);
     }
 
     UnityEngine.Object LoadFromFiles(string path, string extension)
@@ -255,7 +263,7 @@ public class AssetDataManager
             {
                 AssetBundle ab = GetBundle(bundleFile);
                 if (ab != null)
-                    return ab.LoadAsset(Path.GetFileName(path));
+                    return ab.LoadAsset(Path.GetFileName(path), AssetType(extension));
             }
         }
         return null;

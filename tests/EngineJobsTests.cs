@@ -45,7 +45,8 @@ public class EngineJobsTests
 
     // J23/J24: the role has its fashion colour's material and its state machine idle (the controller's
     // default state entered from boot); held to one side, the stick runs the role and turns it toward the
-    // stick's side of the view; let go, the role stops running at once.
+    // stick's side of the view, its run state scaling the animation to its run speed bonus; let go, the
+    // role stops running at once.
     [Fact]
     public void TheJoystickTurnsTheRole()
     {
@@ -56,13 +57,47 @@ public class EngineJobsTests
         Quaternion facing = role.Rotation;
         ETCJoystick stick = Drag(80f, 0f);
         bool running = GameFixture.TickUntil(() => role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_RUN), 5);
+        GameFixture.SetProp(role, "RunSpeed", 4);
+        GameFixture.SetProp(role, "RunSpeedAdd", 2);
         GameFixture.Tick(10);
+        float speedRatio = role.AnimatorComponent.mAnimator.GetFloat("SpeedRatio");
+        GameFixture.SetProp(role, "RunSpeed", 0);
+        GameFixture.SetProp(role, "RunSpeedAdd", 0);
         Vector3 right = CameraManager.Instance.mCurrentCamera.transform.right;
         float off = Vector3.Angle(new Vector3(right.x, 0f, right.z), role.Transform.forward);
         Release(stick, was, facing);
         Assert.True(running);
+        Assert.Equal(1.5f, speedRatio);
         Assert.True(off < 70f, "off the stick's side by " + off);
         Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
+    }
+
+    // J23: an exception in a state behaviour is logged and the frames go on: the gathering tool's
+    // OnStateUpdate on a unit without a LiveComponent (an NPC) throws each frame.
+    [Fact]
+    public void J23_AStateBehavioursExceptionIsLoggedAndTheFramesGoOn()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(dir, "Gather.controller"), "collect4 ToolGatherController");
+        AssetBundle bundle = AssetBundle.LoadFromFile(dir);
+        GameObject tool = new GameObject("Tool");
+        tool.transform.SetParent(UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)).Transform, false);
+        int logged = 0;
+        Application.LogCallback onLog = (m, s, t) => { if (t == LogType.Exception && m.Contains("ToolGatherController.OnStateUpdate")) logged++; };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            tool.AddComponent<Animator>().runtimeAnimatorController = bundle.LoadAsset<RuntimeAnimatorController>("Gather");
+            GameFixture.Tick(3);
+            Assert.Equal(2, logged);
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+            UnityEngine.Object.Destroy(tool);
+            bundle.Unload(false);
+            Directory.Delete(dir, true);
+        }
     }
 
     // J27: the joystick panel's Attack button plays attack1, whose clip event (at 0.3 of the clip) sends
@@ -114,7 +149,7 @@ public class EngineJobsTests
 
     // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
     // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
-    // be switched on, off at Low and on at High with its profile's bloom; the role's circle shadow shows only while real shadows are off; an NPC has one.
+    // be switched on, off at Low and on at High with its profile's bloom, and so is the scene's curve fog; the role's circle shadow shows only while real shadows are off; an NPC has one.
     [Fact]
     public void AQualityLevelSetsTheMainCamerasFarClip()
     {
@@ -126,11 +161,13 @@ public class EngineJobsTests
         Assert.True(PlayerPrefsManager.Instance.SceneProcess);
         QualityManager.Instance.SetDeviceQuality("Low");
         Assert.False(effect.enabled);
+        Assert.False(CurveFog.instance.enabled);
         QualityManager.Instance.SetDeviceQuality("Mid");
         Assert.Equal(120f, main.farClipPlane);
         QualityManager.Instance.SetDeviceQuality("High");
         Assert.Equal(150f, main.farClipPlane);
         Assert.True(effect.enabled && effect.profile.bloomPro.enabled);
+        Assert.True(CurveFog.instance.enabled);
         PlayerPrefsManager.Instance.SceneProcess = false;
         PlayerPrefsManager.Instance.ShadowPrecision = "High";
         QualityManager.Instance.SettingDetails();

@@ -47,7 +47,7 @@ public class ServerJobsTests
     }
 
     // J29: a buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
-    // layers, value and shipped icon. A cool_down_rec row of skill 1002's group (in 20000000-30000000)
+    // layers, value and shipped icon, which loads as a sprite. A cool_down_rec row of skill 1002's group (in 20000000-30000000)
     // goes on to the skill buttons (Role_SkillCD) and puts the group in cool-down.
     [Fact]
     public void ABuffRowBecomesABuff()
@@ -68,7 +68,10 @@ public class ServerJobsTests
             Assert.Equal(2, buff.Lay);
             Assert.Equal(3, buff.BuffValue);
             Assert.InRange(buff.ContinueTime, 55f, 60f);
-            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Application.dataPath, "Resources", ResourcesDefine.mBuffIconPath + buff.mIcon + ".png")));
+            UnityEngine.Object icon = null;
+            IResManager.Instance.LoadAsset(ResourcesDefine.mBuffIconPath + buff.mIcon, (o, x) => icon = o, null, ".png");
+            Until(() => icon != null);
+            Assert.IsType<Sprite>(icon);
 
             fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "cool_down_rec", GameFixture.Row(group, now, now + 8000, 8000)));
             Until(() => cd != null);

@@ -40,7 +40,7 @@ public class WorldJobsTests
 
     // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
     // the connection past HeartBeat + TimeoutBeat; the login queue opens and closes its panel; a
-    // return to login logs in again once; a kick breaks the connection.
+    // return to login opens LoginPanel in the login scene and logs in again once; a kick breaks the connection.
     [Fact]
     public void J13_TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
     {
@@ -68,11 +68,16 @@ public class WorldJobsTests
             Assert.Equal(3, place);
             Assert.True(GUIManager.Instance.HasView("QueuePanel"));
             Push(Queue(1, 0), () => !GUIManager.Instance.HasView("QueuePanel"));
-            // Back to login, to its role login (the Lua setting GlobalSettings.RoleLogin, which
-            // Back2LoginPanel clears): the login panel logs the account in again and connects once.
+            // Back to login: the login scene opens LoginPanel; then to its role login (the Lua setting
+            // GlobalSettings.RoleLogin, which Back2LoginPanel clears): the login panel logs the account
+            // in again and connects once.
             mark = Mark();
             net.Back2LoginPanel();
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.HasView("LoginPanel"), 20));
+            Assert.Equal(SceneDefine.Scene_Login, LoadingManager.Instance.CurrentSceneName);
+            GUIManager.Instance.DestroyView("LoginPanel");
             LoginSceneManager.openRoleLogin = true;
+            LoginLoaded.CreateLoginRolePanel();
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.HasView("LoginRolePanel"), 20));
             var listeners = (Dictionary<string, List<ObjectDelegate>>)typeof(ClientEventManager).GetField("mListeners",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ClientEventManager.Instance);
@@ -273,12 +278,15 @@ public class WorldJobsTests
         }
     }
 
-    // J31: switched on, auto fight tells the server (405), takes the nearest enemy as its target
+    // J31: after a same-scene reconnect the role is idle again (its pooled model's Animator starts
+    // afresh at its default state); switched on, auto fight tells the server (405), takes the nearest enemy as its target
     // and attacks it; with no enemy left in the chapter scene, QuestManager goes on to the chapter
     // quest (type 3) whose current step is a kill.
     [Fact]
     public void J31_AutoFightAttacksTheNearestEnemyThenGoesOnToTheKillQuest()
     {
+        Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
+        Assert.True(GameFixture.TickUntil(() => Role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(Monster);
         Vector3 at = Role.Position;
         object skill = null, quest = null;

@@ -4,8 +4,11 @@
 // update, as the engine's does: an Update call, or the next frame), whose normalized time
 // runs with the clock over a plain length of one second. A controller names its states and their
 // StateMachineBehaviours (a .controller file, see Resources); an Animator starts in the first, entered
-// through its behaviours at the Animator's first update, a state played calls OnStateExit of the state
-// left and OnStateEnter of the state entered, and a state with an exit state goes on to it once played
+// through its behaviours at the Animator's first update, and starts afresh there (new behaviours, its
+// parameters cleared) when it is enabled again or its controller is set; an active Animator's current
+// states get OnStateUpdate at each frame's end but the one they were entered in; a state played calls
+// OnStateExit of the state left and OnStateEnter of the state entered (a behaviour's exception is
+// logged and the rest go on), and a state with an exit state goes on to it once played
 // through, one with a bool's (or an int's value's) state to that state while the bool is set (the int
 // has that value). A state's clip events call their method by name on the Animator's object as its
 // normalized time passes theirs. Curves and gradients evaluate for real.
@@ -78,6 +81,7 @@ namespace UnityEngine
             public float time; // seconds played, scaled by speed
             public float lastClock;
             public float fired; // the time up to which the state's clip events have been called
+            public int entered = -1; // the frame the state was entered in
         }
 
         readonly Dictionary<int, AnimatorControllerParameter> parameters = new Dictionary<int, AnimatorControllerParameter>();
@@ -90,7 +94,22 @@ namespace UnityEngine
         public float speed = 1f;
         public bool applyRootMotion;
         public bool logWarnings = true;
-        public RuntimeAnimatorController runtimeAnimatorController;
+        RuntimeAnimatorController controller;
+        public RuntimeAnimatorController runtimeAnimatorController { get { return controller; } set { controller = value; Restart(); } }
+
+        internal override void OnEnabled() { Restart(); running.Add(this); }
+        internal override void OnDisabled() { running.Remove(this); }
+
+        // The default state again, entered through new behaviours at the next update, the parameters cleared.
+        void Restart()
+        {
+            layers.Clear();
+            pending.Clear();
+            behaviours.Clear();
+            values.Clear();
+            started = false;
+            if (isActiveAndEnabled) Layer(0);
+        }
 
 
         static readonly uint[] crcTable = MakeTable();
@@ -214,12 +233,37 @@ namespace UnityEngine
 
         static Animator() { EngineLoop.AfterLateUpdate += UpdateAll; }
 
-        // Animators to update at the frame's end: played in it, or started (their default state entered).
+        static readonly List<Animator> running = new List<Animator>(); // the enabled ones on active objects
+
+        // Animators to update at the frame's end: played in it, or started (their default state entered);
+        // then every active one's current states are updated.
         static void UpdateAll()
         {
             Animator[] list = dueThisFrame.ToArray();
             dueThisFrame.Clear();
             foreach (Animator a in list) a.ApplyPending(true);
+            foreach (Animator a in running.ToArray()) a.UpdateStates();
+        }
+
+        // OnStateUpdate to each layer's current state, but in the frame it was entered in.
+        void UpdateStates()
+        {
+            foreach (var l in new List<KeyValuePair<int, LayerState>>(layers))
+            {
+                if (!isActiveAndEnabled) return;
+                AnimatorStateInfo info = Info(l.Key);
+                if (l.Value.entered != Time.frameCount) Tell(l.Value.hash, b => b.OnStateUpdate(this, info, l.Key));
+            }
+        }
+
+        // Calls each behaviour of the state; one's exception is logged, as the engine does, and the rest go on.
+        void Tell(int hash, Action<StateMachineBehaviour> call)
+        {
+            foreach (StateMachineBehaviour b in Behaviours(hash))
+            {
+                try { call(b); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
         }
 
         public void Play(int stateNameHash, int layer, float normalizedTime)
@@ -236,7 +280,8 @@ namespace UnityEngine
             {
                 started = true;
                 entering = true;
-                try { foreach (StateMachineBehaviour b in Behaviours(Layer(0).hash)) b.OnStateEnter(this, Info(0), 0); }
+                Layer(0).entered = Time.frameCount;
+                try { Tell(Layer(0).hash, b => b.OnStateEnter(this, Info(0), 0)); }
                 finally { entering = false; }
             }
             foreach (var p in new List<KeyValuePair<int, Pending>>(pending))
@@ -263,13 +308,15 @@ namespace UnityEngine
             s.lastClock = clock;
             bool same = s.hash == stateNameHash;
             int index = layer < 0 ? 0 : layer;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateExit(this, Info(index), index);
+            if (!same) Tell(s.hash, b => b.OnStateExit(this, Info(index), index));
             s.hash = stateNameHash;
             s.name = NameOf(stateNameHash);
             if (!float.IsNegativeInfinity(normalizedTime)) s.time = normalizedTime * StateLength;
             else if (!same) s.time = 0f;
             s.fired = s.time;
-            if (!same) foreach (StateMachineBehaviour b in Behaviours(s.hash)) b.OnStateEnter(this, Info(index), index);
+            if (same) return;
+            s.entered = Time.frameCount;
+            Tell(s.hash, b => b.OnStateEnter(this, Info(index), index));
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }

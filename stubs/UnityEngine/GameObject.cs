@@ -88,10 +88,9 @@ namespace UnityEngine
         }
         internal void RunDeactivation()
         {
-            if (!m_Active) return;
             foreach (Component c in m_Components.ToArray()) c.OnBecameInactive();
             foreach (Transform child in m_Transform.m_Children.ToArray())
-                child.m_GameObject.RunDeactivation();
+                if (child.m_GameObject.m_Active) child.m_GameObject.RunDeactivation();
         }
 
         // ---- components ----

@@ -1,7 +1,7 @@
 // Stands in for the Unity engine (UnityEngine): Resources, TextAsset, AssetBundle and their requests, read
 // from the repository's assets/ folder.
 // Resources.Load("a/b") reads assets/Resources/a/b.<ext>, trying .txt, .xml, .json, .bytes, .lua.txt, then
-// .prefab, then .asset, then .controller, then .mat, then .wav, then .png (a Texture2D of its header's size), then the name with no extension (names match exactly, else ignoring case). A data file
+// .prefab, then .asset, then .controller, then .mat, then .wav, then .png (a Texture2D of its header's size; a Sprite over it when that type is asked for), then the name with no extension (names match exactly, else ignoring case). A data file
 // loads as a TextAsset (text and bytes). A prefab is plain: a .prefab file or a folder of that name loads as a
 // GameObject of that name, outside the scene, for Instantiate to copy. An empty .prefab file (or a folder) is
 // an empty GameObject. Otherwise each line of the file names one object and what to put on it, in tokens
@@ -36,7 +36,7 @@
 //     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
 // A .mat file is a material placeholder: it loads as a blank Material (no shader). A .wav file loads as an
 // AudioClip whose length its header gives (the data's size over the byte rate); nothing is played. A .png
-// file loads as a Texture2D of the size in its header (no pixels).
+// file loads as a Texture2D of the size in its header (no pixels); asked for a Sprite, as that texture's sprite.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -140,7 +140,7 @@ namespace UnityEngine
             foreach (string ext in new[] { ".mat", ".wav", ".png" })
             {
                 string f = Resolve(baseDir, name + ext, false);
-                if (f != null && Wants(type, ext == ".mat" ? typeof(Material) : ext == ".wav" ? typeof(AudioClip) : typeof(Texture2D))) return LoadFile(f, type);
+                if (f != null && (Wants(type, ext == ".mat" ? typeof(Material) : ext == ".wav" ? typeof(AudioClip) : typeof(Texture2D)) || ext == ".png" && type == typeof(Sprite))) return LoadFile(f, type);
             }
             if (Wants(type, typeof(TextAsset)))
             {
@@ -170,11 +170,12 @@ namespace UnityEngine
                 return Wants(type, typeof(Material)) ? new Material((Shader)null) { name = Path.GetFileNameWithoutExtension(file) } : null;
             if (file.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
                 return Wants(type, typeof(AudioClip)) ? LoadClip(file) : null;
-            if (file.EndsWith(".png", StringComparison.OrdinalIgnoreCase) && Wants(type, typeof(Texture2D)))
+            if (file.EndsWith(".png", StringComparison.OrdinalIgnoreCase) && (Wants(type, typeof(Texture2D)) || type == typeof(Sprite)))
             {
                 int w = 2, h = 2;
                 WWW.ImageSize(File.ReadAllBytes(file), ref w, ref h);
-                return new Texture2D(w, h) { name = Path.GetFileNameWithoutExtension(file) };
+                Texture2D texture = new Texture2D(w, h) { name = Path.GetFileNameWithoutExtension(file) };
+                return type == typeof(Sprite) ? Sprite.Create(texture, new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f)) : (Object)texture;
             }
             return Wants(type, typeof(TextAsset)) ? ReadText(file, Path.GetFileName(file)) : null;
         }
