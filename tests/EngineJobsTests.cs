@@ -13,12 +13,15 @@ public class EngineJobsTests
     readonly GameFixture game;
     public EngineJobsTests(GameFixture fixture) { game = fixture; }
 
-    // The stick dragged by (dx, dy) pixels, as the JoyStickPanel's joystick is dragged; the frame rate the
-    // game's settings apply (PlayerPrefsManager.TargetFrameRate) is applied.
+    // The JoyStickPanel's joystick (the panel opened if the scene's delayed panels have not opened it)
+    // dragged by (dx, dy) pixels; the frame rate the game's settings apply
+    // (PlayerPrefsManager.TargetFrameRate) is applied.
     static ETCJoystick Drag(float dx, float dy)
     {
         PlayerPrefsManager.Instance.TargetFrameRate = PlayerPrefsManager.Instance.TargetFrameRate;
-        ETCJoystick stick = new GameObject("Stick", typeof(RectTransform)).AddComponent<ETCJoystick>();
+        if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
+        Assert.True(GameFixture.TickUntil(() => ETCInput.instance.mMainJoystick != null, 5));
+        ETCJoystick stick = ETCInput.instance.mMainJoystick;
         stick.OnPointerDown(new PointerEventData(EventSystem.current) { position = new Vector2(100f, 100f) });
         stick.OnDrag(new PointerEventData(EventSystem.current) { position = new Vector2(100f + dx, 100f + dy) });
         return stick;
@@ -27,7 +30,7 @@ public class EngineJobsTests
     static void Release(ETCJoystick stick, Vector3 position, Quaternion rotation)
     {
         stick.OnPointerUp(new PointerEventData(EventSystem.current));
-        UnityEngine.Object.Destroy(stick.gameObject);
+        GUIManager.Instance.DestroyView("JoyStickPanel");
         GameFixture.Tick(3);
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         role.Position = position;
@@ -100,10 +103,10 @@ public class EngineJobsTests
         }
     }
 
-    // J27: the joystick panel's Attack button plays the combo's first swing, whose clip event (at 0.3 of
-    // the clip) sends the role's first attack skill to the server (custom 200); a press late in a swing
-    // (past its skill's NormalizedTime, 0.9) goes on to the next swing, which sends its own id (not a bar
-    // skill's, so no skill step plays); the third swing plays back to idle.
+    // J27: the joystick panel's Attack button, showing its skill's icon, plays the combo's first swing,
+    // whose clip event (at 0.3 of the clip) sends the role's first attack skill to the server (custom
+    // 200); a press late in a swing (past its skill's NormalizedTime, 0.9) goes on to the next swing,
+    // which sends its own id (not a bar skill's, so no skill step plays); the third swing plays back to idle.
     [Fact]
     public void J27_TheAttackButtonPlaysAnAttackWhoseClipEventSendsItToTheServer()
     {
@@ -114,6 +117,7 @@ public class EngineJobsTests
         {
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 5));
             ETCButton attack = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Attack").GetComponent<ETCButton>();
+            Assert.True(GameFixture.TickUntil(() => attack.GetComponent<Image>().overrideSprite != null, 1));   // its skill_info icon
             int mark;
             lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
             System.Func<int, SysUtils.VarList> sent = n =>

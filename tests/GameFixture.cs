@@ -142,7 +142,7 @@ public class GameFixture : IDisposable
         StandIns.Game.DropClients();
         Assert.True(TickUntil(() => Sent(GlobalClineMsgId.CLIENT_READY) && GameSceneManager.Instance.SceneId == sceneId
             && LoadingManager.Instance.CurrentSceneName == sceneId.ToString() && !LoadingManager.Instance.IsLoading
-            && UnitObjectManager.Instance.mRoleObject != null, 40), "scene " + sceneId);
+            && InScene(), 40), "scene " + sceneId);
     }
 
     /// <summary>A record row as the server sends it: strings, floats, and whole numbers (the stand-in gives

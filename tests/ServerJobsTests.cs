@@ -134,7 +134,7 @@ public class ServerJobsTests
     }
 
     // J27: the joystick panel's first skill button holds the first skill of the role's skill bar
-    // (SkillColumnRecord); a press and release casts it (custom 200) and the server's success (702)
+    // (SkillColumnRecord) and shows its icon; a press and release casts it (custom 200) and the server's success (702)
     // plays its step for the role, whose action is the controller's Skill1. The server's cool-down row
     // (the skill's CoolDownType, for its CoolDownValue) keeps the button cooling after the step, and a
     // second press inside it sends nothing.
@@ -148,6 +148,7 @@ public class ServerJobsTests
         long skill = role.DataObject.QueryRecordInt64("SkillColumnRecord", 0, 1);
         Assert.Equal(1002L, skill);
         ETCButton button = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Skill1/mask1/imgSkill1").GetComponent<ETCButton>();
+        Until(() => button.GetComponent<Image>().overrideSprite != null);   // the skill's icon
         int mark;
         lock (fixture.StandIns.Game.Received) mark = fixture.StandIns.Game.ReceivedArgs.Count;
         PointerEventData press = new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = button.gameObject } };

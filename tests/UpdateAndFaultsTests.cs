@@ -225,12 +225,15 @@ public class InGameFaultsTests
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
         // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground,
-        // through the controller's jump states (standing, the in-place start), and lands back in idle.
+        // through the controller's jump states (standing, the in-place start), and lands back in idle; its
+        // circle shadow (JumpShadowController's updates) is on the ground and shrunk at the jump's top.
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         float top = 0f;
+        Vector2 shadow = Vector2.zero;
         List<string> states = new List<string>();
         Func<bool> seen = () =>
         {
+            if (role.Position.y > top) shadow = new Vector2(role.CircleShadow.transform.position.y, role.CircleShadow.transform.localScale.x);
             AnimatorStateInfo info = role.AnimatorComponent.mAnimator.GetCurrentAnimatorStateInfo(0);
             foreach (string name in new[] { "JumpStartLocal", "JumpDown", "JumpEnd" })
                 if (info.IsName(name) && !states.Contains(name)) states.Add(name);
@@ -242,6 +245,8 @@ public class InGameFaultsTests
         Assert.Equal(0f, role.Position.y, 1);
         Assert.True(GameFixture.TickUntil(() => seen() && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE) && role.AnimatorComponent.isIdle, 2));
         Assert.Equal(new[] { "JumpStartLocal", "JumpDown", "JumpEnd" }, states);
+        Assert.Equal(0.01f, shadow.x, 3);
+        Assert.Equal(3f - top / 10f, shadow.y, 3);
     }
 
     // J4: the launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
