@@ -301,6 +301,7 @@ public class WorldJobsTests
             UnitObjectManager.Instance.SetAutoFight(true);
             Assert.True(GameFixture.TickUntil(() => skill != null, 10));
             Assert.True(GameFixture.TickUntil(() => Equals(skill, 0), 10));   // slot 0, skill 1002, whose cost auto fight accepts
+            Assert.True(GameFixture.TickUntil(() => Equals(skill, -1), 10));   // then normal attacks (-1) while 1002 cools down
             Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
             Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
 
