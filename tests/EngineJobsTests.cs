@@ -13,13 +13,13 @@ public class EngineJobsTests
     readonly GameFixture game;
     public EngineJobsTests(GameFixture fixture) { game = fixture; }
 
-    // The JoyStickPanel's joystick (the panel opened if the scene's delayed panels have not opened it)
-    // dragged by (dx, dy) pixels; the frame rate the game's settings apply
+    // The JoyStickPanel's joystick (the panel opened, or shown if the scene's delayed panels have opened
+    // it) dragged by (dx, dy) pixels; the frame rate the game's settings apply
     // (PlayerPrefsManager.TargetFrameRate) is applied.
     static ETCJoystick Drag(float dx, float dy)
     {
         PlayerPrefsManager.Instance.TargetFrameRate = PlayerPrefsManager.Instance.TargetFrameRate;
-        if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
+        GUIManager.Instance.CreateView("JoyStickPanel");
         Assert.True(GameFixture.TickUntil(() => ETCInput.instance.mMainJoystick != null, 5));
         ETCJoystick stick = ETCInput.instance.mMainJoystick;
         stick.OnPointerDown(new PointerEventData(EventSystem.current) { position = new Vector2(100f, 100f) });

@@ -360,7 +360,8 @@ public class ETCInput
     static ETCInput sInstance;
     readonly List<ETCBase> mControls = new List<ETCBase>();
 
-    /// <summary>The first joystick enabled, the one that moves the role.</summary>
+    /// <summary>The first joystick enabled, the one that moves the role; when it is disabled, the next
+    /// enabled one.</summary>
     public ETCJoystick mMainJoystick;
 
     public static ETCInput instance
@@ -392,7 +393,7 @@ public class ETCInput
         mControls.Remove(control);
         if (ReferenceEquals(mMainJoystick, control))
         {
-            mMainJoystick = null;
+            mMainJoystick = mControls.Find(c => c is ETCJoystick) as ETCJoystick;
         }
     }
 
