@@ -31,9 +31,9 @@
 // the state it goes on to while the int parameter is N, and `@T=Method(arg)` for a clip event: at
 // normalized time T the method is called by name, with the argument (an int, float or string; none if
 // empty), on the Animator's object's scripts, as SendMessage does (the first state is the default), e.g.
-//     Idle IdleController Run>Run Attack=1>attack1
+//     Idle IdleController Run>Run Attack=1>normalAttack_Combo_1
 //     JumpEnd exit=Idle
-//     attack1 AttackController exit=Idle Attack=2>attack2 @0.3=OnSendAttack2Server(1)
+//     normalAttack_Combo_1 AttackController exit=Idle Attack=2>normalAttack_Combo_2 @0.3=OnSendAttack2Server(1)
 // A .mat file is a material placeholder: it loads as a blank Material (no shader). A .wav file loads as an
 // AudioClip whose length its header gives (the data's size over the byte rate); nothing is played. A .png
 // file loads as a Texture2D of the size in its header (no pixels); asked for a Sprite, as that texture's sprite.
