@@ -42,10 +42,10 @@ public class SWGColorRevert : MonoBehaviour {
             return;
         }
 
-        // Counts down once per frame. A positive start ends at zero.
+        // Counts down once per frame and closes the revert when the count ends.
         mIndex--;
 
-        if (mIndex < 0)
+        if (mIndex <= 0)
         {
             mIndex = 0;
 

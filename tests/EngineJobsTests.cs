@@ -190,7 +190,8 @@ public class EngineJobsTests
         Assert.True(UnitObjectManager.Instance.mRoleObject.CircleShadow.activeSelf);
         Assert.NotNull(((NpcObject)UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1))).CircleShadow);
         PlayerPrefsManager.Instance.ShadowPrecision = shadow;
-        // At High, after the role's death and revival (its grey screen on, then off), a shake blurs again.
+        // At High, after the role's death and revival (its grey screen on, then off), a shake blurs again,
+        // and again after a colour revert's count ends.
         string quality = PlayerPrefsManager.Instance.GameOptions_Quality;
         PlayerPrefsManager.Instance.GameOptions_Quality = "High";
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
@@ -202,8 +203,16 @@ public class EngineJobsTests
         Assert.False(main.GetComponent<SWGColorGray>().enabled);
         role.SkillComponent.OnCameraShakeEvent(1);
         SWGRadioBlur blur = main.GetComponent<SWGRadioBlur>();
-        PlayerPrefsManager.Instance.GameOptions_Quality = quality;
         Assert.True(blur != null && blur.enabled && blur.blurFactor > 0);
+        // A clip's colour revert turns the blur off, ends after its count of frames, and the next shake blurs.
+        role.AnimatorComponent.OnAnimatorColorRevert(3);
+        SWGColorRevert revert = main.GetComponent<SWGColorRevert>();
+        Assert.True(revert.enabled && !blur.enabled);
+        GameFixture.Tick(4);
+        Assert.False(revert.enabled);
+        role.SkillComponent.OnCameraShakeEvent(1);
+        PlayerPrefsManager.Instance.GameOptions_Quality = quality;
+        Assert.True(blur.enabled && blur.blurFactor > 0);
         QualityManager.Instance.SetDeviceQuality();
     }
 
