@@ -195,13 +195,21 @@ public class ContentJobsTests
         Assert.Equal(1000L, Lua.GetGlobalLuaValue<long>("apprCost"));
         Assert.Equal("task_master", Lua.GetGlobalLuaValue<string>("apprIcon"));
 
-        // The server's ActionState 1 plays socialaction row 1's action; its LastTime over, the role is idle again.
+        // The server's ActionState 1 plays socialaction row 1's action for its LastTime (2000 ms), then
+        // the role is idle again.
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
-        bool played = false;
+        float played = -1f, ended = -1f;
         fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 1));
         try
         {
-            Assert.True(GameFixture.TickUntil(() => (played |= role.AnimatorComponent.isSocialActions) && role.AnimatorComponent.isNormalIdle && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 5));
+            Assert.True(GameFixture.TickUntil(() =>
+            {
+                bool social = role.AnimatorComponent.isSocialActions;
+                if (social && played < 0f) played = Time.realtimeSinceStartup;
+                if (!social && played >= 0f && ended < 0f) ended = Time.realtimeSinceStartup;
+                return ended >= 0f && role.AnimatorComponent.isNormalIdle && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE);
+            }, 5));
+            Assert.InRange(ended - played, 1.8f, 2.5f);
         }
         finally { fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 0)); }
     }
