@@ -224,7 +224,8 @@ public class InGameFaultsTests
             fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
-        // The role jumps at the speeds the server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground,
+        // The joystick panel's jump button shows its click effect and the role jumps at the speeds the
+        // server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground,
         // through the controller's jump states (standing, the in-place start), and lands back in idle; its
         // circle shadow (JumpShadowController's updates) is on the ground and shrunk at the jump's top.
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
@@ -239,8 +240,16 @@ public class InGameFaultsTests
                 if (info.IsName(name) && !states.Contains(name)) states.Add(name);
             return true;
         };
-        role.MoveComponent.StartJump();
-        Assert.True(GameFixture.TickUntil(() => seen() && (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
+        GUIManager.Instance.CreateView("JoyStickPanel");
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 5));
+            Transform jump = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Jump");
+            UGUIEventListener.Get(jump.Find("mask3/imgSkill3").gameObject).OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.True(GameFixture.TickUntil(() => seen() && jump.Cast<Transform>().Any(c => c.name == ResourcesDefine.mUIEffectPath + "UI_ZJM_buttonclick_jump"), 1));
+            Assert.True(GameFixture.TickUntil(() => seen() && (top = Mathf.Max(top, role.Position.y)) > 0f && !role.MoveComponent.mIsFly, 5));
+        }
+        finally { GUIManager.Instance.DestroyView("JoyStickPanel"); }
         Assert.InRange(top, 2f, 2.6f);
         Assert.Equal(0f, role.Position.y, 1);
         Assert.True(GameFixture.TickUntil(() => seen() && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE) && role.AnimatorComponent.isIdle, 2));
