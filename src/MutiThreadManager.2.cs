@@ -61,9 +61,12 @@ public class ThreadDownload
 			if( readStream != null )
 				readStream.Close();
 			instance.HttpResponseError();
-			// A failed file is dropped and not reported complete, so it stays pending.
+			// A failed file is dropped and not reported loaded, so it is not recorded in the local
+			// list and the next launch queues it again; reporting the entry's write done goes on to
+			// the next file.
 			File.Delete(path);
 			instance.LoadStatus = TreadStatus.DONE;
+			instance.WriteComplete();
 			return;
 		}
 		instance.LoadStatus = TreadStatus.DONE;

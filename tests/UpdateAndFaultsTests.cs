@@ -78,8 +78,9 @@ public class EqualResVersionBootTests : IDisposable
 }
 
 // J4's failure, then the next launch (J1, J5): the online list (a copy of the resource server's, on its
-// own port) names a file the server lacks. Its download fails in the Village and is not recorded, so it
-// stays pending; the next launch reaches the Village again and tries it again.
+// own port) names a file the server lacks before the one it holds. Its download fails in the Village and
+// is not recorded, so it stays pending; the good file after it still downloads; the next launch reaches
+// the Village again and tries the failed one again.
 public class OnlineDownloadFailureTests : IDisposable
 {
     const int Port = 8792;
@@ -93,7 +94,7 @@ public class OnlineDownloadFailureTests : IDisposable
         EngineLoop.Reset();
         GameFixture.StartResServer();
         server = GameFixture.ServeResServerCopy(dir, Port, text => text.Replace("127.0.0.1:" + GameFixture.ResPort + "/online/", "127.0.0.1:" + Port + "/online/")
-            .Replace("p=\"Config\"/>", "p=\"Config\"/>\n  <as n=\"Config/npc.xml\" m=\"absent\" s=\"1\" p=\"Config\"/>"));
+            .Replace("<as n=\"Config/losejump.xml\"", "<as n=\"Config/npc.xml\" m=\"absent\" s=\"1\" p=\"Config\"/>\n  <as n=\"Config/losejump.xml\""));
         Environment.SetEnvironmentVariable("GAME_RES_SERVER", "http://127.0.0.1:" + Port + "/");
         standIns = Program.StartStandIns();
         standIns.Game.SceneId = 10600001;
@@ -123,12 +124,15 @@ public class OnlineDownloadFailureTests : IDisposable
             Assert.True(GameFixture.TickUntil(() =>
             {
                 lock (standIns.Game.Received) if (!standIns.Game.Received.Contains(GlobalClineMsgId.CLIENT_READY)) return false;
+                // The list's end: the good file last in the first launch, only the failed one in the next.
                 return LoadingManager.Instance.CurrentSceneName == "10600001" && MutiThreadManager.Instance.LoadStatus == TreadStatus.DONE
-                    && MutiThreadManager.Instance.Url != null && MutiThreadManager.Instance.Url.EndsWith("/Config/absent");
+                    && !OnlineUpdaterManager.Instance.NeedOnlineLoad && MutiThreadManager.Instance.Url != null
+                    && MutiThreadManager.Instance.Url.EndsWith(launch == 1 ? "/Config/f33be6cc9105ca1cb4aa3de3e195c8dc" : "/Config/absent");
             }, 40), "launch " + launch);
             Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "Config", "absent")));
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Config", "f33be6cc9105ca1cb4aa3de3e195c8dc")));
+            Assert.Contains("losejump", File.ReadAllText(localList));
             Assert.DoesNotContain("absent", File.ReadAllText(localList));
-            Assert.True(OnlineUpdaterManager.Instance.NeedOnlineLoad);
             GameFixture.EndBoot();
         }
     }
