@@ -140,6 +140,24 @@ public class EngineJobsTests
                 Assert.Null(EffectManager.Instance.GetRoleCurrentSkill());   // no bar skill's answer mid-combo
             }
             Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
+            // With the stick held, the roll button (the server's charges: 3 of 3) casts the role's roll, whose Roll
+            // plays about a second and moves the role 3 ahead (its clip's move, after the run's last steps).
+            Vector3 was = role.Position;
+            Quaternion facing = role.Rotation;
+            ETCJoystick stick = Drag(80f, 0f);
+            Assert.True(GameFixture.TickUntil(() => RoleControlManager.Instance.mIsPress, 1));
+            ETCButton roll = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Skill6/mask6/imgSkill6").GetComponent<ETCButton>();
+            lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
+            roll.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = roll.gameObject } });
+            roll.OnPointerUp(new PointerEventData(EventSystem.current));
+            Assert.True(GameFixture.TickUntil(() => sent(0) != null && role.AnimatorComponent.isRoll, 1));
+            Assert.Equal(1003L, sent(0).GetInt64(1));
+            Vector3 from = role.Position;
+            float start = Time.time;
+            Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRoll, 2));
+            Assert.InRange(Time.time - start, 0.9f, 1.1f);
+            Assert.InRange(Vector3.Dot(role.Position - from, role.Transform.forward), 3f, 4f);
+            Release(stick, was, facing);
         }
         finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }
     }

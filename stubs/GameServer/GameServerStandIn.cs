@@ -55,10 +55,11 @@ namespace GameServerStandIns
             new object[] { "SortPriority", VarType.Int }, new object[] { "ColorLevel", VarType.Int },
             new object[] { "LimitLevel", VarType.Int }, new object[] { "EquipStar", VarType.Int },
             new object[] { "EquipPower", VarType.Int },
-            // An event NPC's handling bits and the object it carries; a unit's jump speeds.
+            // An event NPC's handling bits and the object it carries; a unit's jump speeds and roll charges.
             new object[] { "HandleType", VarType.Int }, new object[] { "CarryObject", VarType.Object },
             new object[] { "JumpStep1Speed", VarType.Float }, new object[] { "JumpStep2Speed", VarType.Float },
             new object[] { "JumpSpeed", VarType.Float }, new object[] { "JumpStep", VarType.Int },
+            new object[] { "Charge", VarType.Int }, new object[] { "MaxCharge", VarType.Int },
             // The team leader and the member the role follows.
             new object[] { "LeaderID", VarType.Int64 }, new object[] { "TeamFollowRGUID", VarType.Int64 },
         }.Concat(BattleStats.Select(stat => new object[] { stat, VarType.Int })).ToArray();
@@ -404,8 +405,8 @@ namespace GameServerStandIns
                 "PKStatus", 1, "DefaultHide", 0, "GrayStatus", 0, "TeamID", 0, "GuildGuid", 0L, "ForceState", 0, "ActionState", 0 };
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
             // The role's jump speeds, which no table gives (own rule): up 10 and 8 a second, 5 ahead;
-            // its jump step (0: on the ground).
-            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f, "JumpStep", 0 });
+            // its jump step (0: on the ground); its roll charges (own rule too): 3 of 3.
+            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f, "JumpStep", 0, "Charge", 3, "MaxCharge", 3 });
             Send(stream, ObjectAdd(ident, ident.m_nIdent * 2f, ident.m_nIdent * 2f, props.ToArray()));
         }
 
