@@ -280,8 +280,8 @@ public class WorldJobsTests
 
     // J31: after a same-scene reconnect the role is idle again (its pooled model's Animator starts
     // afresh at its default state); switched on, auto fight tells the server (405), takes the nearest enemy as its target
-    // and attacks it; with no enemy left in the chapter scene, QuestManager goes on to the chapter
-    // quest (type 3) whose current step is a kill.
+    // and attacks it, its combo's three swings in turn with nothing thrown; with no enemy left in the
+    // chapter scene, QuestManager goes on to the chapter quest (type 3) whose current step is a kill.
     [Fact]
     public void J31_AutoFightAttacksTheNearestEnemyThenGoesOnToTheKillQuest()
     {
@@ -293,6 +293,9 @@ public class WorldJobsTests
         ObjectDelegate onSkill = o => skill = o, onQuest = o => quest = o;
         ClientEventManager.Instance.AddEventListener("AutoFight_Skill", onSkill);
         ClientEventManager.Instance.AddEventListener("EventExcuteQuest", onQuest);
+        List<string> thrown = new List<string>();
+        Application.LogCallback onLog = (c, st, t) => { if (t == LogType.Exception) thrown.Add(c); };
+        Application.logMessageReceived += onLog;
         int quests = Role.DataObject.GetRecordRows("QuestRecord"), criteria = Role.DataObject.GetRecordRows("QuestCriteriaRecord");
         int mark = Mark();
         try
@@ -302,6 +305,12 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(() => skill != null, 10));
             Assert.True(GameFixture.TickUntil(() => Equals(skill, 0), 10));   // slot 0, skill 1002, whose cost auto fight accepts
             Assert.True(GameFixture.TickUntil(() => Equals(skill, -1), 10));   // then normal attacks (-1) while 1002 cools down
+            // After 1002 the combo's swings, each sent (custom 200) in turn, the next one started at the clip's check.
+            Func<long[]> attacks = () => Sent(mark, 200).Select(v => v.GetInt64(1)).SkipWhile(id => id != 1002).Skip(1).Take(3).ToArray();
+            Assert.True(GameFixture.TickUntil(() => attacks().Length == 3, 10));
+            Assert.Equal(new[] { 1011L, 1012L, 1013L }, attacks());
+            GameFixture.Tick(15);   // the rest of the third swing
+            Assert.Empty(thrown);
             Assert.Same(monster, Role.AutoFightComponent.TargetUnit);
             Assert.Equal(1, Sent(mark, 405).Single().GetInt(1));
 
@@ -316,6 +325,7 @@ public class WorldJobsTests
         {
             ClientEventManager.Instance.RemoveEventListener("AutoFight_Skill", onSkill);
             ClientEventManager.Instance.RemoveEventListener("EventExcuteQuest", onQuest);
+            Application.logMessageReceived -= onLog;
             UnitObjectManager.Instance.SetAutoFight(false);
             // A dead monster loses its plate; it is back, plate and all, once the server adds it
             // again, as it does when the client is ready after a reconnect.
