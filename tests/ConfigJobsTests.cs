@@ -216,14 +216,27 @@ public class ConfigGameTests
     [Fact]
     public void J17_AServerOrderTakesTheClientToTheVillageAndBack()
     {
+        // A frame slower than the network: the login's answer and the scene entry have arrived
+        // before the frame that connected has done, and the entry still stops the reconnect timer.
+        ObjectDelegate slowFrame = o =>
+        {
+            System.Threading.SpinWait.SpinUntil(() => fixture.Sent(GlobalClineMsgId.CLIENT_LOGIN), 2000);
+            System.Threading.Thread.Sleep(200);
+        };
+        ClientEventManager.Instance.AddEventListener("Connect_Succeed_Msg", slowFrame);
         try
         {
             fixture.GoTo(10600001);
             Assert.Equal("10600001", LoadingManager.Instance.CurrentSceneName);
             Assert.Equal("Village", GameSceneManager.Instance.SceneName);
+            Assert.False(TimerManager.Instance.HasTimer("OnReconnectTimer"));
+            // More than the 3 s reconnect interval later the connection still stands, on its one login.
+            GameFixture.TickUntil(() => false, 3.5);
+            lock (fixture.StandIns.Game.Received) Assert.Equal(1, fixture.StandIns.Game.Received.Count(id => id == GlobalClineMsgId.CLIENT_LOGIN));
         }
         finally
         {
+            ClientEventManager.Instance.RemoveEventListener("Connect_Succeed_Msg", slowFrame);
             fixture.GoTo(10610000);
         }
         Assert.Equal(SceneDefine.Scene_NewPlayer, LoadingManager.Instance.CurrentSceneName);

@@ -150,16 +150,17 @@ namespace BrilaNo
 
         /// <summary>
         /// Handles everything queued so far: messages go to the receiver, connection events to the
-        /// callbacks and the ISockCallee.
+        /// callbacks and the ISockCallee. What is queued meanwhile waits for the next call.
         /// </summary>
         public void Process()
         {
-            while (true)
+            int count;
+            lock (m_queue) count = m_queue.Count;
+            while (count-- > 0)
             {
                 Item item;
                 lock (m_queue)
                 {
-                    if (m_queue.Count == 0) return;
                     item = m_queue.Dequeue();
                     if (item.Kind == ItemKind.Message && item.Generation < m_minMessageGeneration) continue;
                 }
