@@ -68,23 +68,38 @@ public class WorldJobsTests
             Assert.Equal(3, place);
             Assert.True(GUIManager.Instance.HasView("QueuePanel"));
             Push(Queue(1, 0), () => !GUIManager.Instance.HasView("QueuePanel"));
-            // Back to login: the login scene opens LoginPanel; then to its role login (the Lua setting
-            // GlobalSettings.RoleLogin, which Back2LoginPanel clears): the login panel logs the account
-            // in again and connects once.
+            // Back to login: the login scene opens LoginPanel (Back2LoginPanel turns the role login off).
+            // An account registered and logged in there and connected to the first server, as the
+            // panel does: the role panel the login opens chooses that account's role, with one login.
             mark = Mark();
             net.Back2LoginPanel();
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.HasView("LoginPanel"), 20));
             Assert.Equal(SceneDefine.Scene_Login, LoadingManager.Instance.CurrentSceneName);
-            GUIManager.Instance.DestroyView("LoginPanel");
-            LoginSceneManager.openRoleLogin = true;
-            LoginLoaded.CreateLoginRolePanel();
+            bool registered = false;
+            LoginManager.Data account = null;
+            ObjectDelegate onRegistered = o => registered = true, onAccount = o => account = (LoginManager.Data)o;
+            ClientEventManager.Instance.AddEventListener("Register_Succeed", onRegistered);
+            ClientEventManager.Instance.AddEventListener("Login_Account_Succeed", onAccount);
+            LoginManager.Instance.Register("j13", "j13", "j13@example.com");
+            Assert.True(GameFixture.TickUntil(() => registered, 5));
+            LoginManager.Instance.Login(1, "j13", "j13");
+            Assert.True(GameFixture.TickUntil(() => account != null, 5));
+            ClientEventManager.Instance.RemoveEventListener("Register_Succeed", onRegistered);
+            ClientEventManager.Instance.RemoveEventListener("Login_Account_Succeed", onAccount);
+            GlobalData.UserAccount = account.Account;
+            GlobalData.UserChargeAccount = account.Account;
+            GlobalData.LoginStr = account.Code;
+            net.ConnectTo(GlobalData.ServerList.Servers[0].ServerIp, GlobalData.ServerList.Servers[0].ServerPort);
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.HasView("LoginRolePanel"), 20));
             var listeners = (Dictionary<string, List<ObjectDelegate>>)typeof(ClientEventManager).GetField("mListeners",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ClientEventManager.Instance);
             Assert.Single(listeners["Login_Account_Succeed"]);
             Func<int, int> since = id => { lock (game.StandIns.Game.Received) return game.StandIns.Game.ReceivedArgs.Skip(mark).Count(m => m.Key == id); };
             Assert.True(GameFixture.TickUntil(() => since(GlobalClineMsgId.CLIENT_READY) > 0 && GameFixture.InScene(), 40));
+            // No second login follows (the role panel's own login took a second or so).
+            GameFixture.TickUntil(() => since(GlobalClineMsgId.CLIENT_LOGIN) > 1, 2);
             Assert.Equal(1, since(GlobalClineMsgId.CLIENT_LOGIN));
+            Assert.Equal(new[] { "j13", "j13" }, new[] { GlobalData.UserChargeAccount, Role.DataObject.QueryPropString("Account") });
 
             Push(ErrorCode(ErrCode.MGS_ERR_KICK_OUT), () => kicked);
             Assert.True(net.mIsBreakNet);
@@ -97,6 +112,8 @@ public class WorldJobsTests
             ClientEventManager.Instance.RemoveEventListener("Server_Reconnect_Failed", onFailed);
             ClientEventManager.Instance.RemoveEventListener("Server_Kick_Out", onKicked);
             ClientEventManager.Instance.RemoveEventListener("OnLoginQueue", onQueue);
+            // A later boot in this process opens the role panel, as the program starts.
+            LoginSceneManager.openRoleLogin = true;
             if (net.mIsBreakNet) Assert.True(game.Reconnect(net.ReConnect));
             // Back in the scene without a login success, the beat is armed again as it was.
             if (beat >= 0) net.BeatDuration = 0;
