@@ -40,7 +40,8 @@ public class WorldJobsTests
 
     // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
     // the connection past HeartBeat + TimeoutBeat; the login queue opens and closes its panel; a
-    // return to login opens LoginPanel in the login scene and logs in again once; a kick breaks the connection.
+    // return to login opens LoginPanel in the login scene, where an account's login reaches the scene
+    // with one login; a kick breaks the connection.
     [Fact]
     public void J13_TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
     {
@@ -96,7 +97,7 @@ public class WorldJobsTests
             Assert.Single(listeners["Login_Account_Succeed"]);
             Func<int, int> since = id => { lock (game.StandIns.Game.Received) return game.StandIns.Game.ReceivedArgs.Skip(mark).Count(m => m.Key == id); };
             Assert.True(GameFixture.TickUntil(() => since(GlobalClineMsgId.CLIENT_READY) > 0 && GameFixture.InScene(), 40));
-            // No second login follows (the role panel's own login took a second or so).
+            // No second login follows in the next 2 s (the stand-in login of the role panel came within them).
             GameFixture.TickUntil(() => since(GlobalClineMsgId.CLIENT_LOGIN) > 1, 2);
             Assert.Equal(1, since(GlobalClineMsgId.CLIENT_LOGIN));
             Assert.Equal(new[] { "j13", "j13" }, new[] { GlobalData.UserChargeAccount, Role.DataObject.QueryPropString("Account") });
