@@ -19,15 +19,15 @@ public partial class IUnitObject : MonoBehaviour
     };
 
     /// <summary>
-    /// Broader than the move list: static kinds such as FunctionNpc and ObstructNpc animate without
-    /// moving.
+    /// Broader than the move list: static kinds such as FunctionNpc, ObstructNpc and StatueNpc animate
+    /// without moving.
     /// </summary>
     private static readonly string[] sAnimatorNpcScripts =
     {
         "NormalNpc", "FunctionNpc", "NinjaArenaNpc", "PartnerNpc", "ControllerNpc", "GroupPKNpc", "GroupPKGatherNpc",
         "GeneralNpc", "PatrolNpc", "SummonNpc", "TrajactoryNpc", "OcclusionAttackingNpc", "QuestFlowNpc", "SkillNpc",
         "ConvoyNpc", "Mounts", "WorldWarMounts", "WorldWarCannon", "WorldWarBattleNpc", "ShadowNpc", "EventNpc",
-        "TrapNpc", "ObstructNpc", "BonfireAffectNpc", "GuideNpc"
+        "TrapNpc", "ObstructNpc", "BonfireAffectNpc", "GuideNpc", "StatueNpc"
     };
 
     /// <summary>

@@ -174,19 +174,27 @@ public class InGameFaultsTests
 
     // J20, J22: the stand-in adds each NPC at twice its ident on x and z; another player comes in
     // where the server puts it. J24: at its jump step 1, the server's jump for it rises and lands.
+    // J20, J36: a statue (a role's model, in NormalIdle) comes in too, with its guild plate, which leaves with it.
     [Fact]
     public void UnitsAppearWhereTheServerPutThem()
     {
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(new ObjID(2, 1));
         Assert.Equal(new Vector2(4f, 4f), new Vector2(npc.Position.x, npc.Position.z));
 
-        ObjID other = new ObjID(9, 1);
+        ObjID other = new ObjID(9, 1), statue = new ObjID(10, 1);
         fixture.StandIns.Game.Push(AddObject(other, new Vector3(8f, 0f, 6f), "Type", 2, "ConfigID", 10001L,
             "Resource", fixture.StandIns.Game.PlayerResource, "Name", "Other", "Level", 10, "Sex", 1, "Job", 1,
             "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 9L, "Account", "other", "JumpStep1Speed", 10f));
+        fixture.StandIns.Game.Push(AddObject(statue, new Vector3(6f, 0f, 8f), "Type", 4,
+            "Resource", fixture.StandIns.Game.PlayerResource, "Script", "StatueNpc"));
         try
         {
-            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) != null, 5));
+            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) != null
+                && UnitObjectManager.Instance.FindUnitObject(statue) != null, 5));
+            IUnitObject guild = UnitObjectManager.Instance.FindUnitObject(statue);
+            Assert.True(guild.AnimatorComponent.mAnimator.GetCurrentAnimatorStateInfo(0).IsName("NormalIdle"));
+            Assert.IsType<HUDGuildWorldNpc>(guild.HudComponent);
+            Assert.Same(guild.HudComponent, HUDManager.Instance.GetHUDByOwner(guild.Transform));
             GameFixture.Tick(5);
             IUnitObject player = UnitObjectManager.Instance.FindUnitObject(other);
             Vector3 pos = player.Position;
@@ -199,12 +207,12 @@ public class InGameFaultsTests
         }
         finally
         {
-            StreamByteWriter w = StreamByteWriter.Load(new byte[16], 16);
-            w.WriteUInt8((uint)GlobalServerMsg.SERVER_REMOVE_OBJECT);
-            w.WriteObject(other);
-            fixture.StandIns.Game.Push(w.GetData().Take(w.GetLength()).ToArray());
-            GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) == null, 5);
+            fixture.StandIns.Game.Push(GameServerStandIn.ObjectRemove(other));
+            fixture.StandIns.Game.Push(GameServerStandIn.ObjectRemove(statue));
+            GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) == null
+                && UnitObjectManager.Instance.FindUnitObject(statue) == null, 5);
         }
+        Assert.DoesNotContain(HUDManager.Instance.SortHUDs, h => h is HUDGuildWorldNpc);
     }
 
     // J24
