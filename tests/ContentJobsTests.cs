@@ -196,22 +196,38 @@ public class ContentJobsTests
         Assert.Equal("task_master", Lua.GetGlobalLuaValue<string>("apprIcon"));
 
         // The server's ActionState 1 plays socialaction row 1's action for its LastTime (2000 ms), then
-        // the role is idle again.
+        // the role is idle again: from idle, and after action 2 (row 2: 1000 ms) that the server ended
+        // at 0.4 s, once 2's end timer has found the role idle (1.2 s).
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
-        float played = -1f, ended = -1f;
-        fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 1));
-        try
+        void Push(int state) => fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", state));
+        void Wait(float from, float until) => GameFixture.TickUntil(() => Time.realtimeSinceStartup - from >= until, 2);
+        foreach (bool afterEnded in new[] { false, true })
         {
-            Assert.True(GameFixture.TickUntil(() =>
+            if (afterEnded)
             {
-                bool social = role.AnimatorComponent.isSocialActions;
-                if (social && played < 0f) played = Time.realtimeSinceStartup;
-                if (!social && played >= 0f && ended < 0f) ended = Time.realtimeSinceStartup;
-                return ended >= 0f && role.AnimatorComponent.isNormalIdle && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE);
-            }, 5));
-            Assert.InRange(ended - played, 1.8f, 2.5f);
+                Push(2);
+                Assert.True(GameFixture.TickUntil(() => role.AnimatorComponent.isSocialActions, 5));
+                float start = Time.realtimeSinceStartup;
+                Wait(start, 0.4f);
+                Push(0);
+                Wait(start, 1.2f);
+                Assert.True(role.AnimatorComponent.isNormalIdle);
+            }
+            float played = -1f, ended = -1f;
+            Push(1);
+            try
+            {
+                Assert.True(GameFixture.TickUntil(() =>
+                {
+                    bool social = role.AnimatorComponent.isSocialActions;
+                    if (social && played < 0f) played = Time.realtimeSinceStartup;
+                    if (!social && played >= 0f && ended < 0f) ended = Time.realtimeSinceStartup;
+                    return ended >= 0f && role.AnimatorComponent.isNormalIdle && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE);
+                }, 5), "after ended " + afterEnded);
+                Assert.InRange(ended - played, 1.8f, 2.5f);
+            }
+            finally { Push(0); }
         }
-        finally { fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.ObjectProperty(GameServerStandIns.GameServerStandIn.PlayerId, "ActionState", 0)); }
     }
 
     static string Decode(Color32[] pixels, int width, int height)
