@@ -90,14 +90,18 @@ public class GameFixture : IDisposable
         catch (SocketException) { return false; }
     }
 
-    /// <summary>Ticks frames, with real time passing for sockets and web requests, until done or the time is up.</summary>
-    public static bool TickUntil(Func<bool> done, double seconds = 20)
+    /// <summary>
+    /// Ticks frames, with real time passing for sockets and web requests, until done or the time is up:
+    /// a frame every ~5 ms, or, paced, at the game's own pace (a frame each EngineLoop.FrameStep of real
+    /// time, as EngineLoop.Run paces them), for a job whose frame timers race the server's answers.
+    /// </summary>
+    public static bool TickUntil(Func<bool> done, double seconds = 20, bool paced = false)
     {
         Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.Elapsed.TotalSeconds < seconds)
+        for (int frames = 1; !done() && sw.Elapsed.TotalSeconds < seconds; frames++)
         {
             EngineLoop.Tick();
-            System.Threading.Thread.Sleep(5);
+            System.Threading.Thread.Sleep(paced ? Math.Max(0, (int)((frames * EngineLoop.FrameStep - sw.Elapsed.TotalSeconds) * 1000)) : 5);
         }
         return done();
     }

@@ -320,12 +320,14 @@ public class WorldJobsTests
         {
             Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 10));
             UnitObjectManager.Instance.SetAutoFight(true);
-            Assert.True(GameFixture.TickUntil(() => skill != null, 10));
-            Assert.True(GameFixture.TickUntil(() => Equals(skill, 0), 10));   // slot 0, skill 1002, whose cost auto fight accepts
-            Assert.True(GameFixture.TickUntil(() => Equals(skill, -1), 10));   // then normal attacks (-1) while 1002 cools down
+            // Paced as the game runs: 1002's cool-down row is in within a few frames, long before auto
+            // fight chooses again (~45 frames after the cast), so a second 1002 means the cool-down is ignored.
+            Assert.True(GameFixture.TickUntil(() => skill != null, 10, true));
+            Assert.True(GameFixture.TickUntil(() => Equals(skill, 0), 10, true));   // slot 0, skill 1002, whose cost auto fight accepts
+            Assert.True(GameFixture.TickUntil(() => Equals(skill, -1), 10, true));   // then normal attacks (-1) while 1002 cools down
             // After 1002 the combo's swings, each sent (custom 200) in turn, the next one started at the clip's check.
             Func<long[]> attacks = () => Sent(mark, 200).Select(v => v.GetInt64(1)).SkipWhile(id => id != 1002).Skip(1).Take(3).ToArray();
-            Assert.True(GameFixture.TickUntil(() => attacks().Length == 3, 10));
+            Assert.True(GameFixture.TickUntil(() => attacks().Length == 3, 10, true));
             Assert.Equal(new[] { 1011L, 1012L, 1013L }, attacks());
             GameFixture.Tick(15);   // the rest of the third swing
             Assert.Empty(thrown);
