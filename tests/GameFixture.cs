@@ -90,11 +90,12 @@ public class GameFixture : IDisposable
         catch (SocketException) { return false; }
     }
 
-    /// <summary>Ticks frames, with real time passing for sockets and web requests, until done or the time is up.</summary>
+    /// <summary>Ticks frames, with real time passing for sockets and web requests, until done or the time is up:
+    /// the seconds in real time and in the game's frames (a busy machine ticks fewer frames a second).</summary>
     public static bool TickUntil(Func<bool> done, double seconds = 20)
     {
         Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.Elapsed.TotalSeconds < seconds)
+        for (int frames = 0; !done() && (sw.Elapsed.TotalSeconds < seconds || frames < seconds / EngineLoop.FrameStep); frames++)
         {
             EngineLoop.Tick();
             System.Threading.Thread.Sleep(5);

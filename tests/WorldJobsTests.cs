@@ -60,7 +60,9 @@ public class WorldJobsTests
             GlobalData.TimeoutBeat = 1;
             net.BeatDuration = 0;
             int mark = Mark();
-            GameFixture.TickUntil(() => failed, 3.6);
+            // 3.6 s of real time, the beat's clock, however few frames a busy machine ticks in them.
+            System.Diagnostics.Stopwatch beats = System.Diagnostics.Stopwatch.StartNew();
+            GameFixture.TickUntil(() => failed || beats.Elapsed.TotalSeconds >= 3.6, 3.6);
             Assert.InRange(Sent(mark, 4).Count, 3, 4);
             Assert.False(failed);
             Assert.Equal(1, net.BeatDuration);
