@@ -92,13 +92,14 @@ public class GameFixture : IDisposable
 
     /// <summary>
     /// Ticks frames, with real time passing for sockets and web requests, until done or the time is up:
-    /// a frame every ~5 ms, or, paced, at the game's own pace (a frame each EngineLoop.FrameStep of real
+    /// the seconds in real time and in the game's frames (a busy machine ticks fewer frames a second).
+    /// A frame every ~5 ms, or, paced, at the game's own pace (a frame each EngineLoop.FrameStep of real
     /// time, as EngineLoop.Run paces them), for a job whose frame timers race the server's answers.
     /// </summary>
     public static bool TickUntil(Func<bool> done, double seconds = 20, bool paced = false)
     {
         Stopwatch sw = Stopwatch.StartNew();
-        for (int frames = 1; !done() && sw.Elapsed.TotalSeconds < seconds; frames++)
+        for (int frames = 1; !done() && (sw.Elapsed.TotalSeconds < seconds || frames <= seconds / EngineLoop.FrameStep); frames++)
         {
             EngineLoop.Tick();
             System.Threading.Thread.Sleep(paced ? Math.Max(0, (int)((frames * EngineLoop.FrameStep - sw.Elapsed.TotalSeconds) * 1000)) : 5);
