@@ -112,6 +112,7 @@ public class EngineJobsTests
     {
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         Animator animator = role.AnimatorComponent.mAnimator;
+        bool fight = GameSceneManager.Instance.IsFightScene;
         GUIManager.Instance.CreateView("JoyStickPanel");
         try
         {
@@ -125,6 +126,26 @@ public class EngineJobsTests
                 lock (game.StandIns.Game.Received)
                     return game.StandIns.Game.ReceivedArgs.Skip(mark).Where(m => m.Key == BrilaNo.GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == 200).Select(m => m.Value).Skip(n).FirstOrDefault();
             };
+            Vector3 was = role.Position;
+            Quaternion facing = role.Rotation;
+            // The guide scene made a fight scene as the game does (its music started): the stick runs the role in
+            // FightRun, which goes back to idle when let go, where the button plays the first swing; twice over.
+            GameSceneManager.Instance.PlaySceneBgMusic();
+            Assert.True(GameSceneManager.Instance.IsFightScene);
+            for (int round = 0; round < 2; round++)
+            {
+                ETCJoystick run = Drag(80f, 0f);
+                Assert.True(GameFixture.TickUntil(() => role.AnimatorComponent.isFightRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_RUN), 5));
+                run.OnPointerUp(new PointerEventData(EventSystem.current));
+                Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
+                lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
+                attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
+                attack.OnPointerUp(new PointerEventData(EventSystem.current));
+                Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName(ActionDefine.attack1) && sent(0) != null, 2));
+                Assert.Equal(1011L, sent(0).GetInt64(1));
+                Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
+            }
+            lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
             string[] swings = { ActionDefine.attack1, ActionDefine.attack2, ActionDefine.attack3 };
             for (int i = 0; i < swings.Length; i++)
             {
@@ -142,8 +163,6 @@ public class EngineJobsTests
             Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
             // With the stick held, the roll button (the server's charges: 3 of 3) casts the role's roll, whose Roll
             // plays about a second and moves the role 3 ahead (its clip's move, after the run's last steps).
-            Vector3 was = role.Position;
-            Quaternion facing = role.Rotation;
             ETCJoystick stick = Drag(80f, 0f);
             Assert.True(GameFixture.TickUntil(() => RoleControlManager.Instance.mIsPress, 1));
             ETCButton roll = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Skill6/mask6/imgSkill6").GetComponent<ETCButton>();
@@ -159,7 +178,11 @@ public class EngineJobsTests
             Assert.InRange(Vector3.Dot(role.Position - from, role.Transform.forward), 3f, 4f);
             Release(stick, was, facing);
         }
-        finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }
+        finally
+        {
+            typeof(GameSceneManager).GetProperty("IsFightScene").SetValue(GameSceneManager.Instance, fight);
+            GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1);
+        }
     }
 
     // J36: a name plate follows its unit across the screen.
