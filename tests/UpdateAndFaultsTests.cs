@@ -236,6 +236,33 @@ public class InGameFaultsTests
             fixture.StandIns.Game.Push(Moving(new ObjID(2, 1), ClientConstDefine.MOTION_MODE.MMODE_LOCATE, 0f, start, start));
             GameFixture.TickUntil(() => npc.Position.x == start.x, 5);
         }
+        // Another player standing idle walks each of 24 server moves to its end, each handled (the game's
+        // socket pump, called here) just before a frame ending in another digit. In a tenth frame VertifyMove
+        // stops a unit unmoved over ten frames that runs; the player runs only from its Animator's update.
+        ObjID other = new ObjID(9, 2);
+        fixture.StandIns.Game.Push(AddObject(other, new Vector3(8f, 0f, 6f), "Type", 2, "ConfigID", 10001L,
+            "Resource", fixture.StandIns.Game.PlayerResource, "Name", "Other", "Level", 10, "Sex", 1, "Job", 1,
+            "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 92L, "Account", "other2"));
+        try
+        {
+            Assert.True(GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) != null, 5));
+            IUnitObject player = UnitObjectManager.Instance.FindUnitObject(other);
+            for (int i = 0; i < 24; i++)
+            {
+                GameFixture.Tick(12);
+                while ((Time.frameCount + 1) % 10 != i % 10) GameFixture.Tick(1);
+                Vector3 from = player.Position, to = from + new Vector3(i % 2 == 0 ? 1f : -1f, 0f, 0f);
+                fixture.StandIns.Game.Push(Moving(other, ClientConstDefine.MOTION_MODE.MMODE_MOTION, 5f, from, to));
+                for (int t = 0; t < 1000 && !player.IsMoving; t++) { ((GameSock)NetManager.Instance.GameSock).Process(); System.Threading.Thread.Sleep(1); }
+                // A player's move ends within 0.3 of its end, where VertifyMove stops it.
+                Assert.True(player.IsMoving && GameFixture.TickUntil(() => Mathf.Abs(player.Position.x - to.x) < 0.3f && !player.IsMoving, 2), "move " + i);
+            }
+        }
+        finally
+        {
+            fixture.StandIns.Game.Push(GameServerStandIn.ObjectRemove(other));
+            GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) == null, 5);
+        }
         // The joystick panel's jump button shows its click effect and the role jumps at the speeds the
         // server gave it: up to 10^2 / (2 * 20) = 2.5 and back to the ground,
         // through the controller's jump states (standing, the in-place start), and lands back in idle; its

@@ -8,10 +8,10 @@
 // parameters cleared) when it is enabled again or its controller is set; an active Animator's current
 // states get OnStateUpdate at each frame's end but the one they were entered in; a state played calls
 // OnStateExit of the state left and OnStateEnter of the state entered (a behaviour's exception is
-// logged and the rest go on), and a state with an exit state goes on to it once played
-// through, one with a bool's (or an int's value's) state to that state while the bool is set (the int
-// has that value). A state's clip events call their method by name on the Animator's object as its
-// normalized time passes theirs. Curves and gradients evaluate for real.
+// logged and the rest go on), and at the Animator's update (not when a state is read) a state with an
+// exit state goes on to it once played through, one with a bool's (or an int's value's) state to that
+// state while the bool is set (the int has that value). A state's clip events call their method by name
+// on the Animator's object as its normalized time passes theirs. Curves and gradients evaluate for real.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Animations;
@@ -188,9 +188,10 @@ namespace UnityEngine
         }
 
         // The clock moves each layer's state on by the time passed since it was last looked at, calling the
-        // clip events passed (each loop); a state goes on to the state of a bool of its that is set (an int
-        // at its value), and one played through to its exit state.
-        void Advance(LayerState s, int layer)
+        // clip events passed (each loop); at the Animator's update (not when its state is read) a state goes
+        // on to the state of a bool of its that is set (an int at its value), and one played through to its
+        // exit state.
+        void Advance(LayerState s, int layer, bool update)
         {
             float now = Time.time;
             if (isActiveAndEnabled) s.time += (now - s.lastClock) * speed;
@@ -204,6 +205,7 @@ namespace UnityEngine
                 if (at >= s.fired && at < s.time) gameObject.SendMessage(e.method, e.arg, SendMessageOptions.RequireReceiver);
             }
             s.fired = s.time;
+            if (!update) return;
             foreach (var t in state.on)
                 if (Holds(t.Key)) { Enter(StringToHash(t.Value), layer, 0f, Time.time); return; }
             if (s.time >= StateLength && state.exit != null) Enter(StringToHash(state.exit), layer, 0f, Time.time);
@@ -251,7 +253,7 @@ namespace UnityEngine
             foreach (var l in new List<KeyValuePair<int, LayerState>>(layers))
             {
                 if (!isActiveAndEnabled) return;
-                AnimatorStateInfo info = Info(l.Key);
+                AnimatorStateInfo info = Info(l.Key, true);
                 if (l.Value.entered != Time.frameCount) Tell(l.Value.hash, b => b.OnStateUpdate(this, info, l.Key));
             }
         }
@@ -330,10 +332,10 @@ namespace UnityEngine
             return Info(layerIndex);
         }
 
-        AnimatorStateInfo Info(int layerIndex)
+        AnimatorStateInfo Info(int layerIndex, bool update = false)
         {
             LayerState s = Layer(layerIndex);
-            Advance(s, layerIndex);
+            Advance(s, layerIndex, update);
             AnimatorStateInfo info = new AnimatorStateInfo();
             info.stateName = s.name;
             info.hash = s.hash;
@@ -353,7 +355,7 @@ namespace UnityEngine
             foreach (var l in new List<KeyValuePair<int, LayerState>>(layers))
             {
                 l.Value.time += deltaTime * speed;
-                Advance(l.Value, l.Key);
+                Advance(l.Value, l.Key, true);
             }
         }
 
