@@ -239,7 +239,9 @@ public class InGameFaultsTests
         // Another player standing idle walks each of 24 server moves to its end, each handled (the game's
         // socket pump, called here) just before a frame ending in another digit. In a tenth frame VertifyMove
         // stops a unit unmoved over ten frames that runs; the player runs only from its Animator's update.
+        // The last 12 in the guide scene made a fight scene (its music started), where it runs in FightRun.
         ObjID other = new ObjID(9, 2);
+        bool fight = GameSceneManager.Instance.IsFightScene;
         fixture.StandIns.Game.Push(AddObject(other, new Vector3(8f, 0f, 6f), "Type", 2, "ConfigID", 10001L,
             "Resource", fixture.StandIns.Game.PlayerResource, "Name", "Other", "Level", 10, "Sex", 1, "Job", 1,
             "MoveSpeed", 5f, "HpRatio", 1f, "RGuid", 92L, "Account", "other2"));
@@ -251,6 +253,7 @@ public class InGameFaultsTests
             {
                 GameFixture.Tick(12);
                 while ((Time.frameCount + 1) % 10 != i % 10) GameFixture.Tick(1);
+                if (i == 12) GameSceneManager.Instance.PlaySceneBgMusic();
                 Vector3 from = player.Position, to = from + new Vector3(i % 2 == 0 ? 1f : -1f, 0f, 0f);
                 fixture.StandIns.Game.Push(Moving(other, ClientConstDefine.MOTION_MODE.MMODE_MOTION, 5f, from, to));
                 for (int t = 0; t < 1000 && !player.IsMoving; t++) { ((GameSock)NetManager.Instance.GameSock).Process(); System.Threading.Thread.Sleep(1); }
@@ -260,6 +263,7 @@ public class InGameFaultsTests
         }
         finally
         {
+            typeof(GameSceneManager).GetProperty("IsFightScene").SetValue(GameSceneManager.Instance, fight);
             fixture.StandIns.Game.Push(GameServerStandIn.ObjectRemove(other));
             GameFixture.TickUntil(() => UnitObjectManager.Instance.FindUnitObject(other) == null, 5);
         }
