@@ -37,6 +37,13 @@ public class EngineJobsTests
         role.Rotation = rotation;
     }
 
+    // A button pressed and let go on it.
+    static void Press(ETCButton button)
+    {
+        button.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = button.gameObject } });
+        button.OnPointerUp(new PointerEventData(EventSystem.current));
+    }
+
     // J24/J25: the game scene's SceneLoaded switches gravity on, which sets the role on the ground the
     // physics queries find under it.
     [Fact]
@@ -139,8 +146,7 @@ public class EngineJobsTests
                 run.OnPointerUp(new PointerEventData(EventSystem.current));
                 Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
                 lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
-                attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
-                attack.OnPointerUp(new PointerEventData(EventSystem.current));
+                Press(attack);
                 Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName(ActionDefine.attack1) && sent(0) != null, 2));
                 Assert.Equal(1011L, sent(0).GetInt64(1));
                 Assert.True(GameFixture.TickUntil(() => role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
@@ -149,8 +155,7 @@ public class EngineJobsTests
             string[] swings = { ActionDefine.attack1, ActionDefine.attack2, ActionDefine.attack3 };
             for (int i = 0; i < swings.Length; i++)
             {
-                attack.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = attack.gameObject } });
-                attack.OnPointerUp(new PointerEventData(EventSystem.current));
+                Press(attack);
                 Assert.True(GameFixture.TickUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsName(swings[i]) && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.2f, 2), "not at " + swings[i]);
                 Assert.True(role.AnimatorComponent.isAttack);
                 System.Threading.Thread.Sleep(100);
@@ -167,8 +172,7 @@ public class EngineJobsTests
             Assert.True(GameFixture.TickUntil(() => RoleControlManager.Instance.mIsPress, 1));
             ETCButton roll = GUIManager.Instance.GetView("JoyStickPanel").transform.Find("RB/RB/Skill6/mask6/imgSkill6").GetComponent<ETCButton>();
             lock (game.StandIns.Game.Received) mark = game.StandIns.Game.ReceivedArgs.Count;
-            roll.OnPointerDown(new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = roll.gameObject } });
-            roll.OnPointerUp(new PointerEventData(EventSystem.current));
+            Press(roll);
             Assert.True(GameFixture.TickUntil(() => sent(0) != null && role.AnimatorComponent.isRoll, 1));
             Assert.Equal(1003L, sent(0).GetInt64(1));
             Vector3 from = role.Position;
