@@ -224,7 +224,7 @@ public class ArrowAIMIKComponent : MonoBehaviour
             bool forint = Absy >= 0f;
 
             float angle = GetAIMIKDegree();
-            if (angle > 35f)
+            if (Mathf.Abs(angle) > 35f)
             {
                 if (forint)
                 {
