@@ -132,7 +132,7 @@ public class AutoFightComponent : MonoBehaviour
             {
                 CameraManager.Instance.CameraAct = CameraAction.CameraAction_Attack;
             }
-            else
+            else if (CameraManager.Instance != null)
             {
                 CameraManager.Instance.CameraAct = CameraAction.CameraAction_None;
             }
