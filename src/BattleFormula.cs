@@ -233,9 +233,8 @@ public class BattleFormula
             // 100 = 0.15 to the total ratio.
             totalProDamageRatio += ((proAtkAdd - proDefAdd) * ration)/100.0f;
         }
-        // The returned int is the 16-bit half-precision encoding produced by Mathf.FloatToHalf,
-        // not the damage rounded to a whole number.
-        result = UnityEngine.Mathf.FloatToHalf(tempHurt * (1.0f + totalProDamageRatio));
+        // The returned int is the damage rounded to a whole number.
+        result = UnityEngine.Mathf.RoundToInt(tempHurt * (1.0f + totalProDamageRatio));
         return result;
     }
 }

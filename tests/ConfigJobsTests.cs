@@ -137,9 +137,9 @@ public class ConfigGameTests
         {
             int hurt = BattleFormula.GetHurt(role, monster, 1000f, new[] { SkillHurtType.SkillHurtType_1 });
             // Level 10 with the server's DefAdd 10: 1000 * (1 - 460 / (460 + 50 * 10 + 50))
-            // * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000) * (1 + (40 - 10) / 100) = 849.5,
-            // returned as a half float.
-            Assert.Equal(849.5f, Mathf.HalfToFloat((ushort)hurt));
+            // * DamageAddRatio2 1 * (1 + 0.01 * 100 * 200 / 1000) * (1 + (40 - 10) / 100) = 849.505,
+            // rounded to a whole number.
+            Assert.Equal(850, hurt);
         }
         finally
         {
