@@ -35,11 +35,16 @@ public class BeHurtSoundCheck : MonoBehaviour
 
     private void Update()
     {
-        // An entry leaves the registry only after its AudioSource is set and has stopped. With a
-        // null AudioSource, the entry stays counted.
+        // An entry leaves the registry once its AudioSource is set and has stopped, or when it is
+        // destroyed. With a null AudioSource, a live entry stays counted.
         if (AudioSource != null && !AudioSource.isPlaying)
         {
             Remove(this);
         }
+    }
+
+    private void OnDestroy()
+    {
+        Remove(this);
     }
 }
