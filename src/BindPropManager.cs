@@ -181,11 +181,12 @@ public class BindPropManager
             if (CallBackDictionary.TryGetValue(prop, out lCallback))
             {
                 BindCallBackDelelage callback;
-                // The count is read once before the loop, so a callback bound during dispatch is
+                // The list is copied once before the loop, so a callback bound during dispatch is
                 // not called until the next change.
-                for (int i = 0, count = lCallback.Count; i < count; i++)
+                BindCallBackDelelage[] snapshot = lCallback.ToArray();
+                for (int i = 0, count = snapshot.Length; i < count; i++)
                 {
-                    callback = lCallback[i];
+                    callback = snapshot[i];
                     // Skips null entries in the list.
                     if (callback != null)
                     {
