@@ -441,6 +441,11 @@ public class BoxRain : MonoBehaviour
 
 	void OnDestroy()
 	{
+		if (s_instance != this)
+		{
+			return;
+		}
+
 		if(puddleDeamonGo)
 		{
 			Destroy(puddleDeamonGo);

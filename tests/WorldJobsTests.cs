@@ -233,6 +233,10 @@ public class WorldJobsTests
             Assert.Equal(0f, dayNight.blend);
 
             int rain = (int)WEATHER_TYPE.WEATHER_TYPE_RAIN, snow = (int)WEATHER_TYPE.WEATHER_TYPE_SNOW;
+            // A second rain box removes itself at once; the scene's stays the one the weather turns on.
+            BoxRain box = BoxRain.Instance;
+            UnityEngine.Object.Destroy(new GameObject("BoxRain2", typeof(BoxRain)));
+            Assert.Same(box, BoxRain.Instance);
             Push(Custom(366, 0, rain, 0, 0, rain, 0), () => BoxRain.Instance.Enabled);
             Assert.Equal(WEATHER_TYPE.WEATHER_TYPE_RAIN, WeatherManager.Instance.WeatherType);
             Push(Custom(366, 0, snow, 0, 0, snow, 0), () => WeatherManager.Instance.WeatherType == WEATHER_TYPE.WEATHER_TYPE_SNOW);
