@@ -291,8 +291,8 @@ namespace BrilaNo
             sw.WriteInt8(GlobalClineMsgId.CLIENT_LOGIN);
             sw.WriteInt32(0); 
             sw.WriteString(account);
+            sw.WriteString(password);
             sw.WriteString(login_str);
-            sw.WriteString(string.Empty);
             sw.WriteInt32(login_type);
             sw.WriteString(device_uid);   
             sw.WriteString(string.Empty);   
@@ -803,8 +803,8 @@ namespace BrilaNo
         /// <summary>
         /// Writes one boxed value as a type tag plus payload and returns how many wire arguments it
         /// produced. A VarList is flattened element by element, with unsupported element types
-        /// skipped silently, so the returned count can exceed what was written. bool and byte[]
-        /// fall through every branch and write nothing, yet still count as 1.
+        /// skipped silently and left out of the count. bool and byte[] fall through every branch,
+        /// write nothing and count as 0.
         /// </summary>
         private int AddMsgVarList(ref StreamByteWriter storeAr, ref System.Object o)
         {
@@ -882,9 +882,14 @@ namespace BrilaNo
                                 storeAr.WriteObject(((VarList)o).GetObject(i));
                                 break;
                             default:
+                                --num;
                                 break;
                         }
                     }
+                }
+                else
+                {
+                    num = 0;
                 }
             }
             catch (Exception ex)
