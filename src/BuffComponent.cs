@@ -318,12 +318,12 @@ public class BuffComponent : IRecord
                     continue;
                 }
                 IBuff newBuff = IBuff.CreateBuff(unitId, buffId, UnitObject);
-                // A buff that cannot be created aborts the whole pass, so later rows are not
-                // loaded; OnUpdate still marks loading as done.
+                // A buff that cannot be created is logged and skipped; later rows are still
+                // loaded.
                 if (newBuff == null)
                 {
                     LogManager.Instance.LogError(new object[]{"buff null:", buffId});
-                    return;
+                    continue;
                 }
                 newBuff.ContinueTime = time / 1000f;
                 newBuff.ExcuteTime = newBuff.ContinueTime;
@@ -765,10 +765,9 @@ public class BuffComponent : IRecord
                     {
                         if (!String.IsNullOrEmpty(effList[i]))
                         {
-                            // Passes the whole effect text rather than the split entry, and does
-                            // so once per non-empty entry; it always shows at the local role's
-                            // head point.
-                            HUDManager.Instance.ShowHUDEffect(true,UnitObjectManager.Instance.mRoleObject.HeadPoint,buffInfo.mEffectText);
+                            // Shows each non-empty split entry; it always shows at the local
+                            // role's head point.
+                            HUDManager.Instance.ShowHUDEffect(true,UnitObjectManager.Instance.mRoleObject.HeadPoint,effList[i]);
                         }
                     }
                 }

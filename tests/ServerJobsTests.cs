@@ -92,6 +92,31 @@ public class ServerJobsTests
         }
     }
 
+    // J29: when the role's buffs load again from buff_rec (AddBuffBase, as on the role's set-up), a row
+    // whose buff id the table lacks is skipped and the row of buff 1001 after it still becomes a buff.
+    [Fact]
+    public void ABuffRowAfterOneThatCannotBeCreatedStillLoads()
+    {
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        int rows = role.DataObject.GetRecordRows("buff_rec");
+        long end = TimeSyncManager.Instance.ServerNowTicks() + 60000;
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", GameFixture.Row(99999, 78, 0, 0, end, 0, 1, 0f)));
+        fixture.StandIns.Game.Push(GameServerStandIn.RecordAddRow(GameServerStandIn.PlayerId, "buff_rec", GameFixture.Row(1001, 79, 0, 0, end, 0, 1, 0f)));
+        try
+        {
+            Until(() => role.BuffComponent.GetBuff(79L) != null);
+            role.BuffComponent.Clear();
+            role.AddBuffBase();
+            Until(() => role.BuffComponent.GetBuff(79L) != null);
+        }
+        finally
+        {
+            fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "buff_rec", rows));
+            fixture.StandIns.Game.Push(GameServerStandIn.RecordRemoveRow(GameServerStandIn.PlayerId, "buff_rec", rows));
+            Until(() => role.DataObject.GetRecordRows("buff_rec") == rows);
+        }
+    }
+
     // J40: a QuestRecord row becomes a quest with its state, step, scene and place.
     [Fact]
     public void AQuestRowBecomesAQuest()
