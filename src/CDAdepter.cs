@@ -99,7 +99,10 @@ public class CDAdepter
         // Starts hidden; UpdateCD shows it on the first frame that still has time left. An index
         // outside every listed range leaves mImageObj as set before, or null, and that null makes
         // UpdateCD skip every frame.
-        mImageObj.gameObject.SetActive(false);
+        if (mImageObj != null)
+        {
+            mImageObj.gameObject.SetActive(false);
+        }
     }
 
     /// <summary>
@@ -147,9 +150,10 @@ public class CDAdepter
 
         if (mJoy != null && !mJoy.mSkillIds.ContainsValue(mSkillId)) {
             // These two ids are kept in cooldown even when the joystick no longer maps them; any
-            // other id leaves the pool, yet UpdateCD still runs once this frame.
+            // other id leaves the pool and skips UpdateCD.
             if (mSkillId != 9999998L && mSkillId != 9999999L) {
                 Recovery();
+                return;
             }
         }
         UpdateCD();
