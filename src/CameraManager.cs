@@ -1169,6 +1169,7 @@ public class CameraManager : MonoBehaviour
         SkillCameraAnimation config = SkillData.GetCameraAnimation(idx);
         if (config == null)
         {
+            ClearCameraAnimation();
             LogManager.Instance.LogError(unit.ModelId + " OnCameraAnimationStartEvent error:" + param);
             return;
         }
@@ -1227,6 +1228,7 @@ public class CameraManager : MonoBehaviour
         if (config == null)
         {
             ClearCameraAnimation();
+            HUDManager.Instance.SetHUDState(true);
             LogManager.Instance.LogError("SkillCameraAnimation null:" + idx);
             return;
         }
@@ -1355,7 +1357,7 @@ public class CameraManager : MonoBehaviour
         {
             mCameraAnimationGo.transform.position = new Vector3(x, gHeight, z);
         }
-        if (config.mFollowParent)
+        if (config.mFollowParent && !sceneCamera)
         {
             mCameraAnimationGo.transform.rotation = unit.Rotation;
         }
@@ -2168,8 +2170,8 @@ public class CameraManager : MonoBehaviour
                     {
                         cameraVertRot = 330f;
                     }
-                    mDesertRotate = Quaternion.Euler(cameraVertRot, horizotalRot, 0);
                 }
+                mDesertRotate = Quaternion.Euler(cameraVertRot, horizotalRot, 0);
                 break;
         }
     }
@@ -2825,7 +2827,7 @@ public class CameraManager : MonoBehaviour
             {
                 continue;
             }
-            if (unitObject.ModelObject.transform.gameObject.layer != LayerMask.NameToLayer(oldLayerName))
+            if (unitObject.ModelObject == null || unitObject.ModelObject.transform.gameObject.layer != LayerMask.NameToLayer(oldLayerName))
             {
                 continue;
             }

@@ -107,6 +107,7 @@ public class PanelsAndResourcesTests
         Assert.Same(cam, Camera.main);
         Vector3 pos = cam.transform.position;
         Quaternion rot = cam.transform.rotation;
+        int viewAngle = PlayerPrefsManager.Instance.ViewAngle;
         try
         {
             // The shake sits on the scene camera; its shakes run out and it ends.
@@ -123,8 +124,14 @@ public class PanelsAndResourcesTests
             Assert.Equal("1", cam.transform.parent.name);
             Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
             Assert.Null(cam.transform.parent);
+
+            // The scene's camera animation 1 (its row follows the parent) has no unit; it plays and ends too.
+            CameraManager.Instance.StartSceneCameraAnimation("1,30");
+            Assert.True(GameFixture.TickUntil(() => cam.transform.parent != null, 5));
+            Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
+            Assert.Null(cam.transform.parent);
         }
-        finally { cam.transform.SetParent(null); cam.transform.SetPositionAndRotation(pos, rot); }
+        finally { cam.transform.SetParent(null); cam.transform.SetPositionAndRotation(pos, rot); PlayerPrefsManager.Instance.ViewAngle = viewAngle; }
     }
 
     [Fact]
