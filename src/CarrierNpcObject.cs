@@ -32,6 +32,7 @@ public class CarrierNpcObject : NpcObject
         {
             // The smoke effect goes back to the pool before the base teardown.
             PoolManager.Instance.AddPool(mInEffectObj.gameObject, false);
+            mInEffectObj = null;
         }
         base.DestroyObject();
     }
