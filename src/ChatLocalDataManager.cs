@@ -149,10 +149,13 @@ using System.Text;
 				if (File.Exists (path)) {
 						// The read flag is set only when a file exists; without one, each call
 						// checks the disk again.
-						readFlagDic [playerName] = true;
 						StreamReader readFile = File.OpenText(path);
-						playerChatData [playerName] = JsonToObject (readFile.ReadToEnd ());
-						readFile.Close ();
+						try {
+								playerChatData [playerName] = JsonToObject (readFile.ReadToEnd ());
+						} finally {
+								readFile.Close ();
+						}
+						readFlagDic [playerName] = true;
 				}
 				if (playerChatData.ContainsKey(playerName))
 				{
