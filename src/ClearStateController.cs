@@ -16,7 +16,7 @@ public class ClearStateController : StateMachineBehaviour
             }
         }
 
-        if (UnitObject != null && UnitObject.FSMComponent != null)
+        if (UnitObject != null && UnitObject.FSMComponent != null && UnitObject.SkillComponent != null)
         {
             UnitObject.SkillComponent.ArrowAttackCommand = false; // 技能中关闭攻击指令,使进入idle时返回
         }
