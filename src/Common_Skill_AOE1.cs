@@ -113,7 +113,11 @@ public class Common_Skill_AOE1 : ISkillStep
                 {
                     if (mUnBandEffect != null)
                     {
-                        mUnBandEffect.GetComponent<ISkillEffect>().BandTransform = null;
+                        ISkillEffect ef = mUnBandEffect.GetComponent<ISkillEffect>();
+                        if (ef != null)
+                        {
+                            ef.BandTransform = null;
+                        }
                         mUnBand = true;
                     }
                 }
