@@ -127,22 +127,23 @@ public class Common_Skill_Dash_Step_2 : ISkillStep
         if (Sender.AnimatorComponent == null)
             return;
 
-        // On a state change the strike animation is forced, but this path hands off to
-        // Mingren_SAvatar_Step_3 instead of Common_Skill_Dash_Step_3.
+        // On a state change the strike animation is forced, and this path hands off to
+        // Common_Skill_Dash_Step_3.
         Sender.AnimatorComponent.ForcePlayAction(ActionDefine.skill2_3, true, false, 0);
 
         if (!mNextPlayed)
         {
-            Mingren_SAvatar_Step_3 skillStep = null;
-            System.Type type = typeof(Mingren_SAvatar_Step_3);
+            Common_Skill_Dash_Step_3 skillStep = null;
+            System.Type type = typeof(Common_Skill_Dash_Step_3);
             if (EffectManager.Instance.HasSkillStep(type))
             {
-                skillStep = EffectManager.Instance.GetSkillStep(type) as Mingren_SAvatar_Step_3;
+                skillStep = EffectManager.Instance.GetSkillStep(type) as Common_Skill_Dash_Step_3;
             }
             else
             {
-                skillStep = new Mingren_SAvatar_Step_3();
+                skillStep = new Common_Skill_Dash_Step_3();
             }
+            skillStep.SkillIndex = SkillIndex;
             skillStep.OnInit(Sender, mSkillId, mStep + 1);
             EffectManager.Instance.AddSkillStep(skillStep);
 
