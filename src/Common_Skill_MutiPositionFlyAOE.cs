@@ -196,6 +196,10 @@ public class Common_Skill_MutiPositionFlyAOE : Common_Skill_AOE1
 
     void LoadEffectComplete(GameObject go)
     {
+        if (mEffects == null)
+        {
+            return;
+        }
         mEffects.Add(go);
     }
 
