@@ -22,6 +22,8 @@ public class Common_Skill_Remote1 : ISkillStep
     //发射点Transform
     private Transform mTrans;
 
+    private bool mSkillReported;
+
     public Common_Skill_Remote1()
     {
     }
@@ -43,12 +45,13 @@ public class Common_Skill_Remote1 : ISkillStep
     {
         base.OnUpdate();
 
-        // The skill-use report carries no target or position and is sent on every update while the
-        // effect exists.
-        if (null != mEffect)
+        // The skill-use report carries no target or position and is sent once, on the first update
+        // after the effect exists.
+        if (null != mEffect && !mSkillReported)
         {
             if (Sender is RoleObject)
             {
+                mSkillReported = true;
                 ClientBattleManager.Instance.SendSpecialSkill2Server(mSkillId, ObjID.zero, Vector3.zero, SkillIndex);
             }
         }
@@ -103,5 +106,6 @@ public class Common_Skill_Remote1 : ISkillStep
         mFlySpeed = 0;
         mIndex = 0;
         mTrans = null;
+        mSkillReported = false;
     }
 }
