@@ -27,6 +27,8 @@ public class Common_Skill_Remote2 : ISkillStep
     //发射点Transform
     private Transform mTrans;
 
+    private bool mReported;
+
     public Common_Skill_Remote2()
     {
     }
@@ -46,10 +48,11 @@ public class Common_Skill_Remote2 : ISkillStep
     {
         base.OnUpdate();
 
-        if (null != mEffect)
+        if (null != mEffect && !mReported)
         {
-            // The report is sent on every update while the effect exists, with no target or
+            // The report is sent once, on the first update after the effect exists, with no target or
             // position.
+            mReported = true;
             if (Sender is RoleObject)
             {
                 ClientBattleManager.Instance.SendSpecialSkill2Server(mSkillId, ObjID.zero, Vector3.zero, SkillIndex);
@@ -113,5 +116,6 @@ public class Common_Skill_Remote2 : ISkillStep
         mFlySpeed = 0;
         mForwardTarget = null;
         mTrans = null;
+        mReported = false;
     }
 }
