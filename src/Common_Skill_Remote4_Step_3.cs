@@ -79,13 +79,15 @@ public class Common_Skill_Remote4_Step_3 : ISkillStep
     }
 
     /// <summary>
-    /// mSendTime, mRangeIndex and mPos are not reset here. A reused instance appends to the old
-    /// list and continues from the old index.
+    /// mSendTime and mRangeIndex are reset here; mPos is not. A reused instance starts with an
+    /// empty list and index zero.
     /// </summary>
     public override void OnDestroy()
     {
         base.OnDestroy();
         this.mCompleteTime = 0f;
+        this.mSendTime.Clear();
+        this.mRangeIndex = 0;
         this.mTarget = SysUtils.ObjID.zero;
     }
 }
