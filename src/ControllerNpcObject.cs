@@ -31,6 +31,11 @@ public class ControllerNpcObject : NpcObject
     {
         BindPropManager.UnBindProp(this, SysUtils.ObjProperty.ControlNumNow.ToString(), OnControllerNumChanged, false);
         BindPropManager.UnBindProp(this, SysUtils.ObjProperty.ControllerState.ToString(), OnControllerState, false);
+        if (showFlag)
+        {
+            showFlag = false;
+            GUIManager.Instance.DestroyView("OperatorPanel");
+        }
         base.DestroyObject();
     }
 
@@ -91,6 +96,10 @@ public class ControllerNpcObject : NpcObject
     /// </summary>
     void CheckTrigger()
     {
+        if (UnitObjectManager.Instance.mRoleObject == null)
+        {
+            return;
+        }
         float dis = UnityEngine.Vector3.Distance(UnitObjectManager.Instance.mRoleObject.Transform.position, this.Transform.position);
         // Leaving state 0 while the player is in range also closes the panel through the else
         // branch.
