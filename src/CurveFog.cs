@@ -239,9 +239,13 @@ public class CurveFog : MonoBehaviour
             hCB = new ComputeBuffer(hResolution + 1, sizeof(float));
             SampleAndFillCurve(hCurve, hCB, hResolution);
 
+            gndcCBdata = null;
+            nightGndcCBdata = null;
+            blendGndcCBData = null;
             gndcCB = new ComputeBuffer(gndcResolution + 1, sizeof(float) * 3);
             FillGndcData(gradient, gndcCBdata);
             gndcCB.SetData(gndcCBdata);
+            dayNightBlendCache = -1f;
         }
     }
 
@@ -435,7 +439,7 @@ public class CurveFog : MonoBehaviour
     private void OnDestroy()
     {
         ReleaseAll();
-        s_instance = null;
+        if (s_instance == this) s_instance = null;
     }
     #endregion
 
