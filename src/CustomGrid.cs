@@ -76,6 +76,7 @@ public class CustomGrid : MonoBehaviour
         if (!mUsedGrids.ContainsKey(wrapIndex))
         {
             LogManager.Instance.LogError("CustomGrid function UpdataGridItem Error!");
+            return;
         }
 
         // The item is parked in the free set and then taken straight back by GetGridItem, so the
