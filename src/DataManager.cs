@@ -75,7 +75,10 @@ public class DataManager : MonoBehaviour
     public void LoadExtendConfig()
     {
 	    if (mExtendConfigDatas == null || mExtendConfigDatas.Count < 1)
+	    {
+		    mLoadExtendComplete = true;
 		    return;
+	    }
 	    float onceProcess = mLoadingConfigProcessTotal / (float)(mExtendConfigDatas.Count);
         foreach (IConfigData data in mExtendConfigDatas)
         {
