@@ -192,11 +192,12 @@ public class DayNight : MonoBehaviour
 	void OnDisable()
 	{
 		// Restores the day fog and shader state whenever this component stops.
-		_Reset();
+		if (s_instance == this) _Reset();
 	}
 
 	void OnDestroy()
 	{
+		if (s_instance != this) return;
 		_Reset();
 		s_instance = null;
 	}
