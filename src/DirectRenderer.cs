@@ -197,10 +197,11 @@ public class DirectRenderer : MonoBehaviour
         {
             pos_temp.y = -mRootSize.y / 2 + mSelfTransform.sizeDelta.y;
         }
-        // For a target behind the camera, screen projection is mirrored, so the marker is pinned
-        // to the bottom edge.
+        // For a target behind the camera, screen projection is mirrored, so x is flipped back and
+        // the marker is pinned to the bottom edge.
         if (pos.z < 0)
         {
+            pos_temp.x = -pos_temp.x;
             pos_temp.y = -mRootSize.y / 2 + mSelfTransform.sizeDelta.y;
         }
         mSelfTransform.anchoredPosition = pos_temp;
