@@ -10,6 +10,10 @@ public class DistSort : System.Collections.Generic.IComparer<DirectRenderer>
 		// them.
 		if (x.InCamera())
 		{
+			if (y.InCamera() && x.IsBehindCollision() == y.IsBehindCollision())
+			{
+				return distX.CompareTo(distY);
+			}
 			if (x.IsBehindCollision())
 			{
 				return -1;
