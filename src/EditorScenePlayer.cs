@@ -56,7 +56,7 @@ public class EditorScenePlayer : MonoBehaviour
 	}
 
 	// 朝向
-	if (mDir.x != mDir.y)
+	if (!Mathf.Approximately(mDir.x, 0) || !Mathf.Approximately(mDir.y, 0))
 	{
 	    mRoleObject.RotationXZ(mDir.x, mDir.y);
 	}
