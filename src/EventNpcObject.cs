@@ -250,6 +250,7 @@ public class EventNpcObject : NpcObject, IRecord
             {
                 continue;
             }
+            return mSitPosList[i];
         }
         return null;
     }
@@ -511,11 +512,10 @@ public class EventNpcObject : NpcObject, IRecord
                 continue;
             }
 
-            // Returns rather than continues, so units after the first one not waiting to sit are
-            // left unhandled in this pass.
+            // Units not waiting to sit are skipped; later units are still handled in this pass.
             if(unit.WaitSitDown == false)
             {
-                return;
+                continue;
             }
 
             string timeKey = unit.Ident.ToString();
