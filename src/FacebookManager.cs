@@ -181,6 +181,11 @@ public class FacebookManager : MonoBehaviour
             // completed.
             assignedLink = AppLink;
         }
+        if (string.IsNullOrEmpty(assignedLink))
+        {
+            LogManager.Instance.Log("==================FB=================FB AppLink Empty!");
+            return;
+        }
         // new Uri throws if either link is null or not an absolute URI.
         FB.Mobile.AppInvite(new Uri(assignedLink), new Uri(previewImageUrl), result =>
         {
