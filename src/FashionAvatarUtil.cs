@@ -138,9 +138,9 @@ public class FashionAvatarUtil
                 {
                     int subID = fpi.subId;
                     SetFashionPartsVisible(fpi.path, subID == 0);
-                    // The chain is followed through child IDs. A missing child keeps the current
-                    // item, so the loop only ends on a matching subId or a child of 0.
-                    while (fpi.child > 0)
+                    // The chain is followed through child IDs. The loop ends on a matching subId,
+                    // a child of 0 or a child missing from the table.
+                    while (fpi != null && fpi.child > 0)
                     {
                         fpi = FashionPartData.GetPartItemByID(fpi.child);
                         if (fpi != null)
@@ -182,7 +182,7 @@ public class FashionAvatarUtil
                 {
                     int subID = fpi.subId;
                     SetNewMaterial(fpi.path, newMat);
-                    while (fpi.child > 0)
+                    while (fpi != null && fpi.child > 0)
                     {
                         fpi = FashionPartData.GetPartItemByID(fpi.child);
                         if (fpi != null)
@@ -554,13 +554,13 @@ public class FashionAvatarUtil
     public void LoadFashionColor(int fashionID, string parts, string modelID)
     {
         string path = UpdateFashionColor(fashionID, modelID);
-        // A color path equal to the last one skips both the reload and the part refresh.
+        UpdateFashionParts(parts);
+        // A color path equal to the last one skips the reload.
         if (mOldColor == path)
         {
             return;
         }
         mOldColor = path;
-        UpdateFashionParts(parts);
         // The parts are refreshed before this check, so a fashion with no color still hides or
         // shows its sub-parts.
         if (string.IsNullOrEmpty(path))
