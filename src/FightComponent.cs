@@ -514,7 +514,12 @@ public class FightComponent : MonoBehaviour
     {
         InitRenderer();
 
-        foreach (KeyValuePair<SkinnedMeshRenderer, Material[]> kvp in mRoleRenderers)
+        Dictionary<SkinnedMeshRenderer, Material[]> renderers = UnitObject is NpcObject ? mNpcRenderers : mRoleRenderers;
+        if (null == renderers)
+        {
+            return;
+        }
+        foreach (KeyValuePair<SkinnedMeshRenderer, Material[]> kvp in renderers)
         {
             if (kvp.Key.materials != null && kvp.Key.materials.Length > 0)
             {
