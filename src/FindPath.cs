@@ -193,7 +193,7 @@ public class FindPath
 
 		test.x = (start.X - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 		test.y = WalkableDataManager.Instance.SampleHeight(start.X, start.Z, 0);
-		test.z = (start.Z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+		test.z = (start.Z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 
 		// If the start can reach the joint directly, the start piece is a single cell. Otherwise a
 		// second grid search fills it in.
@@ -662,8 +662,8 @@ public class FindPath
 		// vec is a struct, so each Add stores a copy and reusing vec across loop passes is fine.
 		for (int i=0;i<length;i++)
 		{
-			vec.x = (inPaths[i].x - mHalfDataWidth + harf) * WalkableDataManager.Instance.GridSize;
-			vec.z = (inPaths[i].z - mHalfDataHeight + harf) * WalkableDataManager.Instance.GridSize;
+			vec.x = (inPaths[i].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize + harf;
+			vec.z = (inPaths[i].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize + harf;
 			paths.Add(vec);
 		}
 

@@ -75,13 +75,13 @@ public class ContentJobsTests
 
     static LuaManager Lua { get { return LuaManager.Instance; } }
 
-    // A 10 x 10 grid of 1-unit cells centred on the origin with a wall at cell x = 5 from z = 0 to 7.
-    static SceneWalkableData WalledGrid()
+    // A 10 x 10 grid of cells (1 unit unless given) centred on the origin with a wall at cell x = 5 from z = 0 to 7.
+    static SceneWalkableData WalledGrid(float gridSize = 1)
     {
         SceneWalkableData data = ScriptableObject.CreateInstance<SceneWalkableData>();
-        data.SceneWidth = 10;
-        data.SceneHeight = 10;
-        data.GridSize = 1;
+        data.SceneWidth = (ushort)(10 * gridSize);
+        data.SceneHeight = (ushort)(10 * gridSize);
+        data.GridSize = gridSize;
         data.MainWalkDataList = new List<MainWalkDataOneLine>();
         for (int x = 0; x < 10; x++)
         {
@@ -115,6 +115,16 @@ public class ContentJobsTests
         Assert.Equal(new Vector3(3.5f, 0, -2.5f), path[path.Count - 1]);
         Assert.Contains(path, p => p.x == 0.5f && p.z == 3.5f);
         Assert.DoesNotContain(path, p => p.x == 0.5f && p.z < 3);
+        // With 2-unit cells the points are the cells' centres too.
+        WalkableDataManager.Instance.Init(WalledGrid(2));
+        try
+        {
+            FindPath.RequestPaths(new Vector3(-5, 0, -5), new Vector3(7, 0, -5), p => path = new List<Vector3>(p), false, 1, 1f, 1f);
+        }
+        finally { WalkableDataManager.Instance.Destroy(); }
+        Assert.Equal(new Vector3(-5, 0, -5), path[0]);
+        Assert.Equal(new Vector3(7, 0, -5), path[path.Count - 1]);
+        Assert.Contains(path, p => p.x == 1 && p.z == 7);
 
         // A Lua panel asks for a walk to a point; the path the role's move component takes there is
         // NavMeshDataManager's, from the role's position (the walk itself waits for an idle animator).
