@@ -26,7 +26,7 @@ public class FollowObj : MonoBehaviour
         // Binding may be incomplete, so null targets make a frame do nothing.
         if (targetObj == null || targetParent == null)
             return;
-        worldPos = targetObj.transform.TransformPoint(targetObj.localPosition);
+        worldPos = targetObj.transform.TransformPoint(offset);
         base.transform.position = worldPos;
         // Copies the parent's local Euler angles as this object's local rotation.
         base.transform.localEulerAngles = targetParent.localEulerAngles;
