@@ -291,9 +291,10 @@ public class HUDPool
         if (except != null)
         {
             HUD hud = null;
+            bool found = false;
             // The except HUD is dequeued without being destroyed. After the loop it is appended
-            // whether or not it was found. For example, with 4 queued and remainCount 1, three are
-            // dequeued and the except HUD is added, leaving two.
+            // again only if it was dequeued. For example, with 4 queued and remainCount 1, three are
+            // dequeued and, if one was the except HUD, it is added back, leaving two.
             while (queue.Count > remainCount)
             {
                 hud = queue.Dequeue();
@@ -302,9 +303,16 @@ public class HUDPool
                 {
                     Object.Destroy(hud.gameObject);
                 }
+                else
+                {
+                    found = true;
+                }
             }
 
-            queue.Enqueue(except);
+            if (found)
+            {
+                queue.Enqueue(except);
+            }
         }
         else
         {
