@@ -310,7 +310,7 @@ public class IBuff
 
 	private void ShowAction()
 	{
-		if (!string.IsNullOrEmpty(this.mBuffInfo.mAction) && this.UnitObject.FSMComponent != null && this.UnitObject.FSMComponent.InNotFightingState())
+		if (!PlayingAction && !string.IsNullOrEmpty(this.mBuffInfo.mAction) && this.UnitObject.FSMComponent != null && this.UnitObject.FSMComponent.InNotFightingState())
 		{
 			if (UnitObject.AnimatorComponent != null)
 			{
@@ -383,7 +383,12 @@ public class IBuff
 		// checking.
 		if (this.mBuffId == 0)
 		{
-			for (int i = 0; i < this.BuffGo.Count; i++)
+			if (go != null)
+			{
+				GameTools.SetLayer(go.transform, 19);
+				PoolManager.Instance.AddPool(go, false);
+			}
+			for (int i = 0; this.BuffGo != null && i < this.BuffGo.Count; i++)
 			{
 				if (BuffGo[i] != null)
 				{
@@ -391,7 +396,10 @@ public class IBuff
 				}
 				PoolManager.Instance.AddPool(this.BuffGo[i], false);
 			}
-			this.BuffGo.Clear();
+			if (this.BuffGo != null)
+			{
+				this.BuffGo.Clear();
+			}
 			this.BuffGo = null;
 		}
 		else
@@ -419,6 +427,7 @@ public class IBuff
 			// straight back to the pool instead of staying attached.
 			if (this.UnitObject == null || this.UnitObject.ModelObject == null)
 			{
+				BuffGo.Remove(go);
 				PoolManager.Instance.AddPool(go, false);
 			}
 		}
