@@ -179,7 +179,10 @@ public class ISkillEffect : MonoBehaviour
                 this.transform.rotation = this.BandTransform.rotation;
             }
             else
+            {
+                this.ResumeScale();
                 PoolManager.Instance.AddPool(this.gameObject, false);
+            }
         }
     }
 }
