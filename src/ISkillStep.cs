@@ -276,6 +276,10 @@ public class ISkillStep
 		{
 			this.mSkillAudios.Clear();
 		}
+		if (this.mCurrentBlur != null && !this.mCurrentBlur.mStart)
+		{
+			CameraManager.Instance.CameraBlur(false);
+		}
 		this.IsPooled = true;
 		this.mTargets = null;
 		this.mBlursList = null;
@@ -339,6 +343,7 @@ public class ISkillStep
 			// HitShapeParam2 holds the radius for the circle-type shapes. The sector shape also
 			// reads HitShapeParam3.
 			num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInCircle(this.Sender, pos, this.Sender.Transform.forward, num, 0f, true);
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_Sector)
 		{
@@ -358,6 +363,7 @@ public class ISkillStep
 			}
 			else
 			{
+				num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
 				this.mTargets = UnitObjectManager.Instance.GetEnemysInRing(this.Sender, pos, this.Sender.Transform.forward, num3, num, 0f);
 			}
 		}
