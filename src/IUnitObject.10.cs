@@ -267,6 +267,7 @@ public partial class IUnitObject : MonoBehaviour
         if (mSaEffect != null)
         {
             PoolManager.Instance.AddPool(mSaEffect);
+            mSaEffect = null;
         }
 
         if (state == "Idle")
@@ -412,7 +413,7 @@ public partial class IUnitObject : MonoBehaviour
         if (mRotate < mRotateFrame)
         {
             float TurnSpeed = Mathf.Abs(DataObject.GetRotateSpeed());
-            Rotation = Quaternion.Lerp(Rotation, targetRotation, Time.time * TurnSpeed);
+            Rotation = Quaternion.Lerp(Rotation, targetRotation, Time.deltaTime * TurnSpeed);
             mRotate++;
         }
         else if (mRotate == mRotateFrame)
