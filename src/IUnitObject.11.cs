@@ -254,13 +254,14 @@ public partial class IUnitObject : MonoBehaviour
                     }
                     else
                     {
-                        if (linkToListener != null)
+                        linkObj.linkState = LinkState.START;
+                        if (linkListener != null)
                         {
-                            linkToListener = linkToListener + OnLinkToCallBack;
+                            linkListener = linkListener + OnLinkCallBack;
                         }
                         else
                         {
-                            linkToListener = OnLinkToCallBack;
+                            linkListener = OnLinkCallBack;
                         }
                     }
                 }
@@ -479,22 +480,34 @@ public partial class IUnitObject : MonoBehaviour
         }
         else
         {
-            IResManager.Instance.LoadAsset(mSuperEffectPath, OnLoadSupermanEffect);
+            string loadPath = mSuperEffectPath;
+            IResManager.Instance.LoadAsset(mSuperEffectPath, (UnityEngine.Object o, object obj) =>
+            {
+                if (loadPath == mSuperEffectPath)
+                {
+                    OnLoadSupermanEffect(o, obj);
+                }
+            });
         }
     }
 
     /// <summary>
-    /// Needs ModelObject to be loaded when the asset arrives to find the spine attach point.
+    /// Uses the spine attach point when ModelObject is loaded, otherwise the root Transform.
     /// </summary>
     void OnLoadSupermanEffect(UnityEngine.Object o, object obj)
     {
-        if (o == null)
+        if (o == null || !mShowSuperEffect)
         {
             return;
         }
+        // An instance shown for an earlier path or load goes back to the pool, so one stays.
+        if (mSuperEffect != null)
+        {
+            PoolManager.Instance.AddPool(mSuperEffect.gameObject);
+        }
 
         mSuperEffect = Instantiate(o as GameObject).transform;
-        Transform parent = GameDefine.GetModelPoint(ModelObject.transform, GameDefine.ModelPoint.ModelPoint_Bip001_Spine);
+        Transform parent = ModelObject != null ? GameDefine.GetModelPoint(ModelObject.transform, GameDefine.ModelPoint.ModelPoint_Bip001_Spine) : Transform;
         mSuperEffect.SetParent(parent);
         GameTools.ResetTransform(mSuperEffect);
     }
