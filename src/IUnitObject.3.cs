@@ -299,7 +299,7 @@ public partial class IUnitObject:MonoBehaviour
             ClientEventManager.Instance.DispatchEvent("TipsPanel_ShowTip", TextData.GetCSharpText("CS_Tips_001"));
             return;
         }
-        // On success the callback runs right after IsTransfer is set, and the retry timer is
+        // On success the callback runs right after IsTransfer is set, and the retry timers are
         // removed so a pending repeat cannot start a second transfer.
         if (CanTransfer == 1)
         {
@@ -308,6 +308,7 @@ public partial class IUnitObject:MonoBehaviour
             // path, so callers must pass a non-null delegate.
             callback();
             TimerManager.Instance.RemoveTimer("TimerCheckContinueTransfer");
+            TimerManager.Instance.RemoveTimer("DelayTrnsfer");
         }
         else if (CanTransfer == 2)
         {
