@@ -588,15 +588,15 @@ public partial class IUnitObject : MonoBehaviour
             {
                 CollectQuickRunEffect();
             }
+        }
 
-            // When the followed team leader starts sprinting and the role is not yet sprinting or
-            // flying, the role asks the server to sprint too so it keeps pace.
-            var role = UnitObjectManager.Instance.mRoleObject;
-            if (role.mLeaderID == mFollowGuid && mFollowGuid > 0L && mIsFastRun && !role.mIsFastRun
-                && role.MoveComponent != null && !role.MoveComponent.mIsFly)
-            {
-                GameCommand.SendFastRun();
-            }
+        // When the followed team leader starts sprinting and the role is not yet sprinting or
+        // flying, the role asks the server to sprint too so it keeps pace.
+        var role = UnitObjectManager.Instance.mRoleObject;
+        if (role != null && role.mLeaderID == mFollowGuid && mFollowGuid > 0L && mIsFastRun && !role.mIsFastRun
+            && role.MoveComponent != null && !role.MoveComponent.mIsFly)
+        {
+            GameCommand.SendFastRun();
         }
 
         // Applied to every unit kind, after the effects have been switched.
