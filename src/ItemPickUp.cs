@@ -149,6 +149,12 @@ public class ItemPickUp : MonoBehaviour
 
     void OnDestroy()
     {
+        // A drop that Start did not set up, such as one without data, has nothing to undo or send.
+        if (!inited)
+        {
+            return;
+        }
+
         TimerManager.Instance.RemoveTimer(thisID);
 
         ClientEventManager.Instance.RemoveEventListener("BattleOver", OnBattleOver);

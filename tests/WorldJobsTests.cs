@@ -194,6 +194,17 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(() => Sent(mark, 522).Count > 0, 5));
             VarList picked = Sent(mark, 522).First();
             Assert.Equal(new[] { item, 4L }, new[] { picked.GetInt64(1), picked.GetInt64(2) });
+
+            // A drop without data is destroyed at its start, with nothing thrown.
+            List<string> thrown = new List<string>();
+            Application.LogCallback onLog = (c, st, t) => { if (t == LogType.Exception) thrown.Add(c); };
+            Application.logMessageReceived += onLog;
+            GameObject empty = new GameObject("drop");
+            empty.AddComponent<ItemPickUp>();
+            GameFixture.Tick(2);
+            Application.logMessageReceived -= onLog;
+            Assert.True(empty == null);
+            Assert.Empty(thrown);
         }
         finally
         {
