@@ -736,9 +736,13 @@ public partial class JoyStickPanel : IView
         var arList = obj as ArrayList;
         long skillId = (long)arList[0];
         float time = (float)arList[1];
-        // Add throws if the same skill finished loading twice before an earlier effect was
-        // removed.
-        mSkillUIEffectDic.Add(skillId, go);
+        // An effect already stored for the skill is destroyed and replaced by the newly loaded
+        // one.
+        if (mSkillUIEffectDic.ContainsKey(skillId))
+        {
+            UIEffectManager.DestoryEffect(mSkillUIEffectDic[skillId]);
+        }
+        mSkillUIEffectDic[skillId] = go;
         // Effects lasting 0.5 seconds or less get no timed destruction here and are removed when
         // the buff disappears.
         if (time > 0.5f)//buff时间为0.5秒及以下的，手动spine
