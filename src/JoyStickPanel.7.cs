@@ -275,10 +275,14 @@ public partial class JoyStickPanel : IView
 	}
 
 	/// <summary>
-	/// Unlike OnSkill1 to OnSkill3, this handler does not check mCanControl.
+	/// Like OnSkill1 to OnSkill3, this handler checks mCanControl.
 	/// </summary>
 	private void OnSkill4()
 	{
+		if (!mCanControl)
+		{
+			return;
+		}
 		HideStickRange();
 		Vector3 vec = Vector3.zero;
 		if (GetRole() != null)
