@@ -477,7 +477,7 @@ public partial class JoyStickPanel : IView
             return false;
         }
 
-        if (role.CantUseSkill())
+        if (role.CantUseSkill() && !(mSkillIds.ContainsKey(index) && mSkillIds[index] != 0 && GetSkillIgnoreControl(mSkillIds[index])))
         {
             return false;
         }
@@ -875,7 +875,7 @@ public partial class JoyStickPanel : IView
         }
 
         var s = SkillData.GetSkillInfo(skillId);
-        if (s.mIgnoreControl)
+        if (s != null && s.mIgnoreControl)
             return true;
 
         return false;
