@@ -70,7 +70,7 @@ public class LevelData : IConfigData
     //给外部调用的接口
     public static long GetExpByLevel(int lv)
     {
-        if(mLevelList.Count > lv && lv > 0)
+        if(mLevelList.Count >= lv && lv > 0)
         {
             return mLevelList[lv - 1];
         }
