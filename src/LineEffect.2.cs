@@ -16,6 +16,8 @@ public class LineEffect1 : IEffect
 
     UnityEngine.Transform mEnd1;
 
+    bool mDestroyed;
+
     #region init
 
     public LineEffect1()
@@ -25,6 +27,7 @@ public class LineEffect1 : IEffect
     public override void OnInit()
     {
         base.OnInit();
+        this.mDestroyed = false;
         this.PlayEffect();
     }
 
@@ -101,7 +104,7 @@ public class LineEffect1 : IEffect
 
     void LoadEffectComplete(UnityEngine.Object o, object obj)
     {
-        if (o == null)
+        if (o == null || this.mDestroyed)
         {
             return;
         }
@@ -177,6 +180,7 @@ public class LineEffect1 : IEffect
     public override void OnDestroy()
     {
         base.OnDestroy();
+        this.mDestroyed = true;
 
         if (mEffect1 != null)
         {
@@ -418,6 +422,8 @@ public class LineEffect3 : IEffect
 
     UnityEngine.Transform mEnd4;
 
+    bool mDestroyed;
+
     #region init
 
     public LineEffect3()
@@ -427,6 +433,7 @@ public class LineEffect3 : IEffect
     public override void OnInit()
     {
         base.OnInit();
+        this.mDestroyed = false;
 
         // Slots 1 to 4 are two beams from each hand: left hand to left hand and upper arm, right
         // hand to right hand and upper arm.
@@ -568,7 +575,7 @@ public class LineEffect3 : IEffect
 
     void LoadEffectComplete(UnityEngine.Object o, object obj)
     {
-        if (o == null)
+        if (o == null || this.mDestroyed)
         {
             return;
         }
@@ -734,6 +741,7 @@ public class LineEffect3 : IEffect
 
         this.Sender = null;
         this.Receiver = null;
+        this.mDestroyed = true;
 
         this.mSenderTransLHand = null;
         this.mSenderTransRHand = null;
