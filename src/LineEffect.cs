@@ -32,6 +32,8 @@ public class LineEffect : IEffect
     Transform mEnd2;
     Transform mEnd3;
     Transform mEnd4;
+    //异步加载批次
+    int mLoadGen;
     public override void OnInit()
     {
         base.OnInit();
@@ -163,6 +165,7 @@ public class LineEffect : IEffect
             ArrayList testList = new ArrayList();
             testList.Add(path);
             testList.Add(index);
+            testList.Add(mLoadGen);
             IResManager.Instance.LoadAsset(path, LoadEffectComplete, testList, ".prefab", true);
         }
     }
@@ -174,6 +177,10 @@ public class LineEffect : IEffect
             return;
         }
         ArrayList testList = obj as ArrayList;
+        if ((int)testList[2] != mLoadGen)
+        {
+            return;
+        }
         // Loaded assets are instantiated fresh; naming the instance with the path lets it be
         // pooled under the same key in OnDestroy.
         GameObject go = UnityEngine.Object.Instantiate(o) as GameObject;
@@ -291,6 +298,7 @@ public class LineEffect : IEffect
     public override void OnDestroy()
     {
         base.OnDestroy();
+        mLoadGen++;
         if (mEffect1 != null)
         {
             PoolManager.Instance.AddPool(mEffect1, false);
