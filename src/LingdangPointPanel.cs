@@ -56,6 +56,7 @@ public class LingdangPointPanel : IView
 		ClientEventManager.Instance.RemoveEventListener("LingdangNpcAdded", new ObjectDelegate(OnLingdangNpcAdded));
 		ClientEventManager.Instance.RemoveEventListener("LingdangNpcRemove", new ObjectDelegate(OnLingdangNpcRemove));
 		ClientEventManager.Instance.RemoveEventListener("Reconnect", new ObjectDelegate(OnReconnect));
+		OnReconnect(null);
 	}
 
 	private void OnReconnect(object args)

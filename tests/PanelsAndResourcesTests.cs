@@ -78,6 +78,16 @@ public class PanelsAndResourcesTests
             DirectRenderer marker = panel.transform.Find("LingdangPointer").GetComponentInChildren<DirectRenderer>();
             Assert.Same(npc, marker.GetObject());
             Assert.NotNull(marker.transform.Find("Arrow"));
+
+            // Removed while the panel is hidden, it has no marker once the panel shows again, and
+            // gets one when it is added again.
+            GUIManager.Instance.HideView("LingdangPointPanel");
+            ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcRemove, npc);
+            GUIManager.Instance.CreateView("LingdangPointPanel");
+            DirectRenderer shown;
+            Assert.False(panel.HasUnit(npc, out shown));
+            ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcAdded, npc);
+            Assert.True(panel.HasUnit(npc, out shown));
         }
         finally { GUIManager.Instance.DestroyView("LingdangPointPanel"); GameFixture.Tick(1); }
     }
