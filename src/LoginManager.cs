@@ -226,6 +226,7 @@ public class LoginManager : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.isNetworkError || www.isHttpError)
         {
+            DefaultLogin = false;
             GUIManager.Instance.DestroyView("ReconnectionWaitPanel");
             ClientEventManager.Instance.DispatchEvent("TipsPanel_ShowTip", TextData.GetSystemByLua("sys_network_001"));
             LogManager.Instance.LogError(www.error);
@@ -282,6 +283,10 @@ public class LoginManager : MonoBehaviour
                         ClientEventManager.Instance.DispatchEvent("Has_Not_Activated", null);
                     }
                 }
+            }
+            else
+            {
+                DefaultLogin = false;
             }
         }
     }
