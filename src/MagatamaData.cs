@@ -36,7 +36,7 @@ public class MagatamaData : IConfigData
         mDataDic.Clear();
         TinyBinaryXml.TbXmlNode docNode = TinyBinaryXml.TbXml.Load(textAsset.bytes).docNode;
         System.Collections.Generic.List<TinyBinaryXml.TbXmlNode> nodes = docNode.GetNodes("magatamas/magatama");
-        // A new empty list is created on each load and nothing in this loader adds to it.
+        // A new list is created on each load and filled with each distinct SubType in row order.
         _magatamaTypes = new System.Collections.Generic.List<int>();
         foreach (TinyBinaryXml.TbXmlNode node in nodes)
         {
@@ -55,6 +55,10 @@ public class MagatamaData : IConfigData
             item.Desc = node.GetStringValue("Desc", string.Empty);
             item.NameId = node.GetStringValue("Name", string.Empty);
             mDataDic[item.ID] = item;
+            if (!_magatamaTypes.Contains(item.SubType))
+            {
+                _magatamaTypes.Add(item.SubType);
+            }
         }
     }
 
