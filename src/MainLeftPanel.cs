@@ -220,7 +220,7 @@ public partial class MainLeftPanel : IView, IRecord
         mLeftPanel = mShortCutIma.gameObject.GetComponent<PanelHideTween>();
 
         // The round effect loads asynchronously. Code that reaches it through
-        // mTaskClickRoundEffect runs before it arrives.
+        // mTaskClickRoundEffect may run before it arrives, so it checks for null first.
         UIEffectManager.GetUIEffect(UI_ZJM_renwuing, LoadTaskingComplete, mSCRightIma.transform, false);
     }
 
@@ -420,7 +420,7 @@ public partial class MainLeftPanel : IView, IRecord
                 }
             }
         }
-        else if (!TeamDataProvider.LastFollowStatus.Manul)
+        else if (!TeamDataProvider.LastFollowStatus.Manul && UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("LeaderID") != 0)
         {
             long leader_guid = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("LeaderID");
             if (leader_guid == 0)
@@ -1768,7 +1768,7 @@ public partial class MainLeftPanel : IView, IRecord
 
         //播放点击任务表现
         CustomCellRenderer clickQuestData = mCList.GetCellByDataID(QuestManager.lastExcuteTaskID);
-        if (clickQuestData != null)
+        if (clickQuestData != null && mTaskClickRoundEffect != null)
         {
             GameTools.SafeActive(mTaskClickRoundEffect.gameObject, true);
             mTaskClickRoundEffect.transform.SetParent(clickQuestData.gameObject.transform);
@@ -1784,7 +1784,7 @@ public partial class MainLeftPanel : IView, IRecord
                 rectQuestEffect.localScale = new Vector3(1, rectQuestButton.sizeDelta.y / rectQuestEffect.sizeDelta.y, 1);
             }
         }
-        else
+        else if (mTaskClickRoundEffect != null)
         {
             mTaskClickRoundEffect.transform.SetParent(mSCRightIma.transform);
             GameTools.SafeActive(mTaskClickRoundEffect.gameObject, false);

@@ -47,6 +47,7 @@ public class PanelsAndResourcesTests
     public void MainLeftPanelOpensAndFillsItsQuestTracker()
     {
         MainLeftPanel panel = Open<MainLeftPanel>("MainLeftPanel");
+        bool manual = TeamDataProvider.LastFollowStatus.Manul;
         try
         {
             CustomList list = panel.transform.Find("content/LT/ShortCut/SCRight/Task/TaskView/_Viewport/Content").GetComponent<CustomList>();
@@ -56,9 +57,20 @@ public class PanelsAndResourcesTests
                 GameFixture.Row(4, 1, 0, 0, 0, 0, 10610000, 0f, 0f, 0f)));
             Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(4) != null, 5));
             Assert.Same(list.transform, list.GetCellByDataID(4).transform.parent);
+
+            // With no team after a follow that was not manual, the tracker still asks every 30th
+            // frame for the quests that depend on reaching a position.
+            TeamDataProvider.LastFollowStatus.Manul = false;
+            int asked = 0;
+            ObjectDelegate onAsk = o => asked++;
+            ClientEventManager.Instance.AddEventListener("UpdateReachPosTask", onAsk);
+            GameFixture.Tick(31);
+            ClientEventManager.Instance.RemoveEventListener("UpdateReachPosTask", onAsk);
+            Assert.True(asked > 0);
         }
         finally
         {
+            TeamDataProvider.LastFollowStatus.Manul = manual;
             GUIManager.Instance.DestroyView("MainLeftPanel");
             int added = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new SysUtils.Var(SysUtils.VarType.Int64, 4L));
             if (added >= 0) fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordRemoveRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", added));
