@@ -63,21 +63,21 @@ public class MapData : IConfigData
         {
             MapData.mMapDic.Clear();
             // Every float attribute goes through float.Parse, so a missing attribute (empty
-            // string) throws and aborts the rest of the load. Parsing uses the current culture, so
-            // "1.5" can fail where ',' is the decimal separator.
+            // string) throws and aborts the rest of the load. Parsing uses the invariant culture, so
+            // '.' is the decimal separator on every device.
             foreach (TbXmlNode current in TbXml.Load(textAsset.bytes).docNode.GetNodes("mappropertys/mapproperty"))
             {
                 MapPrperty mapPrperty = new MapPrperty();
                 mapPrperty.MapId = current.GetStringValue("mapId", string.Empty);
                 mapPrperty.MapName = current.GetStringValue("name", string.Empty);
-                mapPrperty.MaxScale = float.Parse(current.GetStringValue("maxScale", string.Empty));
-                mapPrperty.MinScale = float.Parse(current.GetStringValue("minScale", string.Empty));
-                mapPrperty.OriScale = float.Parse(current.GetStringValue("oriScale", string.Empty));
-                mapPrperty.MapOffsetX = float.Parse(current.GetStringValue("offsetX", string.Empty));
-                mapPrperty.MapOffsetY = float.Parse(current.GetStringValue("offsetY", string.Empty));
-                mapPrperty.MapViewSize = float.Parse(current.GetStringValue("viewSize", string.Empty));
-                mapPrperty.AncherX = float.Parse(current.GetStringValue("ancherX", string.Empty));
-                mapPrperty.AncherY = float.Parse(current.GetStringValue("ancherY", string.Empty));
+                mapPrperty.MaxScale = float.Parse(current.GetStringValue("maxScale", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.MinScale = float.Parse(current.GetStringValue("minScale", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.OriScale = float.Parse(current.GetStringValue("oriScale", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.MapOffsetX = float.Parse(current.GetStringValue("offsetX", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.MapOffsetY = float.Parse(current.GetStringValue("offsetY", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.MapViewSize = float.Parse(current.GetStringValue("viewSize", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.AncherX = float.Parse(current.GetStringValue("ancherX", string.Empty), CultureInfo.InvariantCulture);
+                mapPrperty.AncherY = float.Parse(current.GetStringValue("ancherY", string.Empty), CultureInfo.InvariantCulture);
                 // Add throws on a duplicate mapId, which stops the loop partway through.
                 MapData.mMapDic.Add(mapPrperty.MapId, mapPrperty);
             }
@@ -242,7 +242,7 @@ public class MapData : IConfigData
                             {
                                 ','
                             });
-                            mapBigItemData.SetPos = new Vector3(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
+                            mapBigItemData.SetPos = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture));
                         }
                         else
                         {
