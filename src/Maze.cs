@@ -212,22 +212,21 @@ public class Maze
     }
 
     /// <summary>
-    /// A shorter route to a cell that is already open. point is the new copy, so lowering its G
-    /// does not touch the node inside OpenList; the copy is pooled only when G is not lower.
+    /// A shorter route to a cell that is already open. point is the new copy; the node inside
+    /// OpenList is updated when G is lower, and the copy is always pooled.
     /// </summary>
     private void FoundPoint(Point tempStart, Point point)
     {
+        Point openPoint = OpenList.Get(point);
+        point.ParentPoint = tempStart;
         int G = CalcG(tempStart, point);
-        if (G < point.G)
+        if (G < openPoint.G)
         {
-            point.ParentPoint = tempStart;
-            point.G = G;
-            point.CalcF();
+            openPoint.ParentPoint = tempStart;
+            openPoint.G = G;
+            openPoint.CalcF();
         }
-        else
-        {
-            PointPool.RemovePoint(point);
-        }
+        PointPool.RemovePoint(point);
     }
 
     /// <summary>
@@ -328,17 +327,16 @@ public class Maze
 
     private void FoundWayPoint(Point tempStart, Point point)
     {
+        Point openPoint = OpenList.Get(point);
+        point.ParentPoint = tempStart;
         int G = CalcWayPointG(tempStart, point);
-        if (G < point.G)
+        if (G < openPoint.G)
         {
-            point.ParentPoint = tempStart;
-            point.G = G; //把G改小
-            point.CalcF();
+            openPoint.ParentPoint = tempStart;
+            openPoint.G = G; //把G改小
+            openPoint.CalcF();
         }
-        else
-        {
-            PointPool.RemovePoint(point);
-        }
+        PointPool.RemovePoint(point);
     }
 
     private void NotFoundWayPoint(Point tempStart, Point end, Point point)
@@ -377,12 +375,11 @@ public class Maze
         //若正好是脚靠着的 直接可以
         if (Math.Abs(x - start.X) + Math.Abs(z - start.Z) == 1) return true;
 
-        // For a diagonal step only the cells at x-1 and z-1 are tested, whatever the direction of
-        // the step.
-        float otherLeftY = WalkableDataManager.Instance.SampleHeight(x - 1, z);
-        float otherUpY = WalkableDataManager.Instance.SampleHeight(x, z - 1);
+        // For a diagonal step the two side cells shared by start and target are tested.
+        float otherLeftY = WalkableDataManager.Instance.SampleHeight(start.X, z);
+        float otherUpY = WalkableDataManager.Instance.SampleHeight(x, start.Z);
 
-        if (CanReach(x - 1, z, otherLeftY, collisionSize, modelHeight, doDynamicCollision) && CanReach(x, z - 1, otherUpY, collisionSize, modelHeight, doDynamicCollision))
+        if (CanReach(start.X, z, otherLeftY, collisionSize, modelHeight, doDynamicCollision) && CanReach(x, start.Z, otherUpY, collisionSize, modelHeight, doDynamicCollision))
         {
             return true;
         }
