@@ -16,6 +16,9 @@ public class MeshTools
     {
         var vCount = srcMesh.vertexCount;
 
+        // Drop destMesh's old indices so they cannot exceed the new vertex count.
+        destMesh.triangles = new int[0];
+
         // Set vertices first: the other attribute arrays must match the vertex count.
         destMesh.vertices = srcMesh.vertices;
 
