@@ -40,6 +40,7 @@ public class Mingren_DYSpiralpill_Step_2 : ISkillStep {
             !Sender.ChangeResource) {
             if (mClone != null) {
                 PoolManager.Instance.AddPool(mClone);
+                mClone = null;
             }
             if (mEffect != null) {
                 PoolManager.Instance.AddPool(mEffect);
@@ -121,9 +122,11 @@ public class Mingren_DYSpiralpill_Step_2 : ISkillStep {
         base.OnStateChange();
         // 强制播动作
         Sender.AnimatorComponent.ForcePlayAction(ActionDefine.skill3_3);
-        // This needs mClone and its "3a/avatar1" child to exist; nothing checks for null here.
-        var ani = mClone.transform.Find("3a/avatar1").GetComponent<Animator>();
-        ani.Play("Skill_2_3_avatar");
+        // The clone animation plays only when mClone and its "3a/avatar1" child exist.
+        if (mClone != null && mClone.transform.Find("3a/avatar1") != null) {
+            var ani = mClone.transform.Find("3a/avatar1").GetComponent<Animator>();
+            ani.Play("Skill_2_3_avatar");
+        }
 
         if (!mNextPlayed) {
             Mingren_DYSpiralpill_Step_3 step3 = null;
