@@ -158,7 +158,10 @@ public class Mingren_Skill1_Step_1 : ISkillStep
     public override void OnDestroy()
     {
         // The agent is re-enabled before base cleanup, while Sender is still in use.
-        this.Sender.Transform.GetComponent<NavMeshAgent>().enabled = true;
+        if (this.Sender != null && this.Sender.Transform != null)
+        {
+            this.Sender.Transform.GetComponent<NavMeshAgent>().enabled = true;
+        }
         base.OnDestroy();
 
         if (mParamsList != null)
