@@ -46,7 +46,7 @@ public class Mingren_Skill2_Step_1 : ISkillStep
         PlayEffect();
 
         // Enemies stay paused until the extend callback fires; if this step is removed before
-        // then, nothing here clears the pause.
+        // then, OnDestroy clears the pause.
         IGameHelp.SetEnemyPause(true);
     }
 
@@ -147,6 +147,10 @@ public class Mingren_Skill2_Step_1 : ISkillStep
         // The callback is removed before base teardown so a later extend event cannot reach this
         // instance after it is reset.
         RemoveExtendCallBack();
+        if (!mNextPlayed)
+        {
+            IGameHelp.SetEnemyPause(false);
+        }
         base.OnDestroy();
 
         mCompleteTime = 0f;
