@@ -71,6 +71,7 @@ public class Mingren_Stunt_Step_1 : ISkillStep
 
     public override void OnDestroy()
     {
+        ClientEventManager.Instance.RemoveEventListener("Role_Stunt", OnStuntSplash);
         base.OnDestroy();
     }
 }
