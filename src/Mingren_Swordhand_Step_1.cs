@@ -36,7 +36,7 @@ public class Mingren_Swordhand_Step_1 : ISkillStep
         PlayAction();
         PlayEffect();
         // Enemies stay paused until ExtendCallBack runs; if the step times out or the caster dies
-        // first, nothing shown here unpauses them.
+        // first, OnDestroy unpauses them.
         IGameHelp.SetEnemyPause(true);
     }
 
@@ -123,6 +123,10 @@ public class Mingren_Swordhand_Step_1 : ISkillStep
         // Unregister before the base teardown so a late animation event cannot reach a recycled
         // step.
         RemoveExtendCallBack();
+        if (!mNextPlayed)
+        {
+            IGameHelp.SetEnemyPause(false);
+        }
         base.OnDestroy();
         mCompleteTime = 0f;
         mShakeTime = 0f;
