@@ -45,6 +45,8 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
     private RawImage mCanvas;
     private Vector3? mPos;
     private bool mCanDrag;
+    private bool mCameraLoading;
+    private bool mLightRegistered;
     #endregion
 
     #region 数据
@@ -136,9 +138,8 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
     }
 
     /// <summary>
-    /// The camera prefab loads asynchronously. If it has not arrived by the time mCamera is
-    /// assigned below, mCamera is still null. DelayLoadModel applies mRT again once it has to
-    /// create the camera itself.
+    /// The camera prefab loads asynchronously. If it has not arrived yet, mCamera is still null
+    /// here, and the load callback applies mRT when the camera arrives.
     /// </summary>
     public void Initialize(int w, int h, bool isdrag = false)
     {
@@ -165,7 +166,10 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
             mRT.antiAliasing = 4;
         }
 
-        mCamera.targetTexture = mRT;
+        if (mCamera != null)
+        {
+            mCamera.targetTexture = mRT;
+        }
         mCanvas.texture = mRT;
         mCanDrag = isdrag;
     }
@@ -274,7 +278,7 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
         {
             CreateCamera();
 
-            if (mRT != null)
+            if (mRT != null && mCamera != null)
             {
                 mCamera.targetTexture = mRT;
             }
@@ -503,7 +507,7 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
             LayerName = "ModelView";
         }
 
-        mCamera.orthographicSize = FieldofView;
+        mCamera.fieldOfView = FieldofView;
         // The camera renders only the layer that the loop below applies to every child of the
         // clone, which keeps the model out of other cameras and other cameras' objects out of this
         // one. If LayerName names no layer, NameToLayer returns -1.
@@ -603,8 +607,10 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
 
     private void OnEffectComplete(UnityEngine.Object o, object obj)
     {
-        if (o == null)
+        if (o == null || mClone == null)
             return;
+        if (mEffect != null)
+            GameObject.Destroy(mEffect);
         mEffect = GameObject.Instantiate(o as GameObject);
         // The path assumes a fixed nesting below the wrapper: "<id>(Clone)/<id>/<id>/Fm". If that
         // nesting is not present, Find returns null and the effect ends up at the scene root.
@@ -703,7 +709,13 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
             mainCelShadingLight = Camera.main.GetComponentInChildren<CelShadingLight>();
         }
 
+        if (mLightRegistered)
+        {
+            return;
+        }
+
         ++mShaderNumber;
+        mLightRegistered = true;
         CelShadingLight.RegisterActiveLight(celShadingLight);
     }
 
@@ -722,7 +734,13 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
             mainCelShadingLight = Camera.main.GetComponentInChildren<CelShadingLight>();
         }
 
+        if (!mLightRegistered)
+        {
+            return;
+        }
+
         --mShaderNumber;
+        mLightRegistered = false;
 
         if (mShaderNumber <= 0)
         {
@@ -746,8 +764,13 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
     /// </summary>
     private void CreateCamera()
     {
+        if (mCameraLoading)
+            return;
+        mCameraLoading = true;
+
         IResManager.Instance.LoadAsset(ResourcesDefine.mModelViewerCamera, (UnityEngine.Object o, object obj) =>
         {
+            mCameraLoading = false;
             if (o == null)
                 return;
 
@@ -767,6 +790,10 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
             mCamera.useOcclusionCulling = false;
             mCamera.allowHDR = false;
             mCamera.cullingMask = 0;
+            if (mRT != null)
+            {
+                mCamera.targetTexture = mRT;
+            }
 
             GameObject lightHolder = new GameObject("celsLight");
             celShadingLight = lightHolder.AddComponent<CelShadingLight>();
