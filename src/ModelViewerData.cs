@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using TinyBinaryXml;
 using XLua;
@@ -145,9 +146,9 @@ public class ModelViewerData :IConfigData
         {
             return Vector3.zero;
         }
-        // float.Parse throws on text that is not a number and uses the current culture, so a
-        // comma-decimal culture reads "1.5" differently.
-        Vector3 pos = new Vector3(float.Parse(strpos[0]), float.Parse(strpos[1]), float.Parse(strpos[2]));
+        // float.Parse throws on text that is not a number and uses the invariant culture, so
+        // "1.5" reads the same on every device.
+        Vector3 pos = new Vector3(float.Parse(strpos[0], CultureInfo.InvariantCulture), float.Parse(strpos[1], CultureInfo.InvariantCulture), float.Parse(strpos[2], CultureInfo.InvariantCulture));
 
         return pos;
     }
