@@ -130,6 +130,19 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
     public void InitializeStatic(int w, int h, string staticId, Vector3 pos, bool isdrag = false)
     {
 
+        HideStatic();
+        if (mClone != null)
+        {
+            GameObject.Destroy(mClone);
+            mClone = null;
+        }
+
+        if (mCameraObj != null)
+        {
+            GameObject.Destroy(mCameraObj);
+            mCameraObj = null;
+        }
+
         CreateCamera();
 
         mWidth = w;
@@ -147,7 +160,11 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
         var staticData = ModelViewerData.GetModelStatic(staticId);
         // With an unknown id, the camera and texture exist but are never bound to the image.
         // OnDestroy still releases them.
-        if (staticData == null) return;
+        if (staticData == null)
+        {
+            mCamera.targetTexture = mRT;
+            return;
+        }
 
         mClone = new GameObject(staticData.name);
         // The clone survives scene loads and is removed only in OnDestroy.
@@ -416,7 +433,7 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
         // "A(Clone)/A/A/Fm" under the wrapper. If that path is missing, Find gives null and the
         // effect sits at the wrapper's root.
         string path = GameTools.StringBuilder(mModelId, "(Clone)/", mModelId, "/", mModelId, "/Fm");
-        var parent = mModelObj.transform.Find(path);
+        var parent = mModelObj != null ? mModelObj.transform.Find(path) : null;
         mEffect.transform.SetParent(parent);
         mEffect.transform.localPosition = new Vector3(0, 0, 0);
         mEffect.transform.localRotation = Quaternion.Euler(0, 0, 0);
