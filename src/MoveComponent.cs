@@ -897,7 +897,7 @@ public class MoveComponent : MonoBehaviour
 		}
         if (paths.Count == 2 && UnityEngine.Vector3.Distance(paths[0], paths[1]) > stopDistance)
         {
-            paths[1] = paths[0] + (paths[1] - paths[0]).normalized * (UnityEngine.Vector3.Distance(paths[0], paths[1]) - stopDistance);
+            mFindingPaths[1] = paths[0] + (paths[1] - paths[0]).normalized * (UnityEngine.Vector3.Distance(paths[0], paths[1]) - stopDistance);
         }
 		// Index 0 is the unit's own position; dropping it leaves the first real waypoint at the
 		// head.
@@ -1124,8 +1124,9 @@ public class MoveComponent : MonoBehaviour
                 UnitObject.Position = new Vector3(prePos.x, UnitObject.Position.y, prePos.z);
             }
             pos = UnitObject.Position;
-            // A vertical change under 0.01 while falling is treated as landed.
-            if (Mathf.Abs(pos.y - prePos.y) < 0.01f)
+            // A vertical change under 0.01 while falling, when a larger drop was attempted, is
+            // treated as landed.
+            if (Mathf.Abs(pos.y - prePos.y) < 0.01f && Mathf.Abs(addOffset.y) >= 0.01f)
             {
                 mCFlag = CollisionFlags.Below;
             }
@@ -1597,7 +1598,7 @@ public class MoveComponent : MonoBehaviour
 		}
 
 		// No new jump while falling or while the landing animation plays.
-		if (mIsDown || UnitObject.AnimatorComponent.isJumpEnd)
+		if (mIsDown || (UnitObject.AnimatorComponent != null && UnitObject.AnimatorComponent.isJumpEnd))
         {
             return;
         }
@@ -2500,7 +2501,7 @@ public class MoveComponent : MonoBehaviour
 			mCFlag = CharacterCtrl.Move(nextPos);
 			if (mCFlag == CollisionFlags.Sides || mCFlag == CollisionFlags.CollidedSides)
 			{
-				UnitObject.Position = originPos;
+				UnitObject.Position = new Vector3(originPos.x, originPos.y - CharacterCtrl.stepOffset, originPos.z);
 			}
 		}
 		else

@@ -174,14 +174,19 @@ public class ConfigGameTests
     public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
         // Row 1: npc 20001 walks path 1 from its row's (3, 6) at its PatrolSpeed 2: (6, 6) (12, 6)
-        // (12, 12) and round again, resting 0.3 short of each waypoint for its ResetTime.
+        // (12, 12) and round again, resting 0.8 short of each waypoint (its stop distance 0.5 and the
+        // reach margin 0.3) for its ResetTime.
         PatrolNpcObject patrol = UnitObjectManager.Instance.GetComponentsInChildren<PatrolNpcObject>().Single(n => n.ConfigId == 20001);
         Assert.Equal("PatrolNpc", patrol.Script);
         Assert.Equal(2f, patrol.MoveComponent.mSpeed);
         Assert.Equal("20001", patrol.DataObject.QueryPropString("Resource"));
         // From wherever its walk has got to, it reaches a waypoint, then after each rest the next two in turn.
         Vector3[] loop = { new Vector3(6, 0, 6), new Vector3(12, 0, 6), new Vector3(12, 0, 12) };
-        Func<int, bool> at = i => Vector2.Distance(new Vector2(patrol.Position.x, patrol.Position.z), new Vector2(loop[i].x, loop[i].z)) < 0.4f;
+        Func<int, bool> at = i =>
+        {
+            float d = Vector2.Distance(new Vector2(patrol.Position.x, patrol.Position.z), new Vector2(loop[i].x, loop[i].z));
+            return !patrol.IsFindingPath && d >= 0.5f && d < 0.9f;
+        };
         Assert.True(GameFixture.TickUntil(() => Enumerable.Range(0, 3).Any(at), 10), "still at " + patrol.Position);
         int from = Enumerable.Range(0, 3).First(at);
         for (int k = 1; k <= 2; k++)

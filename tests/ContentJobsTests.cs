@@ -144,7 +144,8 @@ public class ContentJobsTests
         Assert.Equal(new[] { role.Position, to }, waypoints);
 
         // Set on its way there from Lua, the role tells the server it is auto-pathing (custom 406), walks
-        // the path and stops within the reach margin (0.3) of the point, where the path-end event fires.
+        // the path and stops its stop distance (0.5) short of the point, within the reach margin (0.3) of
+        // that, where the path-end event fires.
         IGameSender real = NetManager.Instance.GameSender;
         IGameSender sender = DispatchProxy.Create<IGameSender, InGameTests.SenderSpy>();
         InGameTests.SenderSpy spy = (InGameTests.SenderSpy)(object)sender;
@@ -160,7 +161,7 @@ public class ContentJobsTests
             Assert.Equal(new[] { "406:1" }, spy.Customs);
             Assert.True(GameFixture.TickUntil(() => ended != null, 10), "not there, at " + role.Position);
             Assert.Same(role, ended);
-            Assert.InRange(Vector3.Distance(role.Position, to), 0f, 0.3f);
+            Assert.InRange(Vector3.Distance(role.Position, to), 0.5f, 0.8f);
             Assert.False(role.IsFindingPath);
         }
         finally
