@@ -28,6 +28,9 @@ public class ThreadDownload
 		string path = instance.LoadSaveFile;
 		byte[] buff = new byte[buffSize];
 		int length;
+		Stream readStream = null;
+		try
+		{
 		FileInfo fileInfo = new FileInfo(path);
 		if ( !fileInfo.Exists )
 		{
@@ -36,9 +39,6 @@ public class ThreadDownload
 		// FileMode.Create truncates any file left by an earlier attempt, so the download starts at
 		// zero bytes.
 		instance.DownLoadFS = new FileStream(path, FileMode.Create);
-		Stream readStream = null;
-		try
-		{
 			readStream = request.GetResponse().GetResponseStream();
 			length = readStream.Read( buff, 0, buffSize ); //把字节从流中读入字节数组。
 
@@ -57,7 +57,8 @@ public class ThreadDownload
 		}
 		catch ( Exception ex )
 		{
-            instance.DownLoadFS.Close();
+            if ( instance.DownLoadFS != null )
+                instance.DownLoadFS.Close();
 			if( readStream != null )
 				readStream.Close();
 			instance.HttpResponseError();
