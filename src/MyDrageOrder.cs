@@ -49,7 +49,7 @@ public class MyDrageOrder : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
         GameObject go = raycast.gameObject;
 
-        // If the raycast hit nothing, go is null here and the later go.transform access throws.
+        // If the raycast hit nothing, go is null here, so each go.transform access checks it first.
         if (go != null && go.transform.parent.name == "Icon")
         {
             exchange =  Instantiate(go);
@@ -76,7 +76,7 @@ public class MyDrageOrder : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
         {
             // A target whose parent has this object's name reassigns the item to this slot.
             // Otherwise the slot is made transparent and 0 is sent in place of the item id.
-            if (go.transform.parent.name == gameObject.name)
+            if (go != null && go.transform.parent.name == gameObject.name)
             {
 
                 VarList args = VarList.GetVarList();
