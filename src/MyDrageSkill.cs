@@ -107,17 +107,17 @@ public class MyDrageSkill : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
 
         // Three target shapes give the slot index. eIndex stays 0 when none match.
-        if ((go.name == "Mask" || go.name == "Icon") && go.activeSelf)
+        if (go != null && (go.name == "Mask" || go.name == "Icon") && go.activeSelf)
         {
             eIndex = GameTools.IntParse(go.transform.parent.name);
         }
 
 
-        else if (go.transform.parent.name == "EquipSkill" && go.transform.Find("Mask") != null && go.transform.Find("Mask").gameObject.activeSelf)
+        else if (go != null && go.transform.parent.name == "EquipSkill" && go.transform.Find("Mask") != null && go.transform.Find("Mask").gameObject.activeSelf)
         {
             eIndex = GameTools.IntParse(go.name);
         }
-        else if(go.transform.parent.name == "Mask" && go.transform.parent.gameObject.activeSelf)
+        else if(go != null && go.transform.parent.name == "Mask" && go.transform.parent.gameObject.activeSelf)
         {
             eIndex = GameTools.IntParse(go.transform.parent.parent.name);
         }            
