@@ -9,6 +9,7 @@ public class NcVisible : MonoBehaviour
     {
         // Scheduled again on every enable, so a reused object hides itself mDelayTime seconds
         // after each activation.
+        CancelInvoke("DelayFunc");
         Invoke("DelayFunc", mDelayTime);
     }
 
