@@ -83,9 +83,10 @@ internal class NinjaDelegaData : IConfigData
 		TextAsset textAsset = o as TextAsset;
 		if (!(textAsset == null))
 		{
-			// Only the timetable list is cleared here; mDailyDic keeps entries from an earlier
-			// load, so a second load of the same ids throws on Add.
+			// Both the timetable list and mDailyDic are cleared here, so a reload replaces
+			// entries from an earlier load.
 			mTimeTableItmeList.Clear();
+			mDailyDic.Clear();
 			TbXmlNode docNode = TbXml.Load(textAsset.bytes).docNode;
 			List<TbXmlNode> nodes = docNode.GetNodes("ninja_delegas/ninja_delega");
 			foreach (TbXmlNode item in nodes)
