@@ -1775,12 +1775,13 @@ public class NpcObject : IUnitObject, IRecord
 
         if (mIsNormalNpc && mCurrentGrids != null)
         {
-            // On destroy, only the current cells are cancelled. mLastGrids already holds the same
-            // cells as of the last update.
+            // On destroy, both the current cells and the previous frame's cells still held in
+            // mLastGrids are cancelled.
             for (int i = 0; i < mCurrentGrids.Count; i++)
             {
                 DynamicWalkableManager.Instance.CancelDynamicCollision(mCurrentGrids[i]);
             }
+            CancelOldGrid();
         }
         if (mTargetEffect != null)
         {
@@ -1799,6 +1800,7 @@ public class NpcObject : IUnitObject, IRecord
         // Listeners added in CreateObject and InstantiateComplete are removed here so events do
         // not reach a destroyed NPC.
         ClientEventManager.Instance.RemoveEventListener("DetectionRoleChat", TalkFontDetection);
+        ClientEventManager.Instance.RemoveEventListener("MainPanel_LockTarget", OnLockTarget);
         if (Script == "WorldWarBattleNpc" || Script == "Mounts" || Script == "WorldWarMounts"
             || Script == "WorldWarCannon")
         {
