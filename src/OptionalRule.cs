@@ -22,9 +22,9 @@ public class OptionalRule : MonoBehaviour
         r.transform.parent = transform;
         r.transform.localPosition = Vector3.zero;
 
-        // Lists of four or fewer values still yield a child rule, but every field keeps its
+        // Lists of fewer than four values still yield a child rule, but every field keeps its
         // default and desc is not set.
-        if (rule.Count <= 4)
+        if (rule.Count < 4)
         {
             return r;
         }
