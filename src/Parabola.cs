@@ -36,9 +36,9 @@ public class Parabola : MonoBehaviour
     }
 
     void Update () {
-        // Disabling stops FixedUpdate as well, so the flight ends at the first frame near or below
-        // pointB's height.
-        if (Vector3.Distance(mTrans.position, pointB) < stopDistance || mTrans.position.y <= pointB.y)
+        // Disabling stops FixedUpdate as well, so the flight ends at the first frame near pointB, or
+        // at or below pointB's height once the flight time has elapsed.
+        if (Vector3.Distance(mTrans.position, pointB) < stopDistance || (dTime >= time && mTrans.position.y <= pointB.y))
         {
             enabled = false;
         }
