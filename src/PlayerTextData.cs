@@ -45,9 +45,9 @@ public class PlayerTextData : IConfigData
             info.JobCha = _infoNode.GetStringValue("Text5", string.Empty);
             info.JobStyle = _infoNode.GetStringValue("Text6", string.Empty);
             info.JobInfo = _infoNode.GetStringValue("Text7", string.Empty);
-            // int.Parse is used here, unlike the IntParse used elsewhere, so an empty or
-            // non-numeric Text8 throws and ends the load partway.
-            info.JobHard = int.Parse(_infoNode.GetStringValue("Text8",string.Empty));
+            // int.TryParse is used here, so an empty or
+            // non-numeric Text8 leaves JobHard at 0 and the load continues.
+            int.TryParse(_infoNode.GetStringValue("Text8",string.Empty), out info.JobHard);
             info.JobPropPath = _infoNode.GetStringValue("Text9", string.Empty);
 
             // The indexer overwrites duplicates instead of throwing.
