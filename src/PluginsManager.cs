@@ -312,11 +312,14 @@ public class PluginsManager : MonoBehaviour
 
     
     /// <summary>
-    /// No platform check here: on non-Android platforms this reaches AndroidJavaClass directly.
+    /// Android only; nothing happens on any other platform.
     /// </summary>
     public void PlayCGVideo(string videoPath)
     {
-        AndroidInterface.PlayCGVideo(videoPath);
+        if (GlobalData.isAndroid)
+        {
+            AndroidInterface.PlayCGVideo(videoPath);
+        }
     }
 
     private bool mIsBangs = false;
@@ -614,17 +617,23 @@ public class PluginsManager : MonoBehaviour
 
     #region Notification
     /// <summary>
-    /// Unguarded Android call. weekday, hour and minute are passed to the native scheduler as
+    /// Android only call. weekday, hour and minute are passed to the native scheduler as
     /// given.
     /// </summary>
     public void localNotification(string id, int weekday, int hour, int minute, string title, string content)
     {
-        AndroidInterface.localNotification(id, weekday, hour, minute, title, content);
+        if (GlobalData.isAndroid)
+        {
+            AndroidInterface.localNotification(id, weekday, hour, minute, title, content);
+        }
     }
     #endregion
     public void SetImageWithUserInfo(string account, string password)
     {
-        AndroidInterface.SetImageWithUserInfo(account, password);
+        if (GlobalData.isAndroid)
+        {
+            AndroidInterface.SetImageWithUserInfo(account, password);
+        }
     }
 }
 
