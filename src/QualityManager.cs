@@ -142,7 +142,15 @@ public class QualityManager : MonoBehaviour
         if (string.IsNullOrEmpty(json))
             return;
 
-        var jd = JsonMapper.ToObject(json);
+        JsonData jd;
+        try
+        {
+            jd = JsonMapper.ToObject(json);
+        }
+        catch (Exception)
+        {
+            return;
+        }
         if (jd == null)
         {
             return;
@@ -365,9 +373,9 @@ public class QualityManager : MonoBehaviour
             Debug.LogError("quality->MidMemory");
         }
 
-        // Unlike the quality block, these sections index jd directly. If the key is absent, the
-        // lookup may throw rather than return null.
-        JsonData deviceJson = jd["Device"];
+        // These sections are read only when their key is present. An absent key leaves the table
+        // empty.
+        JsonData deviceJson = jd.Keys.Contains("Device") ? jd["Device"] : null;
         if (deviceJson != null)
         {
             int length = deviceJson.Count;
@@ -394,7 +402,7 @@ public class QualityManager : MonoBehaviour
             }
         }
 
-        JsonData bangsJson = jd["Bangs"];
+        JsonData bangsJson = jd.Keys.Contains("Bangs") ? jd["Bangs"] : null;
         if (bangsJson != null)
         {
             int length = bangsJson.Count;
@@ -415,7 +423,7 @@ public class QualityManager : MonoBehaviour
             }
         }
 
-        JsonData iphoneXJson = jd["IphoneXSuit"];
+        JsonData iphoneXJson = jd.Keys.Contains("IphoneXSuit") ? jd["IphoneXSuit"] : null;
         if (iphoneXJson != null)
         {
             int length = iphoneXJson.Count;
@@ -434,7 +442,7 @@ public class QualityManager : MonoBehaviour
             }
         }
 
-        JsonData ipadJson = jd["IpadSuit"];
+        JsonData ipadJson = jd.Keys.Contains("IpadSuit") ? jd["IpadSuit"] : null;
         if (ipadJson != null)
         {
             int length = ipadJson.Count;
@@ -453,7 +461,7 @@ public class QualityManager : MonoBehaviour
             }
         }
 
-        JsonData androidSJson = jd["AndroidSuit"];
+        JsonData androidSJson = jd.Keys.Contains("AndroidSuit") ? jd["AndroidSuit"] : null;
         if (androidSJson != null)
         {
             int length = androidSJson.Count;
