@@ -251,10 +251,9 @@ public class QuestCriteriaData : IConfigData
             if(!string.IsNullOrEmpty(stringValue15))
             {
                 string[] array = stringValue15.Split(new char[1] { ';' });
-                // The loop stops one short of the array length, so the last ';'-separated value is
-                // never added. For example "5;6;7" yields {5, 6}, and a single value yields an
-                // empty list.
-                for(int index = 0; index < array.Length - 1; ++index)
+                // Every ';'-separated value is added. For example "5;6;7" yields {5, 6, 7}, and a
+                // single value yields a list with that one value.
+                for(int index = 0; index < array.Length; ++index)
                     questCriteriaItem.DestroyNpcEffectID.Add(GameTools.IntParse(array[index]));
             }
             questCriteriaItem.DoingDisplayNpc = StringParseUntil.ParseStr2LongList(node.GetStringValue("DoingDisplayNpc"));
