@@ -18,10 +18,13 @@ public class QuestData : IConfigData
     public static List<QuestShowFlagInfo> mDefaultShowFlagList = new List<QuestShowFlagInfo>();
     public static List<long> mBornEventNpcList = new List<long>();
     /// <summary>
-    /// Set by whichever of the three assets finishes loading first; Init and QuestDataLoaded look
+    /// Set once all three assets have finished loading; Init and QuestDataLoaded look
     /// only at this flag.
     /// </summary>
     private static bool questDataLoaded = false;
+    private static bool questTableLoaded = false;
+    private static bool showFlagLoaded = false;
+    private static bool npcEventLoaded = false;
 
     public static bool QuestDataLoaded()
     {
@@ -38,9 +41,12 @@ public class QuestData : IConfigData
     {
         if (questDataLoaded == true) return;
 
-        IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "quest"), LoadquestDataComplete, null, ".bytes");
-        IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "quest_showflag"), LoadQuestShowFlagDataComplete, null, ".bytes");
-        IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "npc_create_event"), LoadQuestNpcCreateEventComplete, null, ".bytes");
+        if (!questTableLoaded)
+            IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "quest"), LoadquestDataComplete, null, ".bytes");
+        if (!showFlagLoaded)
+            IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "quest_showflag"), LoadQuestShowFlagDataComplete, null, ".bytes");
+        if (!npcEventLoaded)
+            IResManager.Instance.LoadAsset(GameTools.StringBuilder(ResourcesDefine.mConfigPath, "npc_create_event"), LoadQuestNpcCreateEventComplete, null, ".bytes");
     }
 
     private void LoadQuestShowFlagDataComplete(UnityEngine.Object o, object obj)
@@ -49,8 +55,9 @@ public class QuestData : IConfigData
         if (ta == null)
             return;
 
-        // Set before parsing, so the flag is already true while the table is being filled.
-        questDataLoaded = true;
+        // Set before parsing; the shared flag turns true only once all three assets have arrived.
+        showFlagLoaded = true;
+        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         List<TbXmlNode> npcNodeList = npcNode.GetNodes("quest_showflags/quest_showflag");
@@ -106,7 +113,8 @@ public class QuestData : IConfigData
         if (ta == null)
             return;
 
-        questDataLoaded = true;
+        npcEventLoaded = true;
+        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         List<TbXmlNode> npcNodeList = npcNode.GetNodes("Object/Property");
@@ -133,7 +141,8 @@ public class QuestData : IConfigData
         if (ta == null)
             return;
 
-        questDataLoaded = true;
+        questTableLoaded = true;
+        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         // Rows without an ID all land under key 0; a later row with the same key replaces the
