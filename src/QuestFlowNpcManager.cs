@@ -131,10 +131,13 @@ public class QuestFlowNpcManager : MonoBehaviour
         SceneMode sceneMode = (SceneMode)arg;
         if (sceneMode != SceneMode.NormalScene && sceneMode != SceneMode.SouthBaseArea && sceneMode != SceneMode.NorthBaseArea)
         {
-            UnitObjectManager.Instance.mRoleObject.mIsFlowQuestNpc = false;
-            UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcScene = 0;
-            UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcPos = Vector3.zero;
-            UnitObjectManager.Instance.mRoleObject.mFlowQuestNpc = null;
+            if ((UnityEngine.Object)UnitObjectManager.Instance.mRoleObject != (UnityEngine.Object)null)
+            {
+                UnitObjectManager.Instance.mRoleObject.mIsFlowQuestNpc = false;
+                UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcScene = 0;
+                UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcPos = Vector3.zero;
+                UnitObjectManager.Instance.mRoleObject.mFlowQuestNpc = null;
+            }
             ClientEventManager.Instance.DispatchEvent("CloseExcuteTaskEffect", null);
             this.mFlowData.isFlow = false;
             this.mFlowData.criteriaID = 0L;
@@ -237,7 +240,7 @@ public class QuestFlowNpcManager : MonoBehaviour
         for (int index = 0; index < QuestFlowNpcManager.mQuestFlowNpcList.Count; ++index)
         {
             QuestFlowCacheNpc questFlowCacheNpc = QuestFlowNpcManager.mQuestFlowNpcList[index];
-            if (questFlowCacheNpc != null && questFlowCacheNpc.CriteriaID == criteriaID && Vector3.Distance(questFlowCacheNpc.FlowNpcObject.Position, mRoleObject.Position) < num)
+            if (questFlowCacheNpc != null && (UnityEngine.Object)questFlowCacheNpc.FlowNpcObject != (UnityEngine.Object)null && !questFlowCacheNpc.FlowNpcObject.IsDestroyed && questFlowCacheNpc.CriteriaID == criteriaID && Vector3.Distance(questFlowCacheNpc.FlowNpcObject.Position, mRoleObject.Position) < num)
                 return true;
         }
         return false;
@@ -318,7 +321,10 @@ public class QuestFlowNpcManager : MonoBehaviour
                 // The arrival callback comes from the move component. Without one, FlowNpcIsReach
                 // never fires for this NPC.
                 if ((UnityEngine.Object)flowNpcObject2.MoveComponent != (UnityEngine.Object)null)
+                {
+                    flowNpcObject2.MoveComponent.unitPathEndListener -= new UnitPathEndListener(this.FlowNpcIsReach);
                     flowNpcObject2.MoveComponent.unitPathEndListener += new UnitPathEndListener(this.FlowNpcIsReach);
+                }
                 UnitObjectManager.Instance.CheckNpcDontQuitHide(flowNpcObject2.DataObject.QueryPropString("Resource"));
                 // Start stories that exist in StoryData are tracked per NPC as unfinished.
                 // SetStoryFinish flips them to true.
@@ -948,7 +954,7 @@ public class QuestFlowNpcManager : MonoBehaviour
             }
             else
             {
-                long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestRecord", rowIndex1, 3);
+                long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
                 SysUtils.Var questVar = new SysUtils.Var();
                 questVar.SetInt64(num1);
                 int rowIndex2 = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, questVar, 0);
@@ -980,7 +986,7 @@ public class QuestFlowNpcManager : MonoBehaviour
                 }
                 else
                 {
-                    long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestRecord", rowIndex1, 3);
+                    long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
                     SysUtils.Var questVar = new SysUtils.Var();
                     questVar.SetInt64(num1);
                     int rowIndex2 = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, questVar, 0);
