@@ -276,7 +276,7 @@ public partial class ResourcesUpdater : MonoBehaviour
                                 }
                                 list.Add(new RVLXmlFile(path));
                                 // used to check resources with Dictionary list
-                                resourcesDic.Add(path, true);
+                                resourcesDic[path] = true;
                             } 
                         }
                     }
