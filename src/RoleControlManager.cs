@@ -703,14 +703,14 @@ public class RoleControlManager : MonoBehaviour
 
 	void RotateXZImmediately()
 	{
-		if (mOffset.x != mOffset.y)
+		if (!Mathf.Approximately(mOffset.x, 0f) || !Mathf.Approximately(mOffset.y, 0f))
 		{
 			if (mDirectionRevert)
 				mRole.RotationXZ(-mOffset.x, -mOffset.y);
 			else
 				mRole.RotationXZ(mOffset.x, mOffset.y);
 		}
-		else if (mOffset.z != mOffset.w)
+		else if (!Mathf.Approximately(mOffset.z, 0f) || !Mathf.Approximately(mOffset.w, 0f))
 		{
 			float angle = Mathf.Atan2(mOffset.z, mOffset.w) * Mathf.Rad2Deg;
 			ClientEventManager.Instance.DispatchEvent("UIMoveJoyStick", -angle);
