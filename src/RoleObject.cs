@@ -499,10 +499,14 @@ public class RoleObject : IUnitObject
 		{
 			spine2Bone = GameDefine.GetModelPoint(base.ModelObject.transform, GameDefine.ModelPoint.ModelPoint_Bip001_Spine2);
 			// The bone lookup only falls back to mLookAt when the bone is missing. A found bone is
-			// stored but not applied.
+			// stored and applied.
 			if (spine2Bone == null)
 			{
 				LookAtPoint = mLookAt;
+			}
+			else
+			{
+				LookAtPoint = spine2Bone;
 			}
 		}
 		else
