@@ -138,6 +138,10 @@ public class RoleSafeCallbackManager : MonoBehaviour
 	public void UnBandProp(string prop, BindCallBackDelelage callback)
 	{
 		BindPropInfo bindPropInfo = RemoveBindProp(prop, callback);
+		if (bindPropInfo != null && mDelayBindPropDic.ContainsKey(prop))
+		{
+			mDelayBindPropDic[prop].Remove(bindPropInfo);
+		}
 		if (bindPropInfo != null && !OldObject.IsNull())
 		{
 			BindPropManager.UnBindProp(OldObject.ToString(), bindPropInfo.prop, bindPropInfo.callback, false);
@@ -207,6 +211,10 @@ public class RoleSafeCallbackManager : MonoBehaviour
 		if (registerRecordInfo != null)
 		{
 			RecordSystem.UnRegistRecordCallback(registerRecordInfo.strRecordName, registerRecordInfo.record, mOldObjectIndent.ToString());
+		}
+		else if (mDelayRecordDic.ContainsKey(strRecordName))
+		{
+			mDelayRecordDic[strRecordName].RemoveAll((RegisterRecordInfo item) => item.record == record);
 		}
 	}
 
