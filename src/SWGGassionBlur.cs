@@ -19,12 +19,14 @@ public class SWGGassionBlur : MonoBehaviour {
 
     void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
-        // Runs two passes. The first, along y, writes back into source. The second, along x, reads
+        // Runs two passes. The first, along y, writes into a temporary texture. The second, along x, reads
         // that result into destination.
+        RenderTexture temp = RenderTexture.GetTemporary(source.width, source.height, 0, source.format);
         blurMat.SetVector("offsets", new Vector4(0, onePixelWidth, 0, 0));
-        Graphics.Blit(source, source, blurMat);
+        Graphics.Blit(source, temp, blurMat);
         blurMat.SetVector("offsets", new Vector4(onePixelHeight, 0, 0, 0));
-        Graphics.Blit(source, destination, blurMat);
+        Graphics.Blit(temp, destination, blurMat);
+        RenderTexture.ReleaseTemporary(temp);
     }
     
 }
