@@ -278,8 +278,11 @@ public class SceneObjResManager
             if (mCurSceneAllCloneObjRes.ContainsKey(path))
             {
                 // An existing entry keeps the count it was given when the load was requested. Only
-                // its clone is set.
-                mCurSceneAllCloneObjRes[path].CloneObj = MonoBehaviour.Instantiate(obj) as GameObject;
+                // its clone is set, and only while its count is still positive.
+                if (mCurSceneAllCloneObjRes[path].Index > 0)
+                {
+                    mCurSceneAllCloneObjRes[path].CloneObj = MonoBehaviour.Instantiate(obj) as GameObject;
+                }
             }
             else
             {
