@@ -110,9 +110,9 @@ public class SelfShadowObject : ShadowOcclusion
             SetFollowingTarget(role.transform);
         }
         SetSelfShadowCameraVisibleInHierarchy(true);
-        var proxy = currCam.GetComponent<CameraProxy>( );
-        // A proxy found here but not in this list belongs to another SelfShadowObject on the same
-        // camera, so this object adds its own to get its own callbacks.
+        var proxy = camProxyList.Find( p => p != null && p.gameObject == currCam.gameObject );
+        // Only proxies in this list belong to this object; a proxy of another SelfShadowObject on
+        // the same camera is skipped, so this object adds its own to get its own callbacks.
         if( proxy == null || !camProxyList.Contains( proxy ) ){
             proxy = currCam.gameObject.AddComponent<CameraProxy>( );
             proxy.target = this;
@@ -161,7 +161,7 @@ public class SelfShadowObject : ShadowOcclusion
 
     void LateUpdataHandler()
     {
-        LateUpdate();
+        base.LateUpdate();
     }
 
     //仅用于lua反射调用，主要原因是LuaFramework框架在加载lua脚本的时候流程如下：
