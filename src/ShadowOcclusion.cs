@@ -1098,7 +1098,10 @@ public class ShadowOcclusion : MonoBehaviour{
         DestroySelfShadowRT();
         // This undoes materials only on the singleton. Self-shadow objects leave unit materials
         // untouched.
-        UndoAllUnitObjectsMaterials();
+        if (s_instance == this)
+        {
+            UndoAllUnitObjectsMaterials();
+        }
         DestroyCommandBuffers();
         if (shadowOcclusionCombinedMesh != null)
         {
@@ -1108,7 +1111,7 @@ public class ShadowOcclusion : MonoBehaviour{
         playerMtrls = null;
         playerRenders = null;
 
-        if (isSelfShadowObject == false)
+        if (isSelfShadowObject == false && s_instance == this)
         {
             // Only the singleton owner clears the static, so tearing down a self-shadow object
             // keeps Instance valid.
