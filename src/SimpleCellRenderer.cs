@@ -63,6 +63,7 @@ public class SimpleCellRenderer : CellRenderer, IPointerClickHandler
         base.SubClassUnReg();
         this.mSetData = null;
         this.mSelectFunc = null;
+        this.mLookup = false;
         this.mSelectLCall = null;
     }
     [Hotfix]
