@@ -69,7 +69,7 @@ public class SimpleMotionBlur : MonoBehaviour  {
             // k = 1 + distance moved this frame * blurEnhanceValue, truncated. Moving 0.3 units at
             // value 5 gives 1 + 1.5 = 2.5, so k = 2. Standing still gives k = 1, which skips the
             // extra blur.
-            int k = (int)(1.0f + dt.magnitude * blurEnhanceValue);
+            int k = (int)Mathf.Min(1.0f + dt.magnitude * blurEnhanceValue, Mathf.Min(src.width, src.height));
             wPos = transform.position;
             if (blurEnhance == true && k > 1 && blurAmount > 0)
             {
