@@ -637,11 +637,8 @@ public class SkillInfoData : IConfigData
 				list.Add(value);
 			}
 		}
-		// Comparer never returns 0, not even when an item is compared with itself, and gives -1
-		// both ways for equal Index values. Order among equal Index values is therefore
-		// unspecified, and List.Sort can throw or misorder. Do not rely on a stable order for
-		// duplicate Index.
-		list.Sort((SkillInfoDataItem info1, SkillInfoDataItem info2) => (info1.Index != info2.Index) ? info1.Index.CompareTo(info2.Index) : -1);
+		// Sorted by Index; skills with equal Index values are ordered by Id.
+		list.Sort((SkillInfoDataItem info1, SkillInfoDataItem info2) => (info1.Index != info2.Index) ? info1.Index.CompareTo(info2.Index) : info1.Id.CompareTo(info2.Id));
 		return list;
 	}
 
