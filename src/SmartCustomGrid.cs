@@ -236,7 +236,7 @@ public class SmartCustomGrid : MonoBehaviour
 			if (mTotalChild != null && mTotalChild.ContainsKey(idx))
 			{
                 RectTransform item = mTotalChild[idx];
-				UpdateItemOn(item, i, idx);
+				UpdateItemOn(item, idx, i);
 			}
 
 		}
@@ -258,6 +258,8 @@ public class SmartCustomGrid : MonoBehaviour
 			}
 
 			mGrids.RemoveAt(0);
+
+			_centerPos = mTrans.localPosition;
 
 			if (arrangeType == ArrangeType.Vertical)
 			{
@@ -559,10 +561,12 @@ public class SmartCustomGrid : MonoBehaviour
         //如果有item要添加在左侧
         if (firstIndex >= 0)
         {
+            bool foundHead = false;
             for (int i = firstIndex; i >= 0; i--)
             {
 				if (mGrids[i].CheckActive(conner_local))
                 {
+                    foundHead = true;
                     firstIndex = i;
                     if (mGrids[i].isActive)
                         continue;
@@ -573,7 +577,8 @@ public class SmartCustomGrid : MonoBehaviour
                 }
                 else
                 {
-                    break;
+                    if (foundHead)
+                        break;
                 }
             }
         }
