@@ -49,7 +49,8 @@ public class SmartGridInstance<TRenderer, TData> where TRenderer : SmartCustomGr
         count = nCount;
         callback = funccallback;
         firstSetDataCall = funcfirstSetDataCall;
-        if (prefabName != null) {
+        itemRenderCtrls = new List<TRenderer>();
+        if (!(oPrefabName is GameObject)) {
             prefab = null;
             prefabName = (string)oPrefabName;
             inited = false;
@@ -61,8 +62,6 @@ public class SmartGridInstance<TRenderer, TData> where TRenderer : SmartCustomGr
             updateAllStatua();
         }
 
-        itemRenderCtrls = new List<TRenderer>();
-        itemData = null;
         isFixed = false;
         selectAllDirty = false;
         selectAllStatus = false;
@@ -76,7 +75,7 @@ public class SmartGridInstance<TRenderer, TData> where TRenderer : SmartCustomGr
         scrollDirty = false;
         scrollIndex = default(int);
 
-        AsyncOperator async = AsyncOperator.Retrieve();
+        async = AsyncOperator.Retrieve();
         if (!this.inited) {
             async.WaitFrame = 1;
             async.Push(LoadPrefab, null);
@@ -86,6 +85,8 @@ public class SmartGridInstance<TRenderer, TData> where TRenderer : SmartCustomGr
 
     private void LoadPrefab(object args = null) {
         IResManager.Instance.LoadUIAsset(GameTools.StringBuilder(ResourcesDefine.mUIItemPath, prefabName), delegate (UnityEngine.Object o, object obj) {
+            if (this.gridex == null)
+                return;
             // inited is set before init and the replay, so requests replayed by updateAllStatua
             // run immediately instead of being queued again.
             this.inited = true;
