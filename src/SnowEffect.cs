@@ -99,6 +99,8 @@ public class SnowEffect : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (s_instance != this)
+            return;
         Shader.DisableKeyword(SNOW_ON_KEYWORD);
         s_instance = null;
     }
