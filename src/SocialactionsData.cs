@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using XLua;
 
@@ -50,7 +51,7 @@ public class SocialactionsData : IConfigData
                 if (stringValue != string.Empty)
                 {
                     string[] array = stringValue.Split(',');
-                    socialactionData.EffectOffect = new Vector3(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
+                    socialactionData.EffectOffect = new Vector3(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture));
                 }
 
                 socialactionData.OverState = item.GetStringValue("OverState", string.Empty);

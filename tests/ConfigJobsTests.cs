@@ -86,6 +86,16 @@ public class ConfigJobsTests
         Assert.NotNull(UnLockData.GetUnLockItemDataByUnLockId((int)UnLockId.UnLockId_Day_And_Night));
         Assert.Equal("This account does not exist.", TextData.GetSystemText(ErrCode.CAS_ERR_NO_ACCOUNT.ToString()));
         Assert.NotEqual("UI_Login_31", TextData.GetTextByLua("UI_Login_31"));
+        // A device whose culture writes decimals with a comma reads the tables' dot decimals alike.
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+        try
+        {
+            new SocialactionsData().Init();
+            EngineLoop.Tick();
+        }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+        Assert.Equal(new Vector3(0f, 1.5f, 0f), SocialactionsData.GetSocialactionData(1).EffectOffect);
     }
 
     [Fact]
