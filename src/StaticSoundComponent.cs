@@ -157,7 +157,7 @@ public class StaticSoundComponent : MonoBehaviour
             else
             {
                 // Only looping effects are restarted here; one-shot effects stay stopped.
-                if (GameSoundManager.Instance.MuteAudio)
+                if (!GameSoundManager.Instance.MuteAudio)
                 {
                     if (mAudio.loop)
                         mAudio.Play();
