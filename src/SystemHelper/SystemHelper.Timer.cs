@@ -65,6 +65,7 @@ namespace SystemHelper
         {
             this.startTime = CurrentTime;
             this.elapsedInterval = 0.0f;
+            this.paused = false;
         }
 
         /// <summary>
