@@ -120,7 +120,7 @@ public class TimerManager : MonoBehaviour
     {
         // Adding a key already active in mTimerDic queues a replacement, but OnUpdate keeps the
         // existing entry unless it is removed first.
-        if (mTimeRemoveKeys.Contains(timerKey))
+        if (mTimeRemoveKeys.Contains(timerKey) && !mTimerDic.ContainsKey(timerKey))
         {
             mTimeRemoveKeys.Remove(timerKey);
         }

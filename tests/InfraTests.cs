@@ -47,6 +47,16 @@ public class InfraTests
         for (int i = 0; i < 3; i++) timers.OnUpdate();
         Assert.Equal(new[] { "count", "count" }, log);
 
+        // A running timer removed and added again under its key fires the new one.
+        log.Clear();
+        timers.AddOnceTimer("again", 60f, a => log.Add("old"));
+        timers.OnUpdate();
+        timers.RemoveTimer("again");
+        timers.AddOnceTimer("again", 0f, a => log.Add("new"));
+        timers.OnUpdate();
+        timers.OnUpdate();
+        Assert.Equal(new[] { "new" }, log);
+
         var got = new List<object>();
         ObjectDelegate first = o => got.Add(o);
         events.AddEventListener("E", first);
