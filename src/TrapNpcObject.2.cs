@@ -216,7 +216,7 @@ public class TrapNpcObject
                     delta_len_y = 1.0f;
                     // For effect 29 the first piece turns a full 360 degrees and later pieces turn
                     // less, by ((n - ai) / n)^0.7.
-                    rotate = Mathf.Pow((fallsprite.Length - ai), 0.7f) / Mathf.Pow((fallsprite.Length), 0.7f) * 360.0f;
+                    rotate = Mathf.Pow(Mathf.Max(fallsprite.Length - ai, 0), 0.7f) / Mathf.Pow(Mathf.Max(fallsprite.Length, 1), 0.7f) * 360.0f;
                     rotate_x = delta_len_y * rotate / 2.0f;
                     posx = 0.0f;
                     posy = 0.0f;
