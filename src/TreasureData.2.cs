@@ -58,7 +58,7 @@ public class TreasureData
         // Overlaps resolve in dictionary order, and no match returns null.
         foreach (TreasureDogActionData item  in mTreasureDogActionDataList.Values)
         {
-            if (distance >= item.minDistance && distance < item.maxDistance)
+            if (distance >= item.DistanceMin && distance < item.DistanceMax)
             {
                 return item;
             }
