@@ -168,7 +168,7 @@ public class TreeView : MonoBehaviour
             var tvi = mUsedItem[i];
             if (tvi.Data == null)
                 continue;
-            if (tvi.Data.ID == ID && tvi.Data.Type == Type)
+            if (tvi.Data.ID == ID && tvi.Data.Type == Type && !tvi.IsExpanding)
             {
                 tvi.IsExpanding = true;
                 GenerateChildNodes(tvi, tvi.Data);
