@@ -51,6 +51,7 @@ public partial class UGUITweenColor : MonoBehaviour
         // Color32 converts to Color by dividing bytes by 255 (e.g. 128 gives about 0.502). The end
         // colour, duration, ease and loops are fixed when the tweener is built. SetAutoKill(false)
         // keeps it alive after completion, so IsComplete stays answerable.
+        if (null != tweener) tweener.Kill();
         tweener = DOTween.To(() => (Color)from, (x) => component.color = x, to, duration).SetEase(easeType).SetLoops((int)looptype).OnComplete(OnLoopComplete).SetAutoKill(false);
         if (autoPlay == false)
         {
