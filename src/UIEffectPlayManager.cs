@@ -133,9 +133,11 @@ public class UIEffectPlayManager : MonoBehaviour
             // An entry whose object was destroyed elsewhere is still taken from the list here.
             list.RemoveAt(0);
             if(self!=null)
-            self.gameObject.SetActive(true);
-            GameTools.ResumeEffect(self.transform);
-            return self;
+            {
+                self.gameObject.SetActive(true);
+                GameTools.ResumeEffect(self.transform);
+                return self;
+            }
         }
 
         LoadComplete loadComplete = new LoadComplete(
@@ -345,7 +347,7 @@ public class UIEffectPlayManager : MonoBehaviour
 
     /// <summary>
     /// If the object is not ready or the owning view is hidden, the item is dropped and is never
-    /// tracked, and the object stays as it is.
+    /// tracked, and the object is returned to the pool.
     /// </summary>
     public void PlayUIEffect(UIEffectItem item)
     {
@@ -401,6 +403,10 @@ public class UIEffectPlayManager : MonoBehaviour
                     item.mDuration, null, Ease.Linear);
             }
             mCache.Add(item);
+        }
+        else if (go != null)
+        {
+            PutInPool(item.mEffectPath, go);
         }
     }
     #endregion
@@ -512,7 +518,10 @@ public class UIEffectPlayManager : MonoBehaviour
                 if (!switchScene || item.mSwitchSceneDelete)
                 {
                     // Destroyed rather than pooled, since the pool was just emptied.
-                    UnityEngine.Object.Destroy(item.mSelf.gameObject);
+                    if (item.mSelf != null)
+                    {
+                        UnityEngine.Object.Destroy(item.mSelf.gameObject);
+                    }
                     ClearEffectItemData(item);
                     if (switchScene)
                     {
