@@ -774,8 +774,8 @@ public partial class UnitObjectManager : MonoBehaviour
         foreach (KeyValuePair<SysUtils.ObjID, IUnitObject> pair in UnitObjectDic)
         {
             IUnitObject unit = pair.Value;
-            // Unlike FindUnitObjectByRGuid, this line does not check DataObject for null.
-            if (unit != null && unit.DataObject.QueryPropInt64("RGuid") == rguid && unit.DataObject.QueryPropInt64("RGuid") > 0L)
+            // Like FindUnitObjectByRGuid, this line checks DataObject for null.
+            if (unit != null && unit.DataObject != null && unit.DataObject.QueryPropInt64("RGuid") == rguid && unit.DataObject.QueryPropInt64("RGuid") > 0L)
             {
                 pos = unit.Position;
                 found = true;
