@@ -131,6 +131,7 @@ public partial class UnitObjectManager : MonoBehaviour
         if (unitObjectType == UnitObjectType.UnitObjectType_Player && NetManager.Instance.GameClient.IsPlayer(ident) && mRoleObject != null)
         {
             mRoleObject.DestroyObject();
+            UnitObjectDic.Remove(mRoleObject.Ident);
             mRoleObject = null;
         }
 
@@ -792,7 +793,10 @@ public partial class UnitObjectManager : MonoBehaviour
                 on_add_object(objectArg);
 
                 //从一个集合中删除，不能用Forich！
-                RemoveId.Add(pair.Key);
+                if (FindUnitObject(pair.Key) != null)
+                {
+                    RemoveId.Add(pair.Key);
+                }
             }
         }
         for (int i = 0; i < RemoveId.Count; i++)
