@@ -446,6 +446,7 @@ public partial class UnitObjectManager : MonoBehaviour
             case (int)GameDefine.SKILL_EFFECT_TYPE.SkillStageEffectType_GROUND_BLOW_FLY:
                 {
                     #region
+                    skillStarterID = args.GetObject(9);
                     skillStarter = FindUnitObject(skillStarterID);
 
                     unitObj.SkillComponent.BeSkillId = skillID;
@@ -1000,9 +1001,16 @@ public partial class UnitObjectManager : MonoBehaviour
                 bool canTaunt = false;
                 if (script == "EventNpc" || script == "WorldWarBattleNpc")
                 {
-                    // Here the config row is dereferenced directly, with no null check or log.
+                    // A missing config row is logged and leaves the NPC excluded.
                     NpcItem npcItem = NpcData.GetNpcItem(item.Value.ConfigId);
-                    canTaunt = npcItem.CanBeLocked;
+                    if (npcItem == null)
+                    {
+                        LogManager.Instance.LogError("NpcItem null:", item.Value.ConfigId);
+                    }
+                    else
+                    {
+                        canTaunt = npcItem.CanBeLocked;
+                    }
                 }
 
                 int State = item.Value.DataObject.QueryPropInt("CurState");
