@@ -309,5 +309,6 @@ public class Updater : MonoBehaviour
     void PrepareError()
     {
         LogManager.Instance.LogError("PrepareError");
+        ConnectResServerManager.Instance.ShowNetError(() => CheckResUpdate(false), DontConnectResServer);
     }
 }
