@@ -437,6 +437,10 @@ public class ViewPortData : IDataView
                 SkillItemInfo skillItemInfo = new SkillItemInfo { viewObj = vObj };
                 mPackItems[obj_id] = skillItemInfo;
             }
+            else
+            {
+                mPackItems[obj_id] = new ViewItem { viewObj = vObj };
+            }
             mPackItems[obj_id].index = obj_id;
             
 
