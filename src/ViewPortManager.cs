@@ -215,14 +215,14 @@ public class ViewPortManager : MonoBehaviour
 
     /// <summary>
     /// Fans one container's view event out to every handler subscribed under that id, in list
-    /// order, so handlers added with priority run first. It iterates the live list, so a handler
-    /// that adds or removes a callback for the same id during dispatch makes the enumerator throw.
+    /// order, so handlers added with priority run first. It iterates a copy of the list, so a handler
+    /// added or removed for the same id during dispatch takes effect from the next event.
     /// </summary>
     void OnEventCallBack(string viewId, ViewEventType eventType, string obj_index, string name)
     {
         if(viewCallBack.ContainsKey(viewId) && viewCallBack[viewId] != null)
         {
-            List<ViewCallClass> viewCallList = viewCallBack[viewId];
+            List<ViewCallClass> viewCallList = new List<ViewCallClass>(viewCallBack[viewId]);
             foreach (var viewCall in viewCallList)
             {
                 viewCall.callBack(eventType, obj_index, name, viewId);
