@@ -129,9 +129,9 @@ public class VipRightData : IConfigData
     }
 
     /// <summary>
-    /// The checks inside the loop do not depend on i except the last one. With tiers
-    /// (1,10),(3,20),(5,40): count 4 gives 10 because item[1].key 3 &lt;= 4, count 6 gives 40, and
-    /// count 2 gives 20. An empty list returns 10000.
+    /// Each tier applies from its key up to the next tier's key. With tiers
+    /// (1,10),(3,20),(5,40): count 4 gives 20 because item[2].key 5 &gt; 4, count 6 gives 40, and
+    /// count 2 gives 10. An empty list returns 10000.
     /// </summary>
     static int GetIndex(int count, List<CustKeyValue> item)
     {
@@ -141,9 +141,9 @@ public class VipRightData : IConfigData
             {
                 return item[0].value;
             }
-            if (item[1].key <= count)
+            if (i + 1 < item.Count && item[i + 1].key > count)
             {
-                return item[0].value;
+                return item[i].value;
             }
             if (item[item.Count - 1].key < count)
             {
