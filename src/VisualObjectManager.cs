@@ -31,8 +31,7 @@ public class VisualObjectManager : MonoBehaviour
     private List<VisualObject> mVisualObjects = new List<VisualObject>();
     public List<VisualObject> mClictCreatVisualObjects = new List<VisualObject>();
     /// <summary>
-    /// Pool size is fixed at startup, and CreateVisualObject scans exactly this many entries, so
-    /// both depend on this value.
+    /// Pool size is fixed at startup from this value.
     /// </summary>
     private int mTotalCount = 300;//赋值也要修改
     private static VisualObjectManager _Instance = null;
@@ -72,7 +71,7 @@ public class VisualObjectManager : MonoBehaviour
 
         // Hands out the first inactive pooled object. Being active is what marks an object as in
         // use, and null is returned when all of them are taken.
-        for (int i = 0; i < mTotalCount; i++)
+        for (int i = 0; i < mVisualObjects.Count; i++)
         {
             VisualObject obj = mVisualObjects[i];
             if (obj == null) { continue; }
@@ -162,8 +161,8 @@ public class VisualObjectManager : MonoBehaviour
             newVisual = mVisualObjects[i];
             if (newVisual == null) { continue; }
             GameObject.Destroy(newVisual.mVisualObject);
-            newVisual.mVisualObject = null;
             newVisual.mActive = false;
+            newVisual.mVisualObject = null;
             newVisual.mIndex = 0;
         }
         // Once the list is emptied, Find and Delete return early, and the pool stays empty until

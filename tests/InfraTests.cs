@@ -102,6 +102,10 @@ public class InfraTests
         Assert.Same(v2, visuals.FindVisualObject(2));
         visuals.DeleteVisualObject(1);
         Assert.Same(v1, visuals.CreateVisualObject(Vector3.zero, Quaternion.identity));
+        // Clearing destroys every pooled object; the emptied pool hands out none.
+        visuals.ClearVisualObject();
+        Assert.Null(v2.mVisualObject);
+        Assert.Null(visuals.CreateVisualObject(Vector3.zero, Quaternion.identity));
 
         ABManifest manifest = new ABManifest();
         manifest.LoadAddtive("<root><assetbundle name='ui/bag'><dependency name='atlas/common'/><dependency name='font'/></assetbundle></root>");
