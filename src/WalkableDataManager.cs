@@ -338,6 +338,10 @@ public class WalkableDataManager
         }
         x += mHalfDataWidth;
         z += mHalfDataHeight;
+        if (IsExceedIndex(x, z))
+        {
+            return result;
+        }
         result = MainWalkMarker[x, z];
         return result;
     }
@@ -1166,9 +1170,9 @@ public class WalkableDataManager
         moveDistance = Vector3.Distance(srcPos, vs);
         distance = Vector3.Distance(srcPos, dstPos);
         normalDistance = moveDistance;
-        // Unlike the walk test, this loop compares against the full grid size, so a move shorter
-        // than about two cells tests only the destination.
-        while (moveDistance > mGridSize && distance - moveDistance > 0.1f)
+        // Like the walk test, this loop compares against slightly under one cell, so every
+        // intermediate cell is tested before the destination.
+        while (moveDistance > (mGridSize - 0.1f) && distance - moveDistance > 0.1f)
         {
             if (!IsValidForFly(vs, collisionSize, modelHeight, doDynamicCollision))
             {
@@ -1300,7 +1304,7 @@ public class WalkableDataManager
         moveDistance = Vector3.Distance(srcPos, vs);
         distance = Vector3.Distance(srcPos, dstPos);
         normalDistance = moveDistance;
-        while (moveDistance > mGridSize && distance - moveDistance > 0.1f)
+        while (moveDistance > (mGridSize - 0.1f) && distance - moveDistance > 0.1f)
         {
             if (!IsValidForMove(vs, collisionSize, doDynamicCollision))
             {
