@@ -416,7 +416,7 @@ public class WeatherManager : MonoBehaviour {
 
         // The cache key is the loaded asset's name, while lookups use the effect name from the
         // message.
-        mWeatherEffectDic.Add(o.name, (GameObject)o);
+        mWeatherEffectDic[o.name] = (GameObject)o;
 
         VarList args = (VarList)obj;
 
