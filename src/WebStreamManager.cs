@@ -185,11 +185,12 @@ public class WebStreamManager : MonoBehaviour
         catch (Exception e)
         {
             Debug.LogError("config json error->" + e.ToString());
+            mLoadAllWebConfigError(100);
+            return;
         }
 
-        // If the parse above threw, gameConfigJson is still null and this line throws. The
-        // remaining settings are then not read and the chain stops before the quality, shop and
-        // preload loads.
+        // If the parse above threw, error 100 is reported and no settings are read. The chain
+        // then stops before the quality, shop and preload loads.
         if (gameConfigJson.Keys.Contains("gameid"))
         {
             GlobalData.mGameID = gameConfigJson["gameid"].ToString();
@@ -895,9 +896,18 @@ public class WebStreamManager : MonoBehaviour
     private void LoadPreloadComplete(string txt)
     {
         XmlDocument doc = new XmlDocument();
-        // LoadXml throws on malformed text, so completion is never signalled. A preload request
-        // that fails at the network level also never signals completion or error.
-        doc.LoadXml(txt);
+        // LoadXml throws on malformed text, which is reported through the error callback. A
+        // preload request that fails at the network level is also reported as an error.
+        try
+        {
+            doc.LoadXml(txt);
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("preload xml error->" + e.ToString());
+            mLoadAllWebConfigError(100);
+            return;
+        }
         XmlNodeList nodeList = doc.SelectNodes("preload_ress/preload_res");
         foreach (XmlNode node in nodeList)
         {
@@ -946,6 +956,7 @@ public class WebStreamManager : MonoBehaviour
         if (www.isNetworkError || www.isHttpError)
         {
             LogManager.Instance.LogError("WebPreloadStreamLoader error1:", path);
+            mLoadAllWebConfigError(100);
         }
         else if (www.responseCode == 200)
         {
@@ -954,6 +965,7 @@ public class WebStreamManager : MonoBehaviour
         else
         {
             LogManager.Instance.LogError("WebPreloadStreamLoader error2:", path);
+            mLoadAllWebConfigError(www.responseCode);
         }
         www.Dispose();
     }
