@@ -27,10 +27,10 @@ namespace XLua.CSObjectWrap
 			
 			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
-		    // Instance is registered under CLS_IDX, so it sits in the class table as a function
-		    // and scripts call it rather than read it as a field.
+		    // Instance is registered under CLS_GETTER_IDX, so scripts read it as a field and
+		    // receive the manager object.
 		    Utils.BeginClassRegister(type, L, __CreateInstance, 1, 1, 0);
-			Utils.RegisterFunc(L, Utils.CLS_IDX, "Instance", _g_get_Instance);
+			Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Instance", _g_get_Instance);
             
 			
 			Utils.EndClassRegister(type, L, translator);
