@@ -43,9 +43,9 @@ namespace XLua.CSObjectWrap
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_EnemyForward", SkillRangeType.SkillRangeType_EnemyForward);
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_EnemyBack", SkillRangeType.SkillRangeType_EnemyBack);
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_MyForward", SkillRangeType.SkillRangeType_MyForward);
-            // The Lua name SkillRangeType_Max is bound to SkillRangeType_Rect here. Scripts
+            // The Lua name SkillRangeType_Max is bound to SkillRangeType_Max here. Scripts
             // reading Max get that value, and the string branch of __CastFrom does the same.
-            Utils.RegisterObject(L, translator, -4, "SkillRangeType_Max", SkillRangeType.SkillRangeType_Rect);
+            Utils.RegisterObject(L, translator, -4, "SkillRangeType_Max", SkillRangeType.SkillRangeType_Max);
             Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
             Utils.EndClassRegister(typeof(SkillRangeType), L, translator);
         }
@@ -117,7 +117,7 @@ namespace XLua.CSObjectWrap
                 {
                     // Mirrors the class table, so "SkillRangeType_Max" yields the same value that
                     // scripts see for that field.
-                    translator.PushSkillRangeType(L, SkillRangeType.SkillRangeType_Rect);
+                    translator.PushSkillRangeType(L, SkillRangeType.SkillRangeType_Max);
                 }
                 else
                 {
