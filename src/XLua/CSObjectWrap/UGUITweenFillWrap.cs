@@ -78,9 +78,14 @@ namespace XLua.CSObjectWrap
             {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UGUITweenFill self = (UGUITweenFill)translator.FastGetCSObj(L, 1);
-                // Both numbers are read unconditionally. An omitted duration comes through as 0
-                // rather than the C# default of 2, e.g. Play(0.5) passes duration 0.
+                // The duration is read only when passed. An omitted duration falls back to the
+                // C# default of 2, e.g. Play(0.5) passes duration 2.
                 float showValue = (float)LuaAPI.lua_tonumber(L, 2);
+                if (LuaAPI.lua_gettop(L) < 3)
+                {
+                    self.Play(showValue);
+                    return 0;
+                }
                 float duration = (float)LuaAPI.lua_tonumber(L, 3);
                 self.Play(showValue, duration);
                 return 0;
