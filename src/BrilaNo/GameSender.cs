@@ -639,9 +639,17 @@ namespace BrilaNo
             sw.WriteInt8(GlobalClineMsgId.CLIENT_CUSTOM);
 
             int count = args.GetCount();
-            // The count is written before encoding, so any element that AddMsgVarList skips makes
-            // the count larger than the payload.
-            sw.WriteInt16(count);
+            // The count is written before encoding, so the bool and user data elements that
+            // AddMsgVarList skips are left out of it.
+            int num = count;
+            for (int i = 0; i < count; ++i)
+            {
+                if (args.GetType(i) == VarList.VarType.TYPE_BOOL || args.GetType(i) == VarList.VarType.TYPE_USERDATA)
+                {
+                    --num;
+                }
+            }
+            sw.WriteInt16(num);
             //添加参数
             if (!AddMsgVarList(ref sw, ref args, 0, count))
             {
