@@ -868,7 +868,17 @@ public class WebStreamManager : MonoBehaviour
         if (string.IsNullOrEmpty(json))
             return;
 
-        JsonData shopJson = JsonMapper.ToObject(json);
+        JsonData shopJson = null;
+        try
+        {
+            shopJson = JsonMapper.ToObject(json);
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("shop json error->" + e.ToString());
+            mLoadAllWebConfigError(100);
+            return;
+        }
         if (shopJson.Keys.Contains("RmbItem"))
         {
             JsonData JRmbItem = shopJson["RmbItem"];
