@@ -1,6 +1,7 @@
 using TinyBinaryXml;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 [XLua.LuaCallCSharp(XLua.GenFlag.No)]
 [XLua.Hotfix(XLua.HotfixFlag.Stateless)]
@@ -1050,12 +1051,12 @@ public class GuildData : IConfigData
                 data2.ID = node2.GetLongValue("ID");
                 data2.ItemId = node2.GetLongValue("ItemId");
                 // Pos and Rotate must each hold three comma-separated numbers, as in "1.5,0,-2".
-                // Fewer parts throw. float.Parse follows the current culture, so the decimal
-                // separator depends on the device's locale.
+                // Fewer parts throw. float.Parse uses the invariant culture, so '.' is the
+                // decimal separator on every device.
                 var posstr = node2.GetStringValue("Pos").Split(',');
-                data2.Pos = new Vector3(float.Parse(posstr[0]), float.Parse(posstr[1]), float.Parse(posstr[2]));
+                data2.Pos = new Vector3(float.Parse(posstr[0], CultureInfo.InvariantCulture), float.Parse(posstr[1], CultureInfo.InvariantCulture), float.Parse(posstr[2], CultureInfo.InvariantCulture));
                 var rotatestr = node2.GetStringValue("Rotate").Split(',');
-                data2.Rotate = new Vector3(float.Parse(rotatestr[0]), float.Parse(rotatestr[1]), float.Parse(rotatestr[2]));
+                data2.Rotate = new Vector3(float.Parse(rotatestr[0], CultureInfo.InvariantCulture), float.Parse(rotatestr[1], CultureInfo.InvariantCulture), float.Parse(rotatestr[2], CultureInfo.InvariantCulture));
                 data.GuildItemDataList[data2.ID] = data2;
             }
             mGuildGatherDataList[data.ID] = data;

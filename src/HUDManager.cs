@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using XLua;
 [Hotfix]
@@ -37,7 +38,7 @@ public class HUDManager : MonoBehaviour
             {
                 // float.Parse throws if the entry is missing or not a number, so the game data
                 // must be loaded before any of these distances is first read.
-                mCameraDistance = float.Parse(GameData.GetGameData("NameDistance"));
+                mCameraDistance = float.Parse(GameData.GetGameData("NameDistance"), CultureInfo.InvariantCulture);
             }
             return mCameraDistance;
         }
@@ -49,7 +50,7 @@ public class HUDManager : MonoBehaviour
         {
             if (mNpcNameDistance <= 0)
             {
-                mNpcNameDistance = float.Parse(GameData.GetGameData("NpcNameDistance"));
+                mNpcNameDistance = float.Parse(GameData.GetGameData("NpcNameDistance"), CultureInfo.InvariantCulture);
             }
             return mNpcNameDistance;
         }
@@ -60,7 +61,7 @@ public class HUDManager : MonoBehaviour
         {
             if (mFuncIconDistance <= 0)
             {
-                mFuncIconDistance = float.Parse(GameData.GetGameData("FunIconDistance"));
+                mFuncIconDistance = float.Parse(GameData.GetGameData("FunIconDistance"), CultureInfo.InvariantCulture);
             }
             return mFuncIconDistance;
         }
