@@ -238,7 +238,7 @@ public class FindPath
 
 		test.x = (end.X - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 		test.y = WalkableDataManager.Instance.SampleHeight(end.X, end.Z, 0);
-		test.z = (end.Z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+		test.z = (end.Z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 
 		if (WalkableDataManager.Instance.IsValidForWalk(endPos, 
 			test, 
@@ -297,7 +297,7 @@ public class FindPath
 		{
 			test.x = (pointPaths[1].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 			test.y = WalkableDataManager.Instance.SampleHeight((int)pointPaths[1].x, (int)pointPaths[1].z, 0);
-			test.z = (pointPaths[1].z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+			test.z = (pointPaths[1].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
  
 			if( WalkableDataManager.Instance.IsValidForWalk(startPos, test, out pos, canMoveHeight, collisionSize, modelHeight, doDynamicCollision, true))
 			{
@@ -311,7 +311,7 @@ public class FindPath
 		{
 			test.x = (pointPaths[pointPaths.Count - 1].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 			test.y = WalkableDataManager.Instance.SampleHeight((int)pointPaths[pointPaths.Count - 1].x, (int)pointPaths[pointPaths.Count - 1].z, 0);
-			test.z = (pointPaths[pointPaths.Count - 1].z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+			test.z = (pointPaths[pointPaths.Count - 1].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 			
 			if( WalkableDataManager.Instance.IsValidForWalk(endPos, test, out pos, canMoveHeight, collisionSize, modelHeight, doDynamicCollision, true))
 			{
@@ -485,7 +485,7 @@ public class FindPath
 
 		test.x = (start.X - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 		test.y = WalkableDataManager.Instance.SampleHeight(start.X, start.Z, 0);
-		test.z = (start.Z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+		test.z = (start.Z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 
 		if (WalkableDataManager.Instance.IsValidForWalk(startPos, 
 			test, 
@@ -527,7 +527,7 @@ public class FindPath
 
 		test.x = (end.X - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 		test.y = WalkableDataManager.Instance.SampleHeight(end.X, end.Z, 0);
-		test.z = (end.Z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+		test.z = (end.Z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 
 		if (WalkableDataManager.Instance.IsValidForWalk(endPos, 
 			test, 
@@ -579,7 +579,7 @@ public class FindPath
 		{
 			test.x = (pointPaths[1].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 			test.y = WalkableDataManager.Instance.SampleHeight((int)pointPaths[1].x, (int)pointPaths[1].z, 0);
-			test.z = (pointPaths[1].z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+			test.z = (pointPaths[1].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
  
 			if( WalkableDataManager.Instance.IsValidForWalk(startPos, test, out pos, canMoveHeight, collisionSize, modelHeight, doDynamicCollision, true))
 			{
@@ -593,12 +593,12 @@ public class FindPath
 		{
 			test.x = (pointPaths[pointPaths.Count - 1].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 			test.y = WalkableDataManager.Instance.SampleHeight((int)pointPaths[pointPaths.Count - 1].x, (int)pointPaths[pointPaths.Count - 1].z, 0);
-			test.z = (pointPaths[pointPaths.Count - 1].z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+			test.z = (pointPaths[pointPaths.Count - 1].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 			
 			var testP = Vector3.zero;
 			testP.x = (pointPaths[pointPaths.Count - 2].x - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
 			testP.y = WalkableDataManager.Instance.SampleHeight((int)pointPaths[pointPaths.Count - 2].x, (int)pointPaths[pointPaths.Count - 2].z, 0);
-			testP.z = (pointPaths[pointPaths.Count - 2].z - mHalfDataWidth) * WalkableDataManager.Instance.GridSize;
+			testP.z = (pointPaths[pointPaths.Count - 2].z - mHalfDataHeight) * WalkableDataManager.Instance.GridSize;
 
 
 			if( WalkableDataManager.Instance.IsValidForWalk(endPos, test, out pos, canMoveHeight, collisionSize, 
