@@ -695,9 +695,9 @@ public class RoleControlManager : MonoBehaviour
 			mSkillOffset.w = 0f;
 		}
 
-		if (mSkillOffset.x != mSkillOffset.y)
+		if (!Mathf.Approximately(mSkillOffset.x, 0f) || !Mathf.Approximately(mSkillOffset.y, 0f))
 			mRole.RotationXZ(mSkillOffset.x, mSkillOffset.y);
-		else if (mSkillOffset.z != mSkillOffset.w)
+		else if (!Mathf.Approximately(mSkillOffset.z, 0f) || !Mathf.Approximately(mSkillOffset.w, 0f))
 			mRole.RotationXZ(mSkillOffset.z, mSkillOffset.w);
 	}
 
