@@ -903,6 +903,7 @@ public partial class IUnitObject : MonoBehaviour
                 if (mSaEffect != null)
                 {
                     PoolManager.Instance.AddPool(mSaEffect);
+                    mSaEffect = null;
                 }
                 if (AnimatorComponent != null)
                 {
