@@ -127,10 +127,14 @@ public partial class UnitObjectManager : MonoBehaviour
                 bool bCanBeLocked= false;
                 if (sc == "EventNpc" || sc == "WorldWarBattleNpc")
                 {
-                    // This lookup has no null check, unlike the rect query, so a ConfigId with no
-                    // NpcItem throws here.
+                    // As in the rect query, a missing NpcItem is logged and treated as not
+                    // lockable.
                     var npcItem = NpcData.GetNpcItem(mys.Value.ConfigId);
-                    bCanBeLocked = npcItem.CanBeLocked;
+                    if (npcItem == null)
+                    {
+                        LogManager.Instance.LogError("NpcItem null:", mys.Value.ConfigId);
+                    }
+                    bCanBeLocked = npcItem != null && npcItem.CanBeLocked;
                 }
                 int curState = mys.Value.DataObject.QueryPropInt("CurState");
                 if (curState == 0)
