@@ -1609,11 +1609,10 @@ public class NpcObject : IUnitObject, IRecord
                 DynamicWalkableManager.Instance.SetDynamicCollisionSize(Position, mCurrentGrids, mCollisionSize);
             }
         }
-        if (mIsBoss && !mBossZoomOut)
+        if (mIsBoss && !mBossZoomOut && UnitObjectManager.Instance.mRoleObject != null)
         {
             // The boss camera zoom fires once, when the player's role first comes within 15 units.
-            // DestroyObject resets the camera only if the zoom actually fired. This assumes
-            // mRoleObject is set whenever a boss updates.
+            // DestroyObject resets the camera only if the zoom actually fired.
             if (Vector3.Distance(UnitObjectManager.Instance.mRoleObject.Position, Position) <= 15f)
             {
                 mBossZoomOut = true;
