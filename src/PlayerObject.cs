@@ -471,6 +471,9 @@ public class PlayerObject : IUnitObject
             mTargetEffect = null;
         }
 
+        ClientEventManager.Instance.RemoveEventListener("MainPanel_LockTarget", OnLockTarget);
+        ClientEventManager.Instance.RemoveEventListener("HidePlayerTargetEffect", HideEffect);
+
         ClientEventManager.Instance.DispatchEvent("OtherPlayer_Destroy", Ident);
 
         if (CircleShadow != null)
