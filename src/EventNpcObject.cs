@@ -88,6 +88,7 @@ public class EventNpcObject : NpcObject, IRecord
             // The loading effect is returned to the pool instead of destroyed, unlike the fire
             // effect.
             PoolManager.Instance.AddPool(mLoadEffect.gameObject, false);
+            mLoadEffect = null;
         }
 
         base.DestroyObject();
