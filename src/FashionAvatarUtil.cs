@@ -226,7 +226,7 @@ public class FashionAvatarUtil
                     int subID = fpi.subId;
                     newMat = UnityEngine.Object.Instantiate(newMat);
                     SetNewMaterial(fpi.path, newMat);
-                    while (fpi.child > 0)
+                    while (fpi != null && fpi.child > 0)
                     {
                         fpi = FashionPartData.GetPartItemByID(fpi.child);
                         if (fpi != null)

@@ -353,10 +353,10 @@ public class ModelCutter : MonoBehaviour
                 mColliders[idx].enabled = val;
             }
 
-            // Applies the same state along the child chain. It stops at the chain end (child <= 0)
-            // or at an entry sharing the starting part's subId. Entries not on this model are
-            // skipped.
-            while (item.child > 0)
+            // Applies the same state along the child chain. It stops at the chain end (child <= 0),
+            // at a child missing from the table or at an entry sharing the starting part's subId.
+            // Entries not on this model are skipped.
+            while (item != null && item.child > 0)
             {
                 item = FashionPartData.GetPartItemByID(item.child);
                 if (item != null)
@@ -431,7 +431,7 @@ public class ModelCutter : MonoBehaviour
                 }
             }
 
-            while (item.child > 0)
+            while (item != null && item.child > 0)
             {
                 item = FashionPartData.GetPartItemByID(item.child);
                 if (item != null)
