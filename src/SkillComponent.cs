@@ -920,11 +920,11 @@ public class SkillComponent : MonoBehaviour
         }
         float radius = 0;
         float angle = 0;
-        // A circle range only reads its radius and leaves mTargets empty, so this method returns
-        // false for it. Rect uses param3 as width and param2 as length.
+        // Rect uses param3 as width and param2 as length.
         if (sri.mHitType == SkillRangeType.SkillRangeType_CircleGround)
         {
             radius = GameTools.FloatParse(sri.HitShapeParam2);
+            mTargets = UnitObjectManager.Instance.GetEnemysInCircle(UnitObject, UnitObject.Position, UnitObject.Transform.forward, radius, 0, true);
         }
         else if (sri.mHitType == SkillRangeType.SkillRangeType_Sector)
         {
