@@ -16,7 +16,10 @@ public class ArrowAttackController : StateMachineBehaviour
         {
             // Clears the pending arrow command before entering the attack state so it is not run
             // again.
-            UnitObject.SkillComponent.ArrowAttackCommand = false;
+            if (UnitObject.SkillComponent != null)
+            {
+                UnitObject.SkillComponent.ArrowAttackCommand = false;
+            }
             UnitObject.FSMComponent.EnterState("FSMSTATE_ATTACK");
             if (UnitObject is RoleObject)
             {

@@ -20,7 +20,10 @@ public class AttackRunBackController : StateMachineBehaviour
 
         if (UnitObject != null && UnitObject.FSMComponent != null)
         {
-            UnitObject.SkillComponent.ArrowAttackCommand = false; // 技能中关闭攻击指令,使进入idle时返回
+            if (UnitObject.SkillComponent != null)
+            {
+                UnitObject.SkillComponent.ArrowAttackCommand = false; // 技能中关闭攻击指令,使进入idle时返回
+            }
             UnitObject.FSMComponent.EnterState(FSMSTATE_TYPE.FSMSTATE_ATTACK); // 设置控制器状态
         }
 

@@ -20,7 +20,10 @@ public class FightIdleController : StateMachineBehaviour
         {
             // The command event is fired before the FSM changes, while the command flag from the
             // attack hooks is still in place.
-            UnitObject.SkillComponent.OnArrowAttackCommandEvent();
+            if (UnitObject.SkillComponent != null)
+            {
+                UnitObject.SkillComponent.OnArrowAttackCommandEvent();
+            }
 
             // Both branches enter idle.
             if (UnitObject.mIsArrow && !UnitObject.AnimatorComponent.isRunAttack)

@@ -23,7 +23,10 @@ public class IdleController : StateMachineBehaviour
         {
             // Called before the state change so an arrow attack command can be handled while the
             // unit is entering idle.
-            UnitObject.SkillComponent.OnArrowAttackCommandEvent();
+            if (UnitObject.SkillComponent != null)
+            {
+                UnitObject.SkillComponent.OnArrowAttackCommandEvent();
+            }
 
             // Every branch here enters the same idle state.
             if (UnitObject.mIsArrow)
