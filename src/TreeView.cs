@@ -177,7 +177,7 @@ public class TreeView : MonoBehaviour
     }
     public void ShowChildNode(int i)
     {
-        if (mUsedItem.Count > i && i >= 0)
+        if (mUsedItem.Count > i && i >= 0 && !mUsedItem[i].IsExpanding)
         {
             mUsedItem[i].IsExpanding = true;
             GenerateChildNodes(mUsedItem[i], mUsedItem[i].Data);
