@@ -501,7 +501,10 @@ public class UIEffectPlayManager : MonoBehaviour
                 {
                     for (int i = values.Count - 1; i >= 0; i--)
                     {
-                        GameObject.Destroy(values[i].gameObject); 
+                        if (values[i] != null)
+                        {
+                            GameObject.Destroy(values[i].gameObject); 
+                        }
                     }
                     values.Clear();
                 }
