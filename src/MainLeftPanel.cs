@@ -2182,7 +2182,7 @@ public partial class MainLeftPanel : IView, IRecord
         mExcuteTaskEffect.gameObject.GetComponent<RectTransform>().sizeDelta = vec2;
 
         CustomCellRenderer clickQuestData = mCList.GetCellByDataID(questID);
-        if (clickQuestData != null)
+        if (clickQuestData != null && mTaskClickRoundEffect != null)
         {
             RectTransform rectQuestEffect = mTaskClickRoundEffect.gameObject.GetComponent<RectTransform>();
             RectTransform rectQuestButton = clickQuestData.GetComponent<RectTransform>();
