@@ -740,7 +740,7 @@ public class CameraManager : MonoBehaviour
                 for (int i = 0, max = items.Length; i < max; i++)
                 {
                     string[] itemValue = items[i].Split(':');
-                    mCopySceneCameraConfigAdd[byte.Parse(itemValue[0])] = float.Parse(itemValue[1]);
+                    mCopySceneCameraConfigAdd[byte.Parse(itemValue[0])] = float.Parse(itemValue[1], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }
