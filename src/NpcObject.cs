@@ -1609,11 +1609,10 @@ public class NpcObject : IUnitObject, IRecord
                 DynamicWalkableManager.Instance.SetDynamicCollisionSize(Position, mCurrentGrids, mCollisionSize);
             }
         }
-        if (mIsBoss && !mBossZoomOut)
+        if (mIsBoss && !mBossZoomOut && UnitObjectManager.Instance.mRoleObject != null)
         {
             // The boss camera zoom fires once, when the player's role first comes within 15 units.
-            // DestroyObject resets the camera only if the zoom actually fired. This assumes
-            // mRoleObject is set whenever a boss updates.
+            // DestroyObject resets the camera only if the zoom actually fired.
             if (Vector3.Distance(UnitObjectManager.Instance.mRoleObject.Position, Position) <= 15f)
             {
                 mBossZoomOut = true;
@@ -1775,12 +1774,13 @@ public class NpcObject : IUnitObject, IRecord
 
         if (mIsNormalNpc && mCurrentGrids != null)
         {
-            // On destroy, only the current cells are cancelled. mLastGrids already holds the same
-            // cells as of the last update.
+            // On destroy, both the current cells and the previous frame's cells still held in
+            // mLastGrids are cancelled.
             for (int i = 0; i < mCurrentGrids.Count; i++)
             {
                 DynamicWalkableManager.Instance.CancelDynamicCollision(mCurrentGrids[i]);
             }
+            CancelOldGrid();
         }
         if (mTargetEffect != null)
         {
@@ -1799,6 +1799,7 @@ public class NpcObject : IUnitObject, IRecord
         // Listeners added in CreateObject and InstantiateComplete are removed here so events do
         // not reach a destroyed NPC.
         ClientEventManager.Instance.RemoveEventListener("DetectionRoleChat", TalkFontDetection);
+        ClientEventManager.Instance.RemoveEventListener("MainPanel_LockTarget", OnLockTarget);
         if (Script == "WorldWarBattleNpc" || Script == "Mounts" || Script == "WorldWarMounts"
             || Script == "WorldWarCannon")
         {

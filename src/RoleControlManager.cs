@@ -695,22 +695,22 @@ public class RoleControlManager : MonoBehaviour
 			mSkillOffset.w = 0f;
 		}
 
-		if (mSkillOffset.x != mSkillOffset.y)
+		if (!Mathf.Approximately(mSkillOffset.x, 0f) || !Mathf.Approximately(mSkillOffset.y, 0f))
 			mRole.RotationXZ(mSkillOffset.x, mSkillOffset.y);
-		else if (mSkillOffset.z != mSkillOffset.w)
+		else if (!Mathf.Approximately(mSkillOffset.z, 0f) || !Mathf.Approximately(mSkillOffset.w, 0f))
 			mRole.RotationXZ(mSkillOffset.z, mSkillOffset.w);
 	}
 
 	void RotateXZImmediately()
 	{
-		if (mOffset.x != mOffset.y)
+		if (!Mathf.Approximately(mOffset.x, 0f) || !Mathf.Approximately(mOffset.y, 0f))
 		{
 			if (mDirectionRevert)
 				mRole.RotationXZ(-mOffset.x, -mOffset.y);
 			else
 				mRole.RotationXZ(mOffset.x, mOffset.y);
 		}
-		else if (mOffset.z != mOffset.w)
+		else if (!Mathf.Approximately(mOffset.z, 0f) || !Mathf.Approximately(mOffset.w, 0f))
 		{
 			float angle = Mathf.Atan2(mOffset.z, mOffset.w) * Mathf.Rad2Deg;
 			ClientEventManager.Instance.DispatchEvent("UIMoveJoyStick", -angle);

@@ -168,7 +168,7 @@ public class TreeView : MonoBehaviour
             var tvi = mUsedItem[i];
             if (tvi.Data == null)
                 continue;
-            if (tvi.Data.ID == ID && tvi.Data.Type == Type)
+            if (tvi.Data.ID == ID && tvi.Data.Type == Type && !tvi.IsExpanding)
             {
                 tvi.IsExpanding = true;
                 GenerateChildNodes(tvi, tvi.Data);
@@ -177,7 +177,7 @@ public class TreeView : MonoBehaviour
     }
     public void ShowChildNode(int i)
     {
-        if (mUsedItem.Count > i && i >= 0)
+        if (mUsedItem.Count > i && i >= 0 && !mUsedItem[i].IsExpanding)
         {
             mUsedItem[i].IsExpanding = true;
             GenerateChildNodes(mUsedItem[i], mUsedItem[i].Data);

@@ -47,6 +47,16 @@ public class InfraTests
         for (int i = 0; i < 3; i++) timers.OnUpdate();
         Assert.Equal(new[] { "count", "count" }, log);
 
+        // A running timer removed and added again under its key fires the new one.
+        log.Clear();
+        timers.AddOnceTimer("again", 60f, a => log.Add("old"));
+        timers.OnUpdate();
+        timers.RemoveTimer("again");
+        timers.AddOnceTimer("again", 0f, a => log.Add("new"));
+        timers.OnUpdate();
+        timers.OnUpdate();
+        Assert.Equal(new[] { "new" }, log);
+
         var got = new List<object>();
         ObjectDelegate first = o => got.Add(o);
         events.AddEventListener("E", first);
@@ -92,6 +102,10 @@ public class InfraTests
         Assert.Same(v2, visuals.FindVisualObject(2));
         visuals.DeleteVisualObject(1);
         Assert.Same(v1, visuals.CreateVisualObject(Vector3.zero, Quaternion.identity));
+        // Clearing destroys every pooled object; the emptied pool hands out none.
+        visuals.ClearVisualObject();
+        Assert.Null(v2.mVisualObject);
+        Assert.Null(visuals.CreateVisualObject(Vector3.zero, Quaternion.identity));
 
         ABManifest manifest = new ABManifest();
         manifest.LoadAddtive("<root><assetbundle name='ui/bag'><dependency name='atlas/common'/><dependency name='font'/></assetbundle></root>");

@@ -47,6 +47,7 @@ public class PanelsAndResourcesTests
     public void MainLeftPanelOpensAndFillsItsQuestTracker()
     {
         MainLeftPanel panel = Open<MainLeftPanel>("MainLeftPanel");
+        bool manual = TeamDataProvider.LastFollowStatus.Manul;
         try
         {
             CustomList list = panel.transform.Find("content/LT/ShortCut/SCRight/Task/TaskView/_Viewport/Content").GetComponent<CustomList>();
@@ -56,9 +57,20 @@ public class PanelsAndResourcesTests
                 GameFixture.Row(4, 1, 0, 0, 0, 0, 10610000, 0f, 0f, 0f)));
             Assert.True(GameFixture.TickUntil(() => list.GetCellByDataID(4) != null, 5));
             Assert.Same(list.transform, list.GetCellByDataID(4).transform.parent);
+
+            // With no team after a follow that was not manual, the tracker still asks every 30th
+            // frame for the quests that depend on reaching a position.
+            TeamDataProvider.LastFollowStatus.Manul = false;
+            int asked = 0;
+            ObjectDelegate onAsk = o => asked++;
+            ClientEventManager.Instance.AddEventListener("UpdateReachPosTask", onAsk);
+            GameFixture.Tick(31);
+            ClientEventManager.Instance.RemoveEventListener("UpdateReachPosTask", onAsk);
+            Assert.True(asked > 0);
         }
         finally
         {
+            TeamDataProvider.LastFollowStatus.Manul = manual;
             GUIManager.Instance.DestroyView("MainLeftPanel");
             int added = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, new SysUtils.Var(SysUtils.VarType.Int64, 4L));
             if (added >= 0) fixture.StandIns.Game.Push(GameServerStandIns.GameServerStandIn.RecordRemoveRow(GameServerStandIns.GameServerStandIn.PlayerId, "QuestRecord", added));
@@ -78,6 +90,16 @@ public class PanelsAndResourcesTests
             DirectRenderer marker = panel.transform.Find("LingdangPointer").GetComponentInChildren<DirectRenderer>();
             Assert.Same(npc, marker.GetObject());
             Assert.NotNull(marker.transform.Find("Arrow"));
+
+            // Removed while the panel is hidden, it has no marker once the panel shows again, and
+            // gets one when it is added again.
+            GUIManager.Instance.HideView("LingdangPointPanel");
+            ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcRemove, npc);
+            GUIManager.Instance.CreateView("LingdangPointPanel");
+            DirectRenderer shown;
+            Assert.False(panel.HasUnit(npc, out shown));
+            ClientEventManager.Instance.DispatchEvent(ClientEventDefine.LingdangNpcAdded, npc);
+            Assert.True(panel.HasUnit(npc, out shown));
         }
         finally { GUIManager.Instance.DestroyView("LingdangPointPanel"); GameFixture.Tick(1); }
     }
@@ -107,6 +129,7 @@ public class PanelsAndResourcesTests
         Assert.Same(cam, Camera.main);
         Vector3 pos = cam.transform.position;
         Quaternion rot = cam.transform.rotation;
+        int viewAngle = PlayerPrefsManager.Instance.ViewAngle;
         try
         {
             // The shake sits on the scene camera; its shakes run out and it ends.
@@ -123,8 +146,14 @@ public class PanelsAndResourcesTests
             Assert.Equal("1", cam.transform.parent.name);
             Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
             Assert.Null(cam.transform.parent);
+
+            // The scene's camera animation 1 (its row follows the parent) has no unit; it plays and ends too.
+            CameraManager.Instance.StartSceneCameraAnimation("1,30");
+            Assert.True(GameFixture.TickUntil(() => cam.transform.parent != null, 5));
+            Assert.True(GameFixture.TickUntil(() => !CameraManager.Instance.IsCameraAnimation, 10));
+            Assert.Null(cam.transform.parent);
         }
-        finally { cam.transform.SetParent(null); cam.transform.SetPositionAndRotation(pos, rot); }
+        finally { cam.transform.SetParent(null); cam.transform.SetPositionAndRotation(pos, rot); PlayerPrefsManager.Instance.ViewAngle = viewAngle; }
     }
 
     [Fact]

@@ -194,6 +194,17 @@ public class WorldJobsTests
             Assert.True(GameFixture.TickUntil(() => Sent(mark, 522).Count > 0, 5));
             VarList picked = Sent(mark, 522).First();
             Assert.Equal(new[] { item, 4L }, new[] { picked.GetInt64(1), picked.GetInt64(2) });
+
+            // A drop without data is destroyed at its start, with nothing thrown.
+            List<string> thrown = new List<string>();
+            Application.LogCallback onLog = (c, st, t) => { if (t == LogType.Exception) thrown.Add(c); };
+            Application.logMessageReceived += onLog;
+            GameObject empty = new GameObject("drop");
+            empty.AddComponent<ItemPickUp>();
+            GameFixture.Tick(2);
+            Application.logMessageReceived -= onLog;
+            Assert.True(empty == null);
+            Assert.Empty(thrown);
         }
         finally
         {
@@ -233,6 +244,10 @@ public class WorldJobsTests
             Assert.Equal(0f, dayNight.blend);
 
             int rain = (int)WEATHER_TYPE.WEATHER_TYPE_RAIN, snow = (int)WEATHER_TYPE.WEATHER_TYPE_SNOW;
+            // A second rain box removes itself at once; the scene's stays the one the weather turns on.
+            BoxRain box = BoxRain.Instance;
+            UnityEngine.Object.Destroy(new GameObject("BoxRain2", typeof(BoxRain)));
+            Assert.Same(box, BoxRain.Instance);
             Push(Custom(366, 0, rain, 0, 0, rain, 0), () => BoxRain.Instance.Enabled);
             Assert.Equal(WEATHER_TYPE.WEATHER_TYPE_RAIN, WeatherManager.Instance.WeatherType);
             Push(Custom(366, 0, snow, 0, 0, snow, 0), () => WeatherManager.Instance.WeatherType == WEATHER_TYPE.WEATHER_TYPE_SNOW);

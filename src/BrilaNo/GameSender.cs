@@ -291,8 +291,8 @@ namespace BrilaNo
             sw.WriteInt8(GlobalClineMsgId.CLIENT_LOGIN);
             sw.WriteInt32(0); 
             sw.WriteString(account);
+            sw.WriteString(password);
             sw.WriteString(login_str);
-            sw.WriteString(string.Empty);
             sw.WriteInt32(login_type);
             sw.WriteString(device_uid);   
             sw.WriteString(string.Empty);   
@@ -639,9 +639,17 @@ namespace BrilaNo
             sw.WriteInt8(GlobalClineMsgId.CLIENT_CUSTOM);
 
             int count = args.GetCount();
-            // The count is written before encoding, so any element that AddMsgVarList skips makes
-            // the count larger than the payload.
-            sw.WriteInt16(count);
+            // The count is written before encoding, so the bool and user data elements that
+            // AddMsgVarList skips are left out of it.
+            int num = count;
+            for (int i = 0; i < count; ++i)
+            {
+                if (args.GetType(i) == VarList.VarType.TYPE_BOOL || args.GetType(i) == VarList.VarType.TYPE_USERDATA)
+                {
+                    --num;
+                }
+            }
+            sw.WriteInt16(num);
             //添加参数
             if (!AddMsgVarList(ref sw, ref args, 0, count))
             {
@@ -803,8 +811,8 @@ namespace BrilaNo
         /// <summary>
         /// Writes one boxed value as a type tag plus payload and returns how many wire arguments it
         /// produced. A VarList is flattened element by element, with unsupported element types
-        /// skipped silently, so the returned count can exceed what was written. bool and byte[]
-        /// fall through every branch and write nothing, yet still count as 1.
+        /// skipped silently and left out of the count. bool and byte[] fall through every branch,
+        /// write nothing and count as 0.
         /// </summary>
         private int AddMsgVarList(ref StreamByteWriter storeAr, ref System.Object o)
         {
@@ -882,9 +890,14 @@ namespace BrilaNo
                                 storeAr.WriteObject(((VarList)o).GetObject(i));
                                 break;
                             default:
+                                --num;
                                 break;
                         }
                     }
+                }
+                else
+                {
+                    num = 0;
                 }
             }
             catch (Exception ex)
