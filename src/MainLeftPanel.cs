@@ -423,8 +423,6 @@ public partial class MainLeftPanel : IView, IRecord
         else if (!TeamDataProvider.LastFollowStatus.Manul && UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("LeaderID") != 0)
         {
             long leader_guid = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("LeaderID");
-            if (leader_guid == 0)
-                return;
 
             Vector3 pos;
             bool find = UnitObjectManager.Instance.FindUnitObjectPositionByRGuid(leader_guid, out pos);

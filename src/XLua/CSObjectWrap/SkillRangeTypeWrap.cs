@@ -43,8 +43,8 @@ namespace XLua.CSObjectWrap
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_EnemyForward", SkillRangeType.SkillRangeType_EnemyForward);
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_EnemyBack", SkillRangeType.SkillRangeType_EnemyBack);
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_MyForward", SkillRangeType.SkillRangeType_MyForward);
-            // The Lua name SkillRangeType_Max is bound to SkillRangeType_Max here. Scripts
-            // reading Max get that value, and the string branch of __CastFrom does the same.
+            // SkillRangeType_Max has the same value as SkillRangeType_Rect (10): scripts reading
+            // either name get that value, and so does the string branch of __CastFrom.
             Utils.RegisterObject(L, translator, -4, "SkillRangeType_Max", SkillRangeType.SkillRangeType_Max);
             Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
             Utils.EndClassRegister(typeof(SkillRangeType), L, translator);
