@@ -16,7 +16,7 @@ public class ConfigJobsTests
     }
 
     [Fact]
-    public void J5_TablesLoadWithoutErrorsIntoRowsTheirLookupsAnswer()
+    public void TablesLoadWithoutErrorsIntoRowsTheirLookupsAnswer()
     {
         StartResManager();
         List<string> errors = new List<string>();
@@ -99,7 +99,7 @@ public class ConfigJobsTests
     }
 
     [Fact]
-    public void J43_ShopVipAndRewardLookupsAnswer()
+    public void ShopVipAndRewardLookupsAnswer()
     {
         StartResManager();
         new StoreMoneyData().Init();
@@ -131,7 +131,7 @@ public class ConfigGameTests
     public ConfigGameTests(GameFixture fixture) { this.fixture = fixture; }
 
     [Fact]
-    public void J30_HitOnTheMonsterFollowsBattleFormulaWithTheShippedRatios()
+    public void HitOnTheMonsterFollowsBattleFormulaWithTheShippedRatios()
     {
         IUnitObject role = UnitObjectManager.Instance.mRoleObject;
         IUnitObject monster = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1));
@@ -162,7 +162,7 @@ public class ConfigGameTests
     }
 
     [Fact]
-    public void J52_RegisterAllNotificationSchedulesTheDailyRowAtItsClockTime()
+    public void RegisterAllNotificationSchedulesTheDailyRowAtItsClockTime()
     {
         // The boot's game loading registered them; again now, as it does on each game scene load.
         DateTime now = DateTime.Now;
@@ -181,7 +181,7 @@ public class ConfigGameTests
     }
 
     [Fact]
-    public void J21_TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
+    public void TheGuideScenesClientOnlyNpcsAreCreatedFromTheirRows()
     {
         // Row 1: npc 20001 walks path 1 from its row's (3, 6) at its PatrolSpeed 2: (6, 6) (12, 6)
         // (12, 12) and round again, resting 0.8 short of each waypoint (its stop distance 0.5 and the
@@ -211,7 +211,7 @@ public class ConfigGameTests
     }
 
     [Fact]
-    public void J27_TheServersSkillSuccessPlaysTheSkillsStepForItsExecuteTime()
+    public void TheServersSkillSuccessPlaysTheSkillsStepForItsExecuteTime()
     {
         IUnitObject role = UnitObjectManager.Instance.mRoleObject;
         // Skill success (702): uuid, skill 1002 (Skill_AOE1), the caster, 1 = at a target, the monster.
@@ -229,7 +229,7 @@ public class ConfigGameTests
     }
 
     [Fact]
-    public void J17_AServerOrderTakesTheClientToTheVillageAndBack()
+    public void AServerOrderTakesTheClientToTheVillageAndBack()
     {
         // A frame slower than the network: the login's answer and the scene entry have arrived
         // before the frame that connected has done, and the entry still stops the reconnect timer.

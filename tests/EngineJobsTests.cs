@@ -85,7 +85,7 @@ public class EngineJobsTests
     // J23: an exception in a state behaviour is logged and the frames go on: the gathering tool's
     // OnStateUpdate on a unit without a LiveComponent (an NPC) throws each frame.
     [Fact]
-    public void J23_AStateBehavioursExceptionIsLoggedAndTheFramesGoOn()
+    public void AStateBehavioursExceptionIsLoggedAndTheFramesGoOn()
     {
         string dir = Directory.CreateTempSubdirectory().FullName;
         File.WriteAllText(Path.Combine(dir, "Gather.controller"), "collect4 ToolGatherController");
@@ -115,7 +115,7 @@ public class EngineJobsTests
     // 200); a press late in a swing (past its skill's NormalizedTime, 0.9) goes on to the next swing,
     // which sends its own id (not a bar skill's, so no skill step plays); the third swing plays back to idle.
     [Fact]
-    public void J27_TheAttackButtonPlaysAnAttackWhoseClipEventSendsItToTheServer()
+    public void TheAttackButtonPlaysAnAttackWhoseClipEventSendsItToTheServer()
     {
         RoleObject role = UnitObjectManager.Instance.mRoleObject;
         Animator animator = role.AnimatorComponent.mAnimator;

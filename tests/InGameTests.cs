@@ -25,7 +25,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J15_ServerMessagesReachTheirHandlers()
+    public void ServerMessagesReachTheirHandlers()
     {
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(Npc);
         bool hadScreen = PlayerPrefs.HasKey("ScreenPlayer");
@@ -46,7 +46,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J16_LoadLevelShowsTheLoadingPanelThenTheScene()
+    public void LoadLevelShowsTheLoadingPanelThenTheScene()
     {
         string scene = LoadingManager.Instance.CurrentSceneName;
         GameObject oldRoot = GameObject.Find("root(Clone)");
@@ -66,7 +66,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J49_PluginsManagerAnswersForANonAndroidPlatform()
+    public void PluginsManagerAnswersForANonAndroidPlatform()
     {
         PluginsManager plugins = PluginsManager.Instance;
         Assert.Equal("http://127.0.0.1:" + GameFixture.ResPort + "/", plugins.GetResourceServerMain());
@@ -97,7 +97,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J50_PurchasesGoToTheServerAsCustom462()
+    public void PurchasesGoToTheServerAsCustom462()
     {
         IGameSender real = NetManager.Instance.GameSender;
         IGameSender sender = DispatchProxy.Create<IGameSender, SenderSpy>();
@@ -131,7 +131,7 @@ public class InGameTests
     // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8). A dead NPC loses
     // its plate for good, so the server kills only the task NPC; the others' Dead is set here.
     [Fact]
-    public void J59_SceneChecksFollowTheStreamedNpcs()
+    public void SceneChecksFollowTheStreamedNpcs()
     {
         UnitObjectManager units = UnitObjectManager.Instance;
         // A reconnect in the same scene (an earlier test's) drops the client-only NPCs; the scene's
@@ -160,7 +160,7 @@ public class InGameTests
     // J21: a story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model, walks
     // to its point and is destroyed there, with no exception; else the reconnect's unit clearing ends it.
     [Fact]
-    public void J21_ACopyOfAnNpcIsMadeWithItsModel()
+    public void ACopyOfAnNpcIsMadeWithItsModel()
     {
         IUnitObject npc = UnitObjectManager.Instance.FindUnitObject(Npc);
         IUnitObject copy = UnitObjectManager.Instance.CopyANpcAndMoveHide(npc, npc.Position + new Vector3(2f, 0f, 0f));
@@ -184,7 +184,7 @@ public class InGameTests
     // J59: an event NPC that can be carried (HandleType 1, carrying nothing), in front of the role within
     // its npc row's range (20002's), is the one found. Its model (20003) is a blank one, with no animator.
     [Fact]
-    public void J59_AnEventNpcInRangeIsFound()
+    public void AnEventNpcInRangeIsFound()
     {
         ObjID eventNpc = new ObjID(4, 1);
         NpcItem row = NpcData.GetNpcItem(20002);

@@ -9,7 +9,7 @@ using Xunit;
 public class InfraTests
 {
     [Fact]
-    public void J54_TimersFireOnceRepeatAndCountDownAndTheBusFansOut()
+    public void TimersFireOnceRepeatAndCountDownAndTheBusFansOut()
     {
         EngineLoop.Reset();
         GameObject main = new GameObject("Main");
@@ -68,7 +68,7 @@ public class InfraTests
     }
 
     [Fact]
-    public void J55_PoolsHandBackWhatWasFreed()
+    public void PoolsHandBackWhatWasFreed()
     {
         EngineLoop.Reset();
         var pool = new ObjectPool<string>();
@@ -117,7 +117,7 @@ public class InfraTests
     }
 
     [Fact]
-    public void J56_PlayerPrefsManagerKeepsTheSettingsInThePlayerPrefsFile()
+    public void PlayerPrefsManagerKeepsTheSettingsInThePlayerPrefsFile()
     {
         string root = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(root, "assets"));
@@ -145,7 +145,7 @@ public class InfraTests
     }
 
     [Fact]
-    public void J57_ThreadManagerDeletesOnItsThreadsAndDropsPastEight()
+    public void ThreadManagerDeletesOnItsThreadsAndDropsPastEight()
     {
         string dir = Path.Combine(Path.GetTempPath(), "del-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(dir, "sub"));

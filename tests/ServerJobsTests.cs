@@ -164,7 +164,7 @@ public class ServerJobsTests
     // (the skill's CoolDownType, for its CoolDownValue) keeps the button cooling after the step, and a
     // second press inside it sends nothing.
     [Fact]
-    public void J27_ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
+    public void ASkillButtonCastsTheBarsSkillAndTheServersAnswerPlaysItsStep()
     {
         if (!GUIManager.Instance.HasView("JoyStickPanel")) GUIManager.Instance.CreateView("JoyStickPanel");
         Until(() => GUIManager.Instance.GetView("JoyStickPanel") != null && !((JoyStickPanel)GUIManager.Instance.GetView("JoyStickPanel")).CheckSkillInCD(0));

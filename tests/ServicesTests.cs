@@ -8,7 +8,7 @@ using Xunit;
 public class ServicesTests
 {
     [Fact]
-    public void J2_WebStreamManagerFillsGlobalDataFromTheResourceServer()
+    public void WebStreamManagerFillsGlobalDataFromTheResourceServer()
     {
         EngineLoop.Reset();
         GameFixture.StartResServer();

@@ -8,7 +8,7 @@ using Xunit;
 public class UITests
 {
     [Fact]
-    public void J38_TabsListAndTweenRespondAsThePanelsUseThem()
+    public void TabsListAndTweenRespondAsThePanelsUseThem()
     {
         EngineLoop.Reset();
         GameObject[] buttons = { new GameObject("Tab1"), new GameObject("Tab2") };

@@ -43,7 +43,7 @@ public class WorldJobsTests
     // return to login opens LoginPanel in the login scene, where an account's login reaches the scene
     // with one login; a kick breaks the connection.
     [Fact]
-    public void J13_TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
+    public void TheBeatKeepsTheConnectionTheQueueShowsItsPlaceAndAKickBreaksIt()
     {
         NetManager net = NetManager.Instance;
         bool failed = false, kicked = false;
@@ -127,7 +127,7 @@ public class WorldJobsTests
     // first, free slots less the locked ones, a stack's and an equipment's properties, a changed amount and a
     // removed stack.
     [Fact]
-    public void J41_TheBagCountsTheServersItemsAndItsFreeSlots()
+    public void TheBagCountsTheServersItemsAndItsFreeSlots()
     {
         long item = long.Parse(GameFixture.ConfigFirst("item", "ID"));
         string script = GameFixture.ConfigFirst("item", "Script");
@@ -169,7 +169,7 @@ public class WorldJobsTests
     // J42: a drop row is kept; a drop (354) from the monster jumps out near it with its colour's
     // trail and drop effects, and the battle's end picks it up (522 with the item and amount).
     [Fact]
-    public void J42_ADropJumpsOutNearTheMonsterAndIsPickedUpAtTheBattlesEnd()
+    public void ADropJumpsOutNearTheMonsterAndIsPickedUpAtTheBattlesEnd()
     {
         long item = long.Parse(GameFixture.ConfigFirst("item", "ID"));
         string colour = GameFixture.ConfigFirst("item", "ColorLevel");
@@ -219,7 +219,7 @@ public class WorldJobsTests
     // unlock level (Function_UnLock 28) the scene stays day. The server's rain (366) turns the
     // scene's rain box on; its snow (no fade) turns it off and the snow full on.
     [Fact]
-    public void J35_TheServersNightDarkensTheSceneAndItsDayFadesBack()
+    public void TheServersNightDarkensTheSceneAndItsDayFadesBack()
     {
         DayNight dayNight = WeatherManager.Instance.DayNight;
         Assert.NotNull(dayNight);
@@ -268,7 +268,7 @@ public class WorldJobsTests
     // synced position (731) and, following a leader out of sight, asks the server to follow again
     // (team command 28).
     [Fact]
-    public void J44_TheTeamPanelReadsTheTeamSyncsAPositionAndFollowsTheLeader()
+    public void TheTeamPanelReadsTheTeamSyncsAPositionAndFollowsTheLeader()
     {
         bool opened = !GUIManager.Instance.HasView("MainLeftPanel");
         GUIManager.Instance.CreateView("MainLeftPanel", true);
@@ -318,7 +318,7 @@ public class WorldJobsTests
     // and attacks it, its combo's three swings in turn with nothing thrown; with no enemy left in the
     // chapter scene, QuestManager goes on to the chapter quest (type 3) whose current step is a kill.
     [Fact]
-    public void J31_AutoFightAttacksTheNearestEnemyThenGoesOnToTheKillQuest()
+    public void AutoFightAttacksTheNearestEnemyThenGoesOnToTheKillQuest()
     {
         Assert.True(game.Reconnect(game.StandIns.Game.DropClients));
         Assert.True(GameFixture.TickUntil(() => Role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 2));
@@ -381,7 +381,7 @@ public class WorldJobsTests
     // AutoQuestGuideTime with only the scene's own panels open, QuestManager raises GuideDoMainTask
     // and starts the client guide AutoQuestGuideID, once.
     [Fact]
-    public void J31_TheIdleRoleInTheVillageIsGuidedToItsQuest()
+    public void TheIdleRoleInTheVillageIsGuidedToItsQuest()
     {
         object guide = null;
         int main = 0;
@@ -419,7 +419,7 @@ public class WorldJobsTests
     // CameraPoint, at their distance over the weight (1.5). A skill camera animation rides its rig at
     // the row's field of view.
     [Fact]
-    public void J32_TheCameraLocksOntoTheBossAndASkillAnimationHasItsFieldOfView()
+    public void TheCameraLocksOntoTheBossAndASkillAnimationHasItsFieldOfView()
     {
         CameraManager cm = CameraManager.Instance;
         CameraMode mode = cm.mCameraMode;
