@@ -8,7 +8,7 @@ using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
 
-// J12: the login scene as the host boots it, with the models loading over frames as they do when the
+// The login scene as the host boots it, with the models loading over frames as they do when the
 // web config's LoadSync is off.
 public class LoginSceneTests : System.IDisposable
 {
@@ -65,7 +65,7 @@ public class LoginSceneTests : System.IDisposable
     }
 }
 
-// J26, J45, J53 on the booted guide scene.
+// On the booted guide scene.
 [Collection("Game")]
 public class ContentJobsTests
 {

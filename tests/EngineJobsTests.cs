@@ -44,7 +44,7 @@ public class EngineJobsTests
         button.OnPointerUp(new PointerEventData(EventSystem.current));
     }
 
-    // J24/J25: the game scene's SceneLoaded switches gravity on, which sets the role on the ground the
+    // The game scene's SceneLoaded switches gravity on, which sets the role on the ground the
     // physics queries find under it.
     [Fact]
     public void GravityIsOnAndTheRoleStandsOnTheGround()
@@ -53,7 +53,7 @@ public class EngineJobsTests
         Assert.Equal(0f, UnitObjectManager.Instance.mRoleObject.Position.y, 3);
     }
 
-    // J23/J24: the role has its fashion colour's material and its state machine idle (the controller's
+    // The role has its fashion colour's material and its state machine idle (the controller's
     // default state entered from boot); held to one side, the stick runs the role and turns it toward the
     // stick's side of the view, its run state scaling the animation to its run speed bonus; let go, the
     // role stops running at once.
@@ -82,7 +82,7 @@ public class EngineJobsTests
         Assert.True(GameFixture.TickUntil(() => !role.AnimatorComponent.isRun && role.FSMComponent.InState(FSMDefine.FSMSTATE_IDLE), 0.5));
     }
 
-    // J23: an exception in a state behaviour is logged and the frames go on: the gathering tool's
+    // An exception in a state behaviour is logged and the frames go on: the gathering tool's
     // OnStateUpdate on a unit without a LiveComponent (an NPC) throws each frame.
     [Fact]
     public void AStateBehavioursExceptionIsLoggedAndTheFramesGoOn()
@@ -110,7 +110,7 @@ public class EngineJobsTests
         }
     }
 
-    // J27: the joystick panel's Attack button, showing its skill's icon, plays the combo's first swing,
+    // The joystick panel's Attack button, showing its skill's icon, plays the combo's first swing,
     // whose clip event (at 0.3 of the clip) sends the role's first attack skill to the server (custom
     // 200); a press late in a swing (past its skill's NormalizedTime, 0.9) goes on to the next swing,
     // which sends its own id (not a bar skill's, so no skill step plays); the third swing plays back to idle.
@@ -189,7 +189,7 @@ public class EngineJobsTests
         }
     }
 
-    // J36: a name plate follows its unit across the screen.
+    // A name plate follows its unit across the screen.
     [Fact]
     public void ANamePlateMovesWithItsUnit()
     {
@@ -205,7 +205,7 @@ public class EngineJobsTests
         Assert.True(after.x - before.x > 50f, before + " -> " + after);
     }
 
-    // J34: the game scene's camera is Camera.main and a quality level sets its far clip, the
+    // The game scene's camera is Camera.main and a quality level sets its far clip, the
     // CameraFar of Quality.json's level (Mid 120, High 150); its image effect lets the scene effects
     // be switched on, off at Low and on at High with its profile's bloom, and so is the scene's curve fog; the role's circle shadow shows only while real shadows are off; an NPC has one.
     [Fact]
@@ -261,7 +261,7 @@ public class EngineJobsTests
         QualityManager.Instance.SetDeviceQuality();
     }
 
-    // J19: the scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
+    // The scene's SceneDecData.asset, loaded by the scene load, answers per cell; so does the
     // Village's, loaded by its scene entry.
     [Fact]
     public void SceneDecDataAnswersPerCell()
@@ -283,7 +283,7 @@ public class EngineJobsTests
         }
     }
 
-    // J48: the voice engine starts on the first Init and applies the message key; a team room is joined and
+    // The voice engine starts on the first Init and applies the message key; a team room is joined and
     // quit; a recorded message goes up, comes back by its file id (again from disk) and plays (completions come with the frames).
     [Fact]
     public void VoiceManagerInitSucceedsTheFirstTime()
@@ -321,7 +321,7 @@ public class EngineJobsTests
         Assert.Equal(member, quit);
     }
 
-    // J53: a downloaded 64x48 picture becomes a 64x48 sprite in the Image.
+    // A downloaded 64x48 picture becomes a 64x48 sprite in the Image.
     [Fact]
     public void ADownloadedImageKeepsItsSize()
     {
@@ -339,7 +339,7 @@ public class EngineJobsTests
         File.Delete(file);
     }
 
-    // J58: the FPS label, under the UIRoot, has started after the web config, whose fps "false" hides it.
+    // The FPS label, under the UIRoot, has started after the web config, whose fps "false" hides it.
     [Fact]
     public void TheFpsLabelIsUnderTheUIRootAndHiddenByTheWebConfig()
     {
@@ -350,7 +350,7 @@ public class EngineJobsTests
     }
 }
 
-// J58: with the web config's fps "true" (a copy of the resource server's files, served on port 8785)
+// With the web config's fps "true" (a copy of the resource server's files, served on port 8785)
 // the boot shows the FPS label with its readings.
 public class FpsLabelTests : IDisposable
 {

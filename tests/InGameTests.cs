@@ -127,7 +127,7 @@ public class InGameTests
         }
     }
 
-    // J59: the scene checks skip dead units. The guide scene also holds its client-only NPCs
+    // The scene checks skip dead units. The guide scene also holds its client-only NPCs
     // (client_create_npc): the patrol NPC 20001 and the NormalNpc 20002 at (-4, 8). A dead NPC loses
     // its plate for good, so the server kills only the task NPC; the others' Dead is set here.
     [Fact]
@@ -157,7 +157,7 @@ public class InGameTests
         }
     }
 
-    // J21: a story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model, walks
+    // A story's copy of an NPC (CopyANpcAndMoveHide) is made with the NPC's config and model, walks
     // to its point and is destroyed there, with no exception; else the reconnect's unit clearing ends it.
     [Fact]
     public void ACopyOfAnNpcIsMadeWithItsModel()
@@ -181,7 +181,7 @@ public class InGameTests
         }
     }
 
-    // J59: an event NPC that can be carried (HandleType 1, carrying nothing), in front of the role within
+    // An event NPC that can be carried (HandleType 1, carrying nothing), in front of the role within
     // its npc row's range (20002's), is the one found. Its model (20003) is a blank one, with no animator.
     [Fact]
     public void AnEventNpcInRangeIsFound()

@@ -4,8 +4,8 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The infrastructure the jobs rest on: timers and the event bus (J54), pools (J55), the player's
-// settings (J56) and the file thread (J57).
+// The infrastructure the jobs rest on: timers and the event bus, pools, the player's
+// settings and the file thread.
 public class InfraTests
 {
     [Fact]

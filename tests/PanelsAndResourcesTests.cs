@@ -188,7 +188,7 @@ public class PanelsAndResourcesTests
         finally { StoryPlayManager.Instance.onPlayStoryFinish -= finish; }
     }
 
-    // J47: a skill sound plays its prefab's clip for the clip's length, then goes back to its pool,
+    // A skill sound plays its prefab's clip for the clip's length, then goes back to its pool,
     // from which the next play takes it.
     [Fact]
     public void SkillSoundPlays()

@@ -19,7 +19,7 @@ public class ServerJobsTests
 
     static void Until(Func<bool> done) { Assert.True(GameFixture.TickUntil(done, 10)); }
 
-    // J18: when the boot's client is ready in the guide scene the server sends the day or night
+    // When the boot's client is ready in the guide scene the server sends the day or night
     // (365); WeatherManager raises SceneLoaded on the scene's object, the loading panel closes and
     // the delayed panels open.
     [Fact]
@@ -32,7 +32,7 @@ public class ServerJobsTests
         Assert.True(GUIManager.Instance.HasView("MainPanel"));
     }
 
-    // J22: the monster is of a force hostile to the role's and fighting: the area query finds it;
+    // The monster is of a force hostile to the role's and fighting: the area query finds it;
     // the task NPC's force is friendly. Its plate is full.
     [Fact]
     public void TheMonsterIsAnEnemyOfTheRoleWithAFullPlate()
@@ -46,7 +46,7 @@ public class ServerJobsTests
         Assert.Equal(1f, monster.HudComponent.transform.Find("HpBg/Hp").GetComponent<Image>().fillAmount);
     }
 
-    // J29: a buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
+    // A buff_rec row of buff 1001 (the buff table's Chakra Guard) becomes a buff with its time left,
     // layers, value and shipped icon, which loads as a sprite. A cool_down_rec row of skill 1002's group (in 20000000-30000000)
     // goes on to the skill buttons (Role_SkillCD) and puts the group in cool-down.
     [Fact]
@@ -92,7 +92,7 @@ public class ServerJobsTests
         }
     }
 
-    // J29: when the role's buffs load again from buff_rec (AddBuffBase, as on the role's set-up), a row
+    // When the role's buffs load again from buff_rec (AddBuffBase, as on the role's set-up), a row
     // whose buff id the table lacks is skipped and the row of buff 1001 after it still becomes a buff.
     [Fact]
     public void ABuffRowAfterOneThatCannotBeCreatedStillLoads()
@@ -117,7 +117,7 @@ public class ServerJobsTests
         }
     }
 
-    // J40: a QuestRecord row becomes a quest with its state, step, scene and place.
+    // A QuestRecord row becomes a quest with its state, step, scene and place.
     [Fact]
     public void AQuestRowBecomesAQuest()
     {
@@ -141,7 +141,7 @@ public class ServerJobsTests
         }
     }
 
-    // J28: a skill's windup (701, kind 1) turns the NPC to the angle the server gives, a float.
+    // A skill's windup (701, kind 1) turns the NPC to the angle the server gives, a float.
     [Fact]
     public void ASkillWindupTurnsTheNpcToTheServersAngle()
     {
@@ -158,7 +158,7 @@ public class ServerJobsTests
         }
     }
 
-    // J27: the joystick panel's first skill button holds the first skill of the role's skill bar
+    // The joystick panel's first skill button holds the first skill of the role's skill bar
     // (SkillColumnRecord) and shows its icon; a press and release casts it (custom 200) and the server's success (702)
     // plays its step for the role, whose action is the controller's Skill1. The server's cool-down row
     // (the skill's CoolDownType, for its CoolDownValue) keeps the button cooling after the step, and a
@@ -213,7 +213,7 @@ public class ServerJobsTests
         Until(() => !joy.CheckSkillInCD(0));
     }
 
-    // J14: a command carries its arguments to the server, typed.
+    // A command carries its arguments to the server, typed.
     [Fact]
     public void ACommandCarriesItsArgumentsToTheServer()
     {
@@ -233,7 +233,7 @@ public class ServerJobsTests
     }
 }
 
-// J10, J51: account actions through LoginManager and FacebookManager against the account service.
+// Account actions through LoginManager and FacebookManager against the account service.
 public class AccountJobsTests : IDisposable
 {
     readonly AccountServiceStandIn accounts = AccountServiceStandIn.Start();

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J2, and rules the config tables and resource loads rest on: values that cannot be read, a missing asset,
+// Rules the config tables and resource loads rest on: values that cannot be read, a missing asset,
 // server timestamps as floats.
 public class ServicesTests
 {

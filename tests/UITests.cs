@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// J38, the reusable widgets the panels use most: tab groups over UGUIEventListener, the
+// The reusable widgets the panels use most: tab groups over UGUIEventListener, the
 // virtualised list SmartGridEx and TweenManager's moves.
 public class UITests
 {

@@ -14,7 +14,7 @@ using BrilaNo;
 using SysUtils;
 using GameServerStandIns;
 
-// The boot against a resource server that holds the client's own resource version (J1, J3): a copy of
+// The boot against a resource server that holds the client's own resource version: a copy of
 // assets/ResServer on its own port, the game pointed at it by GAME_RES_SERVER.
 public class EqualResVersionBootTests : IDisposable
 {
@@ -48,7 +48,7 @@ public class EqualResVersionBootTests : IDisposable
     public void AResourceServerHoldingTheClientsVersionBootsToMainAndTheLogin()
     {
         GameConfig.AppServer = string.Empty;
-        // J3: the boot copies the package's res/resources0.rvl (its files.xml), then downloads the
+        // The boot copies the package's res/resources0.rvl (its files.xml), then downloads the
         // server's copy (marked here) over it.
         string rvl = Path.Combine(Application.persistentDataPath, "res", "resources0.rvl"), served = Path.Combine(dir, "res", "resources0.rvl");
         if (File.Exists(rvl)) File.Delete(rvl);
@@ -61,7 +61,7 @@ public class EqualResVersionBootTests : IDisposable
         // The equal versions' branch downloads the list from the server the remote ResVersion names.
         Assert.Equal("http://127.0.0.1:" + Port + "/", GameConfig.AppServer);
 
-        // J3 (code): a list of two files, downloaded at once, saves each with its own contents (the
+        // A list of two files, downloaded at once, saves each with its own contents (the
         // list seeded as the Android branch fills it from files.xml).
         string[] files = { "res/j3a.rvl", "res/j3b.rvl" };
         foreach (string f in files) File.WriteAllText(Path.Combine(dir, f), f);
@@ -77,7 +77,7 @@ public class EqualResVersionBootTests : IDisposable
     }
 }
 
-// J4's failure, then the next launch (J1, J5): the online list (a copy of the resource server's, on its
+// A failed online download, then the next launch: the online list (a copy of the resource server's, on its
 // own port) names a file the server lacks before the one it holds. Its download fails in the Village and
 // is not recorded, so it stays pending; the good file after it still downloads; the next launch reaches
 // the Village again and tries the failed one again.
@@ -172,9 +172,9 @@ public class InGameFaultsTests
         return w.GetData().Take(w.GetLength()).Concat(property.Skip(9)).ToArray();
     }
 
-    // J20, J22: the stand-in adds each NPC at twice its ident on x and z; another player comes in
-    // where the server puts it. J24: at its jump step 1, the server's jump for it rises and lands.
-    // J20, J36: a statue (a role's model, in NormalIdle) comes in too, with its guild plate, which leaves with it.
+    // The stand-in adds each NPC at twice its ident on x and z; another player comes in
+    // where the server puts it. At its jump step 1, the server's jump for it rises and lands.
+    // A statue (a role's model, in NormalIdle) comes in too, with its guild plate, which leaves with it.
     [Fact]
     public void UnitsAppearWhereTheServerPutThem()
     {
@@ -215,7 +215,6 @@ public class InGameFaultsTests
         Assert.DoesNotContain(HUDManager.Instance.SortHUDs, h => h is HUDGuildWorldNpc);
     }
 
-    // J24
     [Fact]
     public void AUnitToldToMoveWalksTowardItsDestinationAtItsSpeed()
     {
@@ -301,7 +300,7 @@ public class InGameFaultsTests
         Assert.Equal(3f - top / 10f, shadow.y, 3);
     }
 
-    // J4: the launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
+    // The launch (Main) checks the online list; on Wi-Fi in the main city the manager's Update
     // starts the download and the list's write (on threads), then the manifest is combined.
     [Fact]
     public void AnOnlineResourceDownloadedIsTheOneTheGameThenLoads()
@@ -341,7 +340,7 @@ public class InGameFaultsTests
         return null;
     }
 
-    // J33: the effect JoyStickPanel flies when a skill is gained, on a shown panel.
+    // The effect JoyStickPanel flies when a skill is gained, on a shown panel.
     [Fact]
     public void AUIEffectIsLoadedWhenPlayedAndEndsAfterItsDuration()
     {
@@ -360,7 +359,7 @@ public class InGameFaultsTests
         Assert.False(effect.gameObject.activeSelf);
     }
 
-    // J53: a gift code as a Lua panel posts it, to the address the web config names (the account
+    // A gift code as a Lua panel posts it, to the address the web config names (the account
     // stand-in's /cdk). A post whose level is no number (its JSON is built by hand) is a bad request,
     // and the service still takes the next.
     [Fact]
@@ -381,7 +380,7 @@ public class InGameFaultsTests
     }
 }
 
-// J58: the editor's path-point tool saves its grid as cell indices and reloads them.
+// The editor's path-point tool saves its grid as cell indices and reloads them.
 public class FindPathFlagTests
 {
     [Fact]

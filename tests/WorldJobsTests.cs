@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static GameServerStandIns.GameServerStandIn;
 
-// J13, J31, J35, J41, J42, J44 in the guide scene of the shared boot, the server's part pushed by
+// In the guide scene of the shared boot, the server's part pushed by
 // the game-server stand-in as the server sends it.
 [Collection("Game")]
 public class WorldJobsTests
@@ -38,7 +38,7 @@ public class WorldJobsTests
                 .Where(m => m.Key == GlobalClineMsgId.CLIENT_CUSTOM && m.Value.GetInt(0) == id).Select(m => m.Value).ToList();
     }
 
-    // J13: the beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
+    // The beat (custom 4) goes out every HeartBeat seconds and the server's replies (11) keep
     // the connection past HeartBeat + TimeoutBeat; the login queue opens and closes its panel; a
     // return to login opens LoginPanel in the login scene, where an account's login reaches the scene
     // with one login; a kick breaks the connection.
@@ -123,7 +123,7 @@ public class WorldJobsTests
         }
     }
 
-    // J41: the bag (view 2) as the server fills it: counts by item id over stacks, bound stacks
+    // The bag (view 2) as the server fills it: counts by item id over stacks, bound stacks
     // first, free slots less the locked ones, a stack's and an equipment's properties, a changed amount and a
     // removed stack.
     [Fact]
@@ -166,7 +166,7 @@ public class WorldJobsTests
         }
     }
 
-    // J42: a drop row is kept; a drop (354) from the monster jumps out near it with its colour's
+    // A drop row is kept; a drop (354) from the monster jumps out near it with its colour's
     // trail and drop effects, and the battle's end picks it up (522 with the item and amount).
     [Fact]
     public void ADropJumpsOutNearTheMonsterAndIsPickedUpAtTheBattlesEnd()
@@ -214,7 +214,7 @@ public class WorldJobsTests
         }
     }
 
-    // J35: the server's night (365, no change) sets the scene's DayNight to night at once and
+    // The server's night (365, no change) sets the scene's DayNight to night at once and
     // raises SceneLoaded; a change back to day fades over DayNightDuringTime seconds; under the
     // unlock level (Function_UnLock 28) the scene stays day. The server's rain (366) turns the
     // scene's rain box on; its snow (no fade) turns it off and the snow full on.
@@ -263,7 +263,7 @@ public class WorldJobsTests
         }
     }
 
-    // J44: the team panel (MainLeftPanel, as a scene other than the guide's opens it) reads the
+    // The team panel (MainLeftPanel, as a scene other than the guide's opens it) reads the
     // team's rows, lists the mate in its team tab (its HP fill following 730), keeps a member's
     // synced position (731) and, following a leader out of sight, asks the server to follow again
     // (team command 28).
@@ -313,7 +313,7 @@ public class WorldJobsTests
         }
     }
 
-    // J31: after a same-scene reconnect the role is idle again (its pooled model's Animator starts
+    // After a same-scene reconnect the role is idle again (its pooled model's Animator starts
     // afresh at its default state); switched on, auto fight tells the server (405), takes the nearest enemy as its target
     // and attacks it, its combo's three swings in turn with nothing thrown; with no enemy left in the
     // chapter scene, QuestManager goes on to the chapter quest (type 3) whose current step is a kill.
@@ -377,7 +377,7 @@ public class WorldJobsTests
         }
     }
 
-    // J31's guide: in a normal scene (the Village), once the role has stood idle after a walk for
+    // In a normal scene (the Village), once the role has stood idle after a walk for
     // AutoQuestGuideTime with only the scene's own panels open, QuestManager raises GuideDoMainTask
     // and starts the client guide AutoQuestGuideID, once.
     [Fact]
@@ -413,7 +413,7 @@ public class WorldJobsTests
         }
     }
 
-    // J32: with the 2.5D view and the lock-boss option on, the camera enters mode 4 on the guide
+    // With the 2.5D view and the lock-boss option on, the camera enters mode 4 on the guide
     // scene's boss, the monster (npc 20001: BossCameraId 1, its model's CameraPoint). 4 m away, outside
     // BossCamera_Param_1's radius (3), it stands behind the role's point (1.2 up) on the line from the
     // CameraPoint, at their distance over the weight (1.5). A skill camera animation rides its rig at
