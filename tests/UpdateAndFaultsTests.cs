@@ -65,7 +65,7 @@ public class EqualResVersionBootTests : IDisposable
         // list seeded as the Android branch fills it from files.xml).
         string[] files = { "res/j3a.rvl", "res/j3b.rvl" };
         foreach (string f in files) File.WriteAllText(Path.Combine(dir, f), f);
-        ResourcesUpdater updater = new GameObject("J3").AddComponent<ResourcesUpdater>();
+        ResourcesUpdater updater = new GameObject("ResourcesUpdater").AddComponent<ResourcesUpdater>();
         typeof(ResourcesUpdater).GetField("list", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(updater, files.Select(f => new RVL.RVLXmlFile(f)).ToList());
         bool done = false;
         updater.CheckUpdateEvent = need => done = true;
