@@ -18,8 +18,9 @@ using RealStatePtr = System.IntPtr;
 namespace XLua.CSObjectWrap
 {
     /// <summary>
-    /// The callbacks that IUnitObjectWrap.2.cs registers and the other parts do not define, in the style
-    /// of IUnitObjectWrap.3.cs and .4.cs: the unit is in slot 1, arguments and assigned values follow.
+    /// The callbacks that IUnitObjectWrap.Register.cs registers and the other parts do not define, in the
+    /// style of IUnitObjectWrap.MoveMethods.cs and .StateSetters.cs: the unit is in slot 1, arguments and
+    /// assigned values follow.
     /// </summary>
     public partial class IUnitObjectWrap
     {
