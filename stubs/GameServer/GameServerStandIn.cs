@@ -243,8 +243,8 @@ namespace GameServerStandIns
                             SendRoles(stream);
                             break;
                         case GlobalClineMsgId.CLIENT_CUSTOM:
-                            if (args.GetCount() > 0 && args.GetInt(0) == 4) Send(stream, Custom(11));
-                            else if (args.GetCount() > 9 && args.GetInt(0) == 200 && BarSkills().Contains(args.GetInt64(1))) Cast(stream, args, cooling);
+                            if (args.GetCount() > 0 && args.GetInt(0) == CustomHeader.CLIENT_CUSTOMMSG_HEART_BEAT) Send(stream, Custom(CallbackDefine.SERVER_CUSTOMMSG_HEART_BEAT));
+                            else if (args.GetCount() > 9 && args.GetInt(0) == CustomHeader.CLIENT_CUSTOMMSG_USE_SKILL && BarSkills().Contains(args.GetInt64(1))) Cast(stream, args, cooling);
                             break;
                         case GlobalClineMsgId.CLIENT_BEAT: Send(stream, Body(GlobalServerMsg.SERVER_IDLE)); break;
                         // The scene's other objects come once the client has loaded the scene: a monster
@@ -253,7 +253,7 @@ namespace GameServerStandIns
                         case GlobalClineMsgId.CLIENT_READY:
                             AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster, RoleForceRelation("Hostile"));
                             AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc, RoleForceRelation("Friendly"));
-                            Send(stream, Custom(365, 2, Math.Max((int)DayNightType.DayNightType_Day, Convert.ToInt32(ConfigValue("scene", SceneId, "DayOrNight"))), 0));
+                            Send(stream, Custom(CustomHeader.SERVER_CUSTOMMSG_GAMETIME, 2, Math.Max((int)DayNightType.DayNightType_Day, Convert.ToInt32(ConfigValue("scene", SceneId, "DayOrNight"))), 0));
                             break;
                     }
                 }
@@ -350,7 +350,7 @@ namespace GameServerStandIns
                 mark.AddInt64(skill);
                 Send(stream, RecordAddRow(PlayerId, "automatic_combat_skills", mark));
             }
-            Send(stream, Custom(212));
+            Send(stream, Custom(CallbackDefine.SERVER_CUSTOMMSG_PLAYER_ONREADY));
         }
 
         /// <summary>
@@ -374,8 +374,8 @@ namespace GameServerStandIns
         {
             long id = Interlocked.Increment(ref m_casts), skill = cast.GetInt64(1);
             ObjID target = cast.GetObject(9);
-            Send(stream, target.IsNull() ? Custom(702, id, skill, PlayerId, 2, cast.GetFloat(6), cast.GetFloat(7), cast.GetFloat(8))
-                : Custom(702, id, skill, PlayerId, 1, target));
+            Send(stream, target.IsNull() ? Custom(CallbackDefine.SERVER_CUSTOMMSG_SKILL_SUCCESS, id, skill, PlayerId, 2, cast.GetFloat(6), cast.GetFloat(7), cast.GetFloat(8))
+                : Custom(CallbackDefine.SERVER_CUSTOMMSG_SKILL_SUCCESS, id, skill, PlayerId, 1, target));
             long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), total = Convert.ToInt64(ConfigValue("skill_main", skill, "CoolDownValue"));
             long[] cd = { Convert.ToInt64(ConfigValue("skill_main", skill, "CoolDownType")), now, now + total, total };
             int row = cooling.IndexOf(cd[0]);
