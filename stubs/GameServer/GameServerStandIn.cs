@@ -251,8 +251,8 @@ namespace GameServerStandIns
                         // of a force hostile to the role's and a task NPC of a friendly one (force table),
                         // then the scene's day or night (scene table; 0 there is day).
                         case GlobalClineMsgId.CLIENT_READY:
-                            AddObject(stream, new ObjID(2, 1), 4, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster, RoleForceRelation("Hostile"));
-                            AddObject(stream, new ObjID(3, 1), 4, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc, RoleForceRelation("Friendly"));
+                            AddObject(stream, new ObjID(2, 1), (int)GameDefine.UnitObjectType.UnitObjectType_Npc, 20001L, "20001", "StandInNpc", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.Monster, RoleForceRelation("Hostile"));
+                            AddObject(stream, new ObjID(3, 1), (int)GameDefine.UnitObjectType.UnitObjectType_Npc, 20002L, "20002", "StandInNpc2", string.Empty, "NormalNpc", (int)GameDefine.eUnitObjectNpcType.ItaskNpc, RoleForceRelation("Friendly"));
                             Send(stream, Custom(CustomHeader.SERVER_CUSTOMMSG_GAMETIME, 2, Math.Max((int)DayNightType.DayNightType_Day, Convert.ToInt32(ConfigValue("scene", SceneId, "DayOrNight"))), 0));
                             break;
                     }
@@ -327,7 +327,7 @@ namespace GameServerStandIns
                 w.WriteObject(PlayerId);
                 Props(w, "ID", SceneId, "SceneType", ConfigValue("scene", SceneId, "SceneType"), "Resource", SceneResource);
             }));
-            AddObject(stream, PlayerId, 2, 10001L, PlayerResource, role, account, string.Empty, 0, RoleForce());
+            AddObject(stream, PlayerId, (int)GameDefine.UnitObjectType.UnitObjectType_Player, 10001L, PlayerResource, role, account, string.Empty, 0, RoleForce());
             // A buff for 30 s from now and a quest being done in this scene.
             VarList buff = new VarList();
             buff.AddInt64(1001); buff.AddInt64(1); buff.AddInt64(0); buff.AddInt64(0);
@@ -406,7 +406,7 @@ namespace GameServerStandIns
             foreach (string stat in BattleStats) props.AddRange(new object[] { stat, level });
             // The role's jump speeds, which no table gives (own rule): up 10 and 8 a second, 5 ahead;
             // its jump step (0: on the ground); its roll charges (own rule too): 3 of 3.
-            if (type == 2) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f, "JumpStep", 0, "Charge", 3, "MaxCharge", 3 });
+            if (type == (int)GameDefine.UnitObjectType.UnitObjectType_Player) props.AddRange(new object[] { "JumpStep1Speed", 10f, "JumpStep2Speed", 8f, "JumpSpeed", 5f, "JumpStep", 0, "Charge", 3, "MaxCharge", 3 });
             Send(stream, ObjectAdd(ident, ident.m_nIdent * 2f, ident.m_nIdent * 2f, props.ToArray()));
         }
 
