@@ -46,7 +46,7 @@ public class CustomImageNumber : MonoBehaviour
         }
         while (transform.childCount < digits.Length)
         {
-            GameObject copy = (GameObject)Instantiate(transform.GetChild(0).gameObject, transform, false);
+            GameObject copy = Instantiate(transform.GetChild(0).gameObject, transform, false);
             copy.name = transform.childCount.ToString();
         }
         for (int i = 0; i < transform.childCount; i++)

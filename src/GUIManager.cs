@@ -214,7 +214,7 @@ public class GUIManager : MonoBehaviour
 
         GameObject go = o as GameObject;
         if (go != null)
-            go = (GameObject)Instantiate(go);
+            go = Instantiate(go);
         else
             go = new GameObject(viewName, typeof(RectTransform));
         go.name = viewName;

@@ -71,7 +71,7 @@ public class UIWarpContent : MonoBehaviour
         int need = Mathf.Min(mDataCount, (viewCount + 1) * PerLine);
         while (mItems.Count < need && goItemPrefab != null)
         {
-            GameObject go = (GameObject)Instantiate(goItemPrefab, transform, false);
+            GameObject go = Instantiate(goItemPrefab, transform, false);
             UIWarpContentItem item = go.GetComponent<UIWarpContentItem>();
             if (item == null)
                 item = go.AddComponent<UIWarpContentItem>();
