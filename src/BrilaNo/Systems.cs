@@ -112,7 +112,7 @@ public static class CustomSystem
 /// </summary>
 public static class RecordSystem
 {
-    public const string SELF_FLAG = "self_flag";
+    public const string SELF_FLAG = RecordKey.self_flag;
 
     private static readonly Dictionary<string, List<IRecord>> s_handlers = new Dictionary<string, List<IRecord>>();
     private static IGameReceiver s_receiver;
