@@ -88,8 +88,7 @@ namespace UnityEngine.SceneManagement
         internal static bool IsLoaded(int handle) { return s_Loaded.Contains(handle); }
         internal static int BuildIndexOf(string name)
         {
-            int i = s_BuildScenes.IndexOf(name);
-            return i;
+            return s_BuildScenes.IndexOf(name);
         }
 
         // The scene names in build order (the host may set them; buildIndex looks names up here).
