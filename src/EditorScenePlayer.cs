@@ -29,10 +29,10 @@ public class EditorScenePlayer : MonoBehaviour
 	mRoleObject = mPlayer.AddComponent<RoleObject>();
 	mRoleObject.Transform = mPlayer.transform;
 
-	var gameObject1 = new GameObject();
-	gameObject1.transform.SetParent(mRoleObject.transform);
-	gameObject1.transform.localPosition = new Vector3(0, 1, 0);
-	mRoleObject.LookAtPoint = gameObject1.transform;
+	var lookAtPoint = new GameObject();
+	lookAtPoint.transform.SetParent(mRoleObject.transform);
+	lookAtPoint.transform.localPosition = new Vector3(0, 1, 0);
+	mRoleObject.LookAtPoint = lookAtPoint.transform;
 
 	mAnimator = mPlayer.GetComponent<Animator>();
 	mCharacterController = mPlayer.AddComponent<CharacterController>();

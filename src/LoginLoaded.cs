@@ -47,8 +47,8 @@ public class LoginLoaded : MonoBehaviour
 
     private void OnModelComplete(Object o, object obj)
     {
-        var obj1 = Instantiate(o as GameObject);
-        Destroy(obj1);
+        var instance = Instantiate(o as GameObject);
+        Destroy(instance);
     }
 
     /// <summary>
@@ -59,9 +59,9 @@ public class LoginLoaded : MonoBehaviour
     {
         GameObject go = o as GameObject;
         GameObject parent = obj as GameObject;
-        GameObject go1 = Instantiate(go);
-        go1.transform.parent = parent.transform;
-        mObjList.Add(go1);
+        GameObject instance = Instantiate(go);
+        instance.transform.parent = parent.transform;
+        mObjList.Add(instance);
         LoadCount ++;
         LoadedAll();
         // This compares the loaded asset's name, not the instance's name. The instance name gets
@@ -69,7 +69,7 @@ public class LoginLoaded : MonoBehaviour
         if (go.name == "10010002Create")
         {
             string path = GameTools.StringBuilder(ResourcesDefine.mCharacterOtherPath, "10010002WQ");
-            IResManager.Instance.LoadAsset(path, LoadGongjianshouWQComplete, go1, ".prefab");
+            IResManager.Instance.LoadAsset(path, LoadGongjianshouWQComplete, instance, ".prefab");
         }
     }
 
@@ -77,14 +77,14 @@ public class LoginLoaded : MonoBehaviour
     {
         GameObject go = o as GameObject;
         GameObject parent = obj as GameObject;
-        GameObject go1 = Instantiate(go);
+        GameObject weapon = Instantiate(go);
         // The weapon is attached to the left hand bone of the instance. If the prefab hierarchy
         // changes, Find returns null and the weapon stays at the root.
         var tBone = parent.transform.Find(
             "Bone001/Dummy001/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Spine3/Bip001 L Clavicle/Bip001 L UpperArm/Bip001 L Forearm/Bip001 L Hand/Bone_Weapon00");
-        go1.transform.parent = tBone;
-        go1.transform.localPosition = Vector3.zero;
-        go1.transform.localRotation = Quaternion.Euler(0, -90, 0);
+        weapon.transform.parent = tBone;
+        weapon.transform.localPosition = Vector3.zero;
+        weapon.transform.localRotation = Quaternion.Euler(0, -90, 0);
         LoadCount++;
         LoadedAll();
     }

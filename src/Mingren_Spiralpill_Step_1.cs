@@ -158,10 +158,10 @@ public class Mingren_Spiralpill_Step_1 : ISkillStep
     private void LoadEffectComplete(UnityEngine.Object o, object obj)
     {
         ArrayList arrayList = (ArrayList)obj;
-        string text = (string)arrayList[0];
-        bool flag = (bool)arrayList[1];
+        string path = (string)arrayList[0];
+        bool band = (bool)arrayList[1];
         Transform transform = arrayList[2] as Transform;
-        bool flag2 = (bool)arrayList[3];
+        bool isBall = (bool)arrayList[3];
         // The anchor may have been destroyed while loading; then nothing is spawned.
         if ((UnityEngine.Object)transform == (UnityEngine.Object)null)
         {
@@ -179,12 +179,12 @@ public class Mingren_Spiralpill_Step_1 : ISkillStep
         }
         gameObject.transform.position = transform.position;
         gameObject.transform.rotation = transform.rotation;
-        if (flag && (UnityEngine.Object)skillEffect != (UnityEngine.Object)null)
+        if (band && (UnityEngine.Object)skillEffect != (UnityEngine.Object)null)
         {
             skillEffect.BandTransform = transform;
         }
-        gameObject.name = text;
-        if (flag2)
+        gameObject.name = path;
+        if (isBall)
         {
             mEffect = gameObject;
         }

@@ -132,17 +132,17 @@ public class Mingren_Spiralpill_Step_3 : ISkillStep
                     Shake(mShakeId);
                 }
                 string[] array = mCurrentParam.Split(',');
-                float num2 = GameTools.FloatParse(array[0]);
+                float hurtTime = GameTools.FloatParse(array[0]);
                 int step = GameTools.IntParse(array[1]);
-                int num3 = GameTools.IntParse(array[2]);
-                int num4 = GameTools.IntParse(array[3]);
-                int num5 = GameTools.IntParse(array[4]);
+                int damage = GameTools.IntParse(array[2]);
+                int rangeId = GameTools.IntParse(array[3]);
+                int effectId = GameTools.IntParse(array[4]);
                 int shakeID = GameTools.IntParse(array[5]);
                 // Entries fire in listed order; a later entry waits until the earlier one has
                 // fired.
-                if (mTime >= num2)
+                if (mTime >= hurtTime)
                 {
-                    Hurt(step, num3, num4, num5);
+                    Hurt(step, damage, rangeId, effectId);
                     Shake(shakeID);
                     if (mParamsList.Count > 0)
                     {

@@ -151,21 +151,21 @@ public class PackagePropData:IConfigData
     {
         foreach (var item in mPackageBasePropDic)
         {
-            foreach (var item1 in item.Value)
+            foreach (var packageProp in item.Value)
             {
-                if (item1.name == prop)
+                if (packageProp.name == prop)
                 {
-                    return item1;
+                    return packageProp;
                 }
             }
         }
         foreach (var item in mPackageOtherPropDic)
         {
-            foreach (var item1 in item.Value)
+            foreach (var packageProp in item.Value)
             {
-                if (item1.name == prop)
+                if (packageProp.name == prop)
                 {
-                    return item1;
+                    return packageProp;
                 }
             }
         }

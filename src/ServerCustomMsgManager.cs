@@ -128,14 +128,14 @@ public class ServerCustomMsgManager : MonoBehaviour
 
     private void OnMutiSkillCallback(VarList args)
     {
-        long item = args.GetInt64(2);
-        long num2 = args.GetInt64(3);
+        long skillId = args.GetInt64(2);
+        long formatSkillId = args.GetInt64(3);
         ObjID pos = args.GetObject(4);
         // Listeners of Role_Muti_Skill read this list by position: first int64, second int64, then
         // the object id.
         ArrayList paramsList = new ArrayList();
-        paramsList.Add(item);
-        paramsList.Add(num2);
+        paramsList.Add(skillId);
+        paramsList.Add(formatSkillId);
         paramsList.Add(pos);
         ClientEventManager.Instance.DispatchEvent("Role_Muti_Skill", paramsList);
     }

@@ -94,8 +94,8 @@ public class VipRightData : IConfigData
     {
         if (mItemDic.ContainsKey(id))//兑换类型
         {
-            VipRightItem item1 = mItemDic[id];
-            return item1.CapitalType;
+            VipRightItem item = mItemDic[id];
+            return item.CapitalType;
 
         }
         return 0;

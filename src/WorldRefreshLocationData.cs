@@ -47,16 +47,16 @@ public class WorldRefreshLocationData : IConfigData
                 string[] strArr = locateStr.Split(';');
                 foreach (string str in strArr)
                 {
-                    string[] str2 = str.Split(',');
+                    string[] fields = str.Split(',');
                     // Entries without exactly four fields, including an empty piece after a
                     // trailing ';', are skipped without logging.
-                    if (str2.Length == 4)
+                    if (fields.Length == 4)
                     {
                         PointData data = new PointData();
-                        data.x = GameTools.FloatParse(str2[0]);
-                        data.y = GameTools.FloatParse(str2[1]);
-                        data.z = GameTools.FloatParse(str2[2]);
-                        data.rotation = GameTools.FloatParse(str2[3]);
+                        data.x = GameTools.FloatParse(fields[0]);
+                        data.y = GameTools.FloatParse(fields[1]);
+                        data.z = GameTools.FloatParse(fields[2]);
+                        data.rotation = GameTools.FloatParse(fields[3]);
                         item.LocationPoint.Add(data);
                     }
                 }
