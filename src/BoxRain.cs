@@ -555,15 +555,15 @@ public class BoxRain : MonoBehaviour
 						localEulerAngles.y = UnityEngine.Random.Range(0, 360);
 						tail.localEulerAngles = localEulerAngles;
 
-						Vector3 vector3 = Vector3.zero;
+						Vector3 localPos = Vector3.zero;
 						// Half of the emitter box extent. The shape's z extent sets how far down
 						// the splash sits, so that the splash sits on the bottom face of the box.
 						Vector3 scale = shape.scale * 0.5f;
-						vector3.x = UnityEngine.Random.Range(-scale.x, scale.x);
-						vector3.y = -scale.z;	// 盒子底部射出
-						vector3.z = UnityEngine.Random.Range(-scale.y, scale.y);
+						localPos.x = UnityEngine.Random.Range(-scale.x, scale.x);
+						localPos.y = -scale.z;	// 盒子底部射出
+						localPos.z = UnityEngine.Random.Range(-scale.y, scale.y);
 
-						Vector3 worldPos = this.transform.localToWorldMatrix.MultiplyPoint(vector3);
+						Vector3 worldPos = this.transform.localToWorldMatrix.MultiplyPoint(localPos);
 						if (NavMeshDataManager.Instance != null && QualityCulling.IsGamePlaying())
 						{
 							float groundHeight = NavMeshDataManager.Instance.GetGroundHeight(worldPos, 200f);

@@ -124,24 +124,24 @@ public class GameCommand
         {
             // This is the number of type/value pairs after the id. A trailing unpaired token is
             // ignored. Slots with an unknown type stay null.
-            object[] objArray = new object[(conArray.Length - 2) / 2];
+            object[] args = new object[(conArray.Length - 2) / 2];
             for (int i = 2, index = 0; i < conArray.Length && index < (conArray.Length - 2) / 2; i += 2, index += 1)
             {
                 if (conArray[i].Equals("int"))
                 {
-                    objArray[index] = GameTools.IntParse(conArray[i + 1]);
+                    args[index] = GameTools.IntParse(conArray[i + 1]);
                 }
                 else if (conArray[i].Equals("string"))
                 {
-                    objArray[index] = conArray[i + 1];
+                    args[index] = conArray[i + 1];
                 }
                 else if (conArray[i].Equals("float"))
                 {
-                    objArray[index] = GameTools.FloatParse(conArray[i + 1]);
+                    args[index] = GameTools.FloatParse(conArray[i + 1]);
                 }
             }
             // The custom branch always returns false, whatever Custom reports.
-            mGameSender.Custom(GameTools.IntParse(conArray[1]), objArray);
+            mGameSender.Custom(GameTools.IntParse(conArray[1]), args);
         }
         else if (mGameSender.Custom(100, content))
         {

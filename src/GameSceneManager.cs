@@ -100,11 +100,11 @@ public class GameSceneManager : MonoBehaviour
                 {
                     if (o != null)
                     {
-                        GameObject obj1 = UnityEngine.Object.Instantiate(o) as GameObject;
+                        GameObject instance = UnityEngine.Object.Instantiate(o) as GameObject;
                         // The instance is named after its path so the pool can find it by the same
                         // key InPool checks.
-                        obj1.name = path;
-                        PoolManager.Instance.AddPool(obj1);
+                        instance.name = path;
+                        PoolManager.Instance.AddPool(instance);
 
                         o = null;
                     }
