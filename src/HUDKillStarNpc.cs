@@ -261,21 +261,21 @@ public class HUDKillStarNpc : HUD
         {
             // Distance from the owner to the active camera drives the icon size; a missing camera
             // manager or camera transform falls back to unit scale below.
-            float num = Vector3.Distance(this.mOwner.position, CameraManager.Instance.mCurrentCamerTransform.position);
+            float distance = Vector3.Distance(this.mOwner.position, CameraManager.Instance.mCurrentCamerTransform.position);
             // funcIconDistance must be non-zero; zero gives an infinite ratio and the clamp pins
             // the scale at 0.5.
-            float num2 = num / this.funcIconDistance;
-            num2 -= 0.1f;
+            float scale = distance / this.funcIconDistance;
+            scale -= 0.1f;
             // Scale is 1.1 minus distance/funcIconDistance, clamped to [0.5, 1]. Example with
             // funcIconDistance 20: at 2 units the raw value is 1.0; at 10 units it is 0.6; at 16
             // units it is 0.3, clamped to 0.5. Full size holds until distance reaches 0.1 of
             // funcIconDistance.
-            num2 = Mathf.Clamp(1f - num2, 0.5f, 1f);
+            scale = Mathf.Clamp(1f - scale, 0.5f, 1f);
             // The cached vector is reused so each frame writes into an existing field instead of
             // building a new one.
-            this.mIconScale.z = num2;
-            this.mIconScale.y = num2;
-            this.mIconScale.x = num2;
+            this.mIconScale.z = scale;
+            this.mIconScale.y = scale;
+            this.mIconScale.x = scale;
             tf.localScale = this.mIconScale;
             return;
         }

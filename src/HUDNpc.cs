@@ -449,12 +449,12 @@ public class HUDNpc : HUD
 			// Scale shrinks with distance: with funcIconDistance 20 and the camera 10 away, 10/20
 			// - 0.1 = 0.4 gives scale 0.6; it stays 1 up to a tenth of that distance and never
 			// drops below 0.5.
-			float num = Vector3.Distance(mOwner.position, CameraManager.Instance.mCurrentCamerTransform.position);
-			float num2 = num / funcIconDistance;
-			num2 -= 0.1f;
-			num2 = Mathf.Clamp(1f - num2, 0.5f, 1f);
-			mIconScale.x = num2;
-			mIconScale.z = (mIconScale.y = num2);
+			float distance = Vector3.Distance(mOwner.position, CameraManager.Instance.mCurrentCamerTransform.position);
+			float scale = distance / funcIconDistance;
+			scale -= 0.1f;
+			scale = Mathf.Clamp(1f - scale, 0.5f, 1f);
+			mIconScale.x = scale;
+			mIconScale.z = (mIconScale.y = scale);
 			tf.localScale = mIconScale;
 		}
 		else

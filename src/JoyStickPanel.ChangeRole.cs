@@ -199,11 +199,11 @@ public partial class JoyStickPanel : IView
         mDBM.gameObject.SetActive(true);
         Transform bg = mDBM.Find("Bg");
         RectTransform rect = bg.GetComponent<RectTransform>();
-        Text text2 = mDBM.Find("Text").GetComponent<Text>();
-        text2.text = tex;
+        Text label = mDBM.Find("Text").GetComponent<Text>();
+        label.text = tex;
         // The background is the text's preferred width plus 120 of padding, with a fixed height of
         // 55.
-        rect.sizeDelta = new Vector2(text2.preferredWidth + 120, 55);
+        rect.sizeDelta = new Vector2(label.preferredWidth + 120, 55);
         if (rect.sizeDelta.x > 265)
         {
             // When the background is wider than 265, the panel shifts left by half the overflow.

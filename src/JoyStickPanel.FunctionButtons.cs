@@ -170,10 +170,10 @@ public partial class JoyStickPanel : IView
                 mCount1.GetComponent<RectTransform>().sizeDelta = new Vector2(mCount1.preferredWidth + 2, mCount1.GetComponent<RectTransform>().sizeDelta.y);
                 mCountDi1.GetComponent<RectTransform>().sizeDelta = new Vector2(mCount1.preferredWidth + 6, mCount1.preferredHeight);
 
-                ItemDataItem item2 = ItemData.GetItem(itemId);
+                ItemDataItem itemInfo = ItemData.GetItem(itemId);
 
-                IResManager.Instance.LoadAsset(item2.Photo, SkillIconLoadOver, 8);
-                mBlanks[8].GetComponent<UGUISpriteName>().SpriteName = GetItemDi(item2.ColorLevel);
+                IResManager.Instance.LoadAsset(itemInfo.Photo, SkillIconLoadOver, 8);
+                mBlanks[8].GetComponent<UGUISpriteName>().SpriteName = GetItemDi(itemInfo.ColorLevel);
                 mRedItemData = item;
                 SetMedicineCD(true, itemId);
             }
@@ -221,10 +221,10 @@ public partial class JoyStickPanel : IView
                 mCount2.GetComponent<RectTransform>().sizeDelta = new Vector2(mCount2.preferredWidth + 2, mCount2.GetComponent<RectTransform>().sizeDelta.y);
                 mCountDi2.GetComponent<RectTransform>().sizeDelta = new Vector2(mCount2.preferredWidth + 6, mCount2.preferredHeight);
 
-                ItemDataItem item2 = ItemData.GetItem(itemId);
+                ItemDataItem itemInfo = ItemData.GetItem(itemId);
 
-                IResManager.Instance.LoadAsset(item2.Photo, SkillIconLoadOver, 9);
-                mBlanks[9].GetComponent<UGUISpriteName>().SpriteName = GetItemDi(item2.ColorLevel);
+                IResManager.Instance.LoadAsset(itemInfo.Photo, SkillIconLoadOver, 9);
+                mBlanks[9].GetComponent<UGUISpriteName>().SpriteName = GetItemDi(itemInfo.ColorLevel);
                 mBlueItemData = item;
                 SetMedicineCD(false, itemId);
             }
