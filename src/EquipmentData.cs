@@ -272,22 +272,22 @@ public class EquipmentData : IConfigData
             char[] chArray1 = new char[1] { ',' };
             // Each entry is written "propId:min-max:x". The third field must be present for the
             // count of three, but it is not read. A repeated propId in one row makes Add throw.
-            foreach (string str1 in stringValue1.Split(chArray1))
+            foreach (string entry in stringValue1.Split(chArray1))
             {
                 char[] chArray2 = new char[1] { ':' };
-                string[] strArray1 = str1.Split(chArray2);
+                string[] strArray1 = entry.Split(chArray2);
                 if (strArray1.Length == 3)
                 {
-                    int int32 = GameTools.IntParse(strArray1[0]);
-                    string str2 = strArray1[1];
+                    int propId = GameTools.IntParse(strArray1[0]);
+                    string range = strArray1[1];
                     char[] chArray3 = new char[1] { '-' };
-                    string[] strArray2 = str2.Split(chArray3);
+                    string[] strArray2 = range.Split(chArray3);
                     if (strArray2.Length == 2)
                     {
                         PropRange propRange = new PropRange();
                         propRange.min_value = GameTools.FloatParse(strArray2[0]);
                         propRange.max_value = GameTools.FloatParse(strArray2[1]);
-                        equipmentEntry.prop_range.Add(int32, propRange);
+                        equipmentEntry.prop_range.Add(propId, propRange);
                     }
                 }
             }
@@ -600,28 +600,28 @@ public class EquipmentData : IConfigData
         EquipmentSuit equipmentSuit;
         if (!mSuitDic.TryGetValue(id, out equipmentSuit))
             return 0;
-        int num1 = 0;
+        int count = 0;
         for (int index = 0; index < equipmentSuit.equip_id.Length; ++index)
         {
-            long num2 = equipmentSuit.equip_id[index];
-            EquipDataItem equip = ItemData.GetEquip(num2);
+            long equipId = equipmentSuit.equip_id[index];
+            EquipDataItem equip = ItemData.GetEquip(equipId);
             if (equip.CanMake)
             {
                 if (type == 1)
                 {
                     if (equip.EquipType >= (byte)1 && equip.EquipType <= (byte)5)
-                        ++num1;
+                        ++count;
                 }
                 else if (type == 2)
                 {
                     if ((int)equip.EquipType == 9 || (int)equip.EquipType == 10)
-                        ++num1;
+                        ++count;
                 }
                 else if (type == 3 && equip.EquipType >= (byte)6 && equip.EquipType <= (byte)8)
-                    ++num1;
+                    ++count;
             }
         }
-        return num1;
+        return count;
     }
 
     /// <summary>

@@ -181,14 +181,14 @@ public class ItemData
         if (!string.IsNullOrEmpty(stringValue2))
         {
             string[] array3 = stringValue2.Split(',');
-            List<int> list2 = new List<int>();
+            List<int> ways = new List<int>();
             for (int i = 0; i < array3.Length; i++)
             {
                 int num = GameTools.IntParse(array3[i]);
-                list2.Add(num);
+                ways.Add(num);
             }
 
-            item.Way = list2;
+            item.Way = ways;
         }
 
         mItemDic[item.ID] = item;
@@ -285,14 +285,14 @@ public class ItemData
         if (!string.IsNullOrEmpty(stringValue3))
         {
             string[] array5 = stringValue3.Split(',');
-            List<int> list2 = new List<int>();
+            List<int> ways = new List<int>();
             for (int i = 0; i < array5.Length; i++)
             {
                 int num = GameTools.IntParse(array5[i]);
-                list2.Add(num);
+                ways.Add(num);
             }
 
-            item.Way = list2;
+            item.Way = ways;
         }
 
         mEquipDic[item.ID] = item;

@@ -281,10 +281,10 @@ public class RoleSafeCallbackManager : MonoBehaviour
 		}
 		foreach (KeyValuePair<string, List<RegisterRecordInfo>> mRegisterRecord in mRegisterRecordDic)
 		{
-			foreach (RegisterRecordInfo item2 in mRegisterRecord.Value)
+			foreach (RegisterRecordInfo recordInfo in mRegisterRecord.Value)
 			{
-				RecordSystem.UnRegistRecordCallback(item2.strRecordName, item2.record, mOldObjectIndent.ToString());
-				RecordSystem.RegistRecordCallback(item2.strRecordName, item2.record, UnitObjectManager.Instance.mRoleObject.Ident.ToString());
+				RecordSystem.UnRegistRecordCallback(recordInfo.strRecordName, recordInfo.record, mOldObjectIndent.ToString());
+				RecordSystem.RegistRecordCallback(recordInfo.strRecordName, recordInfo.record, UnitObjectManager.Instance.mRoleObject.Ident.ToString());
 			}
 		}
 		mOldObjectIndent = UnitObjectManager.Instance.mRoleObject.Ident;
@@ -339,9 +339,9 @@ public class RoleSafeCallbackManager : MonoBehaviour
 		}
 		foreach (KeyValuePair<string, List<RegisterRecordInfo>> mRegisterRecord in mRegisterRecordDic)
 		{
-			foreach (RegisterRecordInfo item2 in mRegisterRecord.Value)
+			foreach (RegisterRecordInfo recordInfo in mRegisterRecord.Value)
 			{
-				RecordSystem.UnRegistRecordCallback(item2.strRecordName, item2.record, mOldObjectIndent.ToString());
+				RecordSystem.UnRegistRecordCallback(recordInfo.strRecordName, recordInfo.record, mOldObjectIndent.ToString());
 			}
 		}
 		mBindPropDic.Clear();

@@ -173,18 +173,18 @@ public class SkillInfoData : IConfigData
 			return null;
 		}
 		List<SkillInfoDataItem> list = new List<SkillInfoDataItem>();
-		List<long> list2 = null;
+		List<long> skillIds = null;
 		if (type == 1)
 		{
-			list2 = skillRoleSkillLibrary.SkillGroup1;
+			skillIds = skillRoleSkillLibrary.SkillGroup1;
 		}
 		else if (type == 2)
 		{
-			list2 = skillRoleSkillLibrary.SkillGroup2;
+			skillIds = skillRoleSkillLibrary.SkillGroup2;
 		}
 		else if (type == 3)
 		{
-			list2 = skillRoleSkillLibrary.SkillGroup3;
+			skillIds = skillRoleSkillLibrary.SkillGroup3;
 		}
 		else
 		{
@@ -194,19 +194,19 @@ public class SkillInfoData : IConfigData
 				type
 			});
 		}
-		if (list2 == null)
+		if (skillIds == null)
 		{
 			return list;
 		}
-		for (int i = 0; i < list2.Count; i++)
+		for (int i = 0; i < skillIds.Count; i++)
 		{
-			SkillInfoDataItem skillInfo = SkillInfoData.GetSkillInfo(list2[i]);
+			SkillInfoDataItem skillInfo = SkillInfoData.GetSkillInfo(skillIds[i]);
 			if (skillInfo == null)
 			{
 				LogManager.Instance.LogError(new object[]
 				{
 					"skill is null :",
-					list2[i]
+					skillIds[i]
 				});
 			}
 			// A missing skill still adds a null entry, so the result keeps one slot per configured
