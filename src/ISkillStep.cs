@@ -336,59 +336,59 @@ public class ISkillStep
 			});
 			return false;
 		}
-		float num = 0f;
-		float num2 = 0f;
+		float radius = 0f;
+		float degree = 0f;
 		if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_CircleGround)
 		{
 			// HitShapeParam2 holds the radius for the circle-type shapes. The sector shape also
 			// reads HitShapeParam3.
-			num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-			this.mTargets = UnitObjectManager.Instance.GetEnemysInCircle(this.Sender, pos, this.Sender.Transform.forward, num, 0f, true);
+			radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInCircle(this.Sender, pos, this.Sender.Transform.forward, radius, 0f, true);
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_Sector)
 		{
-			num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-			num2 = GameTools.FloatParse(skillRangeInfo.HitShapeParam3);
-			this.mTargets = UnitObjectManager.Instance.GetEnemysInSector(this.Sender, pos, this.Sender.Transform.forward, num, num2);
+			radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			degree = GameTools.FloatParse(skillRangeInfo.HitShapeParam3);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInSector(this.Sender, pos, this.Sender.Transform.forward, radius, degree);
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_CircleTarget)
 		{
 			// When HitShapeParam1 is zero the shape is a plain circle. Otherwise HitShapeParam1 is
 			// passed to the ring query as its first size.
-			float num3 = GameTools.FloatParse(skillRangeInfo.HitShapeParam1);
-			if (num3 == 0f)
+			float innerRadius = GameTools.FloatParse(skillRangeInfo.HitShapeParam1);
+			if (innerRadius == 0f)
 			{
-				num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-				this.mTargets = UnitObjectManager.Instance.GetEnemysInCircle(this.Sender, pos, this.Sender.Transform.forward, num, 0f, true);
+				radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+				this.mTargets = UnitObjectManager.Instance.GetEnemysInCircle(this.Sender, pos, this.Sender.Transform.forward, radius, 0f, true);
 			}
 			else
 			{
-				num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-				this.mTargets = UnitObjectManager.Instance.GetEnemysInRing(this.Sender, pos, this.Sender.Transform.forward, num3, num, 0f);
+				radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+				this.mTargets = UnitObjectManager.Instance.GetEnemysInRing(this.Sender, pos, this.Sender.Transform.forward, innerRadius, radius, 0f);
 			}
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_CircleBall)
 		{
-			num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-			this.mTargets = UnitObjectManager.Instance.GetEnemysInBall(this.Sender, pos, this.Sender.Transform.forward, num, 0f);
+			radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInBall(this.Sender, pos, this.Sender.Transform.forward, radius, 0f);
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_CircleHit)
 		{
-			num = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-			this.mTargets = UnitObjectManager.Instance.GetEnemysInBall(this.Sender, pos, this.Sender.Transform.forward, num, 0f);
+			radius = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInBall(this.Sender, pos, this.Sender.Transform.forward, radius, 0f);
 		}
 		else if (skillRangeInfo.mHitType == SkillRangeType.SkillRangeType_Rect)
 		{
 			// The rectangle query takes no position. It is measured from the sender along its
 			// forward, with HitShapeParam3 as the first size and HitShapeParam2 as the second.
-			float num4 = GameTools.FloatParse(skillRangeInfo.HitShapeParam3);
-			float num5 = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
-			this.mTargets = UnitObjectManager.Instance.GetEnemysInRect(this.Sender, this.Sender.Transform.forward, num4, num5);
+			float width = GameTools.FloatParse(skillRangeInfo.HitShapeParam3);
+			float height = GameTools.FloatParse(skillRangeInfo.HitShapeParam2);
+			this.mTargets = UnitObjectManager.Instance.GetEnemysInRect(this.Sender, this.Sender.Transform.forward, width, height);
 			LogManager.Instance.LogFight(new object[]
 			{
-				num4,
+				width,
 				"  ",
-				num5,
+				height,
 				" ",
 				this.mTargets.Count
 			});

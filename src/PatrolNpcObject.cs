@@ -117,7 +117,6 @@ public class PatrolNpcObject : LocalUnitObject
 
     private void Rest()
     {
-        object[] objArray;
         if (this.mPathList.Count > 0)
         {
             // Clamp the index into the list in case the path list was replaced with a shorter one.
@@ -144,9 +143,8 @@ public class PatrolNpcObject : LocalUnitObject
             {
                 this.AnimatorComponent.ForcePlayAction("Idle", true, false, 0);
             }
-            objArray = new object[] { this };
             // ResetTime is in milliseconds: 2500 rests 2.5 seconds before NextPath.
-            TimerManager.Instance.AddOnceTimer(GameTools.StringBuilder(new object[] { "PatrolNpcRest", base.Ident }), ((float) info.ResetTime) / 1000f, new TimerCallback(this.NextPath), objArray);
+            TimerManager.Instance.AddOnceTimer(GameTools.StringBuilder(new object[] { "PatrolNpcRest", base.Ident }), ((float) info.ResetTime) / 1000f, new TimerCallback(this.NextPath), new object[] { this });
         }
     }
 
@@ -156,12 +154,12 @@ public class PatrolNpcObject : LocalUnitObject
         {
             return;
         }
-        IUnitObject obj2 = args[0] as IUnitObject;
-        if (obj2 == null)
+        IUnitObject unit = args[0] as IUnitObject;
+        if (unit == null)
         {
             return;
         }
-        SysUtils.ObjID ident = obj2.Ident;
+        SysUtils.ObjID ident = unit.Ident;
         // Timer callbacks carry the unit; a mismatching ident is ignored.
         if (!ident.Equals(base.Ident))
         {
@@ -291,10 +289,10 @@ public class PatrolNpcObject : LocalUnitObject
         // -57.29578 converts radians to degrees with the sign flipped; adding 90 turns the x-axis
         // based atan2 angle into a Unity yaw where 0 faces +z. A target straight along +x gives 0
         // + 90 = 90 degrees.
-        float num2 = -57.29578f * Mathf.Atan2(target.z - base.Position.z, target.x - base.Position.x);
-        Vector3 zero = Vector3.zero;
-        zero.y = num2 + 90f;
-        base.targetRotation = Quaternion.Euler(zero);
+        float angle = -57.29578f * Mathf.Atan2(target.z - base.Position.z, target.x - base.Position.x);
+        Vector3 euler = Vector3.zero;
+        euler.y = angle + 90f;
+        base.targetRotation = Quaternion.Euler(euler);
         // Rotation is snapped to the target so the character faces its waypoint on the first
         // moving frame.
         base.Rotation = base.targetRotation;
