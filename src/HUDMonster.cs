@@ -104,8 +104,8 @@ public class HUDMonster : HUD
 		{
 			return;
 		}
-		long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
-		long num2 = this.ownerUnit.DataObject.QueryPropInt64("Hp");
+		long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+		long hp = this.ownerUnit.DataObject.QueryPropInt64("Hp");
 		if (shield == 0)
 		{
 			if (this.mShield1.gameObject.activeSelf)
@@ -116,12 +116,12 @@ public class HUDMonster : HUD
 			{
 				this.mShield2.gameObject.SetActive(false);
 			}
-			this.mHp.fillAmount = (float)num2 / (float)num;
+			this.mHp.fillAmount = (float)hp / (float)maxHp;
 		}
-		else if ((long)shield + num2 <= num)
+		else if ((long)shield + hp <= maxHp)
 		{
-			num2 = ((num2 <= num) ? num2 : num);
-			this.mHp.fillAmount = (float)num2 / (float)num;
+			hp = ((hp <= maxHp) ? hp : maxHp);
+			this.mHp.fillAmount = (float)hp / (float)maxHp;
 			if (!this.mShield1.gameObject.activeSelf)
 			{
 				this.mShield1.gameObject.SetActive(true);
@@ -130,7 +130,7 @@ public class HUDMonster : HUD
 			{
 				this.mShield2.gameObject.SetActive(false);
 			}
-			this.mShield1.fillAmount = (float)((long)shield + num2) / (float)num;
+			this.mShield1.fillAmount = (float)((long)shield + hp) / (float)maxHp;
 		}
 		else
 		{
@@ -142,8 +142,8 @@ public class HUDMonster : HUD
 			{
 				this.mShield2.gameObject.SetActive(true);
 			}
-			float num3 = (float)shield / (float)num;
-			this.mShield2.fillAmount = num3;
+			float shieldFill = (float)shield / (float)maxHp;
+			this.mShield2.fillAmount = shieldFill;
 		}
 	}
 
@@ -189,14 +189,14 @@ public class HUDMonster : HUD
 		{
 			return;
 		}
-		string text = this.SetCarrierName();
-		bool flag = UnitObjectManager.Instance.IsTeam(UnitObjectManager.Instance.mRoleObject, this.ownerUnit);
-		if (this.ownerUnit.DataObject.QueryPropInt64("ExcluOtherGUID") == UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("RGuid") || flag)
+		string displayName = this.SetCarrierName();
+		bool isTeammate = UnitObjectManager.Instance.IsTeam(UnitObjectManager.Instance.mRoleObject, this.ownerUnit);
+		if (this.ownerUnit.DataObject.QueryPropInt64("ExcluOtherGUID") == UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("RGuid") || isTeammate)
 		{
 			this.mConnectedStr = GameTools.StringBuilder(new object[]
 			{
 				"<color=#ffd71c>",
-				text,
+				displayName,
 				"</color>"
 			});
 			this.mHpSpriteName.SpriteName = "xuetiao_lan";
@@ -204,18 +204,18 @@ public class HUDMonster : HUD
 		else
 		{
 			this.mHpSpriteName.SpriteName = "xuetiao_guai";
-			string text2 = this.ownerUnit.DataObject.QueryPropString("NameColor");
-			if (!string.IsNullOrEmpty(text2))
+			string nameColor = this.ownerUnit.DataObject.QueryPropString("NameColor");
+			if (!string.IsNullOrEmpty(nameColor))
 			{
 				this.mConnectedStr = GameTools.StringBuilder(new object[]
 				{
 					"<color=#",
-					text2,
+					nameColor,
 					">",
-					text,
+					displayName,
 					"</color>"
 				});
-				if (text2 == "b2dd93")
+				if (nameColor == "b2dd93")
 				{
 					this.PrivateSetBloodStatus(false);
 				}
@@ -236,7 +236,7 @@ public class HUDMonster : HUD
 							this.mConnectedStr = GameTools.StringBuilder(new object[]
 							{
 								"<color=#ff444c>",
-								text,
+								displayName,
 								"</color>"
 							});
 						}
@@ -245,7 +245,7 @@ public class HUDMonster : HUD
 							this.mConnectedStr = GameTools.StringBuilder(new object[]
 							{
 								"<color=#ffd71c>",
-								text,
+								displayName,
 								"</color>"
 							});
 						}
@@ -255,7 +255,7 @@ public class HUDMonster : HUD
 						this.mConnectedStr = GameTools.StringBuilder(new object[]
 						{
 							"<color=#ff444c>",
-							text,
+							displayName,
 							"</color>"
 						});
 					}
@@ -265,7 +265,7 @@ public class HUDMonster : HUD
 					this.mConnectedStr = GameTools.StringBuilder(new object[]
 					{
 						"<color=#ffd71c>",
-						text,
+						displayName,
 						"</color>"
 					});
 				}
@@ -337,9 +337,9 @@ public class HUDMonster : HUD
 			{
 				hpRatio = 0;
 			}
-			long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
-			long num2 = this.ownerUnit.DataObject.QueryPropInt64("Hp");
-			this.mHp.fillAmount = (float)num2 / (float)num;
+			long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+			long hp = this.ownerUnit.DataObject.QueryPropInt64("Hp");
+			this.mHp.fillAmount = (float)hp / (float)maxHp;
 			if (this.ownerUnit.BuffComponent != null)
 			{
 				int damageAbsorb = this.ownerUnit.BuffComponent.GetDamageAbsorb();
@@ -352,12 +352,12 @@ public class HUDMonster : HUD
 	{
 		if (this.mHp != null)
 		{
-			long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
-			long num2 = this.ownerUnit.DataObject.QueryPropInt64("Hp");
-			float num3 = (float)num2 / (float)num;
-			if (!Mathf.Approximately(this.mHp.fillAmount, num3))
+			long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+			long hp = this.ownerUnit.DataObject.QueryPropInt64("Hp");
+			float hpFill = (float)hp / (float)maxHp;
+			if (!Mathf.Approximately(this.mHp.fillAmount, hpFill))
 			{
-				this.mHp.fillAmount = num3;
+				this.mHp.fillAmount = hpFill;
 			}
 		}
 		this.SetWarUnitPosition();
@@ -572,8 +572,8 @@ public class HUDMonster : HUD
 		{
 			return false;
 		}
-		int num = this.ownerUnit.DataObject.QueryPropInt("WorldWarSealStatus");
-		if (num == 1)
+		int sealStatus = this.ownerUnit.DataObject.QueryPropInt("WorldWarSealStatus");
+		if (sealStatus == 1)
 		{
 			return false;
 		}

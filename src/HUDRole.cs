@@ -186,8 +186,8 @@ public class HUDRole : HUD
 		IGameScene currentScene = NetManager.Instance.GameClient.GetCurrentScene();
 		if (currentScene != null && !(this.ownerUnit is NpcObject))
 		{
-			int num = currentScene.QueryPropInt("PlayerFightState");
-			if (num == 1)
+			int sceneFightState = currentScene.QueryPropInt("PlayerFightState");
+			if (sceneFightState == 1)
 			{
 				if (!this.mWillBg.gameObject.activeSelf)
 				{
@@ -196,8 +196,8 @@ public class HUDRole : HUD
 				return;
 			}
 		}
-		int num2 = this.ownerUnit.DataObject.QueryPropInt("FightState");
-		if (num2 == 1)
+		int fightState = this.ownerUnit.DataObject.QueryPropInt("FightState");
+		if (fightState == 1)
 		{
 			if (!this.mWillBg.gameObject.activeSelf)
 			{
@@ -269,9 +269,9 @@ public class HUDRole : HUD
 		this.flag.gameObject.SetActive(this.Leader);
 		if (this.ownerUnit != null && this.ownerUnit.DataObject != null)
 		{
-			int num = this.ownerUnit.DataObject.QueryPropInt("GuildPosition");
+			int guildPosition = this.ownerUnit.DataObject.QueryPropInt("GuildPosition");
 			// The guild rank key is 1-based: position 0 reads "UI_Guild_051".
-			this.mJobName = TextData.GetText("UI_Guild_05" + (num + 1));
+			this.mJobName = TextData.GetText("UI_Guild_05" + (guildPosition + 1));
 			TitleItem titleItem = AchievementData.GetTitleItem(this.ownerUnit.DataObject.QueryPropInt64("DisplayRoleTitle"));
 			if (titleItem != null)
 			{
@@ -312,8 +312,8 @@ public class HUDRole : HUD
 			string newValue = string.Empty;
 			if (titleData.Subtype == 1)
 			{
-				string text = this.ownerUnit.DataObject.QueryPropString("StudentName");
-				string[] array = text.Split(new char[]
+				string studentNames = this.ownerUnit.DataObject.QueryPropString("StudentName");
+				string[] array = studentNames.Split(new char[]
 				{
 					','
 				});
@@ -323,63 +323,63 @@ public class HUDRole : HUD
 			}
 			else if (titleData.Subtype == 2)
 			{
-				string text2 = this.ownerUnit.DataObject.QueryPropString("TeacherName");
-				newValue = string.Format(TextData.GetCharacterText(titleData.Name), text2);
+				string teacherName = this.ownerUnit.DataObject.QueryPropString("TeacherName");
+				newValue = string.Format(TextData.GetCharacterText(titleData.Name), teacherName);
 			}
 			else if (titleData.Subtype == 3)
 			{
-				string text3 = this.ownerUnit.DataObject.QueryPropString("GuildName");
-				if (!string.IsNullOrEmpty(text3))
+				string guildName = this.ownerUnit.DataObject.QueryPropString("GuildName");
+				if (!string.IsNullOrEmpty(guildName))
 				{
-					newValue = string.Format(TextData.GetCharacterText(titleData.Name), text3);
+					newValue = string.Format(TextData.GetCharacterText(titleData.Name), guildName);
 				}
 			}
 			else if (titleData.Subtype == 4)
 			{
 				if (UnitObjectManager.Instance.mRoleObject != null)
 				{
-					string text4 = this.ownerUnit.DataObject.QueryPropString("MarriagePalyerName");
-					newValue = string.Format(TextData.GetCharacterText(titleData.Name), text4);
+					string marriagePlayerName = this.ownerUnit.DataObject.QueryPropString("MarriagePalyerName");
+					newValue = string.Format(TextData.GetCharacterText(titleData.Name), marriagePlayerName);
 				}
 			}
 			else if (titleData.Subtype == 5)
 			{
-				int num = this.ownerUnit.DataObject.QueryPropInt("ComradeTeamMemberCount");
-				string text5 = this.ownerUnit.DataObject.QueryPropString("ComradeTitle");
-				int num2 = this.ownerUnit.DataObject.QueryPropInt("ComradeTitleColor") + 1;
-				string[] array2 = text5.Split(new char[]
+				int memberCount = this.ownerUnit.DataObject.QueryPropInt("ComradeTeamMemberCount");
+				string comradeTitle = this.ownerUnit.DataObject.QueryPropString("ComradeTitle");
+				int comradeColor = this.ownerUnit.DataObject.QueryPropInt("ComradeTitleColor") + 1;
+				string[] titleParts = comradeTitle.Split(new char[]
 				{
 					','
 				});
-				string text6 = TextData.GetText("TeammateTitle" + num);
-				string text7 = string.Empty;
+				string teamSizeText = TextData.GetText("TeammateTitle" + memberCount);
+				string joinedTitle = string.Empty;
 				// The entry at index 2 of the comma-separated comrade title is replaced with the
 				// team-size text. The parts are then joined back together without separators.
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < titleParts.Length; i++)
 				{
 					if (i == 2)
 					{
-						array2[i] = text6;
+						titleParts[i] = teamSizeText;
 					}
-					text7 += array2[i];
+					joinedTitle += titleParts[i];
 				}
-				newValue = text7;
+				newValue = joinedTitle;
 				// This overwrites the Color of the shared TitleItem, so the colour from
 				// ComradeTitleColor (made 1-based) persists on that item.
-				titleData.Color = num2;
+				titleData.Color = comradeColor;
 			}
 			else
 			{
 				newValue = TextData.GetCharacterText(titleData.Name);
 			}
-			string text8 = TextData.GetText("Title_color_" + titleData.Color);
+			string colorText = TextData.GetText("Title_color_" + titleData.Color);
 			newValue = GameTools.StringBuilder(new object[]
 			{
 				"【 ",
 				newValue,
 				" 】"
 			});
-			this.mTitleText.text = string.Format(TextData.GetCSharpText("UI_Title_007"), text8, newValue);
+			this.mTitleText.text = string.Format(TextData.GetCSharpText("UI_Title_007"), colorText, newValue);
 			// The title sits above the name: the name's y plus half its preferred height plus a
 			// 16-unit gap.
 			this.mTitleTextRectTransform.anchoredPosition = new Vector2(0f, this.mTextMesh.rectTransform.anchoredPosition.y + this.mTextMesh.preferredHeight / 2f + 16f);
@@ -421,8 +421,8 @@ public class HUDRole : HUD
 		base.UpdateGuild();
 		if (this.ownerUnit.DataObject != null)
 		{
-			int num = this.ownerUnit.DataObject.QueryPropInt("GuildPosition");
-			this.mJobName = TextData.GetText("UI_Guild_05" + (num + 1));
+			int guildPosition = this.ownerUnit.DataObject.QueryPropInt("GuildPosition");
+			this.mJobName = TextData.GetText("UI_Guild_05" + (guildPosition + 1));
 		}
 		this.ReBuildName();
 		this.UpdateHudText();
@@ -481,12 +481,12 @@ public class HUDRole : HUD
 			}
 			// This reads the level through DataObject before the null test on ownerUnit, so that
 			// test never guards this read.
-			int num = this.ownerUnit.DataObject.QueryPropInt("Level");
-			if (this.ownerUnit != null && num >= unLockItemDataByUnLockId.level)
+			int level = this.ownerUnit.DataObject.QueryPropInt("Level");
+			if (this.ownerUnit != null && level >= unLockItemDataByUnLockId.level)
 			{
-				int num2 = this.ownerUnit.DataObject.QueryPropInt("AdventureBookDivision");
+				int division = this.ownerUnit.DataObject.QueryPropInt("AdventureBookDivision");
 				// The division value is 0-based while the table is keyed from 1.
-				AdventureManualNinjaLevelItem adventureManualNinjaLevelItem = AdventureManualData.GetAdventureManualNinjaLevelItem(num2 + 1);
+				AdventureManualNinjaLevelItem adventureManualNinjaLevelItem = AdventureManualData.GetAdventureManualNinjaLevelItem(division + 1);
 				if (adventureManualNinjaLevelItem != null)
 				{
 					this.mRiskTitleIma.transform.localScale = Vector3.one;
@@ -507,12 +507,12 @@ public class HUDRole : HUD
 	private int GetEvilType(IGameSceneObj sceneObj)
 	{
 		// Evil value bands: 0 or less gives 1, from 1 to 59 gives 2, and 60 or more gives 3.
-		int num = sceneObj.QueryPropInt("EvilValue");
-		if (num <= 0)
+		int evilValue = sceneObj.QueryPropInt("EvilValue");
+		if (evilValue <= 0)
 		{
 			return 1;
 		}
-		if (num < 60)
+		if (evilValue < 60)
 		{
 			return 2;
 		}
@@ -557,14 +557,14 @@ public class HUDRole : HUD
 	/// </summary>
 	private void ReBuildName()
 	{
-		string text = this.SetFightServerName(this.mName, this.hudType);
-		this.mConnectedStr = "<color=#ffd71c>" + text + "</color>";
+		string displayName = this.SetFightServerName(this.mName, this.hudType);
+		this.mConnectedStr = "<color=#ffd71c>" + displayName + "</color>";
 		this.SetPlayerCureTeamIcon();
 		this.UpdateRiskTitle();
 		this.UpdateGuildHostileSign();
 		this.SetWarTeamIcon();
 		this.GatherNumShow();
-		string text2 = string.Empty;
+		string nameText = string.Empty;
 		switch (this.hudType)
 		{
 		case HUDManager.HUDType.ROLE:
@@ -572,11 +572,11 @@ public class HUDRole : HUD
 			int grayStatus = this.ownerUnit.GrayStatus;
 			if (grayStatus == 1)
 			{
-				text2 = "<color=#929292><size=20>" + text + "</size></color>";
+				nameText = "<color=#929292><size=20>" + displayName + "</size></color>";
 			}
 			else
 			{
-				text2 = "<color=#4dd2ff><size=20>" + text + "</size></color>";
+				nameText = "<color=#4dd2ff><size=20>" + displayName + "</size></color>";
 			}
 			this.mSprName.SpriteName = "xuetiao_zhu";
 			this.mHpBg.gameObject.SetActive(true);
@@ -589,17 +589,17 @@ public class HUDRole : HUD
 			int id = currentScene.QueryPropInt("ID");
 			if (!PKModeData.IsAttackScene(id))
 			{
-				text2 = "<color=#90e3e8><size=20>" + text + "</size></color>";
+				nameText = "<color=#90e3e8><size=20>" + displayName + "</size></color>";
 				this.mSprName.SpriteName = "xuetiao_zhu02";
 				this.mHpBg.gameObject.SetActive(false);
 				this.mSprPKDi.gameObject.SetActive(false);
 			}
 			else
 			{
-				int num = this.ownerUnit.DataObject.QueryPropInt("Level");
-				if (PKModeData.IsLevelProtect(num))
+				int level = this.ownerUnit.DataObject.QueryPropInt("Level");
+				if (PKModeData.IsLevelProtect(level))
 				{
-					text2 = "<color=#90e3e8><size=20>" + text + "</size></color>";
+					nameText = "<color=#90e3e8><size=20>" + displayName + "</size></color>";
 					this.mSprName.SpriteName = "xuetiao_zhu02";
 					this.mHpBg.gameObject.SetActive(false);
 					this.mSprPKDi.gameObject.SetActive(false);
@@ -607,21 +607,21 @@ public class HUDRole : HUD
 				else
 				{
 					int iMyPKStatus = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt("PKStatus");
-					int num2 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt("EvilValue");
-					int iMyPKEvilType = PKModeData.GetPKEvilType(num2);
+					int myEvilValue = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt("EvilValue");
+					int iMyPKEvilType = PKModeData.GetPKEvilType(myEvilValue);
 					int iOtherPKStatus = this.ownerUnit.DataObject.QueryPropInt("PKStatus");
-					int num3 = this.ownerUnit.DataObject.QueryPropInt("EvilValue");
-					int iOtherPKEvilType = PKModeData.GetPKEvilType(num3);
+					int otherEvilValue = this.ownerUnit.DataObject.QueryPropInt("EvilValue");
+					int iOtherPKEvilType = PKModeData.GetPKEvilType(otherEvilValue);
 					// Guild protection is checked first and wins over enemy-guild and PK
 					// colouring. Note that the health sprite is not changed in that branch.
 					if (this.IsGuildProtect(UnitObjectManager.Instance.mRoleObject, this.ownerUnit))
 					{
-						text2 = "<color=#90e3e8><size=20>" + text + "</size></color>";
+						nameText = "<color=#90e3e8><size=20>" + displayName + "</size></color>";
 						this.mHpBg.gameObject.SetActive(false);
 					}
 					else if (UnitObjectManager.Instance.CheckIsEnemyGuild(UnitObjectManager.Instance.mRoleObject, this.ownerUnit))
 					{
-						text2 = "<color=#fed872><size=20>" + text + "</size></color>";
+						nameText = "<color=#fed872><size=20>" + displayName + "</size></color>";
 						this.mSprName.SpriteName = "xuetiao_zhu01";
 						this.mHpBg.gameObject.SetActive(true);
 					}
@@ -630,7 +630,7 @@ public class HUDRole : HUD
 						int grayStatus2 = this.ownerUnit.GrayStatus;
 						if (grayStatus2 == 1)
 						{
-							text2 = "<color=#929292><size=20>" + text + "</size></color>";
+							nameText = "<color=#929292><size=20>" + displayName + "</size></color>";
 							this.mSprName.SpriteName = "xuetiao_zhu01";
 							this.mHpBg.gameObject.SetActive(true);
 						}
@@ -641,15 +641,15 @@ public class HUDRole : HUD
 							int pkmodeDisplay = PKModeData.GetPKModeDisplay(iMyPKStatus, iMyPKEvilType, iOtherPKStatus, iOtherPKEvilType, 1);
 							if (pkmodeDisplay == 1 || pkmodeDisplay == 0)
 							{
-								text2 = "<color=#90e3e8><size=20>" + text + "</size></color>";
+								nameText = "<color=#90e3e8><size=20>" + displayName + "</size></color>";
 							}
 							else if (pkmodeDisplay == 2)
 							{
-								text2 = "<color=#F0A31A><size=20>" + text + "</size></color>";
+								nameText = "<color=#F0A31A><size=20>" + displayName + "</size></color>";
 							}
 							else if (pkmodeDisplay == 3)
 							{
-								text2 = "<color=#FF0000><size=20>" + text + "</size></color>";
+								nameText = "<color=#FF0000><size=20>" + displayName + "</size></color>";
 							}
 							int pkmodeDisplay2 = PKModeData.GetPKModeDisplay(iMyPKStatus, iMyPKEvilType, iOtherPKStatus, iOtherPKEvilType, 2);
 							if (pkmodeDisplay2 == 1)
@@ -686,7 +686,7 @@ public class HUDRole : HUD
 			break;
 		}
 		case HUDManager.HUDType.ENEMY_PLAYER:
-			text2 = "<color=#ff444c><size=20>" + text + "</size></color>";
+			nameText = "<color=#ff444c><size=20>" + displayName + "</size></color>";
 			this.mSprName.SpriteName = "xuetiao_zhu01";
 			this.mHpBg.gameObject.SetActive(true);
 			this.mSprPKDi.gameObject.SetActive(false);
@@ -697,7 +697,7 @@ public class HUDRole : HUD
 			int id2 = currentScene2.QueryPropInt("ID");
 			if (!PKModeData.IsAttackScene(id2))
 			{
-				text2 = "<color=#4bfa6c><size=20>" + text + "</size></color>";
+				nameText = "<color=#4bfa6c><size=20>" + displayName + "</size></color>";
 				this.mSprName.SpriteName = "xuetiao_zhu02";
 				this.mHpBg.gameObject.SetActive(true);
 				this.mSprPKDi.gameObject.SetActive(false);
@@ -716,11 +716,11 @@ public class HUDRole : HUD
 				{
 					if (this.ownerUnit.Script == "ConvoyNpc")
 					{
-						text2 = this.SetLordNameAndHp(text);
+						nameText = this.SetLordNameAndHp(displayName);
 					}
 					else
 					{
-						text2 = "<color=#4bfa6c><size=20>" + text + "</size></color>";
+						nameText = "<color=#4bfa6c><size=20>" + displayName + "</size></color>";
 						this.mSprName.SpriteName = "xuetiao_zhu02";
 						this.mHpBg.gameObject.SetActive(true);
 						this.mSprPKDi.gameObject.SetActive(false);
@@ -728,19 +728,19 @@ public class HUDRole : HUD
 				}
 				else if (this.IsGuildProtect(UnitObjectManager.Instance.mRoleObject, this.ownerUnit))
 				{
-					text2 = "<color=#4bfa6c><size=20>" + text + "</size></color>";
+					nameText = "<color=#4bfa6c><size=20>" + displayName + "</size></color>";
 					this.mHpBg.gameObject.SetActive(true);
 				}
 				else if (this.ownerUnit.Script == "ConvoyNpc")
 				{
-					text2 = this.SetLordNameAndHp(text);
+					nameText = this.SetLordNameAndHp(displayName);
 				}
 				else
 				{
 					int grayStatus3 = this.ownerUnit.GrayStatus;
 					if (grayStatus3 == 1)
 					{
-						text2 = "<color=#929292><size=20>" + text + "</size></color>";
+						nameText = "<color=#929292><size=20>" + displayName + "</size></color>";
 						this.mSprName.SpriteName = "xuetiao_zhu01";
 						this.mHpBg.gameObject.SetActive(true);
 					}
@@ -749,15 +749,15 @@ public class HUDRole : HUD
 						int pkmodeDisplay4 = PKModeData.GetPKModeDisplay(iMyPKStatus2, iMyPkEvilType, iOtherPKStatus2, iOtherPkEvilType, 1);
 						if (pkmodeDisplay4 == 1 || pkmodeDisplay4 == 0)
 						{
-							text2 = "<color=#4bfa6c><size=20>" + text + "</size></color>";
+							nameText = "<color=#4bfa6c><size=20>" + displayName + "</size></color>";
 						}
 						else if (pkmodeDisplay4 == 2)
 						{
-							text2 = "<color=#F0A31A><size=20>" + text + "</size></color>";
+							nameText = "<color=#F0A31A><size=20>" + displayName + "</size></color>";
 						}
 						else if (pkmodeDisplay4 == 3)
 						{
-							text2 = "<color=#FF0000><size=20>" + text + "</size></color>";
+							nameText = "<color=#FF0000><size=20>" + displayName + "</size></color>";
 						}
 						int pkmodeDisplay5 = PKModeData.GetPKModeDisplay(iMyPKStatus2, iMyPkEvilType, iOtherPKStatus2, iOtherPkEvilType, 2);
 						if (pkmodeDisplay5 == 1)
@@ -795,13 +795,13 @@ public class HUDRole : HUD
 		// >" on a second line.
 		if (string.IsNullOrEmpty(this.mGuildName))
 		{
-			this.mTextMesh.text = text2;
+			this.mTextMesh.text = nameText;
 		}
 		else
 		{
 			this.mTextMesh.text = string.Concat(new string[]
 			{
-				text2,
+				nameText,
 				"\n<color=#4bfa6c><size=16>< ",
 				this.mGuildName,
 				"·",
@@ -865,36 +865,36 @@ public class HUDRole : HUD
 		{
 			if (type == HUDManager.HUDType.ROLE || type == HUDManager.HUDType.PLAYER || type == HUDManager.HUDType.ENEMY_PLAYER || type == HUDManager.HUDType.TEAM_PLAYER)
 			{
-				string text = string.Empty;
+				string roleName = string.Empty;
 				RoleObject mRoleObject = UnitObjectManager.Instance.mRoleObject;
 				if (mRoleObject != null)
 				{
-					text = mRoleObject.Name;
+					roleName = mRoleObject.Name;
 				}
-				string[] array = text.Split(new char[]
+				string[] roleParts = roleName.Split(new char[]
 				{
 					'('
 				});
-				string[] array2 = name.Split(new char[]
+				string[] nameParts = name.Split(new char[]
 				{
 					'('
 				});
-				int num = array.Length;
-				int num2 = array2.Length;
-				if (num > 0 && num2 > 0)
+				int rolePartCount = roleParts.Length;
+				int namePartCount = nameParts.Length;
+				if (rolePartCount > 0 && namePartCount > 0)
 				{
-					if (string.Equals(array[num - 1], array2[num2 - 1]))
+					if (string.Equals(roleParts[rolePartCount - 1], nameParts[namePartCount - 1]))
 					{
 						// The cut removes the '(' and the shared suffix after the last '('. For
 						// example, with a local role named "Bob(S1)", "Ann(S1)" becomes "Ann". A
 						// name that has no '(' but equals the whole role name gives a length of 0
 						// or less and is returned unchanged.
-						int num3 = name.Length - (1 + array2[num2 - 1].Length);
-						if (num3 <= 0)
+						int cutLength = name.Length - (1 + nameParts[namePartCount - 1].Length);
+						if (cutLength <= 0)
 						{
 							return name;
 						}
-						return name.Substring(0, num3);
+						return name.Substring(0, cutLength);
 					}
 				}
 			}
@@ -1000,8 +1000,8 @@ public class HUDRole : HUD
 		}
 		// Max health is read as 64-bit and the sum with the shield is done in long, so large
 		// values are added without int overflow.
-		long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
-		long num2 = this.ownerUnit.DataObject.QueryPropInt64("Hp");
+		long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+		long hp = this.ownerUnit.DataObject.QueryPropInt64("Hp");
 		if (shield == 0)
 		{
 			if (this.mShield1.gameObject.activeSelf)
@@ -1012,14 +1012,14 @@ public class HUDRole : HUD
 			{
 				this.mShield2.gameObject.SetActive(false);
 			}
-			this.mHpRenderer.fillAmount = (float)num2 / (float)num;
+			this.mHpRenderer.fillAmount = (float)hp / (float)maxHp;
 		}
-		else if ((long)shield + num2 <= num)
+		else if ((long)shield + hp <= maxHp)
 		{
 			// Hp is clamped to max health so neither the health fill nor the stacked shield fill
 			// goes past 1.
-			num2 = ((num2 <= num) ? num2 : num);
-			this.mHpRenderer.fillAmount = (float)num2 / (float)num;
+			hp = ((hp <= maxHp) ? hp : maxHp);
+			this.mHpRenderer.fillAmount = (float)hp / (float)maxHp;
 			if (!this.mShield1.gameObject.activeSelf)
 			{
 				this.mShield1.gameObject.SetActive(true);
@@ -1028,7 +1028,7 @@ public class HUDRole : HUD
 			{
 				this.mShield2.gameObject.SetActive(false);
 			}
-			this.mShield1.fillAmount = (float)((long)shield + num2) / (float)num;
+			this.mShield1.fillAmount = (float)((long)shield + hp) / (float)maxHp;
 		}
 		else
 		{
@@ -1040,7 +1040,7 @@ public class HUDRole : HUD
 			{
 				this.mShield2.gameObject.SetActive(true);
 			}
-			float fillAmount = (float)shield / (float)num;
+			float fillAmount = (float)shield / (float)maxHp;
 			this.mShield2.fillAmount = fillAmount;
 		}
 	}
@@ -1077,9 +1077,9 @@ public class HUDRole : HUD
 		{
 			return;
 		}
-		long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
-		long num2 = this.ownerUnit.DataObject.QueryPropInt64("Hp");
-		this.mHpRenderer.fillAmount = (float)num2 / (float)num;
+		long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+		long hp = this.ownerUnit.DataObject.QueryPropInt64("Hp");
+		this.mHpRenderer.fillAmount = (float)hp / (float)maxHp;
 		if (this.ownerUnit.BuffComponent != null)
 		{
 			int damageAbsorb = this.ownerUnit.BuffComponent.GetDamageAbsorb();
@@ -1093,17 +1093,17 @@ public class HUDRole : HUD
 		{
 			// Max health is the base MaxHp plus the MaxHpAdd bonus. For example, 8000 plus 2000
 			// gives 10000, and Hp 2500 fills a quarter of the bar.
-			long num = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
+			long maxHp = this.ownerUnit.DataObject.QueryPropInt64("MaxHp") + this.ownerUnit.DataObject.QueryPropInt64("MaxHpAdd");
 			// Hp is forced to 0 while the owner is dead, so a stale Hp value cannot leave a filled
 			// bar on a corpse.
-			long num2 = (!this.ownerUnit.IsDead) ? this.ownerUnit.DataObject.QueryPropInt64("Hp") : 0L;
-			float num3 = (float)num2 / (float)num;
+			long hp = (!this.ownerUnit.IsDead) ? this.ownerUnit.DataObject.QueryPropInt64("Hp") : 0L;
+			float hpFill = (float)hp / (float)maxHp;
 			// Skip the write when the ratio is within float tolerance of the current fill, so an
 			// unchanged bar is not re-dirtied every frame. A dead owner always shows an empty bar
 			// whatever its Hp property says.
-			if (!Mathf.Approximately(this.mHpRenderer.fillAmount, num3))
+			if (!Mathf.Approximately(this.mHpRenderer.fillAmount, hpFill))
 			{
-				this.mHpRenderer.fillAmount = num3;
+				this.mHpRenderer.fillAmount = hpFill;
 			}
 		}
 		this.UpdateWill();
@@ -1195,23 +1195,23 @@ public class HUDRole : HUD
 		{
 			return;
 		}
-		long num = this.ownerUnit.DataObject.QueryPropInt64("RGuid");
-		long num2 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("RGuid");
+		long ownerGuid = this.ownerUnit.DataObject.QueryPropInt64("RGuid");
+		long roleGuid = UnitObjectManager.Instance.mRoleObject.DataObject.QueryPropInt64("RGuid");
 		// arrayList[3] is a bool flag. When it is false, the local role cannot send a new emoji
 		// while one is still showing, and a tip is shown instead. The order of entries is 0 sender
 		// id, 1 tag, 2 face tag, 3 flag.
-		if (!(bool)arrayList[3] && this.mEmojiShow && (long)arrayList[0] == num2)
+		if (!(bool)arrayList[3] && this.mEmojiShow && (long)arrayList[0] == roleGuid)
 		{
 			ClientEventManager.Instance.DispatchEvent("TipsPanel_ShowTip", TextData.GetTextByLua("UI_chatToMore001"));
 			return;
 		}
 		// Only the HUD whose owner id matches the sender plays the animation. The shown flag is
 		// set either way.
-		if (num == (long)arrayList[0])
+		if (ownerGuid == (long)arrayList[0])
 		{
 			LogManager.Instance.Log(new object[]
 			{
-				" ShowEmoji " + num
+				" ShowEmoji " + ownerGuid
 			});
 			List<Sprite> emojiAnimation = this.GetEmojiAnimation((byte)arrayList[1], (string)arrayList[2]);
 			if (emojiAnimation == null)
@@ -1477,19 +1477,19 @@ public class HUDRole : HUD
 		{
 			return;
 		}
-		int num = this.ownerUnit.DataObject.QueryPropInt("WorldWarMedicineCount");
-		int num2 = this.ownerUnit.DataObject.QueryPropInt("WorldWarWoodCount");
-		int num3 = num2 + num;
+		int medicineCount = this.ownerUnit.DataObject.QueryPropInt("WorldWarMedicineCount");
+		int woodCount = this.ownerUnit.DataObject.QueryPropInt("WorldWarWoodCount");
+		int gatherCount = woodCount + medicineCount;
 		// The gather count shows only in the battle scene and only when medicine plus wood is
 		// above 0. For example, 3 plus 2 shows "【5】".
-		if (num3 > 0 && GameSceneManager.Instance.SceneModel() == SceneMode.NarutoBattleScene)
+		if (gatherCount > 0 && GameSceneManager.Instance.SceneModel() == SceneMode.NarutoBattleScene)
 		{
 			if (!this.mGatherObj.gameObject.activeSelf)
 			{
 				this.mGatherObj.gameObject.SetActive(true);
 			}
 			this.SetGatherObjPos();
-			this.mGatherText.text = "【" + num3 + "】";
+			this.mGatherText.text = "【" + gatherCount + "】";
 		}
 		else if (this.mGatherObj.gameObject.activeSelf)
 		{
