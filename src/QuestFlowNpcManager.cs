@@ -99,13 +99,13 @@ public class QuestFlowNpcManager : MonoBehaviour
                     else if (!flowNpcObject.IsFindingPath)
                         this.UpdateFlowNpc(questFlowCacheNpc);
                     long totleSeconds = TimeSyncManager.Instance.GetTotleSeconds();
-                    float num1 = GameTools.FloatParse(GameData.GetGameData("FlowNeedPlayerDistance"));
+                    float needPlayerDistance = GameTools.FloatParse(GameData.GetGameData("FlowNeedPlayerDistance"));
                     // Wait bubbles play only when the NPC is idle, the player is at least
                     // FlowNeedPlayerDistance away, the NPC is not in a story, and more than
                     // WaitStoryLoopTime seconds have passed since the last story stamp.
                     // PlayStoryBubble refreshes that stamp, so the bubbles repeat once per loop
                     // time rather than every pass.
-                    if (!flowNpcObject.IsFindingPath && Vector3.Distance(flowNpcObject.Position, UnitObjectManager.Instance.mRoleObject.Position) >= num1 && (flowNpcObject.FlowInStory == 0 && totleSeconds - flowNpcObject.LastWaitStoryTime > questCriteriaItem.WaitStoryLoopTime))
+                    if (!flowNpcObject.IsFindingPath && Vector3.Distance(flowNpcObject.Position, UnitObjectManager.Instance.mRoleObject.Position) >= needPlayerDistance && (flowNpcObject.FlowInStory == 0 && totleSeconds - flowNpcObject.LastWaitStoryTime > questCriteriaItem.WaitStoryLoopTime))
                     {
                         // Story type 3 marks these NPCs as being in a wait story.
                         for (int index2 = 0; index2 < questCriteriaItem.WaitStoryID.Count; ++index2)
@@ -377,8 +377,8 @@ public class QuestFlowNpcManager : MonoBehaviour
         QuestCriteriaItem questCriteriaItem = QuestCriteriaData.GetQuestCriteriaItem(criteriaID);
         if (questCriteriaItem == null)
             return false;
-        bool flag = false;
-        Vector3 vector3 = new Vector3();
+        bool found = false;
+        Vector3 targetPos = new Vector3();
         IUnitObject targetFlowQuestNpc = null;
         if (GameSceneManager.Instance.SceneId == questCriteriaItem.SceneID)
         {
@@ -388,8 +388,8 @@ public class QuestFlowNpcManager : MonoBehaviour
                 QuestFlowCacheNpc questFlowCacheNpc = QuestFlowNpcManager.mQuestFlowNpcList[index];
                 if (!((UnityEngine.Object)questFlowCacheNpc.FlowNpcObject == (UnityEngine.Object)null) && !questFlowCacheNpc.FlowNpcObject.IsDestroyed && questFlowCacheNpc.CriteriaID == criteriaID)
                 {
-                    flag = true;
-                    vector3 = questFlowCacheNpc.FlowNpcObject.Position;
+                    found = true;
+                    targetPos = questFlowCacheNpc.FlowNpcObject.Position;
                     targetFlowQuestNpc = questFlowCacheNpc.FlowNpcObject;
                     break;
                 }
@@ -403,22 +403,22 @@ public class QuestFlowNpcManager : MonoBehaviour
                 QuestFlowCachePos questFlowCachePos = flowCachePosList[index];
                 if (questFlowCachePos.CriteriaID == criteriaID)
                 {
-                    flag = true;
-                    vector3 = questFlowCachePos.Pos;
+                    found = true;
+                    targetPos = questFlowCachePos.Pos;
                     break;
                 }
             }
         }
         // Returns true whenever a target was found, even if the role has no move component and no
         // follow state was set.
-        if (flag)
+        if (found)
         {
             if ((UnityEngine.Object)UnitObjectManager.Instance.mRoleObject.MoveComponent != (UnityEngine.Object)null)
             {
                 UnitObjectManager.Instance.mRoleObject.mIsFlowQuestNpc = true;
                 UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcScene = questCriteriaItem.SceneID;
                 UnitObjectManager.Instance.mRoleObject.mFlowQuestNpc = targetFlowQuestNpc;
-                UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcPos = vector3;
+                UnitObjectManager.Instance.mRoleObject.mFlowQuestNpcPos = targetPos;
                 PlayerBehaviourManager.Instance.SetAction(ActionBehaviour.NPC_FOLLOW);
                 SubQuestDataItem criteriaById = QuestData.GetOneCriteriaByID(criteriaID);
                 if (criteriaById != null)
@@ -834,9 +834,9 @@ public class QuestFlowNpcManager : MonoBehaviour
     /// </summary>
     private void SetStoryFinish(int storyID, bool destroyObject = true, bool updateCriteria = false)
     {
-        int num1 = 0;
+        int flowInStory = 0;
         long key = 0;
-        bool flag = true;
+        bool allFinished = true;
         for (int index1 = 0; index1 < QuestFlowNpcManager.mQuestFlowNpcList.Count; ++index1)
         {
             QuestFlowCacheNpc questFlowCacheNpc = QuestFlowNpcManager.mQuestFlowNpcList[index1];
@@ -845,18 +845,18 @@ public class QuestFlowNpcManager : MonoBehaviour
             foreach (KeyValuePair<int, bool> keyValuePair in questFlowCacheNpc.storyFinish)
             {
                 if (!questFlowCacheNpc.storyFinish[keyValuePair.Key])
-                    flag = false;
+                    allFinished = false;
             }
             // Resets the story state of each NPC that passes the check, so wait bubbles can play
             // again.
-            if (flag)
+            if (allFinished)
             {
-                num1 = questFlowCacheNpc.FlowNpcObject.FlowInStory;
+                flowInStory = questFlowCacheNpc.FlowNpcObject.FlowInStory;
                 key = questFlowCacheNpc.CriteriaID;
                 questFlowCacheNpc.FlowNpcObject.FlowInStory = 0;
             }
         }
-        if (num1 != 2 || !flag)
+        if (flowInStory != 2 || !allFinished)
             return;
         if (destroyObject)
             this.CheckDestoryFlowNpc(key);
@@ -954,14 +954,14 @@ public class QuestFlowNpcManager : MonoBehaviour
             }
             else
             {
-                long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
+                long taskId = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
                 SysUtils.Var questVar = new SysUtils.Var();
-                questVar.SetInt64(num1);
+                questVar.SetInt64(taskId);
                 int rowIndex2 = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, questVar, 0);
                 if (rowIndex2 >= 0)
                 {
-                    int num2 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt("QuestRecord", rowIndex2, 1);
-                    if (num2 != 1)
+                    int taskState = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt("QuestRecord", rowIndex2, 1);
+                    if (taskState != 1)
                     {
                         questFlowCacheNpc.FlowNpcObject.DestroyObject();
                         this.RemoveFlowNpcUnit(questFlowCacheNpc);
@@ -986,9 +986,9 @@ public class QuestFlowNpcManager : MonoBehaviour
                 }
                 else
                 {
-                    long num1 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
+                    long taskId = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt64("QuestCriteriaRecord", rowIndex1, 4);
                     SysUtils.Var questVar = new SysUtils.Var();
-                    questVar.SetInt64(num1);
+                    questVar.SetInt64(taskId);
                     int rowIndex2 = UnitObjectManager.Instance.mRoleObject.DataObject.FindRecordRow("QuestRecord", 0, questVar, 0);
                     if (rowIndex2 < 0)
                     {
@@ -996,8 +996,8 @@ public class QuestFlowNpcManager : MonoBehaviour
                     }
                     else
                     {
-                        int num2 = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt("QuestRecord", rowIndex2, 1);
-                        if (num2 != 1)
+                        int taskState = UnitObjectManager.Instance.mRoleObject.DataObject.QueryRecordInt("QuestRecord", rowIndex2, 1);
+                        if (taskState != 1)
                             this.RemoveFlowNpcCache(current.Key, questFlowCachePos);
                     }
                 }

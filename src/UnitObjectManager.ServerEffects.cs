@@ -355,28 +355,28 @@ public partial class UnitObjectManager : MonoBehaviour
     public void OnEffectCreate(SysUtils.VarList args)
     {
         SysUtils.ObjID oid = args.GetObject(2);
-        string text = args.GetString(3);
-        int num = 0;
-        long num2 = 0L;
+        string effectType = args.GetString(3);
+        int targetCount = 0;
+        long effectId = 0L;
         IUnitObject uObj = null;
-        switch (text)
+        switch (effectType)
         {
             case "COMMON_EFFECT":
                 uObj = FindUnitObjectByIdent(oid);
-                num2 = args.GetInt64(4);
+                effectId = args.GetInt64(4);
                 if (uObj != null)
                 {
-                    EffectManager.Instance.PlayEffect(uObj, (int)num2, 0f, null);
+                    EffectManager.Instance.PlayEffect(uObj, (int)effectId, 0f, null);
                 }
                 break;
             case "ONCE_EFFECT":
                 uObj = FindUnitObjectByIdent(oid);
                 // Here the effect id arrives as a string, and ids of zero or below play no effect.
-                num2 = GameTools.IntParse(args.GetString(4));
-                SkillEffectInfo skillEffectInfo = SkillData.GetSkillEffectInfo((int)num2);
-                    if (uObj != null && num2 > 0L)
+                effectId = GameTools.IntParse(args.GetString(4));
+                SkillEffectInfo skillEffectInfo = SkillData.GetSkillEffectInfo((int)effectId);
+                    if (uObj != null && effectId > 0L)
                     {
-                        EffectManager.Instance.PlayEffect(uObj, (int)num2, 0f, null);
+                        EffectManager.Instance.PlayEffect(uObj, (int)effectId, 0f, null);
                     }
                     if (skillEffectInfo != null && uObj != null)
                     {
@@ -414,28 +414,28 @@ public partial class UnitObjectManager : MonoBehaviour
             case "LINE_EFFECT1":
             case "LINE_EFFECT3":
             {
-                num = args.GetInt(4);
+                targetCount = args.GetInt(4);
                 // The target count sits at index 4, the targets at 5..4+count, and the effect id
                 // right after them; e.g. count 2 puts targets at 5 and 6 and the effect id at 7.
-                num2 = args.GetInt64(5 + num);
-                for (int j = 0; j < num; j++)
+                effectId = args.GetInt64(5 + targetCount);
+                for (int j = 0; j < targetCount; j++)
                 {
                     SysUtils.ObjID identer = args.GetObject(5 + j);
-                    EffectManager.Instance.PlayServerEffect(text, num2, oid, identer, 0L);
+                    EffectManager.Instance.PlayServerEffect(effectType, effectId, oid, identer, 0L);
                 }
                 break;
             }
             case "DESTORY_LINE_EFFECT":
             {
-                num = args.GetInt(4);
+                targetCount = args.GetInt(4);
                 // Same layout as the line effects: count at 4, targets from 5, effect id at 5 +
                 // count, so the id must be read before the loop can use it.
-                num2 = args.GetInt64(5 + num);
-                LogManager.Instance.LogFight("DESTORY_LINE_EFFECT:count:", num, " effectId:", num2);
-                for (int k = 0; k < num; k++)
+                effectId = args.GetInt64(5 + targetCount);
+                LogManager.Instance.LogFight("DESTORY_LINE_EFFECT:count:", targetCount, " effectId:", effectId);
+                for (int k = 0; k < targetCount; k++)
                 {
                     var ident2 = args.GetObject(5 + k);
-                    EffectManager.Instance.RemoveServerEffect(text, num2, oid, ident2);
+                    EffectManager.Instance.RemoveServerEffect(effectType, effectId, oid, ident2);
                 }
                 break;
             }
@@ -443,19 +443,19 @@ public partial class UnitObjectManager : MonoBehaviour
                 {
                     SysUtils.ObjID ident = args.GetObject(4);
                     var str = args.GetString(5);
-                    num2 = 0;
+                    effectId = 0;
                     if(!string.IsNullOrEmpty(str))
                     {
                         // An empty string leaves the effect id at 0; any other text goes to
                         // Int32.Parse, which throws if it is not numeric.
-                        num2 = Int32.Parse(args.GetString(5));
+                        effectId = Int32.Parse(args.GetString(5));
                     }
                     string triggerEvent = args.GetString(6);
                     IUnitObject unitObjectByIdent = Instance.FindUnitObjectByIdent(ident);
                     IUnitObject unitObjectByIdent2 = Instance.FindUnitObjectByIdent(oid);
                     if (unitObjectByIdent != null)
                     {
-                        EffectManager.Instance.PlayEffect(unitObjectByIdent, (int)num2, 0f, null);
+                        EffectManager.Instance.PlayEffect(unitObjectByIdent, (int)effectId, 0f, null);
                     }
                     if (unitObjectByIdent2 != null && !string.IsNullOrEmpty(triggerEvent) && unitObjectByIdent2.AnimatorComponent != null)
                     {
@@ -469,11 +469,11 @@ public partial class UnitObjectManager : MonoBehaviour
                     SysUtils.ObjID ident = args.GetObject(4);
                     // No empty check here, so Int32.Parse throws on an empty or non-numeric
                     // string.
-                    num2 = Int32.Parse(args.GetString(5));
+                    effectId = Int32.Parse(args.GetString(5));
                     IUnitObject unitObjectByIdent = Instance.FindUnitObjectByIdent(ident);
                     if (unitObjectByIdent != null)
                     {
-                        EffectManager.Instance.PlayEffect(unitObjectByIdent, (int)num2, 0f, null);
+                        EffectManager.Instance.PlayEffect(unitObjectByIdent, (int)effectId, 0f, null);
                     }
                     break;
                 }
@@ -485,9 +485,9 @@ public partial class UnitObjectManager : MonoBehaviour
 						if (willLoopEffect != null)
 						{
 						if(willLoopEffect.BossHurtPoint != null)
-						HUDManager.Instance.ShowHUDEffect(willLoopEffect is RoleObject, willLoopEffect.BossHurtPoint, text);
+						HUDManager.Instance.ShowHUDEffect(willLoopEffect is RoleObject, willLoopEffect.BossHurtPoint, effectType);
 						else
-						HUDManager.Instance.ShowHUDEffect(willLoopEffect is RoleObject, willLoopEffect.Transform, text);
+						HUDManager.Instance.ShowHUDEffect(willLoopEffect is RoleObject, willLoopEffect.Transform, effectType);
 						}
 							break;
 						}
@@ -510,9 +510,9 @@ public partial class UnitObjectManager : MonoBehaviour
                         var toUObj = FindUnitObjectByIdent(oid);
                         if(toUObj != null){
                             if(toUObj.HeadPoint != null)
-						    HUDManager.Instance.ShowHUDEffect(toUObj is RoleObject, toUObj.HeadPoint, text);
+						    HUDManager.Instance.ShowHUDEffect(toUObj is RoleObject, toUObj.HeadPoint, effectType);
                             else
-						    HUDManager.Instance.ShowHUDEffect(toUObj is RoleObject, toUObj.Transform, text);
+						    HUDManager.Instance.ShowHUDEffect(toUObj is RoleObject, toUObj.Transform, effectType);
                         }
                         break;
                     default:
@@ -736,7 +736,7 @@ public partial class UnitObjectManager : MonoBehaviour
         {
             return;
         }
-        int num = args.GetInt(5);
+        int targetType = args.GetInt(5);
         SkillInfo skillInfo = SkillData.GetSkillInfo(skillConfig);
         if (skillInfo == null)
         {
@@ -750,7 +750,7 @@ public partial class UnitObjectManager : MonoBehaviour
         unitObjectByIdent.SkillComponent.SkillId = skillConfig;
         UnityEngine.Vector3 pos = UnityEngine.Vector3.zero;
         SysUtils.ObjID lastObj = SysUtils.ObjID.zero;
-        switch (num)
+        switch (targetType)
         {
         case 2:
         {
@@ -778,29 +778,29 @@ public partial class UnitObjectManager : MonoBehaviour
         }
         case 4:
         {
-            int num2 = args.GetInt(6);
-            List<SysUtils.ObjID> list = new List<SysUtils.ObjID>();
-            for (int i = 0; i < num2; i++)
+            int count = args.GetInt(6);
+            List<SysUtils.ObjID> targets = new List<SysUtils.ObjID>();
+            for (int i = 0; i < count; i++)
             {
-                list.Add(args.GetObject(7 + i));
+                targets.Add(args.GetObject(7 + i));
             }
-            this.PlaySkillEffect(skillId, skillConfig, objID, list, -1L);
+            this.PlaySkillEffect(skillId, skillConfig, objID, targets, -1L);
             return;
         }
         case 3:
         {
-            int num2 = args.GetInt(6);
-            List<UnityEngine.Vector3> list2 = new List<UnityEngine.Vector3>();
-            for (int i = 0; i < num2; i++)
+            int count = args.GetInt(6);
+            List<UnityEngine.Vector3> points = new List<UnityEngine.Vector3>();
+            for (int i = 0; i < count; i++)
             {
                 // Each point takes three slots; e.g. point 1 reads indices 10, 11 and 12.
                 float x2 = args.GetFloat(7 + 3 * i);
                 float y2 = args.GetFloat(8 + 3 * i);
                 float z2 = args.GetFloat(9 + 3 * i);
-                UnityEngine.Vector3 item = new UnityEngine.Vector3(x2, y2, z2);
-                list2.Add(item);
+                UnityEngine.Vector3 point = new UnityEngine.Vector3(x2, y2, z2);
+                points.Add(point);
             }
-            this.PlaySkillEffect(skillId, skillConfig, objID, list2, -1L);
+            this.PlaySkillEffect(skillId, skillConfig, objID, points, -1L);
             return;
         }
         default:
