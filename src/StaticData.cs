@@ -36,9 +36,9 @@ public class StaticData : IConfigData
                 mStaticPath.Add(intValue, stringValue);
             }
 
-            foreach (KeyValuePair<int, string> item2 in mStaticPath)
+            foreach (KeyValuePair<int, string> pathEntry in mStaticPath)
             {
-                InitAttrPackage(item2.Key, item2.Value);
+                InitAttrPackage(pathEntry.Key, pathEntry.Value);
             }
         }
     }
@@ -55,7 +55,7 @@ public class StaticData : IConfigData
         TextAsset textAsset = o as TextAsset;
         if (!(textAsset == null))
         {
-            int num = (int)obj;
+            int packageId = (int)obj;
             TinyBinaryXml.TbXmlNode docNode = TinyBinaryXml.TbXml.Load(textAsset.bytes).docNode;
             // The row path is built from the first two node names in the file, e.g. "packs/pack",
             // so each package may use its own element names.
@@ -69,55 +69,55 @@ public class StaticData : IConfigData
             StaticDataInfo staticDataInfo = new StaticDataInfo();
             foreach (TinyBinaryXml.TbXmlNode item in nodes)
             {
-                string stringValue = item.GetStringValue("ID", string.Empty);
+                string rowId = item.GetStringValue("ID", string.Empty);
                 List<string> keyList = item.GetKeyList();
                 // Row ID "-1" holds the column index and "0" holds each column's type code; both
                 // must come before data rows, because data rows look up each column in these two
                 // maps.
-                if (stringValue.Equals("-1"))
+                if (rowId.Equals("-1"))
                 {
-                    foreach (string item2 in keyList)
+                    foreach (string column in keyList)
                     {
-                        if (!item2.Equals("ID"))
+                        if (!column.Equals("ID"))
                         {
-                            int intValue = item.GetIntValue(item2, 0);
+                            int columnIndex = item.GetIntValue(column, 0);
                             // Add throws if the index row is seen twice.
-                            staticDataInfo.mStaticIndex.Add(item2, intValue);
+                            staticDataInfo.mStaticIndex.Add(column, columnIndex);
                         }
                     }
                 }
-                else if (stringValue.Equals("0"))
+                else if (rowId.Equals("0"))
                 {
-                    foreach (string item3 in keyList)
+                    foreach (string column in keyList)
                     {
-                        if (!item3.Equals("ID"))
+                        if (!column.Equals("ID"))
                         {
-                            int value = item.GetIntValue(item3, 0);
-                            staticDataInfo.mStaticType.Add(item3, value);
+                            int typeCode = item.GetIntValue(column, 0);
+                            staticDataInfo.mStaticType.Add(column, typeCode);
                         }
                     }
                 }
                 else
                 {
-                    Dictionary<string, object> value2;
+                    Dictionary<string, object> row;
                     // Rows with the same ID merge into one entry; a column repeated across them
                     // makes Add throw.
-                    if (staticDataInfo.mStaticTable.ContainsKey(stringValue))
+                    if (staticDataInfo.mStaticTable.ContainsKey(rowId))
                     {
-                        value2 = staticDataInfo.mStaticTable[stringValue];
+                        row = staticDataInfo.mStaticTable[rowId];
                     }
                     else
                     {
-                        value2 = new Dictionary<string, object>();
-                        staticDataInfo.mStaticTable.Add(stringValue, value2);
+                        row = new Dictionary<string, object>();
+                        staticDataInfo.mStaticTable.Add(rowId, row);
                     }
 
-                    foreach (string item4 in keyList)
+                    foreach (string column in keyList)
                     {
-                        if (!item4.Equals("ID"))
+                        if (!column.Equals("ID"))
                         {
-                            int value3 = 0;
-                            if (!staticDataInfo.mStaticIndex.TryGetValue(item4, out value3))
+                            int columnIndex = 0;
+                            if (!staticDataInfo.mStaticIndex.TryGetValue(column, out columnIndex))
                             {
                                 LogManager.Instance.LogError(new object[1] { "StaticData InitAttrPackage mStaticIndex Error!" });
                                 // Any column missing from the index or type row abandons the whole
@@ -125,48 +125,48 @@ public class StaticData : IConfigData
                                 return;
                             }
 
-                            int value4 = 0;
-                            if (!staticDataInfo.mStaticType.TryGetValue(item4, out value4))
+                            int typeCode = 0;
+                            if (!staticDataInfo.mStaticType.TryGetValue(column, out typeCode))
                             {
                                 LogManager.Instance.LogError(new object[1] { "StaticData InitAttrPackage mStaticType Error!" });
                                 return;
                             }
 
-                            object value5;
+                            object cellValue;
                             // Type codes: 1 bool, 4 int, 5 long, 6 float, 7 double, 8 string; any
                             // other code abandons the package.
-                            if (value4 == 1)
+                            if (typeCode == 1)
                             {
-                                value5 = item.GetBooleanValue(item4, false);
+                                cellValue = item.GetBooleanValue(column, false);
                             }
-                            else if (value4 == 4)
+                            else if (typeCode == 4)
                             {
-                                value5 = item.GetIntValue(item4, 0);
+                                cellValue = item.GetIntValue(column, 0);
                             }
-                            else if (value4 == 5)
+                            else if (typeCode == 5)
                             {
-                                value5 = item.GetLongValue(item4, 0L);
+                                cellValue = item.GetLongValue(column, 0L);
                             }
-                            else if (value4 == 6)
+                            else if (typeCode == 6)
                             {
-                                value5 = item.GetFloatValue(item4, 0f);
+                                cellValue = item.GetFloatValue(column, 0f);
                             }
-                            else if (value4 == 7)
+                            else if (typeCode == 7)
                             {
-                                value5 = item.GetDoubleValue(item4, 0.0);
+                                cellValue = item.GetDoubleValue(column, 0.0);
                             }
                             else
                             {
-                                if (value4 != 8)
+                                if (typeCode != 8)
                                 {
                                     LogManager.Instance.LogError(new object[1] { "StaticData InitAttrPackage SysUtils.VarType Error!" });
                                     return;
                                 }
 
-                                value5 = item.GetStringValue(item4, string.Empty);
+                                cellValue = item.GetStringValue(column, string.Empty);
                             }
 
-                            value2.Add(item4, value5);
+                            row.Add(column, cellValue);
                         }
                     }
                 }
@@ -174,7 +174,7 @@ public class StaticData : IConfigData
 
             // Add throws if this package id is already stored, for example when a load completes
             // twice without a reload clearing it.
-            mStaticData.Add(num, staticDataInfo);
+            mStaticData.Add(packageId, staticDataInfo);
         }
     }
 
@@ -346,19 +346,19 @@ public class StaticData : IConfigData
         int count = packList.GetCount();
         for (int i = 0; i < count; i++)
         {
-            string @string = packList.GetString(i);
+            string configId = packList.GetString(i);
             int key = (int)iClassType;
             if (!mStaticData.ContainsKey(key))
             {
                 continue;
             }
 
-            if (!mStaticData[key].mStaticTable.ContainsKey(@string))
+            if (!mStaticData[key].mStaticTable.ContainsKey(configId))
             {
                 continue;
             }
 
-            foreach (KeyValuePair<string, object> item in mStaticData[key].mStaticTable[@string])
+            foreach (KeyValuePair<string, object> item in mStaticData[key].mStaticTable[configId])
             {
                 int num = mStaticData[key].mStaticType[item.Key];
                 object value = item.Value;
@@ -379,10 +379,10 @@ public class StaticData : IConfigData
             }
         }
 
-        foreach (KeyValuePair<string, object> item2 in dictionary)
+        foreach (KeyValuePair<string, object> sum in dictionary)
         {
-            propNameList.AddString(item2.Key);
-            propValueList.AddInt((int)item2.Value);
+            propNameList.AddString(sum.Key);
+            propValueList.AddInt((int)sum.Value);
         }
 
         return true;
@@ -409,26 +409,26 @@ public class StaticData : IConfigData
 
         foreach (KeyValuePair<string, object> item in mStaticData[key].mStaticTable[strConfigID_1])
         {
-            object obj = item.Value;
+            object value = item.Value;
             // The default is a boxed int 0, which is why the int case can unbox it directly.
-            object obj2 = 0;
+            object otherValue = 0;
             if (mStaticData[key].mStaticTable.ContainsKey(strConfigID_2) && mStaticData[key].mStaticTable[strConfigID_2].ContainsKey(item.Key))
             {
-                obj2 = mStaticData[key].mStaticTable[strConfigID_2][item.Key];
+                otherValue = mStaticData[key].mStaticTable[strConfigID_2][item.Key];
             }
 
-            int num = mStaticData[key].mStaticType[item.Key];
-            if (num != 1)
+            int typeCode = mStaticData[key].mStaticType[item.Key];
+            if (typeCode != 1)
             {
-                if (num != 4)
+                if (typeCode != 4)
                 {
-                    if (num != 5)
+                    if (typeCode != 5)
                     {
-                        if (num != 6)
+                        if (typeCode != 6)
                         {
-                            if (num != 7)
+                            if (typeCode != 7)
                             {
-                                if (num != 8)
+                                if (typeCode != 8)
                                 {
                                     LogManager.Instance.LogError(new object[1] { "StaticData GetOneRowDataWithType SysUtils.VarType Error!" });
                                     return false;
@@ -437,36 +437,36 @@ public class StaticData : IConfigData
                                 // String columns are subtracted as integers and returned as text,
                                 // e.g. "10" - "4" gives "6"; int.Parse throws on non-numeric text,
                                 // including an empty value.
-                                int num2 = int.Parse(obj.ToString()) - int.Parse(obj2.ToString());
+                                int parsedDifference = int.Parse(value.ToString()) - int.Parse(otherValue.ToString());
                                 propNameList.AddString(item.Key);
-                                propValueList.AddString(num2.ToString());
+                                propValueList.AddString(parsedDifference.ToString());
                                 continue;
                             }
 
-                            double num3 = (double)obj - Convert.ToDouble(obj2);
+                            double doubleDifference = (double)value - Convert.ToDouble(otherValue);
                             propNameList.AddString(item.Key);
-                            propValueList.AddDouble(num3);
+                            propValueList.AddDouble(doubleDifference);
                         }
                         else
                         {
-                            float num4 = (float)obj - Convert.ToSingle(obj2);
+                            float floatDifference = (float)value - Convert.ToSingle(otherValue);
                             propNameList.AddString(item.Key);
-                            propValueList.AddFloat(num4);
+                            propValueList.AddFloat(floatDifference);
                         }
                     }
                     else
                     {
-                        long num5 = (long)obj - Convert.ToInt64(obj2);
+                        long longDifference = (long)value - Convert.ToInt64(otherValue);
                         propNameList.AddString(item.Key);
-                        propValueList.AddInt64(num5);
+                        propValueList.AddInt64(longDifference);
                     }
                 }
                 else
                 {
                     // Unboxing as int assumes both rows store ints for this column.
-                    int num6 = (int)obj - (int)obj2;
+                    int intDifference = (int)value - (int)otherValue;
                     propNameList.AddString(item.Key);
-                    propValueList.AddInt(num6);
+                    propValueList.AddInt(intDifference);
                 }
             }
         }
