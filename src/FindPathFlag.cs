@@ -186,11 +186,11 @@ public class FindPathFlag : MonoBehaviour
 	/// </summary>
 	public uint GetIndexByPoint(Vector3 worldPosition)
 	{
-		int num = Mathf.FloorToInt(worldPosition.x / this.mGridSize);
-		int num2 = Mathf.FloorToInt(worldPosition.z / this.mGridSize);
-		num += this.mDataWidth / 2;
-		num2 += this.mDataHeight / 2;
-		return this.GetIndexByPoint(num, num2);
+		int row = Mathf.FloorToInt(worldPosition.x / this.mGridSize);
+		int col = Mathf.FloorToInt(worldPosition.z / this.mGridSize);
+		row += this.mDataWidth / 2;
+		col += this.mDataHeight / 2;
+		return this.GetIndexByPoint(row, col);
 	}
 
 	/// <summary>
@@ -269,16 +269,16 @@ public class FindPathFlag : MonoBehaviour
 		// The bow is 10% of the link length; for a 10-unit link the control points sit 1 unit
 		// higher.
 		lhs *= vector.magnitude * 0.1f;
-		Vector3 vector2 = p1 + lhs;
-		Vector3 vector3 = p2 + lhs;
+		Vector3 control1 = p1 + lhs;
+		Vector3 control2 = p2 + lhs;
 		Vector3 from = p1;
 		// The curve is drawn as 20 straight segments.
 		for (int i = 1; i <= 20; i++)
 		{
 			float t = (float)i / 20f;
-			Vector3 vector4 = FindPathFlag.CubicBezier(p1, vector2, vector3, p2, t);
-			Gizmos.DrawLine(from, vector4);
-			from = vector4;
+			Vector3 point = FindPathFlag.CubicBezier(p1, control1, control2, p2, t);
+			Gizmos.DrawLine(from, point);
+			from = point;
 		}
 	}
 
@@ -403,19 +403,19 @@ public class FindPathFlag : MonoBehaviour
 		{
 			return;
 		}
-		int num = 0;
-		int num2 = 0;
-		float num3 = 0f;
+		int row = 0;
+		int col = 0;
+		float height = 0f;
 		using (Dictionary<uint, PathPointData>.KeyCollection.Enumerator enumerator = pathPointDataDic.Keys.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
 				uint current = enumerator.Current;
-				this.GetPointByIndex(current, out num, out num2);
+				this.GetPointByIndex(current, out row, out col);
 				// Height comes from the grid cell, so arrHeightData must cover the full width by
 				// height index range.
-				num3 = arrHeightData[num, num2];
-				this.AddOrRemovePathPointFlag(true, Allocator.CreateVector3((float)(num - this.mDataWidth / 2) * this.mGridSize, num3, (float)(num2 - this.mDataHeight / 2) * this.mGridSize), false);
+				height = arrHeightData[row, col];
+				this.AddOrRemovePathPointFlag(true, Allocator.CreateVector3((float)(row - this.mDataWidth / 2) * this.mGridSize, height, (float)(col - this.mDataHeight / 2) * this.mGridSize), false);
 			}
 		}
 		using (Dictionary<uint, PathPointData>.KeyCollection.Enumerator enumerator2 = pathPointDataDic.Keys.GetEnumerator())
@@ -443,64 +443,64 @@ public class FindPathFlag : MonoBehaviour
 	/// </summary>
 	private List<Vector3> GetTowPosAllIntersectGrid(int srcX, float srcY, int srcZ, int dstX, float dstY, int dstZ)
 	{
-		List<Vector3> @new = Allocator.CreateList<Vector3>(0);
-		int num = Math.Abs(dstX - srcX);
-		float num2 = Math.Abs(dstY - srcY);
-		int num3 = Math.Abs(dstZ - srcZ);
-		int num4 = dstX - srcX >= 0 ? 1 : -1;
-		int num5 = (dstY - srcY >= 0f) ? 1 : -1;
-		int num6 = dstZ - srcZ >= 0 ? 1 : -1;
-		bool flag = false;
-		// When Z spans more, the deltas are swapped so num is the major axis and flag marks Z as
+		List<Vector3> cells = Allocator.CreateList<Vector3>(0);
+		int major = Math.Abs(dstX - srcX);
+		float dy = Math.Abs(dstY - srcY);
+		int minor = Math.Abs(dstZ - srcZ);
+		int stepX = dstX - srcX >= 0 ? 1 : -1;
+		int stepY = (dstY - srcY >= 0f) ? 1 : -1;
+		int stepZ = dstZ - srcZ >= 0 ? 1 : -1;
+		bool zMajor = false;
+		// When Z spans more, the deltas are swapped so major is the major axis and zMajor marks Z as
 		// major.
-		if (num3 > num)
+		if (minor > major)
 		{
-			// Arithmetic swap of num and num3 without a temporary.
-			num3 += num;
-			num = num3 - num;
-			num3 -= num;
-			flag = true;
+			// Arithmetic swap of major and minor without a temporary.
+			minor += major;
+			major = minor - major;
+			minor -= major;
+			zMajor = true;
 		}
 		else
 		{
-			flag = false;
+			zMajor = false;
 		}
 		// Error term; non-negative means the minor axis also steps this iteration.
-		int num7 = 2 * num3 - num;
-		int num8 = srcX;
-		int num9 = srcZ;
+		int error = 2 * minor - major;
+		int x = srcX;
+		int z = srcZ;
 		float y = srcY;
-		Vector3 vector = Allocator.CreateVector3((float)num8, y, (float)num9);
-		@new.Add(vector);
-		for (int i = 0; i < num; i++)
+		Vector3 cell = Allocator.CreateVector3((float)x, y, (float)z);
+		cells.Add(cell);
+		for (int i = 0; i < major; i++)
 		{
-			if (num7 >= 0)
+			if (error >= 0)
 			{
-				if (flag)
+				if (zMajor)
 				{
-					num8 += num4;
+					x += stepX;
 				}
 				else
 				{
-					num9 += num6;
+					z += stepZ;
 				}
-				num7 -= 2 * num;
+				error -= 2 * major;
 			}
-			if (flag)
+			if (zMajor)
 			{
-				num9 += num6;
+				z += stepZ;
 			}
 			else
 			{
-				num8 += num4;
+				x += stepX;
 			}
-			num7 += 2 * num3;
-			// The divide by num is only reached when num > 0, because the loop runs num times.
-			y = srcY + (float)(num5 * (i + 1)) * num2 / (float)num;
-			vector = Allocator.CreateVector3((float)num8, y, (float)num9);
-			@new.Add(vector);
+			error += 2 * minor;
+			// The divide by major is only reached when major > 0, because the loop runs major times.
+			y = srcY + (float)(stepY * (i + 1)) * dy / (float)major;
+			cell = Allocator.CreateVector3((float)x, y, (float)z);
+			cells.Add(cell);
 		}
-		return @new;
+		return cells;
 	}
 
 	/// <summary>
@@ -538,32 +538,28 @@ public class FindPathFlag : MonoBehaviour
 		{
 			return false;
 		}
-		Vector3 vector = towPosAllIntersectGrid[0];
-		if (!this.IsValidForWalk((int)vector.x, (int)vector.z, vector.y, collisionSize, modelHeight, doDynamicCollision))
+		Vector3 lastCell = towPosAllIntersectGrid[0];
+		if (!this.IsValidForWalk((int)lastCell.x, (int)lastCell.z, lastCell.y, collisionSize, modelHeight, doDynamicCollision))
 		{
 			return false;
 		}
-		int num = 0;
-		int num2 = 0;
+		int x = 0;
+		int z = 0;
 		int count = towPosAllIntersectGrid.Count;
 		for (int i = 1; i < count; i++)
 		{
-			Vector3 vector2 = towPosAllIntersectGrid[i];
-			if (vector2.y - vector.y > canMoveHeight)
+			if (towPosAllIntersectGrid[i].y - lastCell.y > canMoveHeight)
 			{
 				return false;
 			}
-			Vector3 vector3 = towPosAllIntersectGrid[i];
-			num = (int)vector3.x;
-			Vector3 vector4 = towPosAllIntersectGrid[i];
-			num2 = (int)vector4.z;
-			Vector3 vector5 = towPosAllIntersectGrid[i];
-			if (!this.IsValidForWalk(num, num2, vector5.y, collisionSize, modelHeight, doDynamicCollision))
+			x = (int)towPosAllIntersectGrid[i].x;
+			z = (int)towPosAllIntersectGrid[i].z;
+			if (!this.IsValidForWalk(x, z, towPosAllIntersectGrid[i].y, collisionSize, modelHeight, doDynamicCollision))
 			{
 				return false;
 			}
-			vector = towPosAllIntersectGrid[i];
-			canToPos = vector;
+			lastCell = towPosAllIntersectGrid[i];
+			canToPos = lastCell;
 		}
 		canToPos = dstPos;
 		return true;
