@@ -1269,8 +1269,8 @@ public class AnimatorComponent : MonoBehaviour
         {
             return;
         }
-        float num = GameTools.FloatParse(array[0]);
-        if (num < 0f)
+        float timeScale = GameTools.FloatParse(array[0]);
+        if (timeScale < 0f)
         {
             return;
         }
@@ -1279,8 +1279,8 @@ public class AnimatorComponent : MonoBehaviour
         // earlier checks but starts no timer, so it blocks nothing afterwards.
         if (animatorTimeScaleType == AnimatorTimeScaleType.AnimatorTimeScaleType_Accelerated && this.UnitObject != null)
         {
-            float num2 = GameTools.FloatParse(array[2]);
-            GameTools.TimeScale = num;
+            float duration = GameTools.FloatParse(array[2]);
+            GameTools.TimeScale = timeScale;
             // Any pending action-point timer is cancelled before the scale changes, so it does not
             // fire while time runs at the new rate.
             if (TimerManager.Instance.HasTimer("TimerID_ActionPoint"))
@@ -1294,7 +1294,7 @@ public class AnimatorComponent : MonoBehaviour
             });
             // The timer carries its own name as its argument, which lets the shared callback tell
             // which level ended.
-            TimerManager.Instance.AddOnceTimer(name, num2, new TimerCallback(TimerManager.Instance.OnAnimatorTimeScaleCallback), new object[]
+            TimerManager.Instance.AddOnceTimer(name, duration, new TimerCallback(TimerManager.Instance.OnAnimatorTimeScaleCallback), new object[]
             {
                 name
             });
@@ -1445,8 +1445,8 @@ public class AnimatorComponent : MonoBehaviour
         {
             return;
         }
-        int num = 0;
-        int num2 = 0;
+        int soundId = 0;
+        int index = 0;
         // A grid code of -1 means no usable grid data, so no footstep is played. For codes 0, 8
         // and 255 the sound is chosen as ground, rain switches it to water outdoors, and codes 2,
         // 4 and 6 choose their own sets. Unknown codes fall back to the first ground clip rather
@@ -1462,25 +1462,25 @@ public class AnimatorComponent : MonoBehaviour
             {
                 if (!UnitObjectManager.Instance.mRoleObject.InDoor)
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
-                    num = ResourcesDefine.mMoveSoundPathWater[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathWater[index];
                 }
                 else
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGround.Length);
-                    num = ResourcesDefine.mMoveSoundPathGround[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGround.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathGround[index];
                 }
             }
             else
             {
-                num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGround.Length);
-                num = ResourcesDefine.mMoveSoundPathGround[num2];
+                index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGround.Length);
+                soundId = ResourcesDefine.mMoveSoundPathGround[index];
             }
         }
         else if (gridDec == 2)
         {
-            num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
-            num = ResourcesDefine.mMoveSoundPathWater[num2];
+            index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
+            soundId = ResourcesDefine.mMoveSoundPathWater[index];
         }
         else if (gridDec == 4)
         {
@@ -1488,19 +1488,19 @@ public class AnimatorComponent : MonoBehaviour
             {
                 if (!UnitObjectManager.Instance.mRoleObject.InDoor)
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
-                    num = ResourcesDefine.mMoveSoundPathWater[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathWater[index];
                 }
                 else
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathSand.Length);
-                    num = ResourcesDefine.mMoveSoundPathSand[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathSand.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathSand[index];
                 }
             }
             else
             {
-                num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathSand.Length);
-                num = ResourcesDefine.mMoveSoundPathSand[num2];
+                index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathSand.Length);
+                soundId = ResourcesDefine.mMoveSoundPathSand[index];
             }
         }
         else if (gridDec == 6)
@@ -1509,38 +1509,38 @@ public class AnimatorComponent : MonoBehaviour
             {
                 if (!UnitObjectManager.Instance.mRoleObject.InDoor)
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
-                    num = ResourcesDefine.mMoveSoundPathWater[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathWater[index];
                 }
                 else
                 {
-                    num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGrass.Length);
-                    num = ResourcesDefine.mMoveSoundPathGrass[num2];
+                    index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGrass.Length);
+                    soundId = ResourcesDefine.mMoveSoundPathGrass[index];
                 }
             }
             else
             {
-                num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGrass.Length);
-                num = ResourcesDefine.mMoveSoundPathGrass[num2];
+                index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathGrass.Length);
+                soundId = ResourcesDefine.mMoveSoundPathGrass[index];
             }
         }
         else if (WeatherManager.Instance.WeatherType == WEATHER_TYPE.WEATHER_TYPE_RAIN)
         {
             if (!UnitObjectManager.Instance.mRoleObject.InDoor)
             {
-                num2 = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
-                num = ResourcesDefine.mMoveSoundPathWater[num2];
+                index = UnityEngine.Random.Range(0, ResourcesDefine.mMoveSoundPathWater.Length);
+                soundId = ResourcesDefine.mMoveSoundPathWater[index];
             }
             else
             {
-                num = ResourcesDefine.mMoveSoundPathGround[0];
+                soundId = ResourcesDefine.mMoveSoundPathGround[0];
             }
         }
         else
         {
-            num = ResourcesDefine.mMoveSoundPathGround[0];
+            soundId = ResourcesDefine.mMoveSoundPathGround[0];
         }
-        GameSoundManager.Instance.PlayAudio(num, this.UnitObject, false, null);
+        GameSoundManager.Instance.PlayAudio(soundId, this.UnitObject, false, null);
     }
 
     public void OnRunEventIndex()
@@ -1994,7 +1994,7 @@ public class AnimatorComponent : MonoBehaviour
         });
         for (int i = 0; i < array.Length; i++)
         {
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = array[i].Split(new char[]
             {
                 ','
             });
@@ -2003,31 +2003,31 @@ public class AnimatorComponent : MonoBehaviour
             // first sound and drop the later ones.
             string key = GameTools.StringBuilder(new object[]
             {
-                array2[0],
+                fields[0],
                 "_",
-                array2[1]
+                fields[1]
             });
-            int num = GameTools.IntParse(array2[2]);
+            int soundId = GameTools.IntParse(fields[2]);
             if (!this.randomSoundDic.ContainsKey(key))
             {
-                this.randomSoundDic.Add(key, num);
+                this.randomSoundDic.Add(key, soundId);
             }
         }
         // The roll falls in 0..99 and each range is half-open, lo inclusive and hi exclusive. For
         // example, with "0,30,101;30,100,102" a roll of 29 plays 101 and a roll of 30 plays 102.
         // If the ranges leave gaps, a roll that lands in a gap plays nothing. If ranges overlap,
         // the first matching entry in dictionary order wins and the loop stops.
-        int num2 = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
         foreach (KeyValuePair<string, int> keyValuePair in this.randomSoundDic)
         {
-            string text = keyValuePair.Key;
-            string[] array3 = text.Split(new char[]
+            string rangeKey = keyValuePair.Key;
+            string[] bounds = rangeKey.Split(new char[]
             {
                 '_'
             });
-            int num3 = GameTools.IntParse(array3[0]);
-            int num4 = GameTools.IntParse(array3[1]);
-            if (num2 >= num3 && num2 < num4)
+            int low = GameTools.IntParse(bounds[0]);
+            int high = GameTools.IntParse(bounds[1]);
+            if (roll >= low && roll < high)
             {
                 GameSoundManager.Instance.PlayAudio(keyValuePair.Value, this.UnitObject, false, null);
                 break;
@@ -2153,12 +2153,12 @@ public class AnimatorComponent : MonoBehaviour
         }
         // Normally one projectile is made. The listed skill id makes three: i = 0 keeps the
         // default path, i = 1 is marked left, and i = 2 is marked right.
-        int num = 1;
+        int projectileCount = 1;
         if (skillId == 20110204L)
         {
-            num = 3;
+            projectileCount = 3;
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < projectileCount; i++)
         {
             Common_Skill_Parabola common_Skill_Parabola = ISkillStep.CreateSkillStep(skillInfo.mSkillStepType, skillId.ToString(), 1) as Common_Skill_Parabola;
             if (i == 1)
@@ -2172,7 +2172,7 @@ public class AnimatorComponent : MonoBehaviour
                 common_Skill_Parabola.mRight = true;
             }
             float mParabolaDistance = this.UnitObject.mParabolaDistance;
-            float num2 = Vector3.Distance(this.UnitObject.Position, this.UnitObject.SkillComponent.RemotePosition);
+            float distance = Vector3.Distance(this.UnitObject.Position, this.UnitObject.SkillComponent.RemotePosition);
             if (common_Skill_Parabola == null)
             {
                 return;
@@ -2186,7 +2186,7 @@ public class AnimatorComponent : MonoBehaviour
             // mDiatancePer is the fraction of the maximum range to the target. For example, 6
             // units away with mParabolaDistance 12 gives 0.5. A zero mParabolaDistance would give
             // infinity or NaN.
-            common_Skill_Parabola.mDiatancePer = num2 / mParabolaDistance;
+            common_Skill_Parabola.mDiatancePer = distance / mParabolaDistance;
             common_Skill_Parabola.SkillIndex = this.UnitObject.SkillComponent.SkillIndex;
             common_Skill_Parabola.mMaxDistance = mParabolaDistance;
             common_Skill_Parabola.OnInit(this.UnitObject, skillId, 1);
@@ -2267,48 +2267,48 @@ public class AnimatorComponent : MonoBehaviour
             {
                 return;
             }
-            int num = 0;
+            int effectId = 0;
             // BeSkillIndex selects which step's hurt effect to use. If the index is out of range,
             // id 0 is used.
             if (skillInfo.mSkillBeHurtEffect.Count > this.UnitObject.SkillComponent.BeSkillIndex)
             {
-                num = skillInfo.mSkillBeHurtEffect[this.UnitObject.SkillComponent.BeSkillIndex];
+                effectId = skillInfo.mSkillBeHurtEffect[this.UnitObject.SkillComponent.BeSkillIndex];
             }
-            bool flag = false;
+            bool isBigBoss = false;
             if (this.UnitObject is NpcObject && this.UnitObject.DataObject != null)
             {
                 NpcItem npcItem = NpcData.GetNpcItem(this.UnitObject.ConfigId);
                 if (npcItem.IsBigBoss)
                 {
-                    flag = true;
+                    isBigBoss = true;
                 }
             }
             // Big bosses show the hit at the hit point closest to BeSkillPos. Null points are
             // skipped, and if none remain, no effect plays.
-            if (flag)
+            if (isBigBoss)
             {
-                Transform transform = null;
-                float num2 = float.MaxValue;
+                Transform hitPoint = null;
+                float nearestDistance = float.MaxValue;
                 for (int i = 0; i < this.UnitObject.WorldBossHitPoint.Count; i++)
                 {
                     if (this.UnitObject.WorldBossHitPoint[i] != null)
                     {
-                        float num3 = Vector3.Distance(this.UnitObject.WorldBossHitPoint[i].position, this.UnitObject.SkillComponent.BeSkillPos);
-                        if (num3 < num2)
+                        float distance = Vector3.Distance(this.UnitObject.WorldBossHitPoint[i].position, this.UnitObject.SkillComponent.BeSkillPos);
+                        if (distance < nearestDistance)
                         {
-                            num2 = num3;
-                            transform = this.UnitObject.WorldBossHitPoint[i];
+                            nearestDistance = distance;
+                            hitPoint = this.UnitObject.WorldBossHitPoint[i];
                         }
                     }
                 }
-                if (transform != null)
+                if (hitPoint != null)
                 {
-                    SkillEffectInfo skillEffectInfo = SkillData.GetSkillEffectInfo(num);
+                    SkillEffectInfo skillEffectInfo = SkillData.GetSkillEffectInfo(effectId);
                     if (skillEffectInfo == null)
                     {
                         LogManager.Instance.Log(new object[]
                         {
-                            "play effect null:" + num
+                            "play effect null:" + effectId
                         });
                         return;
                     }
@@ -2333,12 +2333,12 @@ public class AnimatorComponent : MonoBehaviour
                             skillEffectInfo.mSkillEffectPath
                         });
                     }
-                    EffectManager.Instance.PlayEffect(this.UnitObject, transform, transform.position, true, effectPath, false, null, 0f, 3f);
+                    EffectManager.Instance.PlayEffect(this.UnitObject, hitPoint, hitPoint.position, true, effectPath, false, null, 0f, 3f);
                 }
             }
             else
             {
-                EffectManager.Instance.PlayEffect(this.UnitObject, num, 0f, null);
+                EffectManager.Instance.PlayEffect(this.UnitObject, effectId, 0f, null);
             }
         }
         if (beEffectAddId > 0)
@@ -2590,7 +2590,7 @@ public class AnimatorComponent : MonoBehaviour
     private void AttackUpdate()
     {
         this.mAnimatorStateInfo = this.mAnimator.GetCurrentAnimatorStateInfo(0);
-        float num = 0f;
+        float threshold = 0f;
         // When no attack is playing, the combo always restarts at step 1. For the controlled role,
         // auto-move is stopped first so that pathing does not override the swing.
         if (!this.isAttack)
@@ -2605,8 +2605,8 @@ public class AnimatorComponent : MonoBehaviour
         {
             long attackSkillByIndex = this.UnitObject.SkillComponent.GetAttackSkillByIndex(0);
             SkillInfo skillInfo = SkillData.GetSkillInfo(attackSkillByIndex);
-            num = skillInfo.mNormalizedTime;
-            if (this.mAnimatorStateInfo.normalizedTime > num)
+            threshold = skillInfo.mNormalizedTime;
+            if (this.mAnimatorStateInfo.normalizedTime > threshold)
             {
                 this.mAnimator.SetInteger(ActionDefine.Action_Attack, 2);
             }
@@ -2615,8 +2615,8 @@ public class AnimatorComponent : MonoBehaviour
         {
             long attackSkillByIndex2 = this.UnitObject.SkillComponent.GetAttackSkillByIndex(1);
             SkillInfo skillInfo2 = SkillData.GetSkillInfo(attackSkillByIndex2);
-            num = skillInfo2.mNormalizedTime;
-            if (this.mAnimatorStateInfo.normalizedTime > num)
+            threshold = skillInfo2.mNormalizedTime;
+            if (this.mAnimatorStateInfo.normalizedTime > threshold)
             {
                 this.mAnimator.SetInteger(ActionDefine.Action_Attack, 3);
             }
@@ -2626,8 +2626,8 @@ public class AnimatorComponent : MonoBehaviour
             // Range(0, 10000) gives 0..9999, and "<= 5000" covers 5001 of those values. The choice
             // is therefore slightly above even towards step 5. The roll is made again on every
             // press during attack3, so the branch can change between presses.
-            int num2 = UnityEngine.Random.Range(0, 10000);
-            if (num2 <= 5000)
+            int roll = UnityEngine.Random.Range(0, 10000);
+            if (roll <= 5000)
             {
                 this.mAttackCrossing4 = false;
             }
@@ -2639,8 +2639,8 @@ public class AnimatorComponent : MonoBehaviour
             {
                 long attackSkillByIndex3 = this.UnitObject.SkillComponent.GetAttackSkillByIndex(2);
                 SkillInfo skillInfo3 = SkillData.GetSkillInfo(attackSkillByIndex3);
-                num = skillInfo3.mNormalizedTime;
-                if (this.mAnimatorStateInfo.normalizedTime > num)
+                threshold = skillInfo3.mNormalizedTime;
+                if (this.mAnimatorStateInfo.normalizedTime > threshold)
                 {
                     this.mAttackCrossing4 = true;
                     this.mAnimator.SetInteger(ActionDefine.Action_Attack, 4);
@@ -2652,8 +2652,8 @@ public class AnimatorComponent : MonoBehaviour
                 // queue differs: 4 or 5.
                 long attackSkillByIndex4 = this.UnitObject.SkillComponent.GetAttackSkillByIndex(2);
                 SkillInfo skillInfo4 = SkillData.GetSkillInfo(attackSkillByIndex4);
-                num = skillInfo4.mNormalizedTime;
-                if (this.mAnimatorStateInfo.normalizedTime > num)
+                threshold = skillInfo4.mNormalizedTime;
+                if (this.mAnimatorStateInfo.normalizedTime > threshold)
                 {
                     this.mAnimator.SetInteger(ActionDefine.Action_Attack, 5);
                 }
