@@ -602,9 +602,9 @@ public class RoleObject : IUnitObject
 		{
 			base.FightComponent.SetInvisible(false);
 		}
-		long num = base.DataObject.QueryPropInt64("TransfigurationModel");
+		long transfigurationModel = base.DataObject.QueryPropInt64("TransfigurationModel");
 		// Attachments are added only when the role is not transfigured.
-		if (num <= 0)
+		if (transfigurationModel <= 0)
 		{
 			(this as IUnitObject).AddAttachmentBase();
 		}
@@ -616,13 +616,13 @@ public class RoleObject : IUnitObject
 		(this as IUnitObject).AddFSMBase();
 		ViewPortManager.Instance.Clear();
 		ViewPortManager.Instance.Init();
-		int num2 = base.DataObject.QueryPropInt("HpRatio");
+		int hpRatio = base.DataObject.QueryPropInt("HpRatio");
 		// The HUD takes HP as a ratio out of 100.
 		int hpMax = 100;
 		Name = base.DataObject.QueryPropString("Name");
 		if (hpMax > 0)
 		{
-			(this as IUnitObject).AddHud(Name, num2, hpMax);
+			(this as IUnitObject).AddHud(Name, hpRatio, hpMax);
 		}
 		BindPropManager.BindProp(this, "MoveSpeed", OnMoveSpeedChange, true);
 		BindPropManager.BindProp(this, "Hp", OnRoleInfoChange, true);
@@ -690,16 +690,16 @@ public class RoleObject : IUnitObject
 			float y = groundHeight + 0.01f;
 			Vector3 position = base.Transform.position;
 			transform.position = new Vector3(x, y, position.z);
-			float num = base.Transform.position.y - groundHeight;
+			float heightAboveGround = base.Transform.position.y - groundHeight;
 			// Shadow shrinks and fades with height above the ground, at a tenth of the height.
 			// Example: 2 units up gives 0.2, so scale is 2.8 and alpha is 111/255. On the ground
 			// it is 171, capped to 105, so alpha is 105/255.
-			float num2 = num / 10f;
+			float shrink = heightAboveGround / 10f;
 			// Above 30 units the scale factor turns negative, which mirrors the shadow.
-			CircleShadow.transform.localScale = new Vector3(3f - num2, 3f - num2, 1f);
-			float num3 = 171f - 300f * num2;
-			num3 = ((!(num3 > 105f)) ? num3 : 105f);
-			CircleShadow.GetComponent<MeshRenderer>().material.SetColor("_Color", new Color(0f, 0f, 0f, num3 / 255f));
+			CircleShadow.transform.localScale = new Vector3(3f - shrink, 3f - shrink, 1f);
+			float alpha = 171f - 300f * shrink;
+			alpha = ((!(alpha > 105f)) ? alpha : 105f);
+			CircleShadow.GetComponent<MeshRenderer>().material.SetColor("_Color", new Color(0f, 0f, 0f, alpha / 255f));
 		}
 	}
 
@@ -734,19 +734,19 @@ public class RoleObject : IUnitObject
 	public void OnChargeChange(string propName)
 	{
 		long coolDownTypeBySkillId = SkillData.GetCoolDownTypeBySkillId(mRollId);
-		int num = base.DataObject.QueryPropInt("Charge");
-		int num2 = base.DataObject.QueryPropInt("MaxCharge") + base.DataObject.QueryPropInt("MaxChargeAdd");
-		long num3 = GameData.SkillChargeTime();
+		int charge = base.DataObject.QueryPropInt("Charge");
+		int maxCharge = base.DataObject.QueryPropInt("MaxCharge") + base.DataObject.QueryPropInt("MaxChargeAdd");
+		long chargeTime = GameData.SkillChargeTime();
 		ArrayList arrayList = new ArrayList();
 		arrayList.Add(coolDownTypeBySkillId);
-		arrayList.Add(num);
+		arrayList.Add(charge);
 		// A full charge count reports zero remaining charge time. The event payload is cooldown
 		// type, charge count and time.
-		if (num >= num2)
+		if (charge >= maxCharge)
 		{
-			num3 = 0L;
+			chargeTime = 0L;
 		}
-		arrayList.Add(num3);
+		arrayList.Add(chargeTime);
 		ClientEventManager.Instance.DispatchEvent("Role_SkillCharge", arrayList);
 	}
 
@@ -1071,9 +1071,9 @@ public class RoleObject : IUnitObject
 						LockTargetClear();
 						return;
 					}
-					bool flag = false;
-					flag = GameTools.InSector(Position, Transform.forward, mLockRad, mLockAngle, mLockTarget.Transform);
-					if (!flag && !base.AutoFightComponent.AutoFight)
+					bool inSector = false;
+					inSector = GameTools.InSector(Position, Transform.forward, mLockRad, mLockAngle, mLockTarget.Transform);
+					if (!inSector && !base.AutoFightComponent.AutoFight)
 					{
 						LockTargetClear();
 						IUnitObject iUnitObject = null;
@@ -1083,16 +1083,16 @@ public class RoleObject : IUnitObject
 							mLockTarget = iUnitObject;
 							int npcType = mLockTarget.NpcType;
 							string script = mLockTarget.Script;
-							bool flag2 = false;
+							bool canBeLocked = false;
 							if (mLockTarget is NpcObject && (script == "EventNpc" || script == "WorldWarBattleNpc"))
 							{
 								NpcItem npcItem = NpcData.GetNpcItem(mLockTarget.ConfigId);
-								flag2 = npcItem.CanBeLocked;
+								canBeLocked = npcItem.CanBeLocked;
 							}
 							// Only NPCs with these type values, or event and world-war NPCs whose
 							// config sets CanBeLocked, get the full lock UI. Other targets send a
 							// zero lock and may be dropped by CheckHideLockUI.
-							if (npcType == 2 || npcType == 3 || npcType == 15 || npcType == 6 || npcType == 7 || npcType == 1 || npcType == 14 || npcType == 30 || flag2)
+							if (npcType == 2 || npcType == 3 || npcType == 15 || npcType == 6 || npcType == 7 || npcType == 1 || npcType == 14 || npcType == 30 || canBeLocked)
 							{
 								ClientEventManager.Instance.DispatchEvent("MainPanel_LockTarget", mLockTarget.Ident);
 								ClientEventManager.Instance.DispatchEvent("MainPanel_LockTargetUI", mLockTarget.Ident);
@@ -1119,13 +1119,13 @@ public class RoleObject : IUnitObject
 						mLockTarget = iUnitObject2;
 						int npcType2 = mLockTarget.NpcType;
 						string script2 = mLockTarget.Script;
-						bool flag3 = false;
+						bool canBeLocked = false;
 						if (mLockTarget is NpcObject && (script2 == "EventNpc" || script2 == "WorldWarBattleNpc"))
 						{
 							NpcItem npcItem2 = NpcData.GetNpcItem(mLockTarget.ConfigId);
-							flag3 = npcItem2.CanBeLocked;
+							canBeLocked = npcItem2.CanBeLocked;
 						}
-						if (npcType2 == 2 || npcType2 == 3 || npcType2 == 15 || npcType2 == 6 || npcType2 == 7 || npcType2 == 1 || npcType2 == 14 || npcType2 == 30 || flag3)
+						if (npcType2 == 2 || npcType2 == 3 || npcType2 == 15 || npcType2 == 6 || npcType2 == 7 || npcType2 == 1 || npcType2 == 14 || npcType2 == 30 || canBeLocked)
 						{
 							ClientEventManager.Instance.DispatchEvent("MainPanel_LockTarget", mLockTarget.Ident);
 							ClientEventManager.Instance.DispatchEvent("MainPanel_LockTargetUI", mLockTarget.Ident);
@@ -1286,13 +1286,13 @@ public class RoleObject : IUnitObject
 							{
 								int npcType = mLockTarget.NpcType;
 								string script = mLockTarget.Script;
-								bool flag = false;
+								bool canBeLocked = false;
 								if (mLockTarget is NpcObject && (script == "EventNpc" || script == "WorldWarBattleNpc"))
 								{
 									NpcItem npcItem = NpcData.GetNpcItem(mLockTarget.ConfigId);
-									flag = npcItem.CanBeLocked;
+									canBeLocked = npcItem.CanBeLocked;
 								}
-								if (npcType == 2 || npcType == 3 || npcType == 15 || npcType == 6 || npcType == 7 || npcType == 1 || npcType == 14 || npcType == 30 || flag)
+								if (npcType == 2 || npcType == 3 || npcType == 15 || npcType == 6 || npcType == 7 || npcType == 1 || npcType == 14 || npcType == 30 || canBeLocked)
 								{
 									SetLockTargetUI();
 								}
@@ -1324,7 +1324,7 @@ public class RoleObject : IUnitObject
 						mLockTarget = iUnitObject2;
 						int npcType2 = mLockTarget.NpcType;
 						string script2 = mLockTarget.Script;
-						bool flag2 = false;
+						bool canBeLocked = false;
 						// Only NPCs go through the npc-type whitelist. Any other unit, players
 						// included, goes to JudgeTargetIsPlayer.
 						if (mLockTarget is NpcObject)
@@ -1332,9 +1332,9 @@ public class RoleObject : IUnitObject
 							if (script2 == "EventNpc" || script2 == "WorldWarBattleNpc")
 							{
 								NpcItem npcItem2 = NpcData.GetNpcItem(mLockTarget.ConfigId);
-								flag2 = npcItem2.CanBeLocked;
+								canBeLocked = npcItem2.CanBeLocked;
 							}
-							if (npcType2 == 2 || npcType2 == 3 || npcType2 == 15 || npcType2 == 6 || npcType2 == 7 || npcType2 == 1 || npcType2 == 14 || npcType2 == 30 || flag2)
+							if (npcType2 == 2 || npcType2 == 3 || npcType2 == 15 || npcType2 == 6 || npcType2 == 7 || npcType2 == 1 || npcType2 == 14 || npcType2 == 30 || canBeLocked)
 							{
 								SetLockTargetUI();
 							}
@@ -1504,16 +1504,16 @@ public class RoleObject : IUnitObject
 	private float GetLockDegree(IUnitObject enemy)
 	{
 		Vector3 position = base.Position;
-		float num = enemy.Position.y - position.y;
-		float num2 = Vector3.Distance(position, enemy.Position);
-		bool flag = num >= 0f;
-		float value = Mathf.Abs(num) / num2;
+		float heightDiff = enemy.Position.y - position.y;
+		float distance = Vector3.Distance(position, enemy.Position);
+		bool above = heightDiff >= 0f;
+		float value = Mathf.Abs(heightDiff) / distance;
 		// Returns the signed elevation angle to the enemy in degrees (57.29578 converts radians to
 		// degrees): positive when the enemy is above, negative below. Example: 3 units higher at a
 		// straight-line distance of 6 gives asin(0.5), which is 30 degrees. If both positions
 		// coincide the distance is zero, so the ratio and the result are NaN.
-		float num3 = 57.29578f * Mathf.Asin(value);
-		return flag ? num3 : (0f - num3);
+		float degree = 57.29578f * Mathf.Asin(value);
+		return above ? degree : (0f - degree);
 	}
 
 	private IUnitObject GetAngleNestEnemyInRange()
@@ -1797,20 +1797,20 @@ public class RoleObject : IUnitObject
 	public void FirstSetSkillRangeState(Vector3 dir, Vector3 aimPos)
 	{
 		SetSkillRangeRotation();
-		Vector3 vector = Transform.InverseTransformVector(dir);
-		float num = mSmallRangeValue * 0.5f;
-		float num2 = mSkillRangeValue * 0.5f;
+		Vector3 localDir = Transform.InverseTransformVector(dir);
+		float smallRadius = mSmallRangeValue * 0.5f;
+		float rangeRadius = mSkillRangeValue * 0.5f;
 		if (mSkillRangeType == 1)
 		{
 			// Both values are rounded to two decimals so a target sitting on the inner ring counts
 			// as inside it despite float error.
-			if ((float)Math.Round(vector.magnitude, 2) <= (float)Math.Round(num, 2))
+			if ((float)Math.Round(localDir.magnitude, 2) <= (float)Math.Round(smallRadius, 2))
 			{
-				mSkillRangeCicle.position = dir.normalized * num + aimPos;
+				mSkillRangeCicle.position = dir.normalized * smallRadius + aimPos;
 			}
-			else if (vector.magnitude > mSkillRangeValue * 0.5f)
+			else if (localDir.magnitude > mSkillRangeValue * 0.5f)
 			{
-				mSkillRangeCicle.position = dir.normalized * num2 + aimPos;
+				mSkillRangeCicle.position = dir.normalized * rangeRadius + aimPos;
 			}
 			else
 			{
@@ -1819,14 +1819,14 @@ public class RoleObject : IUnitObject
 		}
 		else if (mSkillRangeType == 2)
 		{
-			mSkillRangeCicle.position = dir.normalized * num + aimPos;
-			mSkillRangeArrow.position = dir.normalized * num + aimPos;
+			mSkillRangeCicle.position = dir.normalized * smallRadius + aimPos;
+			mSkillRangeArrow.position = dir.normalized * smallRadius + aimPos;
 			mSkillRangeArrow.rotation = Quaternion.LookRotation(dir);
 		}
 		else if (mSkillRangeType == 3)
 		{
-			mSkillRangeCicle.position = dir.normalized * num + aimPos;
-			mSkillRangeCircular.position = dir.normalized * num + aimPos;
+			mSkillRangeCicle.position = dir.normalized * smallRadius + aimPos;
+			mSkillRangeCircular.position = dir.normalized * smallRadius + aimPos;
 			mSkillRangeCircular.rotation = Quaternion.LookRotation(dir);
 		}
 		// The values passed in are ignored: SetVector3 always reads the circle's own local x and
@@ -1851,32 +1851,32 @@ public class RoleObject : IUnitObject
 	{
 		// A zero small range falls back to an offset of 1 so normalized placements are not
 		// collapsed onto the role.
-		float num = (mSmallRangeValue == 0f) ? 1f : (mSmallRangeValue * 0.5f);
-		Vector3 vector = Vector3.zero;
-		vector.x = dir.x;
-		vector.y = 0f;
+		float smallRadius = (mSmallRangeValue == 0f) ? 1f : (mSmallRangeValue * 0.5f);
+		Vector3 direction = Vector3.zero;
+		direction.x = dir.x;
+		direction.y = 0f;
 		// The stick's 2D y axis maps to world z. Y is forced to 0 so the indicator stays flat.
-		vector.z = dir.y;
+		direction.z = dir.y;
 		if (mSkillRangeType == 1)
 		{
-			Vector3 vector2 = vector * mSkillRangeValue * 0.5f;
+			Vector3 offset = direction * mSkillRangeValue * 0.5f;
 			// The circle follows the stick out to half the skill range but is never drawn inside
 			// the inner radius.
-			mSkillRangeCicle.localPosition = ((!(vector2.magnitude < num)) ? vector2 : (vector2.normalized * num));
+			mSkillRangeCicle.localPosition = ((!(offset.magnitude < smallRadius)) ? offset : (offset.normalized * smallRadius));
 		}
 		else if (mSkillRangeType == 2)
 		{
-			mSkillRangeCicle.localPosition = vector.normalized * num;
-			vector.Normalize();
-			mSkillRangeArrow.localRotation = Quaternion.LookRotation(vector);
-			mSkillRangeArrow.localPosition = vector.normalized * num;
+			mSkillRangeCicle.localPosition = direction.normalized * smallRadius;
+			direction.Normalize();
+			mSkillRangeArrow.localRotation = Quaternion.LookRotation(direction);
+			mSkillRangeArrow.localPosition = direction.normalized * smallRadius;
 		}
 		else if (mSkillRangeType == 3)
 		{
-			mSkillRangeCicle.localPosition = vector.normalized * num;
-			mSkillRangeCircular.localPosition = vector.normalized * num;
-			vector.Normalize();
-			mSkillRangeCircular.localRotation = Quaternion.LookRotation(vector);
+			mSkillRangeCicle.localPosition = direction.normalized * smallRadius;
+			mSkillRangeCircular.localPosition = direction.normalized * smallRadius;
+			direction.Normalize();
+			mSkillRangeCircular.localRotation = Quaternion.LookRotation(direction);
 		}
 	}
 
