@@ -18,6 +18,9 @@ public class IEffect
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private long mEffectID2;
     protected float mTime;
+    // Set by OnDestroy and cleared by OnInit, so an asset load that completes after the effect
+    // was removed can be ignored.
+    protected bool mDestroyed;
 
     public SysUtils.ObjID SenderIdent
     {
@@ -69,6 +72,7 @@ public class IEffect
 
     public virtual void OnInit()
     {
+        this.mDestroyed = false;
     }
 
     public virtual void OnStateChange()
@@ -91,6 +95,7 @@ public class IEffect
     {
         this.mTime = 0.0f;
         this.EffectID = 0L;
+        this.mDestroyed = true;
     }
 
     /// <summary>

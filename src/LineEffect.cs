@@ -32,8 +32,6 @@ public class LineEffect : IEffect
     Transform mEnd2;
     Transform mEnd3;
     Transform mEnd4;
-    //异步加载批次
-    int mLoadGen;
     public override void OnInit()
     {
         base.OnInit();
@@ -165,22 +163,17 @@ public class LineEffect : IEffect
             ArrayList testList = new ArrayList();
             testList.Add(path);
             testList.Add(index);
-            testList.Add(mLoadGen);
             IResManager.Instance.LoadAsset(path, LoadEffectComplete, testList, ".prefab", true);
         }
     }
     private void LoadEffectComplete(UnityEngine.Object o, object obj)
     {
         // A failed load leaves that beam slot empty, which keeps OnUpdate returning early.
-        if (o == null)
+        if (o == null || this.mDestroyed)
         {
             return;
         }
         ArrayList testList = obj as ArrayList;
-        if ((int)testList[2] != mLoadGen)
-        {
-            return;
-        }
         // Loaded assets are instantiated fresh; naming the instance with the path lets it be
         // pooled under the same key in OnDestroy.
         GameObject go = UnityEngine.Object.Instantiate(o) as GameObject;
@@ -298,7 +291,6 @@ public class LineEffect : IEffect
     public override void OnDestroy()
     {
         base.OnDestroy();
-        mLoadGen++;
         if (mEffect1 != null)
         {
             PoolManager.Instance.AddPool(mEffect1, false);

@@ -16,8 +16,6 @@ public class LineEffect1 : IEffect
 
     UnityEngine.Transform mEnd1;
 
-    bool mDestroyed;
-
     #region init
 
     public LineEffect1()
@@ -27,7 +25,6 @@ public class LineEffect1 : IEffect
     public override void OnInit()
     {
         base.OnInit();
-        this.mDestroyed = false;
         this.PlayEffect();
     }
 
@@ -180,7 +177,6 @@ public class LineEffect1 : IEffect
     public override void OnDestroy()
     {
         base.OnDestroy();
-        this.mDestroyed = true;
 
         if (mEffect1 != null)
         {
@@ -422,8 +418,6 @@ public class LineEffect3 : IEffect
 
     UnityEngine.Transform mEnd4;
 
-    bool mDestroyed;
-
     #region init
 
     public LineEffect3()
@@ -433,7 +427,6 @@ public class LineEffect3 : IEffect
     public override void OnInit()
     {
         base.OnInit();
-        this.mDestroyed = false;
 
         // Slots 1 to 4 are two beams from each hand: left hand to left hand and upper arm, right
         // hand to right hand and upper arm.
@@ -741,7 +734,6 @@ public class LineEffect3 : IEffect
 
         this.Sender = null;
         this.Receiver = null;
-        this.mDestroyed = true;
 
         this.mSenderTransLHand = null;
         this.mSenderTransRHand = null;
