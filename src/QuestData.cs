@@ -18,10 +18,10 @@ public class QuestData : IConfigData
     public static List<QuestShowFlagInfo> mDefaultShowFlagList = new List<QuestShowFlagInfo>();
     public static List<long> mBornEventNpcList = new List<long>();
     /// <summary>
-    /// Set once all three assets have finished loading; Init and QuestDataLoaded look
-    /// only at this flag.
+    /// True once all three assets have arrived (each flag is set before its asset is parsed);
+    /// Init and QuestDataLoaded look only at this.
     /// </summary>
-    private static bool questDataLoaded = false;
+    private static bool questDataLoaded { get { return questTableLoaded && showFlagLoaded && npcEventLoaded; } }
     private static bool questTableLoaded = false;
     private static bool showFlagLoaded = false;
     private static bool npcEventLoaded = false;
@@ -55,9 +55,8 @@ public class QuestData : IConfigData
         if (ta == null)
             return;
 
-        // Set before parsing; the shared flag turns true only once all three assets have arrived.
+        // Set before parsing; questDataLoaded turns true only once all three assets have arrived.
         showFlagLoaded = true;
-        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         List<TbXmlNode> npcNodeList = npcNode.GetNodes("quest_showflags/quest_showflag");
@@ -114,7 +113,6 @@ public class QuestData : IConfigData
             return;
 
         npcEventLoaded = true;
-        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         List<TbXmlNode> npcNodeList = npcNode.GetNodes("Object/Property");
@@ -142,7 +140,6 @@ public class QuestData : IConfigData
             return;
 
         questTableLoaded = true;
-        questDataLoaded = questTableLoaded && showFlagLoaded && npcEventLoaded;
         TbXmlNode npcNode = TbXml.Load(ta.bytes).docNode;
 
         // Rows without an ID all land under key 0; a later row with the same key replaces the
