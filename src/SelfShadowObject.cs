@@ -113,7 +113,7 @@ public class SelfShadowObject : ShadowOcclusion
         var proxy = camProxyList.Find( p => p != null && p.gameObject == currCam.gameObject );
         // Only proxies in this list belong to this object; a proxy of another SelfShadowObject on
         // the same camera is skipped, so this object adds its own to get its own callbacks.
-        if( proxy == null || !camProxyList.Contains( proxy ) ){
+        if( proxy == null ){
             proxy = currCam.gameObject.AddComponent<CameraProxy>( );
             proxy.target = this;
             proxy.onPreRender = OnPreRenderHandler;
