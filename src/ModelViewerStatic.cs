@@ -106,17 +106,7 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
 
         DestroyModel();
 
-        if (mClone != null)
-        {
-            GameObject.Destroy(mClone);
-            mClone = null;
-        }
-
-        if (mCameraObj != null)
-        {
-            GameObject.Destroy(mCameraObj);
-            mCameraObj = null;
-        }
+        DestroyCloneAndCamera();
 
         if (mRT != null)
         {
@@ -127,10 +117,11 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
         DestroyImageEffect();
     }
 
-    public void InitializeStatic(int w, int h, string staticId, Vector3 pos, bool isdrag = false)
+    /// <summary>
+    /// Destroys the clone kept across scene loads and the camera object, if there are any.
+    /// </summary>
+    private void DestroyCloneAndCamera()
     {
-
-        HideStatic();
         if (mClone != null)
         {
             GameObject.Destroy(mClone);
@@ -142,6 +133,13 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
             GameObject.Destroy(mCameraObj);
             mCameraObj = null;
         }
+    }
+
+    public void InitializeStatic(int w, int h, string staticId, Vector3 pos, bool isdrag = false)
+    {
+
+        HideStatic();
+        DestroyCloneAndCamera();
 
         CreateCamera();
 
