@@ -46,6 +46,9 @@ public class ObjectFlash : UnityEngine.MonoBehaviour
     {
         // Hits during a running flash are ignored, so the fade is not restarted.
         if (enabled) return;
+        // Enabling fires OnEnable, which rebuilds the material arrays through ModelChange from the
+        // normal materials, before the rim is applied and Update fades it.
+        this.enabled = true;
         for (int i = 0; i < mSkinnedMeshRender.Length; i++)
         {
             if (mSkinnedMeshRender[i] == null) continue;
@@ -53,9 +56,6 @@ public class ObjectFlash : UnityEngine.MonoBehaviour
         }
         rimMat.SetFloat("_AllPower", 2);
         mfCurTime = 0;
-        // Enabling fires OnEnable, which rebuilds the material arrays through ModelChange before
-        // Update fades the rim.
-        this.enabled = true;
     }
 
     public void ModelChange(IUnitObject cobj, bool castShadow = true)

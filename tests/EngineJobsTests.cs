@@ -339,6 +339,26 @@ public class EngineJobsTests
         File.Delete(file);
     }
 
+    // A hit flash adds the rim as one extra material slot and takes it off when it fades, on the
+    // second hit as on the first.
+    [Fact]
+    public void TheHitFlashTakesItsRimOffAgain()
+    {
+        GameObject go = new GameObject("Flashed");
+        MeshRenderer renderer = go.AddComponent<MeshRenderer>();
+        renderer.sharedMaterials = new[] { new Material(Shader.Find("Standard")) };
+        ObjectFlash flash = go.AddComponent<ObjectFlash>();
+        GameFixture.Tick(1);
+        for (int hit = 0; hit < 2; hit++)
+        {
+            flash.ResetTime();
+            Assert.Equal(2, renderer.materials.Length);
+            Assert.True(GameFixture.TickUntil(() => !flash.enabled, 5));
+            Assert.Single(renderer.materials);
+        }
+        UnityEngine.Object.Destroy(go);
+    }
+
     // The FPS label, under the UIRoot, has started after the web config, whose fps "false" hides it.
     [Fact]
     public void TheFpsLabelIsUnderTheUIRootAndHiddenByTheWebConfig()
