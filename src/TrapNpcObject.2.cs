@@ -288,7 +288,7 @@ public class TrapNpcObject
             var sorders = m_Root.transform.GetComponentsInChildren<SpriteRenderer>();
             foreach (var item in sorders)
             {
-                Tween tween1 = item.transform.DOBlendableScaleBy(Vector3.zero, 0.5f).SetEase(Ease.InOutQuad);
+                Tween tween1 = item.transform.DOScale(Vector3.zero, 0.5f).SetEase(Ease.InOutQuad);
                 tween1.Play();
             }
         }
