@@ -773,8 +773,8 @@ public class EquipmentData : IConfigData
 
     /// <summary>
     /// Finds the strengthening-set row whose level band contains the given level. Rows are read in
-    /// file order, so the table must be sorted by ID ascending. Row i covers its own level up to
-    /// the next row's level, with both ends inclusive, so a boundary level matches the lower row.
+    /// file order, so the table must be sorted by ID ascending. Row i covers its own level up to,
+    /// but not including, the next row's level, so a boundary level matches the row it reaches.
     /// The last row covers everything at or above its level. Below the first row, or with an empty
     /// list, the result is null.
     /// </summary>
@@ -784,7 +784,7 @@ public class EquipmentData : IConfigData
         {
             if (index != mStrSuitList.Count - 1)
             {
-                if (mStrSuitList[index].level <= level && level <= mStrSuitList[index + 1].level)
+                if (mStrSuitList[index].level <= level && level < mStrSuitList[index + 1].level)
                     return mStrSuitList[index];
             }
             else if (mStrSuitList[index].level <= level)
@@ -804,7 +804,7 @@ public class EquipmentData : IConfigData
         {
             if (0 == index && level < mStrSuitList[index].level)
                 return mStrSuitList[index];
-            if (index != mStrSuitList.Count - 1 && mStrSuitList[index].level <= level && level <= mStrSuitList[index + 1].level)
+            if (index != mStrSuitList.Count - 1 && mStrSuitList[index].level <= level && level < mStrSuitList[index + 1].level)
                 return mStrSuitList[index + 1];
         }
         return (EquipmentStrSuit)null;

@@ -59,6 +59,9 @@ public class ConfigJobsTests
         Assert.Equal(1, ItemData.GetItem(1).ColorLevel);
         Assert.False(string.IsNullOrEmpty(ItemData.GetItem(1).Resource));
         Assert.Equal("Equipment", ItemData.GetEquip(3000101).Script);
+        // A strengthening level equal to a set row's level (1, 2) reaches that row, the last one too.
+        Assert.Equal(2, EquipmentData.GetEquipmentStrSuitPack(2).level);
+        Assert.Null(EquipmentData.GetEquipmentNextStrSuitPack(2));
         // The scenes the loader loads by name prefix, and the npc and its patrol path in one of them.
         Assert.StartsWith(SceneDefine.Scene_Main, GameData.GetSceneInfo(10600001).sceneName);
         Assert.Equal(20001, ClientCreateNpcData.GetNpcListBySceneID(GameData.GetSceneInfo(10610000).mMainID)[0].NpcID);
