@@ -22,10 +22,12 @@ public class NpcData : IConfigData
 
     /// <summary>
     /// Four independent asynchronous loads whose completion order is not fixed by this code; a
-    /// lookup made before its file has loaded returns null.
+    /// lookup made before its file has loaded returns null. mNpcDic is cleared here, before both
+    /// of its loads, so neither load discards the other's rows.
     /// </summary>
     public override void Init()
     {
+        mNpcDic.Clear();
         IResManager.Instance.LoadAsset(
             GameTools.StringBuilder(ResourcesDefine.mConfigPath, "npc"),
             LoadNpcDataComplete, null, ".bytes");
@@ -48,9 +50,6 @@ public class NpcData : IConfigData
         TextAsset text = o as TextAsset;
         if (text == null)
             return;
-        // Only the "npc" load clears the shared table. If "world_npc" finishes first, this clear
-        // discards its rows, so the order in which the two callbacks run decides the contents.
-        mNpcDic.Clear();
 
         TbXmlDoc doc = TbXml.Load(text.bytes);
         TbXmlNode node = doc.docNode;

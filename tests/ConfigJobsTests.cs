@@ -69,6 +69,11 @@ public class ConfigJobsTests
         Assert.Equal("20001", NpcData.GetNpcItem(20001).Resource);
         Assert.Equal(2, NpcData.GetNpcItem(20001).PatrolSpeed);
         Assert.True(NpcData.GetNpcItem(20002).SpringRange > 0 && NpcData.GetNpcItem(20002).DoubleTestRange > NpcData.GetNpcItem(20002).SpringRange);
+        // world_npc's load may answer before npc's; its rows stay when npc's answers.
+        foreach (string table in new[] { "world_npc", "npc" })
+            IResManager.Instance.LoadAssetSync(ResourcesDefine.mConfigPath + table, (o, x) => typeof(NpcData).GetMethod(table == "npc" ? "LoadNpcDataComplete" : "LoadWorldNpcDataComplete",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new[] { o, x }), null, ".bytes");
+        Assert.NotNull(NpcData.GetNpcItem(30001));
         // A skill's step type names a step class, its steps and params resolve.
         SkillInfo aoe = SkillData.GetSkillInfo(1002);
         Assert.Equal(SkillStepType.Skill_AOE1, aoe.mSkillStepType);
