@@ -144,14 +144,15 @@ public class VoiceManager : MonoBehaviour
     /// </summary>
     /// <param name="code"></param>
     /// <returns></returns>
-    bool CheckVoiceBehaviorSuc(int code)
+    bool CheckVoiceBehaviorSuc(int code, bool stopOnOffline = true)
     {
         if (code == 0) return true;
         LogManager.Instance.LogError(" VoiceBehavior Error ", code);
 
         // 4100 is treated as the user going offline, so recording is stopped. StopRecording checks
-        // its own result through this method again.
-        if (code == 4100) //用户掉线，停止录音
+        // its own result through this method again, with stopOnOffline false so that a 4100 from
+        // the stop itself is only logged and does not stop again.
+        if (code == 4100 && stopOnOffline) //用户掉线，停止录音
         {
             StopRecording();
         }
@@ -314,7 +315,7 @@ public class VoiceManager : MonoBehaviour
     {
         if (voice == null) return;
         int recordErr = voice.StopRecording();
-        CheckVoiceBehaviorSuc(recordErr);
+        CheckVoiceBehaviorSuc(recordErr, false);
     }
 
     /// <summary>

@@ -321,6 +321,28 @@ public class EngineJobsTests
         Assert.Equal(member, quit);
     }
 
+    // An engine gone offline: recording answers 4100, and so does each stop until the 50th.
+    class OfflineVoice : gcloud_voice.GCloudVoiceEngine
+    {
+        public int Stops;
+        public override int StartRecording(string filePath) { return 4100; }
+        public override int StopRecording() { return ++Stops < 50 ? 4100 : 0; }
+    }
+
+    // Recording while offline (4100) stops the recording once; the stop's own 4100 stops nothing again.
+    [Fact]
+    public void AnOfflineRecordingIsStoppedOnce()
+    {
+        VoiceManager voice = VoiceManager.Instance ?? new GameObject("Voice").AddComponent<VoiceManager>();
+        System.Reflection.FieldInfo engine = typeof(VoiceManager).GetField("voice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object kept = engine.GetValue(voice);
+        OfflineVoice offline = new OfflineVoice();
+        engine.SetValue(voice, offline);
+        try { voice.StartRecording("said.dat"); }
+        finally { engine.SetValue(voice, kept); }
+        Assert.Equal(1, offline.Stops);
+    }
+
     // A downloaded 64x48 picture becomes a 64x48 sprite in the Image.
     [Fact]
     public void ADownloadedImageKeepsItsSize()
