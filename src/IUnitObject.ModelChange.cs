@@ -507,9 +507,12 @@ public partial class IUnitObject : MonoBehaviour {
     (this as RoleObject).SetAtkUpTimeData(res);
     (this as RoleObject).SetParabolaDistanceData(res);
     string[] skillIds = null;
-    // data is not null-checked, so a res with no ChangeRoleInfo entry throws here. The skill ids
-    // are taken only when all 12 slots are present.
+    // A res with no ChangeRoleInfo entry leaves the skill ids as they are. The skill ids are taken
+    // only when all 12 slots are present.
     ChangeRoleData data = SkillData.GetChangeRoleInfo(res.LongParse());
+    if (data == null) {
+      return;
+    }
     skillIds = data.Skills.Split(',');
     if (skillIds.Length >= 12) {
       (this as RoleObject).mAttackId = skillIds[0].LongParse();
@@ -527,6 +530,9 @@ public partial class IUnitObject : MonoBehaviour {
     (this as RoleObject).SetParabolaDistanceData(res);
     string[] skillIds = null;
     ChangeRoleData data = SkillData.GetChangeRoleInfo(res.LongParse());
+    if (data == null) {
+      return;
+    }
     skillIds = data.Skills.Split(',');
     if (skillIds.Length >= 12) {
       (this as RoleObject).mAttackId = skillIds[0].LongParse();

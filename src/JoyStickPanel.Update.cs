@@ -171,14 +171,12 @@ public partial class JoyStickPanel : IView
             {
                 //变身成怪物的ModelId
                 var changeRoleInfo = SkillData.GetChangeRoleInfo(GameTools.LongParse(model.ToString()));
+                // A transfiguration model with no entry in SkillData leaves the buttons as they are.
                 if (changeRoleInfo != null)
                 {
                     CheckSkillVisible(changeRoleInfo);
+                    SetPosition(true, changeRoleInfo.IsPartner, changeRoleInfo.IsQuitCR, changeRoleInfo.ShowSkillCount);
                 }
-                // changeRoleInfo is dereferenced here even when the lookup above returned null, so
-                // a transfiguration model with no entry in SkillData throws every frame until
-                // CheckSkillVisble is cleared.
-                SetPosition(true, changeRoleInfo.IsPartner, changeRoleInfo.IsQuitCR, changeRoleInfo.ShowSkillCount);
             }
             else
             {
@@ -191,13 +189,12 @@ public partial class JoyStickPanel : IView
                     if (link == null || link.self == null)
                         return;
                     var changeRoleInfo = SkillData.GetChangeRoleInfo(GameTools.LongParse(link.self.ModelId));
+                    // Same as the transfiguration branch: a carrier model with no entry changes nothing.
                     if (changeRoleInfo != null)
                     {
                         CheckSkillVisible(changeRoleInfo);
+                        SetPosition(true, changeRoleInfo.IsPartner, changeRoleInfo.IsQuitCR, changeRoleInfo.ShowSkillCount);
                     }
-                    // Same as the transfiguration branch: the null check above guards only
-                    // CheckSkillVisible, not this SetPosition call.
-                    SetPosition(true, changeRoleInfo.IsPartner, changeRoleInfo.IsQuitCR, changeRoleInfo.ShowSkillCount);
                 }
                 else
                     SetPosition(false);

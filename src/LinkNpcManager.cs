@@ -137,7 +137,8 @@ public class LinkNpcManager
         {
             RoleObject roleObject = target as RoleObject;
             target.SetCarrierRoleData(self.ModelId);
-            roleObject.SetLookAtPostion(changeRoleInfo.LookAtPoint);
+            if (changeRoleInfo != null)
+                roleObject.SetLookAtPostion(changeRoleInfo.LookAtPoint);
             CameraManager.Instance.ResetCamera();
             roleObject.CheckSkillVisble = true;
             ClientEventManager.Instance.DispatchEvent("Role_ChangeResource", changeRoleInfo);

@@ -43,6 +43,39 @@ public class PanelsAndResourcesTests
         finally { GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1); }
     }
 
+    // A form, then a carrier, whose model has no change-role row: the panel's Update lays nothing
+    // out for it and clears the role's layout flag.
+    [Fact]
+    public void JoyStickPanelLaysOutNothingForAModelWithNoChangeRoleRow()
+    {
+        GUIManager.Instance.CreateView("JoyStickPanel");
+        Assert.True(GameFixture.TickUntil(() => GUIManager.Instance.GetView("JoyStickPanel") != null, 5));
+        RoleObject role = UnitObjectManager.Instance.mRoleObject;
+        string prop = "TransfigurationModel";
+        LinkNpcManager link = new LinkNpcManager { targetObjID = role.Ident, self = UnitObjectManager.Instance.FindUnitObject(new SysUtils.ObjID(2, 1)) };
+        try
+        {
+            role.DataObject.UpdateProperty(ref prop, new SysUtils.Var(SysUtils.VarType.Int64, 99L));
+            role.CheckSkillVisble = true;
+            GameFixture.Tick(1);
+            Assert.False(role.CheckSkillVisble);
+            role.DataObject.UpdateProperty(ref prop, new SysUtils.Var(SysUtils.VarType.Int64, 0L));
+            role.bLinkNpcList.Add(link);
+            role.mIsCarrier = true;
+            role.CheckSkillVisble = true;
+            GameFixture.Tick(1);
+            Assert.False(role.CheckSkillVisble);
+        }
+        finally
+        {
+            role.DataObject.UpdateProperty(ref prop, new SysUtils.Var(SysUtils.VarType.Int64, 0L));
+            role.bLinkNpcList.Remove(link);
+            role.mIsCarrier = false;
+            role.CheckSkillVisble = false;
+            GUIManager.Instance.DestroyView("JoyStickPanel"); GameFixture.Tick(1);
+        }
+    }
+
     [Fact]
     public void MainLeftPanelOpensAndFillsItsQuestTracker()
     {
