@@ -513,7 +513,8 @@ public class ModelViewer : MonoBehaviour, IPointerClickHandler, IDragHandler
         // one. If LayerName names no layer, NameToLayer returns -1.
         mCamera.cullingMask = 1 << LayerMask.NameToLayer(LayerName);
         mCamera.gameObject.layer = LayerMask.NameToLayer(LayerName);
-        mCamera.tag = "MainCamera";
+        // Untagged, so Camera.main keeps giving the scene camera while the preview is kept.
+        mCamera.tag = "Untagged";
 
         if (mPos != null)
         {

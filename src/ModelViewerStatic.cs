@@ -189,10 +189,9 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
             // NameToLayer gives -1 for an unknown name, and in C# 1 << -1 is 1 << 31.
             mCamera.cullingMask = 1 << LayerMask.NameToLayer(LayerName);
             mCamera.gameObject.layer = LayerMask.NameToLayer(LayerName);
-            // Camera.main returns a camera tagged MainCamera, so this tag can change what
-            // Camera.main gives elsewhere. CreateImageEffect already ran inside CreateCamera,
-            // before this line, so it copied the scene camera's profile.
-            mCamera.tag = "MainCamera";
+            // Camera.main returns a camera tagged MainCamera, so the preview camera stays untagged
+            // and Camera.main keeps giving the scene camera, here and elsewhere.
+            mCamera.tag = "Untagged";
         }
 
         mCamera.targetTexture = mRT;
@@ -229,7 +228,7 @@ public class ModelViewerStatic : MonoBehaviour, IPointerClickHandler, IDragHandl
         mCamera.orthographicSize = FieldofView;
         mCamera.cullingMask = 1 << LayerMask.NameToLayer(LayerName);
         mCamera.gameObject.layer = LayerMask.NameToLayer(LayerName);
-        mCamera.tag = "MainCamera";
+        mCamera.tag = "Untagged";
 
         mBgObj.transform.localPosition = staticData.bgPos;
         mBgObj.transform.localRotation = Quaternion.Euler(staticData.bgRot);

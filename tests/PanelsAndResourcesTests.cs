@@ -155,6 +155,28 @@ public class PanelsAndResourcesTests
         finally { Object.Destroy(viewer.CloneObject); Object.Destroy(ui); GameFixture.Tick(1); }
     }
 
+    // A preview kept open (its model and camera kept across scene loads) through a scene load:
+    // Camera.main is the new scene's camera, not the preview's.
+    [Fact]
+    public void ModelViewerKeptAcrossASceneLoadIsNotTheMainCamera()
+    {
+        GameObject ui = new GameObject("ModelView", typeof(RectTransform), typeof(RawImage));
+        Object.DontDestroyOnLoad(ui);
+        ModelViewer viewer = ui.AddComponent<ModelViewer>();
+        try
+        {
+            viewer.Initialize(256, 256);
+            viewer.LoadModel("10010001", 1, Vector3.zero);
+            Assert.True(GameFixture.TickUntil(() => viewer.CloneObject != null, 5));
+            Camera preview = viewer.CloneObject.GetComponentInChildren<Camera>();
+            Assert.NotNull(preview);
+            fixture.GoTo(10600001);
+            Assert.NotNull(Camera.main);
+            Assert.NotSame(preview, Camera.main);
+        }
+        finally { Object.Destroy(viewer.CloneObject); Object.Destroy(ui); GameFixture.Tick(1); fixture.GoTo(10610000); }
+    }
+
     [Fact]
     public void SceneCameraShakesAndPlaysASkillCameraThatEnds()
     {
