@@ -62,7 +62,7 @@ public class HttpGetIma: MonoBehaviour {
     }
     public void GetLocalImaData(string path)
     {
-        string url = GameTools.StringBuilder("file://", @"C:/Users/Administrator/Desktop/图片", "/levelbg", ".png");
+        string url = GameTools.StringBuilder("file://", path, "/levelbg", ".png");
         StartCoroutine(RequestServer(url));
     }
     public string Post(string url, string content)

@@ -357,8 +357,15 @@ public class EngineJobsTests
         getter.GetImaData("file://" + file);
         Assert.True(GameFixture.TickUntil(() => getter.mIma.sprite != null, 5));
         Assert.Equal(new Vector2(64f, 48f), getter.mIma.rectTransform.sizeDelta);
+        // A local picture is the levelbg.png of the folder given.
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        File.Copy(file, Path.Combine(folder, "levelbg.png"));
+        getter.mIma.sprite = null;
+        getter.GetLocalImaData(folder);
+        Assert.True(GameFixture.TickUntil(() => getter.mIma.sprite != null, 5));
         UnityEngine.Object.Destroy(go);
         File.Delete(file);
+        Directory.Delete(folder, true);
     }
 
     // A hit flash adds the rim as one extra material slot and takes it off when it fades, on the
