@@ -166,5 +166,12 @@ public class InfraTests
         {
             Directory.Delete(dir, true);
         }
+        // A delete the system refuses ends through Error, which reports it.
+        string logged = null;
+        Application.LogCallback onLog = (m, s, t) => { if (t == LogType.Error) logged = m; };
+        Application.logMessageReceived += onLog;
+        try { new Velsania.Thread.ThreadFileIODelete { FileName = "/proc/self/status", mThreadManager = Velsania.Thread.ThreadManager.Instance }.Run(); }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.StartsWith("ThreadFileIODelete->", logged);
     }
 }

@@ -28,14 +28,23 @@ namespace Velsania.Thread
                 }
 
                 // Directories are deleted with all their contents. A path that is neither a
-                // directory nor a file is ignored and still counts as done.
-                if (Directory.Exists(FileName))
+                // directory nor a file is ignored and still counts as done; a delete that fails
+                // ends through Error.
+                try
                 {
-                    Directory.Delete(FileName, true);
+                    if (Directory.Exists(FileName))
+                    {
+                        Directory.Delete(FileName, true);
+                    }
+                    else if (File.Exists(FileName))
+                    {
+                        File.Delete(FileName);
+                    }
                 }
-                else if (File.Exists(FileName))
+                catch (Exception e)
                 {
-                    File.Delete(FileName);
+                    Error("ThreadFileIODelete->" + e.Message);
+                    return;
                 }
 
                 End(this);
