@@ -418,11 +418,12 @@ public partial class ResourcesUpdater : MonoBehaviour
 
     void GetResourceList(string append, bool update)
     {
-        list.Clear();
+        if (append == "")
+            list.Clear();
 
-        if (Directory.Exists(Application.persistentDataPath + append))
+        if (Directory.Exists(Application.persistentDataPath + "/" + append))
         {
-            DirectoryInfo dirinfo = new DirectoryInfo(Application.persistentDataPath + append);
+            DirectoryInfo dirinfo = new DirectoryInfo(Application.persistentDataPath + "/" + append);
             
             foreach (var file in dirinfo.GetFiles())
             {

@@ -74,6 +74,16 @@ public class EqualResVersionBootTests : IDisposable
         Assert.True(GameFixture.TickUntil(() => done));
         foreach (string f in files)
             Assert.Equal(f, File.ReadAllText(Path.Combine(Application.persistentDataPath, f)));
+
+        // The scan of the download folder keeps the files of each folder it passes: one at the top, those in res/.
+        string top = Path.Combine(Application.persistentDataPath, "j3c.rvl");
+        File.WriteAllText(top, "");
+        ResourcesUpdater scan = new GameObject("Scan").AddComponent<ResourcesUpdater>();
+        typeof(ResourcesUpdater).GetMethod("GetResourceList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scan, new object[] { "", false });
+        File.Delete(top);
+        var scanned = ((List<RVL.RVLXmlFile>)typeof(ResourcesUpdater).GetField("list", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scan)).Select(f => f.FilePath).ToList();
+        Assert.Contains("j3c.rvl", scanned);
+        Assert.Contains(files[0], scanned);
     }
 }
 
