@@ -42,16 +42,20 @@ public class MutiThreadManager : MonoBehaviour {
 
 	/// <summary>
 	/// Closes any open streams and forces both statuses back to DONE, so a new Load or Write is
-	/// accepted afterwards even if a worker is still running.
+	/// accepted afterwards even if a worker is still running; such a worker, finding its stream
+	/// released, then ends without reporting.
 	/// </summary>
 	public void Close() {
-		if (DownLoadFS != null) {
-			DownLoadFS.Close();
+		// Each stream is released before it is closed, so its worker sees it released once it fails.
+		FileStream fs = DownLoadFS;
+		if (fs != null) {
 			DownLoadFS = null;
+			fs.Close();
 		}
-		if (WriteFS != null) {
-			WriteFS.Close();
+		fs = WriteFS;
+		if (fs != null) {
 			WriteFS = null;
+			fs.Close();
 		}
 		LoadStatus = TreadStatus.DONE;
 		WriteStatus = TreadStatus.DONE;

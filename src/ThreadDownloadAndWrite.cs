@@ -29,6 +29,8 @@ public class ThreadDownload
 		byte[] buff = new byte[buffSize];
 		int length;
 		Stream readStream = null;
+		// The worker's own stream: Close may release instance.DownLoadFS and a later Load set its own.
+		FileStream fs = null;
 		try
 		{
 		FileInfo fileInfo = new FileInfo(path);
@@ -38,29 +40,33 @@ public class ThreadDownload
 		}
 		// FileMode.Create truncates any file left by an earlier attempt, so the download starts at
 		// zero bytes.
-		instance.DownLoadFS = new FileStream(path, FileMode.Create);
+		fs = instance.DownLoadFS = new FileStream(path, FileMode.Create);
 			readStream = request.GetResponse().GetResponseStream();
 			length = readStream.Read( buff, 0, buffSize ); //把字节从流中读入字节数组。
 
 			while ( length > 0 )
 			{ //接收数据，写入文件
-				instance.DownLoadFS.Write( buff, 0, length ); 
+				fs.Write( buff, 0, length ); 
 				Thread.Sleep(10);
 				length = readStream.Read( buff, 0, buffSize );
 				
 				// Reports kilobytes written so far, using whole-number division. For example, 5000
 				// bytes gives 4.
-				instance.LoadProgress( (int)instance.DownLoadFS.Length / 1024);
+				instance.LoadProgress( (int)fs.Length / 1024);
 			}
-			instance.DownLoadFS.Close();
+			fs.Close();
 			readStream.Close();
 		}
 		catch ( Exception ex )
 		{
-            if ( instance.DownLoadFS != null )
-                instance.DownLoadFS.Close();
+            if ( fs != null )
+                fs.Close();
 			if( readStream != null )
 				readStream.Close();
+			// A download whose stream Close released is dropped unreported: its file may be a new
+			// Load's, and the entry stays first so the restarted update loads it again.
+			if ( fs != null && instance.DownLoadFS != fs )
+				return;
 			instance.HttpResponseError();
 			// A failed file is dropped and not reported loaded, so it is not recorded in the local
 			// list and the next launch queues it again; reporting the entry's write done goes on to
@@ -99,18 +105,20 @@ public class ThreadWrite
 
         // FileMode.Create truncates, so the version list is replaced whole rather than appended
         // to.
-        instance.WriteFS = new FileStream(instance.WriteSaveFile, FileMode.Create);
+        FileStream fs = instance.WriteFS = new FileStream(instance.WriteSaveFile, FileMode.Create);
 		try
 		{
-            instance.WriteFS.Write(bytes, 0, count);
+            fs.Write(bytes, 0, count);
             
 
-            instance.WriteFS.Close();
+            fs.Close();
 		}
 		catch ( Exception ex )
 		{
-            if ( instance.WriteFS != null )
-				instance.WriteFS.Close();
+            fs.Close();
+			// A write whose stream Close released is not reported, so the entry is loaded again.
+			if ( instance.WriteFS != fs )
+				return;
 
             instance.ThreadWriteError(instance.WriteSaveFile);
         }

@@ -122,6 +122,8 @@ public class OnlineDownloadFailureTests : IDisposable
         Directory.Delete(dir, true);
         File.Delete(localList);
         File.Delete(Path.Combine(Application.persistentDataPath, "Config", "f33be6cc9105ca1cb4aa3de3e195c8dc"));
+        File.Delete(Path.Combine(Application.persistentDataPath, "Config", "big"));
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 
     [Fact]
@@ -145,6 +147,34 @@ public class OnlineDownloadFailureTests : IDisposable
             Assert.DoesNotContain("absent", File.ReadAllText(localList));
             GameFixture.EndBoot();
         }
+    }
+
+    // The network drops while the first file (512 KB, written 2 KB each 10 ms) is being written and comes
+    // back the next frame: the cut download reports nothing, the first file is loaded again whole, then
+    // the next one, and both are recorded.
+    [Fact]
+    public void ADownloadCutByADisconnectIsLoadedAgainWholeOnReconnect()
+    {
+        byte[] big = Enumerable.Range(0, 1 << 19).Select(i => (byte)i).ToArray();
+        string list = Path.Combine(dir, "online", OnlineUpdaterManager.ServerOnlineRVL), stored = Path.Combine(Application.persistentDataPath, "Config", "big");
+        File.WriteAllBytes(Path.Combine(dir, "online", "Config", "big"), big);
+        File.WriteAllText(list, File.ReadAllText(list).Replace("m=\"absent\"", "m=\"big\""));
+        string lose = Path.Combine(Application.persistentDataPath, "Config", "f33be6cc9105ca1cb4aa3de3e195c8dc");
+        Directory.CreateDirectory(Path.GetDirectoryName(stored));
+        File.Delete(stored);
+        File.Delete(lose);
+        FirstScene.Load();
+        Assert.True(GameFixture.TickUntil(() => File.Exists(stored) && new FileInfo(stored).Length > 0, 40));
+        Application.internetReachability = NetworkReachability.NotReachable;
+        GameFixture.Tick(1);
+        Assert.False(OnlineUpdaterManager.Instance.IsLoading);
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Assert.True(GameFixture.TickUntil(() => !OnlineUpdaterManager.Instance.NeedOnlineLoad && MutiThreadManager.Instance.LoadStatus == TreadStatus.DONE
+            && MutiThreadManager.Instance.WriteStatus == TreadStatus.DONE, 40));
+        Assert.Equal(big, File.ReadAllBytes(stored));
+        Assert.Equal(145, new FileInfo(lose).Length);
+        Assert.Contains("m=\"big\"", File.ReadAllText(localList));
+        Assert.Contains("losejump", File.ReadAllText(localList));
     }
 }
 
