@@ -56,6 +56,7 @@ public class RoleSkill_BrokenWater_Step_1 : ISkillStep
         {
             // Holds the joystick as pressed while this step lasts. OnDestroy releases it.
             RoleControlManager.Instance.mJoystickPress = true;
+            ClientEventManager.Instance.AddEventListener("RoleSkill_ButtonUp", OnRoleSkillButtonUp);
         }
     }
 
@@ -169,6 +170,7 @@ public class RoleSkill_BrokenWater_Step_1 : ISkillStep
         mCompleteTime = 0.0f;
         mSendTime.Clear();
         mRangeIndex = 0;
+        ClientEventManager.Instance.RemoveEventListener("RoleSkill_ButtonUp", OnRoleSkillButtonUp);
 
         base.OnDestroy();
     }
