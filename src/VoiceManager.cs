@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
@@ -165,8 +166,9 @@ public class VoiceManager : MonoBehaviour
         voice.EnableLog(value);
     }
 
-    public OnJoinRoomCompleteCallback mOnJoinRoomCompleteCallback;
-    public OnQuitRoomCompleteCallback mOnQuitRoomCompleteCallback;
+    // Pending callbacks by room name; the completion's roomName picks its own.
+    public Dictionary<string, OnJoinRoomCompleteCallback> mOnJoinRoomCompleteCallback = new Dictionary<string, OnJoinRoomCompleteCallback>();
+    public Dictionary<string, OnQuitRoomCompleteCallback> mOnQuitRoomCompleteCallback = new Dictionary<string, OnQuitRoomCompleteCallback>();
 
     /// <summary>
     /// 加入FM房间
@@ -176,10 +178,9 @@ public class VoiceManager : MonoBehaviour
     public void JoinFMRoom(string roomName, OnJoinRoomCompleteCallback cb)
     {
         if (voice == null) return;
-        mOnJoinRoomCompleteCallback = cb;
-        // A new join replaces any pending cb instead of combining with it, and each call adds the
-        // handler again. Two joins before a completion therefore leave an extra subscription
-        // behind.
+        // A new join of the same room replaces its pending cb. The handler is subscribed once.
+        mOnJoinRoomCompleteCallback[roomName] = cb;
+        voice.OnJoinRoomComplete -= OnJoinRoomComplete;
         voice.OnJoinRoomComplete += OnJoinRoomComplete;
         // The room is quit before it is joined so that joining a room this client is already in
         // starts from a clean state. Failures from either call are only logged.
@@ -195,7 +196,8 @@ public class VoiceManager : MonoBehaviour
     public void JoinNationRoom(string roomName, bool canSpeak, OnJoinRoomCompleteCallback cb)
     {
         if (voice == null) return;
-        mOnJoinRoomCompleteCallback = cb;
+        mOnJoinRoomCompleteCallback[roomName] = cb;
+        voice.OnJoinRoomComplete -= OnJoinRoomComplete;
         voice.OnJoinRoomComplete += OnJoinRoomComplete;
         CheckVoiceBehaviorSuc(voice.QuitRoom(roomName, DefaultTimeout));
         // canSpeak picks the role: ANCHOR can talk, AUDIENCE can only listen.
@@ -209,7 +211,8 @@ public class VoiceManager : MonoBehaviour
     public void JoinTeamRoom(string roomName, OnJoinRoomCompleteCallback cb)
     {
         if (voice == null) return;
-        mOnJoinRoomCompleteCallback = cb;
+        mOnJoinRoomCompleteCallback[roomName] = cb;
+        voice.OnJoinRoomComplete -= OnJoinRoomComplete;
         voice.OnJoinRoomComplete += OnJoinRoomComplete;
         CheckVoiceBehaviorSuc(voice.QuitRoom(roomName, DefaultTimeout));
         CheckVoiceBehaviorSuc(voice.JoinTeamRoom(roomName, DefaultTimeout));
@@ -223,7 +226,8 @@ public class VoiceManager : MonoBehaviour
     public void QuitRoom(string roomName, OnQuitRoomCompleteCallback cb)
     {
         if (voice == null) return;
-        mOnQuitRoomCompleteCallback = cb;
+        mOnQuitRoomCompleteCallback[roomName] = cb;
+        voice.OnQuitRoomComplete -= OnQuitRoomComplete;
         voice.OnQuitRoomComplete += OnQuitRoomComplete;
         CheckVoiceBehaviorSuc(voice.QuitRoom(roomName, DefaultTimeout));
     }
@@ -232,13 +236,15 @@ public class VoiceManager : MonoBehaviour
         string roomName,
         int memberID)
     {
-        // The handler unsubscribes itself so one join request yields one callback. The stored cb
-        // is also cleared after use.
-        voice.OnJoinRoomComplete -= OnJoinRoomComplete;
-        if (mOnJoinRoomCompleteCallback != null)
+        // The room's cb is called once and dropped; the handler unsubscribes itself when no join
+        // is pending.
+        OnJoinRoomCompleteCallback cb;
+        mOnJoinRoomCompleteCallback.TryGetValue(roomName, out cb);
+        mOnJoinRoomCompleteCallback.Remove(roomName);
+        if (mOnJoinRoomCompleteCallback.Count == 0) voice.OnJoinRoomComplete -= OnJoinRoomComplete;
+        if (cb != null)
         {
-            mOnJoinRoomCompleteCallback(GetVoiceCompleteCodeToInt(code), roomName, memberID);
-            mOnJoinRoomCompleteCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), roomName, memberID);
         }
     }
     private void OnQuitRoomComplete(
@@ -246,11 +252,13 @@ public class VoiceManager : MonoBehaviour
     string roomName,
     int memberID)
     {
-        voice.OnQuitRoomComplete -= OnQuitRoomComplete;
-        if (mOnQuitRoomCompleteCallback != null)
+        OnQuitRoomCompleteCallback cb;
+        mOnQuitRoomCompleteCallback.TryGetValue(roomName, out cb);
+        mOnQuitRoomCompleteCallback.Remove(roomName);
+        if (mOnQuitRoomCompleteCallback.Count == 0) voice.OnQuitRoomComplete -= OnQuitRoomComplete;
+        if (cb != null)
         {
-            mOnQuitRoomCompleteCallback(GetVoiceCompleteCodeToInt(code), roomName, memberID);
-            mOnQuitRoomCompleteCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), roomName, memberID);
         }
     }
     public OnApplyMessageKeyCallback mOnApplyMessageKeyCallback;
@@ -352,7 +360,8 @@ public class VoiceManager : MonoBehaviour
         return voice.GetSpeakerLevel();
     }
 
-    public OnUploadRecordFileCallback mOnUploadRecordFileCallback;
+    // Pending callbacks by file path; the completion's filepath picks its own.
+    public Dictionary<string, OnUploadRecordFileCallback> mOnUploadRecordFileCallback = new Dictionary<string, OnUploadRecordFileCallback>();
     /// <summary>
     /// 上传录音文件
     /// </summary>
@@ -368,12 +377,14 @@ public class VoiceManager : MonoBehaviour
             return;
 
         }
-        // Callbacks stack with +=. The first upload completion calls and clears all of them,
-        // whichever file it reports.
-        mOnUploadRecordFileCallback += cb;
+        // Callbacks for the same path stack with +=; that path's first completion calls them all.
+        OnUploadRecordFileCallback pending;
+        mOnUploadRecordFileCallback.TryGetValue(path, out pending);
+        mOnUploadRecordFileCallback[path] = pending + cb;
         CheckVoiceBehaviorSuc(voice.UploadRecordedFile(path, DefaultTimeout));
-        // This subscribes after UploadRecordedFile has been issued, so the handler is only in
-        // place if completion arrives later through Poll.
+        // This subscribes (once) after UploadRecordedFile has been issued, so the handler is only
+        // in place if completion arrives later through Poll.
+        voice.OnUploadReccordFileComplete -= OnUploadReccordFileComplete;
         voice.OnUploadReccordFileComplete += OnUploadReccordFileComplete;
     }
     private void OnUploadReccordFileComplete(
@@ -381,15 +392,18 @@ public class VoiceManager : MonoBehaviour
         string filepath,
         string fileid)
     {
-        voice.OnUploadReccordFileComplete -= OnUploadReccordFileComplete;
-        if (mOnUploadRecordFileCallback != null)
+        OnUploadRecordFileCallback cb;
+        mOnUploadRecordFileCallback.TryGetValue(filepath, out cb);
+        mOnUploadRecordFileCallback.Remove(filepath);
+        if (mOnUploadRecordFileCallback.Count == 0) voice.OnUploadReccordFileComplete -= OnUploadReccordFileComplete;
+        if (cb != null)
         {
-            mOnUploadRecordFileCallback(GetVoiceCompleteCodeToInt(code), filepath, fileid);
-            mOnUploadRecordFileCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), filepath, fileid);
         }
     }
 
-    public OnDownloadRecordFileCallback mOnDownloadRecordFileCallback;
+    // Pending callbacks by file path; the completion's filepath picks its own.
+    public Dictionary<string, OnDownloadRecordFileCallback> mOnDownloadRecordFileCallback = new Dictionary<string, OnDownloadRecordFileCallback>();
 
     /// <summary>
     /// 下载录音文件
@@ -402,27 +416,28 @@ public class VoiceManager : MonoBehaviour
     {
         if (voice == null) return -1;
         filepath = GameTools.StringBuilder(MessagePath, filepath);
-        // Callbacks are combined with +=, so overlapping downloads stack their callbacks and all
-        // of them fire on the first completion, which then clears the rest.
-        mOnDownloadRecordFileCallback += cb;
-        // If the file already exists locally, no download is made; the callbacks are told at once.
+        // If the file already exists locally, no download is made; cb is told at once.
         if (File.Exists(filepath))
         {
-            if (mOnDownloadRecordFileCallback != null)
+            if (cb != null)
             {
-                mOnDownloadRecordFileCallback(
+                cb(
                     GetVoiceCompleteCodeToInt(gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_DOWNLOAD_RECORD_DONE)
                     , filepath, fileid);
-                mOnDownloadRecordFileCallback = null;
             }
             return 0;
         }
+        // Callbacks for the same path stack with +=; that path's first completion calls them all.
+        OnDownloadRecordFileCallback pending;
+        mOnDownloadRecordFileCallback.TryGetValue(filepath, out pending);
+        mOnDownloadRecordFileCallback[filepath] = pending + cb;
 
         var iRet = voice.DownloadRecordedFile(fileid, filepath, DefaultTimeout);
         CheckVoiceBehaviorSuc(iRet);
         // The completion handler is attached after the download call, so it only catches the
         // result if the engine reports completion from Poll rather than inside
-        // DownloadRecordedFile.
+        // DownloadRecordedFile. It is subscribed once.
+        voice.OnDownloadRecordFileComplete -= OnDownloadRecordFileComplete;
         voice.OnDownloadRecordFileComplete += OnDownloadRecordFileComplete;
         return iRet;
     }
@@ -437,17 +452,20 @@ public class VoiceManager : MonoBehaviour
         string filepath,
         string fileid)
     {
-        // The engine handler unsubscribes on the first completion, so one event serves every
-        // request that was pending at that moment.
-        voice.OnDownloadRecordFileComplete -= OnDownloadRecordFileComplete;
-        if (mOnDownloadRecordFileCallback != null)
+        // The path's callbacks are called once and dropped; the handler unsubscribes itself when
+        // no download is pending.
+        OnDownloadRecordFileCallback cb;
+        mOnDownloadRecordFileCallback.TryGetValue(filepath, out cb);
+        mOnDownloadRecordFileCallback.Remove(filepath);
+        if (mOnDownloadRecordFileCallback.Count == 0) voice.OnDownloadRecordFileComplete -= OnDownloadRecordFileComplete;
+        if (cb != null)
         {
-            mOnDownloadRecordFileCallback(GetVoiceCompleteCodeToInt(code), filepath, fileid);
-            mOnDownloadRecordFileCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), filepath, fileid);
         }
     }
 
-    public OnPlayRecordFileCallback mOnPlayRecordFileCallback;
+    // Pending callbacks by file path; the completion's filepath picks its own.
+    public Dictionary<string, OnPlayRecordFileCallback> mOnPlayRecordFileCallback = new Dictionary<string, OnPlayRecordFileCallback>();
 
     /// <summary>
     /// 播放录音文件
@@ -461,7 +479,9 @@ public class VoiceManager : MonoBehaviour
         // engine. For example, 0.75 becomes 75, and mute forces 0. The fraction is truncated, so
         // 0.999 becomes 99.
         float tmp = (GameSoundManager.Instance.VoiceVolume * 100f);
-        mOnPlayRecordFileCallback += cb;
+        OnPlayRecordFileCallback pending;
+        mOnPlayRecordFileCallback.TryGetValue(filepath, out pending);
+        mOnPlayRecordFileCallback[filepath] = pending + cb;
         var vol = (int)tmp;
         if (GameSoundManager.Instance.MuteVoice)
         {
@@ -471,6 +491,7 @@ public class VoiceManager : MonoBehaviour
         // The filepath is used exactly as given, without the MessagePath prefix that recording and
         // downloading add.
         CheckVoiceBehaviorSuc(voice.PlayRecordedFile(filepath));
+        voice.OnPlayRecordFilComplete -= OnPlayRecordFilComplete;
         voice.OnPlayRecordFilComplete += OnPlayRecordFilComplete;
     }
     /// <summary>
@@ -482,11 +503,13 @@ public class VoiceManager : MonoBehaviour
         gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode code,
         string filepath)
     {
-        voice.OnPlayRecordFilComplete -= OnPlayRecordFilComplete;
-        if (mOnPlayRecordFileCallback != null)
+        OnPlayRecordFileCallback cb;
+        mOnPlayRecordFileCallback.TryGetValue(filepath, out cb);
+        mOnPlayRecordFileCallback.Remove(filepath);
+        if (mOnPlayRecordFileCallback.Count == 0) voice.OnPlayRecordFilComplete -= OnPlayRecordFilComplete;
+        if (cb != null)
         {
-            mOnPlayRecordFileCallback(GetVoiceCompleteCodeToInt(code), filepath);
-            mOnPlayRecordFileCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), filepath);
         }
     }
 
@@ -531,7 +554,8 @@ public class VoiceManager : MonoBehaviour
         CheckVoiceBehaviorSuc(voice.CloseSpeaker());
     }
 
-    public OnSpeechToTextCallback mOnSpeechToTextCallback;
+    // Pending callbacks by file id; the completion's fileID picks its own.
+    public Dictionary<string, OnSpeechToTextCallback> mOnSpeechToTextCallback = new Dictionary<string, OnSpeechToTextCallback>();
     /// <summary>
     /// 语音转文字
     /// </summary>
@@ -541,11 +565,11 @@ public class VoiceManager : MonoBehaviour
     public void SpeechToText(string fileId, OnSpeechToTextCallback cb, int language = 0)
     {
         if (voice == null) return;
-        // A new request replaces the previous cb. A second conversion started before the first
-        // completes takes the first result.
-        mOnSpeechToTextCallback = cb;
+        // A new request for the same file id replaces its pending cb.
+        mOnSpeechToTextCallback[fileId] = cb;
         // Speech-to-text uses the longer DefaultMaxTimeout, 60 000, instead of 6000.
         CheckVoiceBehaviorSuc(voice.SpeechToText(fileId, language, DefaultMaxTimeout));
+        voice.OnSpeechToText -= OnSpeechToText;
         voice.OnSpeechToText += OnSpeechToText;
     }
     private void OnSpeechToText(
@@ -553,14 +577,16 @@ public class VoiceManager : MonoBehaviour
         string fileID,
         string result)
     {
-        voice.OnSpeechToText -= OnSpeechToText;
-        if (mOnSpeechToTextCallback != null)
+        OnSpeechToTextCallback cb;
+        mOnSpeechToTextCallback.TryGetValue(fileID, out cb);
+        mOnSpeechToTextCallback.Remove(fileID);
+        if (mOnSpeechToTextCallback.Count == 0) voice.OnSpeechToText -= OnSpeechToText;
+        if (cb != null)
         {
             // Trailing NUL characters from the native result are stripped before the text reaches
             // game code. Result is assumed to be non-null.
             result = result.Replace("\0", string.Empty);
-            mOnSpeechToTextCallback(GetVoiceCompleteCodeToInt(code), fileID, result);
-            mOnSpeechToTextCallback = null;
+            cb(GetVoiceCompleteCodeToInt(code), fileID, result);
         }
     }
 

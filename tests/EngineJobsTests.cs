@@ -284,7 +284,8 @@ public class EngineJobsTests
     }
 
     // The voice engine starts on the first Init and applies the message key; a team room is joined and
-    // quit; a recorded message goes up, comes back by its file id (again from disk) and plays (completions come with the frames).
+    // quit; a recorded message goes up, comes back by its file id (again from disk) and plays (completions come with the frames);
+    // requests made together each hear their own completion.
     [Fact]
     public void VoiceManagerInitSucceedsTheFirstTime()
     {
@@ -311,6 +312,27 @@ public class EngineJobsTests
             voice.QuitRoom("team", (c, room, m) => quit = m);
             Assert.True(GameFixture.TickUntil(() => played != 0 && quit != 0, 5));
             Assert.True(File.Exists(voice.MessagePath + "heard.dat"));
+            // Two of each request before a frame: each callback hears its own room, file or id.
+            var heard = new System.Collections.Generic.Dictionary<string, string>();
+            voice.JoinTeamRoom("a", (c, room, m) => heard["join a"] = room);
+            voice.JoinNationRoom("b", true, (c, room, m) => heard["join b"] = room);
+            voice.StartRecording("other.dat");
+            voice.StopRecording();
+            voice.UploadRecordingFile("said.dat", (c, path, id) => heard["up said"] = id);
+            voice.UploadRecordingFile("other.dat", (c, path, id) => heard["up other"] = id);
+            voice.PlayRecordedFile("x", (c, path) => heard["play x"] = path);
+            voice.PlayRecordedFile("y", (c, path) => heard["play y"] = path);
+            voice.SpeechToText("x", (c, id, text) => heard["text x"] = id);
+            voice.SpeechToText("y", (c, id, text) => heard["text y"] = id);
+            Assert.True(GameFixture.TickUntil(() => heard.Count == 8, 5));
+            voice.QuitRoom("a", (c, room, m) => heard["quit a"] = room);
+            voice.QuitRoom("b", (c, room, m) => heard["quit b"] = room);
+            voice.DownloadReocrdedFile(heard["up said"], "a.dat", (c, path, id) => heard["down a"] = id);
+            voice.DownloadReocrdedFile(heard["up other"], "b.dat", (c, path, id) => heard["down b"] = id);
+            Assert.True(GameFixture.TickUntil(() => heard.Count == 12, 5));
+            Assert.Equal(new[] { "a", "b", "x", "y", "x", "y", "a", "b" }, new[] { "join a", "join b", "play x", "play y", "text x", "text y", "quit a", "quit b" }.Select(k => heard[k]));
+            Assert.NotEqual(heard["up said"], heard["up other"]);
+            Assert.Equal(new[] { heard["up said"], heard["up other"] }, new[] { heard["down a"], heard["down b"] });
         }
         finally { Directory.Delete(voice.MessagePath, true); }
         Assert.EndsWith("/Res/VoiceMessage/", voice.MessagePath);
