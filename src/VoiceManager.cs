@@ -231,6 +231,17 @@ public class VoiceManager : MonoBehaviour
         voice.OnQuitRoomComplete += OnQuitRoomComplete;
         CheckVoiceBehaviorSuc(voice.QuitRoom(roomName, DefaultTimeout));
     }
+    /// <summary>
+    /// Takes the pending callback for a completed request's key out of its table; null when none
+    /// is pending.
+    /// </summary>
+    private static T TakePending<T>(Dictionary<string, T> pending, string key) where T : class
+    {
+        T cb;
+        pending.TryGetValue(key, out cb);
+        pending.Remove(key);
+        return cb;
+    }
     private void OnJoinRoomComplete(
         gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode code,
         string roomName,
@@ -238,9 +249,7 @@ public class VoiceManager : MonoBehaviour
     {
         // The room's cb is called once and dropped; the handler unsubscribes itself when no join
         // is pending.
-        OnJoinRoomCompleteCallback cb;
-        mOnJoinRoomCompleteCallback.TryGetValue(roomName, out cb);
-        mOnJoinRoomCompleteCallback.Remove(roomName);
+        OnJoinRoomCompleteCallback cb = TakePending(mOnJoinRoomCompleteCallback, roomName);
         if (mOnJoinRoomCompleteCallback.Count == 0) voice.OnJoinRoomComplete -= OnJoinRoomComplete;
         if (cb != null)
         {
@@ -252,9 +261,7 @@ public class VoiceManager : MonoBehaviour
     string roomName,
     int memberID)
     {
-        OnQuitRoomCompleteCallback cb;
-        mOnQuitRoomCompleteCallback.TryGetValue(roomName, out cb);
-        mOnQuitRoomCompleteCallback.Remove(roomName);
+        OnQuitRoomCompleteCallback cb = TakePending(mOnQuitRoomCompleteCallback, roomName);
         if (mOnQuitRoomCompleteCallback.Count == 0) voice.OnQuitRoomComplete -= OnQuitRoomComplete;
         if (cb != null)
         {
@@ -392,9 +399,7 @@ public class VoiceManager : MonoBehaviour
         string filepath,
         string fileid)
     {
-        OnUploadRecordFileCallback cb;
-        mOnUploadRecordFileCallback.TryGetValue(filepath, out cb);
-        mOnUploadRecordFileCallback.Remove(filepath);
+        OnUploadRecordFileCallback cb = TakePending(mOnUploadRecordFileCallback, filepath);
         if (mOnUploadRecordFileCallback.Count == 0) voice.OnUploadReccordFileComplete -= OnUploadReccordFileComplete;
         if (cb != null)
         {
@@ -454,9 +459,7 @@ public class VoiceManager : MonoBehaviour
     {
         // The path's callbacks are called once and dropped; the handler unsubscribes itself when
         // no download is pending.
-        OnDownloadRecordFileCallback cb;
-        mOnDownloadRecordFileCallback.TryGetValue(filepath, out cb);
-        mOnDownloadRecordFileCallback.Remove(filepath);
+        OnDownloadRecordFileCallback cb = TakePending(mOnDownloadRecordFileCallback, filepath);
         if (mOnDownloadRecordFileCallback.Count == 0) voice.OnDownloadRecordFileComplete -= OnDownloadRecordFileComplete;
         if (cb != null)
         {
@@ -503,9 +506,7 @@ public class VoiceManager : MonoBehaviour
         gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode code,
         string filepath)
     {
-        OnPlayRecordFileCallback cb;
-        mOnPlayRecordFileCallback.TryGetValue(filepath, out cb);
-        mOnPlayRecordFileCallback.Remove(filepath);
+        OnPlayRecordFileCallback cb = TakePending(mOnPlayRecordFileCallback, filepath);
         if (mOnPlayRecordFileCallback.Count == 0) voice.OnPlayRecordFilComplete -= OnPlayRecordFilComplete;
         if (cb != null)
         {
@@ -577,9 +578,7 @@ public class VoiceManager : MonoBehaviour
         string fileID,
         string result)
     {
-        OnSpeechToTextCallback cb;
-        mOnSpeechToTextCallback.TryGetValue(fileID, out cb);
-        mOnSpeechToTextCallback.Remove(fileID);
+        OnSpeechToTextCallback cb = TakePending(mOnSpeechToTextCallback, fileID);
         if (mOnSpeechToTextCallback.Count == 0) voice.OnSpeechToText -= OnSpeechToText;
         if (cb != null)
         {
