@@ -232,6 +232,15 @@ public class VoiceManager : MonoBehaviour
         CheckVoiceBehaviorSuc(voice.QuitRoom(roomName, DefaultTimeout));
     }
     /// <summary>
+    /// Adds cb to the callbacks pending for key, after any already there.
+    /// </summary>
+    private static void AddPending<T>(Dictionary<string, T> pending, string key, T cb) where T : System.Delegate
+    {
+        T cbs;
+        pending.TryGetValue(key, out cbs);
+        pending[key] = (T)System.Delegate.Combine(cbs, cb);
+    }
+    /// <summary>
     /// Takes the pending callback for a completed request's key out of its table; null when none
     /// is pending.
     /// </summary>
@@ -384,10 +393,8 @@ public class VoiceManager : MonoBehaviour
             return;
 
         }
-        // Callbacks for the same path stack with +=; that path's first completion calls them all.
-        OnUploadRecordFileCallback pending;
-        mOnUploadRecordFileCallback.TryGetValue(path, out pending);
-        mOnUploadRecordFileCallback[path] = pending + cb;
+        // Callbacks for the same path stack; that path's first completion calls them all.
+        AddPending(mOnUploadRecordFileCallback, path, cb);
         CheckVoiceBehaviorSuc(voice.UploadRecordedFile(path, DefaultTimeout));
         // This subscribes (once) after UploadRecordedFile has been issued, so the handler is only
         // in place if completion arrives later through Poll.
@@ -432,10 +439,8 @@ public class VoiceManager : MonoBehaviour
             }
             return 0;
         }
-        // Callbacks for the same path stack with +=; that path's first completion calls them all.
-        OnDownloadRecordFileCallback pending;
-        mOnDownloadRecordFileCallback.TryGetValue(filepath, out pending);
-        mOnDownloadRecordFileCallback[filepath] = pending + cb;
+        // Callbacks for the same path stack; that path's first completion calls them all.
+        AddPending(mOnDownloadRecordFileCallback, filepath, cb);
 
         var iRet = voice.DownloadRecordedFile(fileid, filepath, DefaultTimeout);
         CheckVoiceBehaviorSuc(iRet);
@@ -482,9 +487,7 @@ public class VoiceManager : MonoBehaviour
         // engine. For example, 0.75 becomes 75, and mute forces 0. The fraction is truncated, so
         // 0.999 becomes 99.
         float tmp = (GameSoundManager.Instance.VoiceVolume * 100f);
-        OnPlayRecordFileCallback pending;
-        mOnPlayRecordFileCallback.TryGetValue(filepath, out pending);
-        mOnPlayRecordFileCallback[filepath] = pending + cb;
+        AddPending(mOnPlayRecordFileCallback, filepath, cb);
         var vol = (int)tmp;
         if (GameSoundManager.Instance.MuteVoice)
         {
